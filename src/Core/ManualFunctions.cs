@@ -1,0 +1,117 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Boo.Lang;
+
+namespace Core
+{
+	[Serializable]
+	public sealed partial class CacheCleaner
+	{
+		[NonSerialized]
+		static CacheCleaner _instance;
+		
+		public CacheCleaner()
+		{
+			try{
+			// Only builds whose name starts with "GB" delete their stored tiled map files and any
+			// matching ".txt" files. Any error is logged, so the constructor itself never throws.
+			if (GameVersion.Name.StartsWith("GB"))
+			{
+				DirectoryInfo di = new DirectoryInfo(Application.persistentDataPath);
+								
+				FileInfo[] files = di.GetFiles("tiledmap_compress*");
+							
+				for(int i = 0; i < files.Length; i++)
+				{
+					string txt_name = files[i].FullName+".txt";
+					if(File.Exists(txt_name))
+					{
+						Debug.Log("deleting "+txt_name);
+						File.Delete(txt_name);	// falls txt
+					}
+					
+					Debug.Log("deleting "+files[i].FullName);
+					files[i].Delete();
+				}
+			}
+			}
+			catch(Exception e)
+			{
+				Debug.LogError(e);	
+			}
+		}
+	}
+	
+	[Serializable]
+	public sealed class MotionModel
+	{
+		private float start_height_;
+		private float end_height_;
+		private float start_velocity_;
+		private float acceleration_;
+		private float duration_;
+		private float apex_time_;
+		private float elapsed_time_;
+		private float delay_ = 0;
+		private float current_height_;
+		private ICallable callback_;
+		private int state_;
+		private int phase_ = 0;
+		private float last_value_ = 0;
+		
+		public MotionModel(float velocity, float acceleration, float height)
+		{
+			elapsed_time_ = 0;
+			start_height_ = height;
+			acceleration_ = acceleration;
+			start_velocity_ = velocity;
+			end_height_ = 0;
+			current_height_ = start_height_;
+			// Time to the apex is v/a; the square root adds the fall time from the apex, e.g. v =
+			// 10, a = 10, h = 0 gives 1 + 1 = 2.
+			duration_ = velocity / acceleration;
+			apex_time_ = duration_;
+			duration_ += Mathf.Sqrt(start_velocity_ * start_velocity_ / (acceleration_ * acceleration_) + 2 * start_height_ / acceleration_);
+			phase_ = 0;
+			state_ = 0;
+		}
+		
+		public MotionModel(float velocity, float duration, float height, bool by_duration)
+		{
+			start_height_ = height;
+			start_velocity_ = velocity;
+			duration_ = duration;
+			// The acceleration is picked so the height gets back to 0 at the given duration, e.g.
+			// h = 0, v = 10, d = 2 gives a = 10.
+			acceleration_ = 2 * height / (duration * duration) + 2 * velocity / duration;
+			end_height_ = 0;
+			current_height_ = height;
+			apex_time_ = start_velocity_ / acceleration_;
+			phase_ = 0;
+			state_ = 0;
+		}
+		
+		public MotionModel(float duration, float height)
+		{
+			elapsed_time_ = 0;
+			start_height_ = 0;
+			duration_ = duration;
+			// Rising from 0 to the height in the given duration from rest: a = 2h/d², e.g. h = 8,
+			// d = 2 gives 4.
+			acceleration_ = 2 * height / (duration_ * duration_);
+			phase_ = 0;
+			state_ = 0;
+			end_height_ = height;
+			current_height_ = 0;
+		}
+	}
+	
+	[Serializable]
+	public sealed class NullSettings
+	{
+		public NullSettings()
+		{
+		}
+	}
+}

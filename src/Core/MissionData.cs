@@ -1,0 +1,999 @@
+using UnityEngine;
+using System.Collections.Generic;
+using System;
+using Core;
+namespace Core
+{
+[System.Serializable]
+public sealed class StageConfig
+{
+/// <summary>
+/// Reads one server record into stage settings. Keys other than "module", "type", "cash" and the
+/// reward sections are optional; absent ones leave the field default.
+/// </summary>
+public StageConfig(string name,int index, Dictionary<string , object> data, Dictionary<string ,SlotInfo[]> slots )
+{
+	this.slotsByKey = slots;
+	if (data.ContainsKey("module"))
+	{
+	    this.module = (data["module"] as string);
+	    // The module name is stored lowercased, so comparisons against it must use lowercase text.
+	    this.module = this.module.ToLower();
+	}
+	this.name = name;
+	// Without a "type" key the stage name doubles as the stage type, so a stage named "surprise"
+	// with no type still sets isSurprise.
+	if (data.ContainsKey("type"))
+	    this.stageType = ((string)Boo.Lang.Runtime.RuntimeServices.Coerce(data["type"], typeof(string)));
+	else
+	    this.stageType = name;
+	this.isSurprise = (this.stageType == "surprise");
+	this.index = index;
+	// Reward mode and currency both start as "won" and are then overridden.
+	this.rewardMode = "won";
+	this.currency = "won";
+	if (data.ContainsKey("cash"))
+	    this.currency = (data["cash"] as string);
+	// These checks run in order and each overwrites the last, so precedence is: a stage named
+	// "each" beats key "3", which beats key "2", which beats the "won" default. A record with both
+	// "2" and "3" gets "3".
+	if (data.ContainsKey("2"))
+	    this.rewardMode = "2";
+	if (data.ContainsKey("3"))
+	    this.rewardMode = "3";
+	if (name == "each")
+	    this.rewardMode = "each";
+	if (data.ContainsKey("cointocrown"))
+	    this.coinToCrown = NullSettings.ToInt(data["cointocrown"]);
+	// Inside "reward" every section is optional, but once "RandomReward" is present its "coin",
+	// "week_card" and "premium_items" keys must exist, or the indexer throws KeyNotFoundException.
+	if (data.ContainsKey("reward"))
+	{
+	    Dictionary<string ,object> reward = data["reward"] as Dictionary<string, object>;
+	    if (reward.ContainsKey("RandomReward"))
+	    {
+	        Dictionary<string, object> randomReward = (reward["RandomReward"] as Dictionary<string ,object>);
+	        this.randomCoin = NullSettings.ToInt(randomReward["coin"]);
+	        this.randomWeekCard = NullSettings.ToInt(randomReward["week_card"]);
+	        this.premiumItems = (randomReward["premium_items"] as Dictionary<string, object>);
+	    }
+	    if (reward.ContainsKey("FriendMix"))
+	        this.friendMix = (reward["FriendMix"] as Dictionary<string, object>);
+	    if (reward.ContainsKey("SurpriseMix"))
+	        this.surpriseMix = (reward["SurpriseMix"] as Dictionary<string, object>);
+	    if (reward.ContainsKey("Assist"))
+	        this.assist = (reward["Assist"] as Dictionary<string, object>);
+	    if (reward.ContainsKey("RandomCoin"))
+	        this.randomCoinReward = (reward["RandomCoin"] as Dictionary<string, object>);
+	    if (reward.ContainsKey("NormalWheel"))
+	    {
+	        // If "NormalWheel" is not an array of dictionaries, or is empty, wheelIndices stays
+	        // null rather than an empty array.
+	        Dictionary<string, object>[] wheel = reward["NormalWheel"] as Dictionary<string, object>[];
+	        if (wheel != null && wheel.Length > 0)
+	        {
+	            this.wheelIndices = new int[wheel.Length];
+	            int n = 0;
+	            Dictionary<string, object> entry;
+	            // The body sets entry first and the increment step reads entry["index"] before
+	            // advancing n, so slot n always gets wheel[n]'s index. For example, entries with
+	            // indices 4, 1, 7 give {4, 1, 7}. Each entry must carry "index".
+	            for (; n < wheel.Length; this.wheelIndices[n] = NullSettings.ToInt(entry["index"]), n += 1) 
+	                entry = wheel[n];
+	        }
+	    }
+	    if (reward.ContainsKey("CleopatraMix"))
+	    {
+	        Dictionary<string, object> cleopatra = reward["CleopatraMix"] as Dictionary<string, object>;
+	        if (cleopatra != null)
+	        {
+	            int minPrize = 0;
+	            if (cleopatra.ContainsKey("minPrize"))
+	                minPrize = NullSettings.ToInt(cleopatra["minPrize"]);
+	            int[] weights = null;
+	            if (cleopatra.ContainsKey("weights"))
+	                weights = NullSettings.ToIntArray(cleopatra["weights"]);
+	            Dictionary<string ,object>[] entries = null;
+	            if (cleopatra.ContainsKey("data"))
+	                entries = cleopatra["data"] as Dictionary<string, object>[];
+	            // The three Cleopatra fields are set together or not at all. This needs a
+	            // non-negative minPrize, both weights and data present, and one weight per data
+	            // entry. For example, 3 weights with 2 entries leave all three at their defaults.
+	            if (minPrize >= 0 && weights != null && entries != null)
+	            {
+	                if (weights.Length == entries.Length)
+	                {
+	                    this.cleopatraMinPrize = minPrize;
+	                    this.cleopatraData = entries;
+	                    this.cleopatraWeights = weights;
+	                }
+	            }
+	        }
+	    }
+	}
+}
+	
+readonly Dictionary<string ,SlotInfo[]> slotsByKey;
+string extraName ;
+string rewardMode ;
+string currency ;
+string module ;
+string description ;
+string name ;
+int index ;
+string stageType;
+int coinToCrown ;
+bool isSurprise ;
+Dictionary<string ,object> friendMix ;
+Dictionary<string ,object> surpriseMix ;
+Dictionary<string ,object> assist ;
+int randomCoin ;
+int randomWeekCard ;
+Dictionary<string ,object> premiumItems ;
+int cleopatraMinPrize ;
+int[] cleopatraWeights ;
+Dictionary<string ,object>[] cleopatraData ;
+Dictionary<string ,object> randomCoinReward ;
+int[] wheelIndices ;
+Dictionary<string ,object> extraData ;
+string extraText ;
+	
+}
+[System.Serializable]
+public sealed class ItemReward
+{
+/// <summary>
+/// "SlotBall_Prob", "item", "Count", "Max", "startMapId" and "endMapId" are required keys and throw
+/// when absent. Only minDuration has a fallback, of 5.
+/// </summary>
+public ItemReward(Dictionary<string ,object> data)
+{
+	this.slotBallProb = NullSettings.ToInt(data["SlotBall_Prob"]);
+	this.item = (data["item"] as string);
+	this.count = NullSettings.ToInt(data["Count"]);
+	this.max = NullSettings.ToInt(data["Max"]);
+	if (data.ContainsKey("minDuration"))
+	    this.minDuration = NullSettings.ToInt(data["minDuration"]);
+	else
+	    this.minDuration = 5;
+	this.startMapId = NullSettings.ToInt(data["startMapId"]);
+	this.endMapId = NullSettings.ToInt(data["endMapId"]);
+	this.slotBallType = (data["SlotballType"] as string);
+	this.rewardType = (data["type"] as string);
+}
+	
+int slotBallProb;
+string item;
+int count;
+int max;
+int minDuration;
+int startMapId;
+int endMapId;
+string slotBallType;
+string rewardType;
+	
+}
+		
+[System.Serializable]
+public sealed class ShopPurchase
+{
+int slotBallProb;
+int weight;
+Dictionary<string ,object> data;
+string purchaseType;
+	
+/// <summary>
+/// All four keys are required. A missing key throws instead of defaulting.
+/// </summary>
+public ShopPurchase(Dictionary<string ,object> entry)
+{
+	this.weight = NullSettings.ToInt(entry["weight"]);
+	this.data = (entry["data"] as Dictionary<string ,object>);
+	this.purchaseType = (entry["type"] as string);
+	this.slotBallProb = NullSettings.ToInt(entry["SlotBall_Prob"]);
+}
+		
+}
+		
+[System.Serializable]
+public sealed class RewardDescriptor
+{
+/// <summary>
+/// Classifies a reward by which known prefix its module name contains, then reads the number that
+/// follows the prefix.
+/// </summary>
+public RewardDescriptor(Dictionary<string ,object> data)
+{
+	this.adventureStar = 0;
+	this.luckyStarBox = 0;
+	this.attackCount = 0;
+	this.claimCount = 0;
+	this.module = (data["module"] as string);
+	this.reward = (data["reward"] as Dictionary<string ,object>);
+	string suffix;
+	// IndexOf matches anywhere in the name, but Substring cuts off exactly the prefix length from
+	// the start. The suffix is only the trailing number when the prefix begins the name. For
+	// example, "AdventureStar3" gives adventureStar = 3.
+	if (this.module.IndexOf("AdventureStar") >= 0)
+	{
+	    suffix = this.module.Substring("AdventureStar".Length);
+	    this.rewardType = "won";
+	    this.adventureStar = NullSettings.ToInt(suffix);
+	}
+	else
+	{
+	    // Branches are tried in this order and the first match wins. A name containing two
+	    // prefixes takes the earlier branch, so inserting a new prefix above another changes how
+	    // existing names classify.
+	    if (this.module.IndexOf("LuckyStarBox") >= 0)
+	    {
+	        suffix = this.module.Substring("LuckyStarBox".Length);
+	        this.rewardType = "cash";
+	        this.luckyStarBox = NullSettings.ToInt(suffix);
+	    }
+	    else
+	    {
+	        if (this.module.IndexOf("GiftStarMoonCake") >= 0)
+	        {
+	            // The craft branches keep the suffix as a string in craftId rather than parsing
+	            // it. craftSuffix tells the three craft families apart, with an empty suffix for
+	            // the first.
+	            this.rewardType = "craft";
+	            this.craftId = this.module.Substring("GiftStarMoonCake".Length);
+	            this.craftSuffix = "";
+	        }
+	        else
+	        {
+	            if (this.module.IndexOf("GiftStarMapleCake") >= 0)
+	            {
+	                this.rewardType = "craft";
+	                this.craftId = this.module.Substring("GiftStarMapleCake".Length);
+	                this.craftSuffix = "_maple";
+	            }
+	            else
+	            {
+	                if (this.module.IndexOf("GiftChubbyCat") >= 0)
+	                {
+	                    this.rewardType = "craft";
+	                    this.craftId = this.module.Substring("GiftChubbyCat".Length);
+	                    this.craftSuffix = "_catcha";
+	                }
+	                else
+	                {
+	                    if (this.module.IndexOf("SeasonDaliyX_AttackCharge") >= 0)
+	                    {
+	                        this.rewardType = "";
+	                        this.attackCount = NullSettings.ToInt(this.module.Substring("SeasonDaliyX_AttackCharge".Length));
+	                    }
+	                    else
+	                    {
+	                        if (this.module.IndexOf("SeasonDaliyX_Claim") >= 0)
+	                        {
+	                            this.rewardType = "";
+	                            this.claimCount = NullSettings.ToInt(this.module.Substring("SeasonDaliyX_Claim".Length));
+	                        }
+	                        else
+	                        {
+	                            if (this.module.IndexOf("Anni_24th_Attack") >= 0)
+	                            {
+	                                this.rewardType = "attack";
+	                                this.attackCount = NullSettings.ToInt(this.module.Substring("Anni_24th_Attack".Length));
+	                            }
+	                            else
+	                            {
+	                                if (this.module.IndexOf("Anni_24th_Claim") >= 0)
+	                                {
+	                                    this.rewardType = "claim";
+	                                    this.claimCount = NullSettings.ToInt(this.module.Substring("Anni_24th_Claim".Length));
+	                                }
+	                                else
+	                                {
+	                                    if (this.module.IndexOf("TPlusOneCat") >= 0)
+	                                    {
+	                                        // This branch stores its parsed number in attackCount,
+	                                        // like the attack branches, while labelling the type
+	                                        // "craft".
+	                                        this.rewardType = "craft";
+	                                        this.attackCount = NullSettings.ToInt(this.module.Substring("TPlusOneCat".Length));
+	                                    }
+	                                    else
+	                                    {
+	                                        // An unrecognised module only logs. rewardType then
+	                                        // stays null and all counters stay 0, so callers must
+	                                        // handle a descriptor with no type.
+	                                        UnityEngine.Debug.LogError( "no type" + this.module );
+	                                    }
+	                                }
+	                            }
+	                        }
+	                    }
+	                }
+	            }
+	        }
+	    }
+	}
+}
+			
+string module;
+string rewardType;
+int adventureStar;
+int luckyStarBox ;
+string craftId;
+string craftSuffix;
+int attackCount ;
+int claimCount ;
+Dictionary<string ,object> reward;
+	
+}
+		
+[System.Serializable]
+public sealed class ScoreLayout
+{
+string name;
+List<string> labels;
+List<CodeStage.AntiCheat.ObscuredTypes.ObscuredInt> firstValues; 
+List<CodeStage.AntiCheat.ObscuredTypes.ObscuredInt> secondValues; 
+List<IndexedEntry[]> entries; 
+float scale; 
+int counter;
+/// <summary>
+/// A null first or second list leaves the matching field null rather than empty, so readers must
+/// null-check. Values are copied into anti-cheat obscured ints.
+/// </summary>
+public ScoreLayout(string name , List<string> labels , List<int> first, List<int> second,List<IndexedEntry[]> entries ,float scale)
+{
+	this.name = name;
+	this.labels = labels;
+	this.entries = entries;
+	this.scale = scale;
+	int n;
+	n = 0;
+	if (first != null)
+	{
+	    this.firstValues = new List<CodeStage.AntiCheat.ObscuredTypes.ObscuredInt>();
+	    n = 0;
+	    for (; n < first.Count; n += 1)
+	        this.firstValues.Add((CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)first[n]);
+	}
+	if (second != null)
+	{
+	    this.secondValues = new List<CodeStage.AntiCheat.ObscuredTypes.ObscuredInt>();
+	    n = 0;
+	    for (; n < second.Count; n += 1)
+	        this.secondValues.Add((CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)second[n]);
+	}
+}
+}
+[System.Serializable]
+public sealed class IndexedEntry
+{
+Dictionary<string, object> data; 
+int index; 
+public IndexedEntry(Dictionary<string ,object> data ,int index)
+{
+	this.data = data;
+	this.index = index;
+}
+}
+		
+[System.Serializable]
+public sealed class SlotInfo
+{
+int id;
+int level;
+UnityEngine.Vector2 position;
+int kind;
+int order;
+string label; 
+float weight;
+string[] tags;
+Dictionary<string ,object>[] extras;
+int state; 
+string note;
+public SlotInfo( int id , int level , UnityEngine.Vector2 position  , int kind, string label , int order , float weight , string[] tags)
+{
+	this.state = 0;
+	this.id = id;
+	this.level = level;
+	this.position = position;
+	this.order = order;
+	this.kind = kind;
+	this.label = label;
+	this.weight = weight;
+	this.tags = tags;
+	this.note = null;
+}
+		
+}
+		
+[System.Serializable]
+public sealed class PathSet
+{
+List< UnityEngine.Vector2[] > paths ;
+bool hasStart ;
+UnityEngine.Vector2[] startPoints ;
+bool hasEnd ;
+UnityEngine.Vector2[] endPoints ;
+public PathSet ()
+	{
+		this.paths = new List<UnityEngine.Vector2[]>() ;
+	}
+}
+		
+[System.Serializable]
+public sealed class CurveData
+{
+string name;
+CodeStage.AntiCheat.ObscuredTypes.ObscuredInt id;
+List<CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat> xValues;
+List<CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat> yValues;
+Dictionary<string,object> extra;
+/// <summary>
+/// A null xs or ys leaves the matching list null. Each value is copied into an obscured float, so
+/// later edits to the caller's lists do not reach this object.
+/// </summary>
+public CurveData(string name  , int id, List<float> xs , List<float> ys,Dictionary<string,object> extra)
+{
+	this.name = name;
+	this.id = id;
+	int n;
+	n = 0;
+	if (xs != null)
+	{
+	    this.xValues = new List<CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat>();
+	    n = 0;
+	    for (; n < xs.Count; n += 1)
+	        this.xValues.Add( (CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat)xs[n]);
+	}
+	if (ys != null)
+	{
+	    this.yValues = new List<CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat>();
+	    n = 0;
+	    for (; n < ys.Count; n += 1)
+	        this.yValues.Add((CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat)ys[n]);
+	}
+	this.extra = extra;
+}
+}
+		
+[System.Serializable]
+public sealed class CampaignEvent
+{
+int id;
+string category;
+bool enabled;
+int count;
+string title;
+string tag;
+float value;
+int level;
+string step;
+string caption;
+string message;
+bool isDeath;
+Dictionary<string,object> requirements;
+Dictionary<string,object> rewards;
+string name;
+string icon;
+DateTime startTime;
+DateTime endTime;
+bool expired;
+Dictionary<string , object> data;
+bool flag;
+Dictionary<string, bool> flags;
+bool initialized ;
+public CampaignEvent(int id,string category , int level , float value , string step , int count , bool enabled, string title,string caption , string message,bool flag, Dictionary<string,bool> flags, Dictionary<string , object> data, string startText, string endText)
+{
+	this.id = id;
+	this.category = category;
+	this.enabled = enabled;
+	this.count = count;
+	this.title = title;
+	this.step = step;
+	this.data = data;
+	this.level = level;
+	this.tag = null;
+	this.value = value;
+	this.caption = caption;
+	this.message =  message;
+	this.flag =  flag;
+	this.flags = flags;
+	// A null or empty start text leaves startTime at default(DateTime), i.e. DateTime.MinValue.
+	// Non-empty text must parse or DateTime.Parse throws FormatException.
+	if (startText != ( string )null && startText != string.Empty)
+	    this.startTime = DateTime.Parse(startText);
+	// Expired is cleared only when an end time is given; otherwise it keeps its default of false
+	// anyway.
+	if (endText != ( string )null)
+		if (endText != string.Empty)
+	{
+	    this.endTime = DateTime.Parse(endText);
+	    this.expired =  0 != 0;
+	}
+}
+/// <summary>
+/// Timed phone event. The end time is fixed from local DateTime.Now when the object is built, not
+/// when it is first shown.
+/// </summary>
+public CampaignEvent(int id, string name , Dictionary<string , object> requirements , Dictionary<string ,object> rewards , string icon , string title,float value ,float seconds)
+{
+	this.id = id;
+	this.requirements = requirements;
+	this.rewards = rewards;
+	this.name = name;
+	this.step = "phoneStep";
+	this.category = "phone";
+	this.icon = icon;
+	this.title = title;
+	this.value = value;
+	this.endTime = DateTime.Now.AddSeconds(seconds);
+}
+/// <summary>
+/// Only "DEATH_PIG" sets anything. Any other kind yields an event with every field at its default.
+/// </summary>
+public CampaignEvent(string kind)
+{
+	if (kind == "DEATH_PIG") 
+	{
+	    this.isDeath =  1 != 0;
+	    this.category = "dead";
+	    this.tag = "DEATH_PIG";
+	    this.level = 1;
+	}
+	
+}
+}
+		
+[System.Serializable]
+public sealed class EntryGroup
+{
+string name;
+List<Dictionary<string ,object>[]> groups;
+public EntryGroup( string name,List< Dictionary<string,object>[] > groups)
+{
+	this.name = name;
+	this.groups = groups;
+}
+}
+}
+[System.Serializable]
+public class DFCostumeBannerData
+{
+  private Dictionary<string,object> items;
+  private int groupId;
+  private int prize;
+  private bool free;
+  private float scale;
+  private DateTime startDate;
+  private DateTime expireDate;
+  
+  /// <summary>
+  /// Missing "items" leaves items null, missing "prize" gives 0 and missing "Free" gives false.
+  /// Scale starts at 1 and both dates at default(DateTime) until ApplyPeriod runs.
+  /// </summary>
+  public DFCostumeBannerData( int groupId,Dictionary<string , object> data )
+  {
+    this.groupId = groupId;
+    if (data.ContainsKey("items"))
+      this.items = ((Dictionary<string, object>) Boo.Lang.Runtime.RuntimeServices.Coerce(data["items"], typeof (Dictionary<string, object>)));
+    else
+      this.items = (Dictionary<string , object>) null;
+    if (data.ContainsKey("prize"))
+      this.prize = NullSettings.ToInt(data["prize"]);
+    else
+      this.prize = 0;
+    if (data.ContainsKey("Free"))
+      this.free = NullSettings.ToBool(data["Free"]);
+    else
+      this.free = 0 != 0;
+    this.scale = 1f;
+    this.startDate = new DateTime();
+    this.expireDate = new DateTime();
+  }
+  
+  /// <summary>
+  /// Merges rather than replaces. Keys in config["items"] overwrite same-named entries, and other
+  /// existing entries are kept. Prize and free change only when their keys are present.
+  /// </summary>
+  public virtual void ApplyConfig(Dictionary<string , object> config)
+  {
+    string language = Localizer.GetInstance().GetLanguageCode();
+    
+    if( config.ContainsKey("items") )
+    {
+    	Dictionary<string,object> dict = (Dictionary<string , object>)Boo.Lang.Runtime.RuntimeServices.Coerce( config["items"] , typeof(Dictionary<string,object>) );
+    	// Keys are copied into a list first, so the loop does not enumerate the source dictionary
+    	// while the target is being written.
+    	List<string> keys = new List<string>( dict.Keys );
+    	if( items == null )
+    		items = new Dictionary<string, object>();
+    	for( int i = 0 ; i < keys.Count ; i += 1 )
+    	{
+    		items[keys[i]] = dict[keys[i]];
+    	}
+    }
+    
+    if (config.ContainsKey("prize"))
+    {
+    	prize = NullSettings.ToInt(config["prize"]);
+    }
+    if (config.ContainsKey("Free"))
+    {
+      free = NullSettings.ToBool(config["Free"]);
+    }	  	
+  }
+  
+  /// <summary>
+  /// Each of probability, start and expire is updated independently and only when its key is
+  /// present. A missing expire_date returns early and keeps the previous expiry.
+  /// </summary>
+  public virtual void ApplyPeriod(Dictionary<string , object> period)
+  {
+    if (period.ContainsKey("probability"))
+      scale = NullSettings.ToFloat(period["probability"]);
+    if (period.ContainsKey("start_date"))
+      startDate = Convert.ToDateTime(period["start_date"] as string);
+    if (!period.ContainsKey("expire_date"))
+      return;
+    expireDate = Convert.ToDateTime(period["expire_date"] as string);
+  }
+  
+  /// <summary>
+  /// The start and expire bounds are each resolved separately, with the override winning over
+  /// config per key. Missing bounds default to DateTime.MinValue and DateTime.MaxValue, so no dates
+  /// at all means always active.
+  /// </summary>
+  public static bool IsWithinPeriod(Dictionary<string , object> config, Dictionary<string ,object> overrides)
+  {
+    DateTime dateTime1 = new DateTime();
+    DateTime dateTime2 = DateTime.MaxValue;
+    if ( overrides != ( Dictionary<string , object> )null &&  overrides.ContainsKey("start_date") )
+    {
+      dateTime1 = Convert.ToDateTime(overrides["start_date"] as string);
+    }
+    else if (config.ContainsKey("start_date"))
+      dateTime1 = Convert.ToDateTime(config["start_date"] as string);
+    if ( overrides != ( Dictionary<string , object> )null  &&  overrides.ContainsKey("expire_date"))
+    {
+      dateTime2 = Convert.ToDateTime(overrides["expire_date"] as string);
+      
+    }else if (config.ContainsKey("expire_date"))
+      dateTime2 = Convert.ToDateTime(config["expire_date"] as string);
+    // Both bounds are inclusive and compared against local DateTime.Now. An instant equal to the
+    // start or the expiry counts as within the period.
+    return (!(DateTime.Now < dateTime1) ? (!(DateTime.Now > dateTime2) ? true : false) : false);
+  }
+  
+  public virtual string GetText()
+  {
+    // Falls back to the "cash" entry when no entry exists for the current language code. It
+    // returns null if neither exists or the value is not a string.
+    string language = Localizer.GetInstance().GetLanguageCode();
+    
+    	if( items == (Dictionary<string , object> )null )
+    		return null;
+    
+    if (!items.ContainsKey(language))
+    {
+      if (!items.ContainsKey("cash"))
+        return (string) null;
+      return items["cash"] as string;
+    }
+    return items[language] as string;
+  }
+  
+  public virtual string GetDefaultText()
+  {
+    	if( items == (Dictionary<string , object> )null )
+    		return null;
+    	
+    if (!items.ContainsKey("cash"))
+      return (string) null;
+    return items["cash"] as string;
+  }
+  
+  public virtual int GetPrize()
+  {
+    return prize;
+  }
+  
+  public virtual bool IsFree()
+  {
+    return free;
+  }
+  
+  public virtual int GetGroupId()
+  {
+    return groupId;
+  }
+  
+  public virtual Dictionary<string , object> GetDisplayData()
+  {
+    string language = Localizer.GetInstance().GetLanguageCode();
+    
+    if( items == ( Dictionary<string , object> )null )
+    	return null;
+    
+    // Looks up "<language>_ItemTag" first and falls back to the shared "ItemTag".
+    if (!items.ContainsKey(language + "_ItemTag"))
+    {
+	    if ( !items.ContainsKey("ItemTag") )
+	    	return (Dictionary<string , object>) null;
+      
+      return items["ItemTag"] as Dictionary<string , object> ;
+    }
+    return items[language + "_ItemTag"] as Dictionary<string , object> ;
+  }
+  
+  public virtual float GetScale()
+  {
+    return scale;
+  }
+  
+  public virtual string GetDefinitionName()
+  {
+    ItemRecord2 record = GameDataCache.GetInstance().GetRecord(groupId);
+    if (record == null)
+      return (string) null;
+    return record.GetName();
+  }
+  
+  /// <summary>
+  /// Returns null while startDate is still default(DateTime), i.e. before ApplyPeriod set a start.
+  /// Otherwise the key joins the formatted start and expiry with "_".
+  /// </summary>
+  public virtual string GetPeriodKey()
+  {
+    if (!(startDate == new DateTime()))
+      return startDate.ToString("yyyyMMddihh_mm_ss") + "_" + expireDate.ToString("yyyyMMddihh_mm_ss");
+    return (string) null;
+  }
+  
+  public virtual string GetDescription()
+  {
+    ItemRecord2 record = GameDataCache.GetInstance().GetRecord(groupId);
+    if (record == null)
+      return (string) null;
+    return record.GetDescription();
+  }
+}
+	
+
+
+
+[System.Serializable]
+public class DFMissionData
+{
+public int mid_;
+public List<DFMissionQuestData> quests_;
+public Dictionary<string , object> display_;
+public string type_;
+public DateTime start_date_;
+public DateTime expire_date_;
+public int duration_;
+public int minimum_time_;
+
+/// <summary>
+/// "mid", "type" and "display" are required keys. "content" is also required when type is
+/// "mission", and it must then be an array of dictionaries.
+/// </summary>
+public DFMissionData( Dictionary<string,object> param )
+{
+	mid_ = NullSettings.ToInt( param["mid"] );
+	quests_ = new List<DFMissionQuestData>();
+	type_ = (string)Boo.Lang.Runtime.RuntimeServices.Coerce( param["type"] , typeof(string) );
+	
+	// Both default to 1 when the record omits them.
+	duration_ = 1;
+	minimum_time_ = 1;
+	
+	// A server-specific date block ("start_date" plus the lowercased server name) takes precedence
+	// over the shared "start_date". With neither, both dates stay default(DateTime).
+	string dateKey = "start_date" + Language.ServerName.ToLower();
+	Dictionary<string,object> dateData = null;
+	if( param.ContainsKey( dateKey ) )
+		dateData = param[dateKey] as Dictionary<string,object>;
+	else
+	if( param.ContainsKey( "start_date" ) )
+		dateData = param["start_date"] as Dictionary<string,object>;
+		
+		
+	if( dateData != null )
+	{
+		// A date block must hold both "startTime" and "expireTime".
+		start_date_ = Convert.ToDateTime( dateData["startTime"] );
+		expire_date_ = Convert.ToDateTime( dateData["expireTime"] );
+	}
+		
+	if( param.ContainsKey("duration") )
+	{
+		duration_ = NullSettings.ToInt( param["duration"] );
+	}
+	
+	if( param.ContainsKey("minimumTime") )
+	{
+		minimum_time_ = NullSettings.ToInt( param["minimumTime"] );
+	}
+	
+	if( type_ == "mission" )
+	{
+		Dictionary<string,object>[] items = param["content"] as Dictionary<string , object>[];
+		for( int i = 0 ; i < items.Length ; i ++ )
+		{
+			DFMissionQuestData mData = new DFMissionQuestData( items[i] );
+			quests_.Add( mData );
+		}
+	}
+	
+	display_ = param["display"] as Dictionary<string,object>;
+}
+
+public virtual int GetId()
+  {
+    return mid_;
+  }
+  
+  public new virtual string GetType()
+  {
+    return type_;
+  }
+  
+  public virtual DFMissionQuestData GetQuest(int index)
+  {
+    // An index at or past the end is logged, and then the list indexer still throws
+    // ArgumentOutOfRangeException.
+    if (index >= quests_.Count)
+      UnityEngine.Debug.LogError((object) ("out of quest index:" + (object) index));
+    return quests_[index];
+  }
+  
+  public virtual Dictionary<string , object> GetDisplay()
+  {
+    return display_;
+  }
+  
+  public virtual DateTime GetStartDate()
+  {
+    return start_date_;
+  }
+  
+  public virtual DateTime GetExpireDate()
+  {
+    return expire_date_;
+  }
+  
+  /// <summary>
+  /// Extends the expiry by minimum_time_ weeks. For example, minimumTime 2 gives 14 days after the
+  /// expiry date, and the default of 1 gives 7 days.
+  /// </summary>
+  public virtual DateTime GetFinalDate()
+  {
+    return expire_date_.AddDays( 7 * minimum_time_ );
+  }
+  
+  public virtual int GetDuration()
+  {
+    return duration_;
+  }
+  
+}
+
+[System.Serializable]
+public class DFMissionQuestData
+{
+public string condition_;
+public int require_records_;
+/// <summary>
+/// The "content" dictionary is expected to hold one condition mapped to its required count.
+/// </summary>
+public DFMissionQuestData( Dictionary<string,object> param )
+	{
+		Dictionary<string,object> items = param["content"] as Dictionary<string , object>;
+		Dictionary<string,object>.KeyCollection keys = items.Keys;
+		
+
+		// Each key overwrites the previous one, so with several keys the last in enumeration order
+		// wins, and Dictionary enumeration order is not specified.
+		foreach( string key in keys )
+		{
+			condition_ = key;
+			require_records_ = NullSettings.ToInt( items[key] );
+		}
+	}
+	
+public virtual string GetCondition()
+  {
+    return condition_;
+  }
+  
+  public virtual int GetRequiredRecords()
+  {
+    return require_records_;
+  }
+  
+}
+namespace Core
+{
+[System.Serializable]
+public sealed class GameDataCache
+{
+	/// <summary>
+	/// The shared instance is excluded from serialization, so serializing the cache never nests the
+	/// singleton inside itself.
+	/// </summary>
+	[System.NonSerialized]
+	static GameDataCache instance;
+
+	Dictionary<string ,CampaignDefinition> definitionsByName;
+Dictionary<string ,ItemRecord2> recordsByName;
+List<CampaignDefinition> definitions;
+List<ItemData> items;
+List<ItemRecord2> records;
+List<ItemReward> itemRewards;
+List<ShopPurchase> shopPurchases;
+List<RewardDescriptor> rewardDescriptors;
+CampaignEvent[] campaignEvents;
+StageConfig[] stages;
+StageConfig[] bonusStages;
+StageConfig[] specialStages;
+List<Dictionary<string , object>> configEntries ;
+object[] rawObjects;
+List<ScoreLayout> scoreLayouts;
+Dictionary<string , StageConfig[]> stagesByGroup ;
+Dictionary<int , StageConfig> stagesById ;
+List< Dictionary<string , object> > eventEntries ;
+List<int> eventIds ;
+List<string> eventNames ;
+List<string> eventTypes ;
+List<string> eventTitles ;
+List<Dictionary<string , object>[]> eventRewards ;
+List<DateTime> eventStartDates ;
+List<DateTime> eventEndDates ;
+List<string> saleNames ;
+List<string> saleTypes ;
+List<DateTime> saleStartDates ;
+List<DateTime> saleEndDates ;
+List<Dictionary<int , float> > probabilityTables ;
+Dictionary<int,string> namesById;
+List<string> bonusNames;
+List<float> bonusRates; 
+List<int> bonusValues; 
+List<DateTime> bonusStartDates; 
+List<DateTime> bonusEndDates; 
+List<string> noticeNames; 
+List<DateTime> noticeStartDates; 
+List<DateTime> noticeEndDates; 
+List<string> packageNames; 
+List<int> packageIds; 
+List<string> packageTypes; 
+Dictionary<string , CurveData> curves; 
+Dictionary<string , EntryGroup> entryGroups;
+Dictionary<string , List<int> > indexLists; 
+Dictionary<int , string[]> tagsById; 
+Dictionary<string , object> settings; 
+Dictionary<string , object> serverSettings; 
+Dictionary<string, ItemRecord2> extraRecordsByName; 
+List<ItemRecord2> extraRecords; 
+Dictionary<int, DFMissionData> missionsById;
+List<DFMissionData> missions;
+Dictionary<string , object> costumeBannerConfig;
+List<DFCostumeBannerData> costumeBanners;
+Dictionary<string, DateTime> startDates;
+Dictionary<string, DateTime> expireDates;
+	
+public GameDataCache ()
+{
+}
+	
+}
+}
+namespace Core
+{
+[System.Serializable]
+public sealed class DataMarker
+{
+public DataMarker()
+{
+}
+}
+}

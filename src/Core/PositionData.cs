@@ -1,0 +1,26 @@
+namespace Core
+{
+
+[System.Serializable]
+public sealed class PositionData : AnimationBase
+{
+	/// <summary>
+	/// Duration of the move, stored as passed in; no range check is applied here.
+	/// </summary>
+	private float duration;
+
+	private UnityEngine.Vector2 pivot;
+
+	private UnityEngine.Vector3 target;
+
+	public PositionData(float duration, UnityEngine.Vector3 target)
+	{
+		this.duration = duration;
+		// The pivot is fixed at construction and is not taken from the caller; only duration and
+		// target vary per instance.
+		pivot = new UnityEngine.Vector2((float)AssemblyLoader.ccv(127306), (float)AssemblyLoader.ccv(127310));
+		this.target = target;
+	}
+}
+
+}

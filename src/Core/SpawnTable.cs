@@ -1,0 +1,106 @@
+namespace Core
+{
+[System.Serializable]
+public sealed partial class SpawnTable
+{
+	private CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat totalWeight;
+
+	private CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat minWeight;
+
+	private CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat maxWeight;
+
+	private CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat averageWeight;
+
+	private System.Collections.Generic.Dictionary<string, CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat> weightsByKey;
+
+	private CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat baseRate;
+
+	private CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat bonusRate;
+
+	private CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat extraRate;
+
+	private CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat[] cumulativeWeights;
+
+	private CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat lowThreshold;
+
+	private CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat highThreshold;
+
+	private CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat[] normalizedWeights;
+
+	private CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat scale;
+
+	private CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat offset;
+
+	private bool isSetup;
+
+	/// <summary>
+	/// Builds weighted entries from levels. A null array returns before Build runs, which leaves
+	/// the table empty.
+	/// </summary>
+	public SpawnTable(LevelRecord[] levels, System.Collections.Generic.Dictionary<string, int> modifiers, float scale)
+	{
+		if (isSetup)
+		{
+		}
+		else
+			isSetup = AssemblyLoader.ccv(130299) != 0;
+
+		if (Boo.Lang.Runtime.RuntimeServices.op_Equality((System.Array)levels, (System.Array)null))
+			return;
+		System.Collections.Generic.List<string> keys = new System.Collections.Generic.List<string>();
+		System.Collections.Generic.List<float> weights = new System.Collections.Generic.List<float>();
+		System.Collections.Generic.List<int> sources = new System.Collections.Generic.List<int>();
+		int index = AssemblyLoader.ccv(130303);
+		while (index < levels.Length)
+		{
+			string key = levels[index].GetTemplate().__n9d1e0e2d9459d06523ad13e2();
+			float weight = levels[index].GetTemplate().__ndbc1b4c900ffe48d575b5da5();
+			// bonusValues is indexed in step with bonusKeys, so it must be at least as long.
+			System.Collections.Generic.List<string> bonusKeys = levels[index].GetBonusKeys();
+			System.Collections.Generic.List<float> bonusValues = levels[index].GetBonusValues();
+			int j;
+			// Bonus values whose key matches the template key are added to that key's base weight.
+			if (bonusKeys != null)
+				if (bonusKeys.Count > AssemblyLoader.ccv(130307))
+				{
+					for (j = AssemblyLoader.ccv(130311); j < bonusKeys.Count; j += AssemblyLoader.ccv(130315))
+						if (bonusKeys[j] == key)
+							weight += bonusValues[j];
+				}
+			keys.Add(key);
+			weights.Add(weight);
+			sources.Add(index);
+			// Other bonus keys become entries of their own, tagged with the same source level. For
+			// example, template a with weight 2 and bonuses [a:1, b:3] gives a:3 and b:3.
+			if (bonusKeys != null)
+				if (bonusKeys.Count > AssemblyLoader.ccv(130319))
+				{
+					for (j = AssemblyLoader.ccv(130323); j < bonusKeys.Count; j += AssemblyLoader.ccv(130327))
+					{
+						if (bonusKeys[j] == key)
+							continue;
+						keys.Add(bonusKeys[j]);
+						weights.Add(bonusValues[j]);
+						sources.Add(index);
+					}
+				}
+			index += AssemblyLoader.ccv(130331);
+		}
+		Build(keys, weights, modifiers, scale, sources);
+	}
+
+	public SpawnTable(System.Collections.Generic.List<string> keys, System.Collections.Generic.List<float> weights)
+	{
+		if (isSetup)
+		{
+		}
+		else
+			isSetup = AssemblyLoader.ccv(130335) != 0;
+
+		// Direct form: takes the keys and weights as they are, with no modifiers and no sources,
+		// and a fixed scale.
+		Build(keys, weights, null, AssemblyLoader.ccv(130339), null);
+	}
+}
+
+}

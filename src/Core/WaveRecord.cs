@@ -1,0 +1,114 @@
+using System.Linq;
+
+namespace Core
+{
+
+[System.Serializable]
+public sealed partial class WaveRecord
+{
+	private ItemData item;
+
+	private ItemData previousItem;
+
+	private CodeStage.AntiCheat.ObscuredTypes.ObscuredInt amount;
+
+	private int order;
+
+	private CodeStage.AntiCheat.ObscuredTypes.ObscuredInt priority;
+
+	private System.Collections.Generic.Dictionary<string, int> modifiers;
+
+	private float delay;
+
+	private bool isSetup;
+
+	/// <summary>
+	/// The first two constructors leave delay and priority at their defaults unless the caller
+	/// passes them.
+	/// </summary>
+	public WaveRecord(ItemData item, int amount, System.Collections.Generic.Dictionary<string, int> modifiers)
+	{
+		if (isSetup)
+		{
+		}
+		else
+		{
+			order = AssemblyLoader.ccv(130091);
+			isSetup = AssemblyLoader.ccv(130095) != 0;
+		}
+		Initialize(item, amount, modifiers);
+	}
+
+	public WaveRecord(ItemData item, int amount, System.Collections.Generic.Dictionary<string, int> modifiers, float delay, int priority)
+	{
+		if (isSetup)
+		{
+		}
+		else
+		{
+			order = AssemblyLoader.ccv(130099);
+			isSetup = AssemblyLoader.ccv(130103) != 0;
+		}
+		Initialize(item, amount, modifiers);
+		this.delay = delay;
+		this.priority = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)priority;
+	}
+
+	/// <summary>
+	/// Builds a wave from parsed data. Keys that are missing keep their defaults before validation
+	/// runs.
+	/// </summary>
+	public WaveRecord(System.Collections.Generic.Dictionary<string, object> data)
+	{
+		if (isSetup)
+		{
+		}
+		else
+		{
+			order = AssemblyLoader.ccv(130107);
+			isSetup = AssemblyLoader.ccv(130111) != 0;
+		}
+		int waveOrder = AssemblyLoader.ccv(130115);
+		int itemId = AssemblyLoader.ccv(130119);
+		int count = AssemblyLoader.ccv(130123);
+		if (data.ContainsKey(ScriptLoader.cda(164657)))
+			waveOrder = NullSettings.cqo(data[ScriptLoader.cda(164657)]);
+		if (data.ContainsKey(ScriptLoader.cda(22495)))
+			itemId = NullSettings.cqo(data[ScriptLoader.cda(22495)]);
+		if (data.ContainsKey(ScriptLoader.cda(162756)))
+			count = NullSettings.cqo(data[ScriptLoader.cda(162756)]);
+		// Values below their lower bounds are logged and the wave is left with a null item and a
+		// fixed amount and order; nothing is thrown, so callers must handle a null item.
+		if (waveOrder < AssemblyLoader.ccv(130131) || itemId < AssemblyLoader.ccv(130135) || count < AssemblyLoader.ccv(130139))
+		{
+			UnityEngine.Debug.LogError((object)ScriptLoader.cda(164664));
+			item = null;
+			amount = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)AssemblyLoader.ccv(130143);
+			order = AssemblyLoader.ccv(130147);
+		}
+		else
+		{
+			item = GameDataCache.fou().__ne77b9a9ae9e30b0dbdb6f510(itemId);
+			previousItem = null;
+			// An id that passes validation but matches no known item is a hard error. The
+			// exception message includes the id.
+			if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator((object)item, (object)null))
+				throw new System.Exception(Boo.Lang.Runtime.RuntimeServices.op_Addition(ScriptLoader.cda(164796), (object)itemId));
+			// The amount is capped by a rule value for the item's type, so data cannot ask for
+			// more than the rule allows.
+			amount = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)UnityEngine.Mathf.Min(count, GameRules.sxr().__nc555eab45d08845ae9f10d45(item.__nef6cbd2161eaea7943ce8693()));
+			order = waveOrder;
+			modifiers = new System.Collections.Generic.Dictionary<string, int>();
+			if (data.ContainsKey(ScriptLoader.cda(164825)))
+				delay = UnityEngine.Mathf.Max(AssemblyLoader.ccv(130151), NullSettings.uje(data[ScriptLoader.cda(164825)]));
+			else
+				delay = AssemblyLoader.ccv(130155);
+			if (data.ContainsKey(ScriptLoader.cda(164462)))
+				priority = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)UnityEngine.Mathf.Max(AssemblyLoader.ccv(130159), NullSettings.cqo(data[ScriptLoader.cda(164462)]));
+			else
+				priority = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)AssemblyLoader.ccv(130163);
+		}
+	}
+}
+
+}

@@ -1,0 +1,1099 @@
+using UnityEngine;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Core;
+
+public partial class DFPartySkill : JObject
+{
+	public override void PrepareCastEffect()
+	{
+		// A Unity object that has been destroyed also tests false here, so the effect is loaded
+		// again if it was destroyed outside ReleaseCastEffect.
+		if (castEffect)
+		{
+			return;
+		}
+		// The effect is created hidden and stays cached until ReleaseCastEffect, so repeated casts
+		// reuse one instance instead of loading it each time.
+		castEffect = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110339), cjs);
+		castEffect.SetActive(AssemblyLoader.ccv(168488) != 0);
+	}
+
+	public override IEnumerator RunCastRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	{
+		// Each call builds a new enumerator, so every cast runs the routine from its first step,
+		// even if an earlier run was not finished.
+		return new bfz(actor, character, isAllied, this).GetEnumerator();
+	}
+
+	public override void ReleaseCastEffect()
+	{
+		if (castEffect)
+		{
+			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(castEffect, cjs);
+			// Setting the field to null is what lets PrepareCastEffect load the effect again.
+			// Without it the guard there would see the stale reference.
+			castEffect = null;
+		}
+	}
+
+	public override void PrepareHitEffect()
+	{
+		if (cooldownText)
+		{
+			return;
+		}
+		// This follows the same prepare and release pattern as the cast effect. ReleaseHitEffect
+		// must run before this can load a new instance.
+		cooldownText = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110356), cjs);
+		cooldownText.SetActive(AssemblyLoader.ccv(168492) != 0);
+	}
+
+	public override IEnumerator __ndbe00abb6f356d7c8613bad5(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	{
+		return new bgb(actor, character, isAllied, this).GetEnumerator();
+	}
+
+	public override void ReleaseHitEffect()
+	{
+		if (cooldownText)
+		{
+			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(cooldownText, cjs);
+			cooldownText = null;
+		}
+	}
+
+	public override void __ne6482ebe1dfe259ba5fead56()
+	{
+		if (followEffect)
+		{
+			return;
+		}
+		followEffect = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110432), cjs);
+		followEffect.SetActive(AssemblyLoader.ccv(168496) != 0);
+	}
+
+	public override IEnumerator RunFollowRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	{
+		return new bgd(actor, character, isAllied, this).GetEnumerator();
+	}
+
+	public override void ReleaseFollowEffect()
+	{
+		if (followEffect)
+		{
+			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(followEffect, cjs);
+			followEffect = null;
+		}
+	}
+
+	public override void PrepareGuardEffect()
+	{
+		if (flashObject)
+		{
+			return;
+		}
+		flashObject = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110954), cjs);
+		flashObject.SetActive(AssemblyLoader.ccv(168500) != 0);
+	}
+
+	private IEnumerator RunGuardRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	{
+		return new bgf(actor, character, isAllied, this).GetEnumerator();
+	}
+
+	private void ReleaseGuardEffect()
+	{
+		if (flashObject)
+		{
+			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(flashObject, cjs);
+			flashObject = null;
+		}
+	}
+
+	public override void PrepareShieldEffect()
+	{
+		if (arrowFrame)
+		{
+			return;
+		}
+		arrowFrame = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110902), cjs);
+		arrowFrame.SetActive(AssemblyLoader.ccv(168504) != 0);
+	}
+
+	private IEnumerator RunShieldRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	{
+		return new bgh(actor, character, isAllied, this).GetEnumerator();
+	}
+
+	private void ReleaseShieldEffect()
+	{
+		if (arrowFrame)
+		{
+			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(arrowFrame, cjs);
+			arrowFrame = null;
+		}
+	}
+
+	public override void PrepareAuraEffect()
+	{
+		if (arrowObject)
+		{
+			return;
+		}
+		arrowObject = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110844), cjs);
+		arrowObject.SetActive(AssemblyLoader.ccv(168508) != 0);
+	}
+
+	private IEnumerator RunAuraRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	{
+		return new bgj(actor, character, isAllied, this).GetEnumerator();
+	}
+
+	private void ReleaseAuraEffect()
+	{
+		if (arrowObject)
+		{
+			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(arrowObject, cjs);
+			arrowObject = null;
+		}
+	}
+
+	public override IEnumerator RunTargetRoutine(DFTarget[] targets, int[] amounts, Dictionary<string, int> stats, List<bool> flags)
+	{
+		return new bgl(targets, amounts, stats, flags, this).GetEnumerator();
+	}
+
+	private IEnumerator RunDamageRoutine(DFTarget target, int amount, int index, List<JAnimatedSprite> sprites, int[] amounts, Dictionary<string, int> stats, bool flag)
+	{
+		return new bgn(target, amount, index, sprites, amounts, stats, flag, this).GetEnumerator();
+	}
+
+	private IEnumerator RunFinishRoutine()
+	{
+		return new bgp(this).GetEnumerator();
+	}
+
+	/// <summary>
+	/// Returns quietly when the named data or its value table is missing. Nothing is loaded, and
+	/// the caller's lists are left as they were.
+	/// </summary>
+	public override void LoadSpriteAssets(string name, List<tk2dSpriteCollectionData> collections, List<tk2dSpriteAnimation> animations, List<AudioClip> clips)
+	{
+		CurveData data = GameDataCache.fou().__n21fd949f7935c73e159508bb(name);
+		if ((object)data == null)
+		{
+			return;
+		}
+		Dictionary<string, object> values = data.__ne52d9c508c502347344d8c07();
+		if ((object)values == null)
+		{
+			return;
+		}
+		if (values.ContainsKey(ScriptLoader.cda(204410)))
+		{
+			// The cache is created lazily. ReleaseCachedObjects sets it back to null, so it must
+			// be rebuilt here after a release.
+			if ((object)objectsByName == null)
+			{
+				objectsByName = new Dictionary<string, GameObject>();
+			}
+			string temp = values[ScriptLoader.cda(204410)] as string;
+			// A name already in the cache is skipped, so listing the same effect twice loads it
+			// only once.
+			if (false == objectsByName.ContainsKey(temp))
+			{
+				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(temp);
+				GameObject go = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(temp, cjs);
+				// A failed load is logged and not cached, so a later call with the same name tries
+				// the load again.
+				if (go)
+				{
+					go.SetActive(AssemblyLoader.ccv(168512) != 0);
+					objectsByName[temp] = go;
+				}
+				else
+				{
+					Debug.LogError(ScriptLoader.cda(204433) + temp);
+				}
+			}
+		}
+		if (values.ContainsKey(ScriptLoader.cda(204470)))
+		{
+			// A clip is appended on every call, with no check for duplicates. Loading the same
+			// name twice adds it to the list twice.
+			string temp = values[ScriptLoader.cda(204470)] as string;
+			AnimationLibrary.rdv().__n88a570240d07fd1ed883b7b9(temp);
+			clips.Add(AnimationLibrary.rdv().__nb0dc5c381a7c21a3fa9fdc2b(temp));
+		}
+	}
+
+	/// <summary>
+	/// Every path that cannot pick a variant falls back to the same default. That covers missing
+	/// data, a missing value table, a missing key and an unknown value.
+	/// </summary>
+	public override bool ResolveVariant(LevelRecord actor)
+	{
+		CurveData data = actor.__n8655173af1ec080de2dae0c6();
+		if (null == data)
+		{
+			return __n490df6ab40792d35877d534b(actor);
+		}
+		Dictionary<string, object> values = data.__ne52d9c508c502347344d8c07();
+		if (null == values)
+		{
+			return __n490df6ab40792d35877d534b(actor);
+		}
+		// When the key is absent, temp stays null and falls through to the default at the end.
+		string temp = null;
+		if (values.ContainsKey(ScriptLoader.cda(22465)))
+		{
+			temp = values[ScriptLoader.cda(22465)] as string;
+		}
+		if (temp == ScriptLoader.cda(100623))
+		{
+			return __n490df6ab40792d35877d534b(actor);
+		}
+		else if (temp == ScriptLoader.cda(109348))
+		{
+			return __nc8960949ae6c1bf0c7ea0169(actor);
+		}
+		else if (temp == ScriptLoader.cda(109152))
+		{
+			return __n767f78d25cd347a12414c571(actor);
+		}
+		else if (temp == ScriptLoader.cda(109546))
+		{
+			return __n247e3b4f918d6bcd62dfa44c(actor);
+		}
+		else if (temp == ScriptLoader.cda(109050))
+		{
+			return __n22bd4edec7be626095912ac8(actor);
+		}
+		else if (temp == ScriptLoader.cda(106797))
+		{
+			return __n25cb76ff5855bd527da6c4d7(actor);
+		}
+		else if (temp == ScriptLoader.cda(109245))
+		{
+			return __n395284ec9d40ceaaf4c14451(actor);
+		}
+		else if (temp == ScriptLoader.cda(109447))
+		{
+			return __nfdf74674c6131c23281c9695(actor);
+		}
+		return __n490df6ab40792d35877d534b(actor);
+	}
+
+	/// <summary>
+	/// Each cached object is handed back to the library, then the whole cache is dropped. The next
+	/// LoadSpriteAssets starts from empty.
+	/// </summary>
+	public override void ReleaseCachedObjects()
+	{
+		if (((object)objectsByName) != null)
+		{
+			// The keys are copied first so the loop does not enumerate the dictionary while
+			// writing to it. Writing during enumeration would break the enumeration.
+			List<string> list = new List<string>(objectsByName.Keys);
+			string temp;
+			IEnumerator iter = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(list);
+			while (iter.MoveNext())
+			{
+				temp = (string)iter.Current;
+				AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(objectsByName[temp], cjs);
+				UnityScript.Lang.UnityRuntimeServices.Update(iter, temp);
+				objectsByName[temp] = (GameObject)null;
+				UnityScript.Lang.UnityRuntimeServices.Update(iter, temp);
+			}
+			// Dropping the reference also discards the null entries written above, so no stale
+			// keys survive into the next load.
+			objectsByName = null;
+		}
+	}
+
+	public override IEnumerator __ndbacc7702c58e0c0d0184122(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	{
+		return new bgr(actor, character, isAllied, this).GetEnumerator();
+	}
+
+	public override IEnumerator RunChargeRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	{
+		return new bgt(actor, character, isAllied, this).GetEnumerator();
+	}
+
+	public override IEnumerator __n5db7547be05f7ed2fbbe826c(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	{
+		return new bgv(actor, character, isAllied, this).GetEnumerator();
+	}
+
+	public override void __n26693dc292cafc9944b7ccd0()
+	{
+		// The guard only checks the array itself. If one element was destroyed on its own, it is
+		// not recreated until the release below runs.
+		if (((object)burstEffects) != null)
+		{
+			return;
+		}
+		// The array length and the loop bounds come from configured values, so every element is
+		// created hidden up front.
+		burstEffects = new GameObject[AssemblyLoader.ccv(168516)];
+		for (int i = AssemblyLoader.ccv(168520); i < burstEffects.Length; i += AssemblyLoader.ccv(168528))
+		{
+			burstEffects[i] = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111194), cjs);
+			burstEffects[i].SetActive(AssemblyLoader.ccv(168524) != 0);
+		}
+	}
+
+	public override void PrepareSparkEffect()
+	{
+		if (overlayObject)
+		{
+			return;
+		}
+		overlayObject = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111273), cjs);
+		overlayObject.SetActive(AssemblyLoader.ccv(168532) != 0);
+	}
+
+	public override void PrepareTrailEffects()
+	{
+		if (((object)overlayObjects) != null)
+		{
+			return;
+		}
+		// This follows the same pattern as the burst effects. The array is filled once and
+		// released as a whole in ReleaseTrailEffects.
+		overlayObjects = new GameObject[AssemblyLoader.ccv(168536)];
+		for (int i = AssemblyLoader.ccv(168540); i < overlayObjects.Length; i += AssemblyLoader.ccv(168548))
+		{
+			overlayObjects[i] = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111309), cjs);
+			overlayObjects[i].SetActive(AssemblyLoader.ccv(168544) != 0);
+		}
+	}
+
+	public override void __nebea7c872593edd5f4e08df6()
+	{
+		if (((object)burstEffects) != null)
+		{
+			for (int i = AssemblyLoader.ccv(168552); i < burstEffects.Length; i += AssemblyLoader.ccv(168556))
+			{
+				AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(burstEffects[i], cjs);
+			}
+			burstEffects = null;
+		}
+	}
+
+	public override void __n58c53a112a5c1eded2980ad8()
+	{
+		if (overlayObject)
+		{
+			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(overlayObject, cjs);
+			overlayObject = null;
+		}
+	}
+
+	public override void ReleaseTrailEffects()
+	{
+		if (((object)overlayObjects) != null)
+		{
+			for (int i = AssemblyLoader.ccv(168560); i < overlayObjects.Length; i += AssemblyLoader.ccv(168564))
+			{
+				AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(overlayObjects[i], cjs);
+			}
+			overlayObjects = null;
+		}
+	}
+
+	public override IEnumerator RunImpactRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	{
+		return new bgx(actor, character, isAllied, this).GetEnumerator();
+	}
+
+	/// <summary>
+	/// Schedules five delayed callbacks that each show the same damage value on one target,
+	/// producing the timed waves. Only the first wave plays a sound.
+	/// </summary>
+	private void StartHitSequence(DFTarget target, int damage)
+	{
+		// All five callbacks share this one object, so changing its fields before the delays
+		// expire changes every wave that has not fired yet.
+		TargetDamage hit = new TargetDamage();
+		hit.target = target;
+		hit.damage = damage;
+		Coroutine key = StartCoroutine(base.__n6e61200f6320e9f257233a7b(AssemblyLoader.uiy(168568), new CompilerGenerated.VoidCallback(new SoundedHit(hit).RunSoundedHit)));
+		Coroutine value = StartCoroutine(base.__n6e61200f6320e9f257233a7b(AssemblyLoader.uiy(168572), new CompilerGenerated.VoidCallback(new PlainHit(hit).RunPlainHit)));
+		Coroutine coroutine = StartCoroutine(base.__n6e61200f6320e9f257233a7b(AssemblyLoader.uiy(168576), new CompilerGenerated.VoidCallback(new FinalHit(hit).RunFinalHit)));
+		Coroutine coroutine2 = StartCoroutine(base.__n6e61200f6320e9f257233a7b(AssemblyLoader.uiy(168580), new CompilerGenerated.VoidCallback(new EchoHit(hit).RunEchoHit)));
+		StartCoroutine(base.__n6e61200f6320e9f257233a7b(AssemblyLoader.uiy(168584), new CompilerGenerated.VoidCallback(new TrailingHit(hit).RunTrailingHit)));
+	}
+
+	public override IEnumerator RunEndRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	{
+		return new bgz(actor, character, isAllied, this).GetEnumerator();
+	}
+
+	public override IEnumerator RunAftermathRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	{
+		return new bhb(actor, character, isAllied, this).GetEnumerator();
+	}
+
+	/// <summary>
+	/// Deals one stat-based amount to every target that fails the skip check, then starts a
+	/// board-wide heal.
+	/// </summary>
+	public override bool ApplyToAllTargets(LevelRecord actor)
+	{
+		DFTarget[] array = boardMaster.GetTargets();
+		// The amount is computed once and one dictionary is shared by all targets. Every hit
+		// target receives the same value.
+		int amount = ComputeStatAmount(ScriptLoader.cda(11526), actor);
+		Dictionary<string, int> dictionary = new Dictionary<string, int>();
+		dictionary[ScriptLoader.cda(11526)] = amount;
+		for (int i = AssemblyLoader.ccv(168588); i < array.Length; i += AssemblyLoader.ccv(168596))
+		{
+			// Targets for which this check returns true are skipped and get no hit and no roll.
+			if (array[i].__n929f712bdbcee4ef549745c0())
+			{
+				continue;
+			}
+			// Chance is rolled separately for each target, so one cast can mix outcomes across
+			// targets.
+			bool chance = RollChance(actor);
+			array[i].__n9efced3a20ffc46303cf4c82(null, chance, null, dictionary, AssemblyLoader.ccv(168592) != 0, ScriptLoader.cda(9174));
+		}
+		// The heal runs even when every target was skipped, because it sits outside the loop.
+		int heal = ComputeHealScaled(actor, AssemblyLoader.ccv(168600));
+		StartCoroutine(boardMaster.__n6f7ede00fead96f7cefe77e6(heal));
+		return AssemblyLoader.ccv(168604) != 0;
+	}
+
+	/// <summary>
+	/// The amount grows with the number of eligible targets. With base 100, extra 20 and 3 eligible
+	/// targets, each target receives 100 + 20 × 3 = 160.
+	/// </summary>
+	public override bool ApplyScaledToTargets(LevelRecord actor)
+	{
+		DFTarget[] array = boardMaster.GetTargets();
+		bool result = AssemblyLoader.ccv(168608) != 0;
+		int baseAmount = ComputeStatAmountScaled(ScriptLoader.cda(11526), actor, AssemblyLoader.ccv(168612));
+		int extraAmount = ComputeStatAmountScaled(ScriptLoader.cda(11526), actor, AssemblyLoader.ccv(168616));
+		// The first pass only counts. Every target must see the final total, so the count has to
+		// be complete before anything is dealt.
+		int num = AssemblyLoader.ccv(168620);
+		int i = AssemblyLoader.ccv(168624);
+		for (; i < array.Length; i += AssemblyLoader.ccv(168632))
+		{
+			if (array[i].__n929f712bdbcee4ef549745c0())
+			{
+				continue;
+			}
+			num += AssemblyLoader.ccv(168628);
+		}
+		Dictionary<string, int> dictionary = new Dictionary<string, int>();
+		dictionary[ScriptLoader.cda(11526)] = baseAmount + extraAmount * num;
+		// This loop must use the same skip check as the counting loop. Otherwise the multiplier
+		// would not match the targets actually hit.
+		for (i = AssemblyLoader.ccv(168636); i < array.Length; i += AssemblyLoader.ccv(168648))
+		{
+			if (array[i].__n929f712bdbcee4ef549745c0())
+			{
+				continue;
+			}
+			// The result changes only when at least one target is hit. With no eligible targets
+			// the method returns the initial value.
+			result = AssemblyLoader.ccv(168640) != 0;
+			bool chance = RollChance(actor);
+			array[i].__n9efced3a20ffc46303cf4c82(null, chance, null, dictionary, AssemblyLoader.ccv(168644) != 0, ScriptLoader.cda(9174));
+		}
+		return result;
+	}
+
+	public override void __n18a24bc8c6d6cd19c98eace4()
+	{
+		if (descriptionObject)
+		{
+			return;
+		}
+		descriptionObject = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111355), cjs);
+		descriptionObject.SetActive(AssemblyLoader.ccv(168652) != 0);
+	}
+
+	public override void ReleaseGlowEffect()
+	{
+		if (descriptionObject)
+		{
+			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(descriptionObject, cjs);
+			descriptionObject = null;
+		}
+	}
+
+	public override IEnumerator RunGlowRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	{
+		return new bhd(actor, character, isAllied, this).GetEnumerator();
+	}
+
+	public override void PrepareRingEffects()
+	{
+		// Only the text object is checked. The ring array is rebuilt whenever the text is absent,
+		// even if the array still exists.
+		if (descriptionText)
+		{
+			return;
+		}
+		descriptionText = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111436), cjs);
+		descriptionText.SetActive(AssemblyLoader.ccv(168656) != 0);
+		// The ring array is sized by a game rule, not by a fixed count. Changing that rule changes
+		// how many ring objects are created.
+		descriptionObjects = new GameObject[GameRules.srl];
+		for (int i = AssemblyLoader.ccv(168660); i < descriptionObjects.Length; i += AssemblyLoader.ccv(168668))
+		{
+			descriptionObjects[i] = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111475), cjs);
+			descriptionObjects[i].SetActive(AssemblyLoader.ccv(168664) != 0);
+		}
+	}
+
+	private void ReleaseRingEffects()
+	{
+		// The text and the array are released separately, so a partly prepared state is still
+		// cleaned up.
+		if (descriptionText)
+		{
+			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(descriptionText, cjs);
+			descriptionText = null;
+		}
+		if (((object)descriptionObjects) == null)
+		{
+			return;
+		}
+		for (int i = AssemblyLoader.ccv(168672); i < descriptionObjects.Length; i += AssemblyLoader.ccv(168676))
+		{
+			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(descriptionObjects[i], cjs);
+		}
+		descriptionObjects = null;
+	}
+
+	private IEnumerator RunRingRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	{
+		return new bhf(actor, character, isAllied, this).GetEnumerator();
+	}
+
+	/// <summary>
+	/// Starts the scaled heal, then passes a scaled rate to the board. The return value is fixed
+	/// and does not depend on either step.
+	/// </summary>
+	public override bool ApplyWithDelay(LevelRecord actor)
+	{
+		int num = ComputeHealScaled(actor, AssemblyLoader.ccv(168680));
+		StartCoroutine(boardMaster.__n6f7ede00fead96f7cefe77e6(num));
+		float num2 = ComputeRateScaled(actor, AssemblyLoader.ccv(168684));
+		boardMaster.__nf16950782cd9b28c9a3e86ea(num2);
+		return AssemblyLoader.ccv(168688) != 0;
+	}
+
+	public override void PrepareHaloEffect()
+	{
+		if (haloEffect)
+		{
+			return;
+		}
+		haloEffect = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111547), cjs);
+		haloEffect.SetActive(AssemblyLoader.ccv(168692) != 0);
+	}
+
+	private IEnumerator RunHaloRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	{
+		return new bhh(actor, character, isAllied, this).GetEnumerator();
+	}
+
+	private void ReleaseHaloEffect()
+	{
+		if (haloEffect)
+		{
+			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(haloEffect, cjs);
+			haloEffect = null;
+		}
+	}
+
+	internal void PlayCastSound()
+	{
+		// Every sound method goes through the shared audio player. None of them holds an audio
+		// source of its own.
+		DFAudioPlayer.czt().__nf299791cddd3d6664f667084(ScriptLoader.cda(5937), AssemblyLoader.uiy(168696));
+	}
+
+	internal void SetCastVisible()
+	{
+		// Visibility is only set when the object exists, so calling this before the visual is
+		// assigned does nothing.
+		if (castVisual)
+		{
+			castVisual.SetActive(AssemblyLoader.ccv(168700) != 0);
+		}
+	}
+
+	internal void SetFlashVisible()
+	{
+		if (org)
+		{
+			org.SetActive(AssemblyLoader.ccv(168704) != 0);
+		}
+	}
+
+	internal void PlayHitSound()
+	{
+		DFAudioPlayer.czt().__nf299791cddd3d6664f667084(ScriptLoader.cda(5937), AssemblyLoader.uiy(168708));
+	}
+
+	internal void PlayFollowSound()
+	{
+		DFAudioPlayer.czt().__n58f7b0780592032e4d8602a3(ScriptLoader.cda(109169));
+	}
+
+	internal void PlayGuardSound()
+	{
+		DFAudioPlayer.czt().__nf299791cddd3d6664f667084(ScriptLoader.cda(109710));
+	}
+
+	internal void PlayShieldSound()
+	{
+		DFAudioPlayer.czt().__n67586e98fad27da0b9968bc0(AssemblyLoader.uiy(168712));
+	}
+
+	internal void PlayAuraSound()
+	{
+		DFAudioPlayer.czt().__n67586e98fad27da0b9968bc0(AssemblyLoader.uiy(168716));
+	}
+
+	internal void PlayRingSound()
+	{
+		DFAudioPlayer.czt().__nf299791cddd3d6664f667084(ScriptLoader.cda(13933), AssemblyLoader.uiy(168720));
+	}
+
+	/// <summary>
+	/// Small holder classes let several callbacks share one value, such as a damage amount or a
+	/// target, without copying it.
+	/// </summary>
+	[Serializable]
+	internal sealed class AmountHolder
+	{
+		internal int damage;
+
+		public AmountHolder()
+		{
+		}
+	}
+
+	[Serializable]
+	internal sealed class TargetHit
+	{
+		internal DFTarget target;
+		internal int amount;
+
+		public TargetHit()
+		{
+		}
+	}
+
+	[Serializable]
+	internal sealed class SoundKey
+	{
+		internal string soundName;
+
+		public SoundKey()
+		{
+		}
+	}
+
+	[Serializable]
+	internal sealed class VoiceKey
+	{
+		internal string voiceName;
+
+		public VoiceKey()
+		{
+		}
+	}
+
+	[Serializable]
+	internal sealed class TargetDamage
+	{
+		internal DFTarget target;
+		internal int damage;
+
+		public TargetDamage()
+		{
+		}
+	}
+
+	[Serializable]
+	internal sealed class TargetHolder
+	{
+		internal DFTarget target;
+
+		public TargetHolder()
+		{
+		}
+	}
+
+	[Serializable]
+	internal sealed class DamageSender
+	{
+		internal DFPartySkill.AmountHolder damageHolder;
+		internal DFPartySkill.TargetHolder targetHolder;
+
+		public DamageSender(DFPartySkill.AmountHolder damageHolder, DFPartySkill.TargetHolder targetHolder)
+		{
+			this.damageHolder = damageHolder;
+			this.targetHolder = targetHolder;
+		}
+
+		public void SendDamage()
+		{
+			DFTarget target = targetHolder.target;
+			string text = ScriptLoader.cda(122551);
+			// The value array is built fresh on each call, so one invocation never sees values
+			// left over from another.
+			int[] values = new int[AssemblyLoader.ccv(168724)];
+			values[AssemblyLoader.ccv(168728)] = damageHolder.damage;
+			target.__nab07045648700f5cd9c8e094(text, values, null, AssemblyLoader.ccv(168732) != 0, AssemblyLoader.ccv(168736) != 0);
+		}
+	}
+
+	[Serializable]
+	internal sealed class ArcMotionStarter
+	{
+		internal DFPartySkill.AmountHolder damageHolder;
+
+		public ArcMotionStarter(DFPartySkill.AmountHolder damageHolder)
+		{
+			this.damageHolder = damageHolder;
+		}
+
+		/// <summary>
+		/// The target is wrapped in a new holder for each call. Each arc keeps its own target,
+		/// while the damage holder is shared.
+		/// </summary>
+		public void StartArcMotion(JObject mover, DFTarget target, Vector4 tint, float tintTime, float moveTime)
+		{
+			DFPartySkill.TargetHolder holder = new DFPartySkill.TargetHolder();
+			holder.target = target;
+			// The mover is prepared before the tween starts. Damage is sent only when the movement
+			// completes, through the callback.
+			mover.__n7f5465b4bea12e7c94f8ff2e();
+			mover.__ncde0a477c1bd5d1169068fae(new TintTween(tint, tintTime), moveTime, AssemblyLoader.ccv(168740) != 0, new CompilerGenerated.VoidCallback(new DamageSender(damageHolder, holder).SendDamage));
+		}
+	}
+
+	[Serializable]
+	internal sealed class HealDispatcher
+	{
+		internal DFPartySkill.TargetHit hitData;
+
+		public HealDispatcher(DFPartySkill.TargetHit hitData)
+		{
+			this.hitData = hitData;
+		}
+
+		public void DispatchHeal()
+		{
+			DFTarget target = hitData.target;
+			int[] values = new int[AssemblyLoader.ccv(168744)];
+			// Integer division truncates, so an amount of 25 split by 2 shows 12 in each part. Odd
+			// remainders are lost in each part.
+			values[AssemblyLoader.ccv(168748)] = hitData.amount / AssemblyLoader.ccv(168752);
+			target.__nab07045648700f5cd9c8e094(null, values, null, AssemblyLoader.ccv(168756) != 0, AssemblyLoader.ccv(168760) != 0);
+		}
+	}
+
+	[Serializable]
+	internal sealed class SecondHealDispatcher
+	{
+		internal DFPartySkill.TargetHit hitData;
+
+		public SecondHealDispatcher(DFPartySkill.TargetHit hitData)
+		{
+			this.hitData = hitData;
+		}
+
+		public void DispatchSecondHeal()
+		{
+			DFTarget target = hitData.target;
+			int[] values = new int[AssemblyLoader.ccv(168764)];
+			// This uses its own configured divisor. Its share can differ from the first heal part,
+			// and the two parts together need not add up to the full amount.
+			values[AssemblyLoader.ccv(168768)] = hitData.amount / AssemblyLoader.ccv(168772);
+			target.__nab07045648700f5cd9c8e094(null, values, null, AssemblyLoader.ccv(168776) != 0, AssemblyLoader.ccv(168780) != 0);
+		}
+	}
+
+	[Serializable]
+	internal sealed class SoundPlayer
+	{
+		internal DFPartySkill.SoundKey soundData;
+
+		public SoundPlayer(DFPartySkill.SoundKey soundData)
+		{
+			this.soundData = soundData;
+		}
+
+		public void PlaySound()
+		{
+			DFAudioPlayer.czt().__n58f7b0780592032e4d8602a3(soundData.soundName);
+		}
+	}
+
+	[Serializable]
+	internal sealed class VoicePlayer
+	{
+		internal DFPartySkill.VoiceKey voiceData;
+
+		public VoicePlayer(DFPartySkill.VoiceKey voiceData)
+		{
+			this.voiceData = voiceData;
+		}
+
+		public void PlayVoice()
+		{
+			DFAudioPlayer.czt().__n58f7b0780592032e4d8602a3(voiceData.voiceName);
+		}
+	}
+
+	[Serializable]
+	internal sealed class SoundedHit
+	{
+		internal DFPartySkill.TargetDamage hitData;
+
+		public SoundedHit(DFPartySkill.TargetDamage hitData)
+		{
+			this.hitData = hitData;
+		}
+
+		/// <summary>
+		/// This is the only wave that plays a sound. The other waves show the same damage silently.
+		/// </summary>
+		public void RunSoundedHit()
+		{
+			DFAudioPlayer.czt().__nf299791cddd3d6664f667084(ScriptLoader.cda(111225), AssemblyLoader.uiy(168784));
+			DFTarget target = hitData.target;
+			int[] values = new int[AssemblyLoader.ccv(168788)];
+			values[AssemblyLoader.ccv(168792)] = hitData.damage;
+			target.__nab07045648700f5cd9c8e094(null, values, null, AssemblyLoader.ccv(168796) != 0, AssemblyLoader.ccv(168800) != 0);
+		}
+	}
+
+	[Serializable]
+	internal sealed class PlainHit
+	{
+		internal DFPartySkill.TargetDamage hitData;
+
+		public PlainHit(DFPartySkill.TargetDamage hitData)
+		{
+			this.hitData = hitData;
+		}
+
+		public void RunPlainHit()
+		{
+			DFTarget target = hitData.target;
+			int[] values = new int[AssemblyLoader.ccv(168804)];
+			values[AssemblyLoader.ccv(168808)] = hitData.damage;
+			target.__nab07045648700f5cd9c8e094(null, values, null, AssemblyLoader.ccv(168812) != 0, AssemblyLoader.ccv(168816) != 0);
+		}
+	}
+
+	[Serializable]
+	internal sealed class FinalHit
+	{
+		internal DFPartySkill.TargetDamage hitData;
+
+		public FinalHit(DFPartySkill.TargetDamage hitData)
+		{
+			this.hitData = hitData;
+		}
+
+		public void RunFinalHit()
+		{
+			DFTarget target = hitData.target;
+			int[] values = new int[AssemblyLoader.ccv(168820)];
+			values[AssemblyLoader.ccv(168824)] = hitData.damage;
+			target.__nab07045648700f5cd9c8e094(null, values, null, AssemblyLoader.ccv(168828) != 0, AssemblyLoader.ccv(168832) != 0);
+		}
+	}
+
+	[Serializable]
+	internal sealed class EchoHit
+	{
+		internal DFPartySkill.TargetDamage hitData;
+
+		public EchoHit(DFPartySkill.TargetDamage hitData)
+		{
+			this.hitData = hitData;
+		}
+
+		public void RunEchoHit()
+		{
+			DFTarget target = hitData.target;
+			int[] values = new int[AssemblyLoader.ccv(168836)];
+			values[AssemblyLoader.ccv(168840)] = hitData.damage;
+			target.__nab07045648700f5cd9c8e094(null, values, null, AssemblyLoader.ccv(168844) != 0, AssemblyLoader.ccv(168848) != 0);
+		}
+	}
+
+	[Serializable]
+	internal sealed class TrailingHit
+	{
+		internal DFPartySkill.TargetDamage hitData;
+
+		public TrailingHit(DFPartySkill.TargetDamage hitData)
+		{
+			this.hitData = hitData;
+		}
+
+		public void RunTrailingHit()
+		{
+			DFTarget target = hitData.target;
+			int[] values = new int[AssemblyLoader.ccv(168852)];
+			values[AssemblyLoader.ccv(168856)] = hitData.damage;
+			target.__nab07045648700f5cd9c8e094(null, values, null, AssemblyLoader.ccv(168860) != 0, AssemblyLoader.ccv(168864) != 0);
+		}
+	}
+
+	/// <summary>
+	/// The generator classes hold the arguments of a routine so that each GetEnumerator call starts
+	/// a fresh run with its own state.
+	/// </summary>
+	[Serializable]
+	internal sealed class ColorFlashGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal Color flashColor;
+		internal DFPartySkill owner;
+
+		public ColorFlashGenerator(Color flashColor, DFPartySkill owner)
+		{
+			this.flashColor = flashColor;
+			this.owner = owner;
+		}
+
+		/// <summary>
+		/// A new enumerator is returned each time, so two runs of the flash never share their state
+		/// field.
+		/// </summary>
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return new ColorFlashEnumerator(flashColor, owner);
+		}
+
+		[Serializable]
+		internal sealed class ColorFlashEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		{
+			internal int state;
+			internal Color flashColor;
+			internal DFPartySkill owner;
+
+			public ColorFlashEnumerator(Color flashColor, DFPartySkill owner)
+			{
+				this.flashColor = flashColor;
+				this.owner = owner;
+			}
+		}
+	}
+
+	[Serializable]
+	internal sealed class PlayEffectsRoutine : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFPartySkill owner;
+
+		public PlayEffectsRoutine(DFPartySkill owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return new SkillEnumerator(owner);
+		}
+
+		[Serializable]
+		internal sealed class SkillEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		{
+			internal int state;
+			internal DFPartySkill owner;
+
+			public SkillEnumerator(DFPartySkill owner)
+			{
+				this.owner = owner;
+			}
+		}
+	}
+
+	[Serializable]
+	internal sealed class CastGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal LevelRecord actor;
+		internal DFBoardCharacter character;
+		internal bool isAllied;
+		internal DFPartySkill owner;
+
+		public CastGenerator(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner)
+		{
+			this.actor = actor;
+			this.character = character;
+			this.isAllied = isAllied;
+			this.owner = owner;
+		}
+
+		/// <summary>
+		/// The actor, character and side are copied into the enumerator. Changes made to the
+		/// generator after this call do not reach a run already started.
+		/// </summary>
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return new CastEnumerator(actor, character, isAllied, owner);
+		}
+
+		[Serializable]
+		internal sealed class CastEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		{
+			internal string key;
+			internal PlayerStats stats;
+			internal CurveData data;
+			internal int index;
+			internal string text;
+			internal float timer;
+			internal LevelRecord actor;
+			internal DFBoardCharacter character;
+			internal bool isAllied;
+			internal DFPartySkill owner;
+
+			public CastEnumerator(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner)
+			{
+				this.actor = actor;
+				this.character = character;
+				this.isAllied = isAllied;
+				this.owner = owner;
+			}
+		}
+	}
+
+	[Serializable]
+	internal sealed partial class HitGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal LevelRecord actor;
+		internal DFBoardCharacter character;
+		internal bool isAllied;
+		internal DFPartySkill owner;
+
+		public HitGenerator(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner)
+		{
+			this.actor = actor;
+			this.character = character;
+			this.isAllied = isAllied;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return new HitEnumerator(actor, character, isAllied, owner);
+		}
+	}
+}
