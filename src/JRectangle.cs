@@ -48,7 +48,7 @@ public class JRectangle : JObject {
 		sprite.color = c;
 	}
 	
-	public override void ResizeToBounds() {
+	public virtual void ResizeToBounds() {
 		Vector2 dims = GetRectDimensions();
 		if (dims.x * dims.y <= 0f) { return; }
 		

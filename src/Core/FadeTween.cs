@@ -31,5 +31,23 @@ namespace Core
 			this.discardOffset = discardOffset;
 			this.fadeOut = fadeOut;
 		}
+
+		/// <summary>
+		/// The third argument is the length of the fade in seconds.
+		/// </summary>
+		public override float GetDuration()
+		{
+			return discardOffset;
+		}
+
+		/// <summary>
+		/// Sets the owner's alpha along the way from start to end; a fade-out hides the owner at the end.
+		/// </summary>
+		protected override void Apply(float progress)
+		{
+			owner.SetAlpha(start + (end - start) * progress);
+			if (fadeOut && progress >= 1f)
+				owner.SetActive(false);
+		}
 	}
 }

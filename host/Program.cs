@@ -1,0 +1,54 @@
+using System;
+using UnityEngine;
+using CompilerGenerated;
+
+/// <summary>
+/// The start. It does the engine's part and no more: it creates the objects that the first scene
+/// holds, then runs frames through the engine stand-in's loop and prints what the game logs.
+/// </summary>
+public static class Program
+{
+	/// <summary>
+	/// The first scene: "Main Camera" (Camera, tk2dCamera) with the child "JApplication" that
+	/// carries JApplication and the root JObject, and one child JObject with a rect.
+	/// </summary>
+	public static JObject BuildFirstScene()
+	{
+		GameObject camera = new GameObject("Main Camera", typeof(Camera), typeof(tk2dCamera));
+		camera.tag = "MainCamera";
+		GameObject app = new GameObject("JApplication");
+		app.transform.SetParent(camera.transform);
+		app.AddComponent<JApplication>();
+		app.AddComponent<JObject>();
+		GameObject button = new GameObject("Button");
+		button.transform.SetParent(app.transform);
+		JObject child = button.AddComponent<JObject>();
+		child.SetAnchor(Vector4.zero);
+		child.SetMargin(new Vector4(-100f, -100f, 200f, 200f));
+		return child;
+	}
+
+	/// <summary>
+	/// Presses the pointer over the middle of an object for one frame and lets it go the next.
+	/// </summary>
+	public static void Tap(JObject target)
+	{
+		Vector2 size = target.GetRectDimensions();
+		Input.mousePosition = target.transform.position + new Vector3(size.x / 2f, size.y / 2f, 0f);
+		Input.SetPointer(true);
+		EngineLoop.RunFrame();
+		Input.SetPointer(false);
+		EngineLoop.RunFrame();
+	}
+
+	public static void Main(string[] args)
+	{
+		JObject button = BuildFirstScene();
+		button.SetOnClick(new VoidCallback(() => Console.WriteLine("click reached " + button.name)));
+		EngineLoop.RunFrames(3);
+		Console.WriteLine("tapping " + button.name + " at " + button.transform.position);
+		Tap(button);
+		EngineLoop.RunFrames(2);
+		Console.WriteLine("ran " + EngineLoop.frameCount + " frames");
+	}
+}

@@ -1,0 +1,84 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Core;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// The start: the first scene built by the host, run through the engine stand-in's loop.
+/// </summary>
+public class StartTests
+{
+	private sealed class RecordingObject : JObject
+	{
+		public readonly List<string> events = new List<string>();
+		public override void OnPress() { events.Add("press"); }
+		public override void OnRelease() { events.Add("release"); base.OnRelease(); }
+		public override void OnClick() { events.Add("click"); }
+	}
+
+	/// <summary>
+	/// The first scene with one more object in front of the host's child, at the given rect.
+	/// </summary>
+	private static RecordingObject SceneWithTarget(Vector4 margin)
+	{
+		JObject button = Program.BuildFirstScene();
+		GameObject go = new GameObject("Target");
+		go.transform.SetParent(button.transform.parent);
+		go.transform.localPosition = new Vector3(0f, 0f, -1f);
+		RecordingObject target = go.AddComponent<RecordingObject>();
+		target.SetAnchor(Vector4.zero);
+		target.SetMargin(margin);
+		EngineLoop.RunFrames(2);
+		return target;
+	}
+
+	private static JApplication Application()
+	{
+		return GameObject.Find("Main Camera/JApplication").GetComponent<JApplication>();
+	}
+
+	[Fact]
+	public void FrameLoopRoutesPressAndReleaseOverAnObjectToIt()
+	{
+		EngineLoop.Reset();
+		RecordingObject target = SceneWithTarget(new Vector4(-100f, -100f, 200f, 200f));
+
+		Program.Tap(target);
+
+		Assert.Equal(new[] { "press", "release", "click" }, target.events);
+	}
+
+	[Fact]
+	public void PressAwayFromTheObjectReachesNothing()
+	{
+		EngineLoop.Reset();
+		RecordingObject target = SceneWithTarget(new Vector4(50f, 50f, 200f, 200f));
+
+		Program.Tap(target);
+
+		Assert.Empty(target.events);
+	}
+
+	[Fact]
+	public void FadeOverlayFollowsFadeOutAndFadeIn()
+	{
+		EngineLoop.Reset();
+		JObject button = Program.BuildFirstScene();
+		GameObject overlay = new GameObject(ScriptLoader.ReadString(184), typeof(tk2dSprite));
+		overlay.transform.SetParent(button.transform.parent);
+		overlay.AddComponent<JRectangle>();
+		EngineLoop.RunFrames(2);
+		tk2dSprite sprite = overlay.GetComponent<tk2dSprite>();
+
+		Application().FadeOut(new Color(1f, 0f, 0f));
+		Assert.True(overlay.activeSelf);
+		Assert.Equal(new Color(1f, 0f, 0f, sprite.color.a), sprite.color);
+
+		Application().FadeIn(0.5f, new Color(0f, 0f, 1f));
+		EngineLoop.RunFrame();
+		Assert.True(overlay.activeSelf);
+		Assert.Equal(new Color(0f, 0f, 1f, sprite.color.a), sprite.color);
+	}
+}
