@@ -287,6 +287,11 @@ public class DFObjectPool : JObject
 		_scrollable_area.__n168ecebe5a48f35a3e7490a6();
 	}
 
+	public void __n168ecebe5a48f35a3e7490a6()
+	{
+		StepForward();
+	}
+
 	public virtual bool SetSuspended(bool suspended)
 	{
 		_suspend_update = suspended;

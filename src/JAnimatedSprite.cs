@@ -40,7 +40,7 @@ public class JAnimatedSprite : JObject
 		return ((tk2dBaseSprite)sprite).color;
 	}
 
-	public override void SetTimeScale(float multiple)
+	public virtual void SetTimeScale(float multiple)
 	{
 		sprite.SetTimeScaler(multiple);
 	}
@@ -78,7 +78,7 @@ public class JAnimatedSprite : JObject
 		return ((tk2dBaseSprite)sprite).scale;
 	}
 
-	public override void PlayClip(string animaNm)
+	public virtual void PlayClip(string animaNm)
 	{
 		PlayClip(animaNm, false);
 	}
@@ -86,7 +86,7 @@ public class JAnimatedSprite : JObject
 	/// <summary>
 	/// An unknown clip name is ignored; both branches call Play, so queue has no effect here.
 	/// </summary>
-	public override void PlayClip(string animaNm, bool queue)
+	public virtual void PlayClip(string animaNm, bool queue)
 	{
 		int clipIdByName = sprite.GetClipIdByName(animaNm);
 		if (clipIdByName < 0)
@@ -103,7 +103,7 @@ public class JAnimatedSprite : JObject
 		}
 	}
 
-	public override void PlayClip(string animaNm, tk2dSpriteAnimation lib, bool queue)
+	public virtual void PlayClip(string animaNm, tk2dSpriteAnimation lib, bool queue)
 	{
 		// Switching library clears queue, so a clip from a new library always starts at once.
 		if (sprite.Library != lib)
@@ -126,7 +126,7 @@ public class JAnimatedSprite : JObject
 		}
 	}
 
-	public override void PlayClip(string animaNm, tk2dSpriteAnimation lib, bool queue, int startFrame)
+	public virtual void PlayClip(string animaNm, tk2dSpriteAnimation lib, bool queue, int startFrame)
 	{
 		if (sprite.Library != lib)
 		{
@@ -148,42 +148,42 @@ public class JAnimatedSprite : JObject
 		}
 	}
 
-	public override void Play()
+	public virtual void Play()
 	{
 		sprite.Play();
 	}
 
-	public override void PlayFromFrame(int frameNo)
+	public virtual void PlayFromFrame(int frameNo)
 	{
 		sprite.PlayFromFrame(frameNo);
 	}
 
-	public override void Stop()
+	public virtual void Stop()
 	{
 		sprite.Stop();
 	}
 
-	public override void SetClipFps(float newFps)
+	public virtual void SetClipFps(float newFps)
 	{
 		sprite.ClipFps = newFps;
 	}
 
-	public override float GetClipFps()
+	public virtual float GetClipFps()
 	{
 		return sprite.ClipFps;
 	}
 
-	public override tk2dSpriteAnimation GetLibrary()
+	public virtual tk2dSpriteAnimation GetLibrary()
 	{
 		return sprite.Library;
 	}
 
-	public override void SetCompletedHandler(Action<tk2dSpriteAnimator, tk2dSpriteAnimationClip> function)
+	public virtual void SetCompletedHandler(Action<tk2dSpriteAnimator, tk2dSpriteAnimationClip> function)
 	{
 		sprite.Animator.AnimationCompleted = function;
 	}
 
-	public override int GetCurrentFrame()
+	public virtual int GetCurrentFrame()
 	{
 		return sprite.Animator.CurrentFrame;
 	}
@@ -193,7 +193,7 @@ public class JAnimatedSprite : JObject
 	/// a digit, the last three characters are parsed, as in "run012" giving 12; otherwise the last
 	/// two are parsed. Anything that is not a number throws.
 	/// </summary>
-	public override int GetSpriteFrameIndex()
+	public virtual int GetSpriteFrameIndex()
 	{
 		string text = sprite.Animator.Sprite.GetCurrentSpriteDef().name;
 		int result = default(int);

@@ -16,7 +16,7 @@ public class JAnimatorObject : JObject
 	{
 	}
 
-	public override void CollectRenderers()
+	public virtual void CollectRenderers()
 	{
 		// The list is rebuilt from scratch each time, so renderers of removed children are
 		// dropped.
@@ -43,7 +43,7 @@ public class JAnimatorObject : JObject
 	/// <summary>
 	/// Needs CollectRenderers to have run first; otherwise the list is null.
 	/// </summary>
-	public override void SetRenderersEnabled(bool enable)
+	public virtual void SetRenderersEnabled(bool enable)
 	{
 		for (int i = 0; i < rendereres_.Count; i++)
 		{

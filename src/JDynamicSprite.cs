@@ -25,7 +25,7 @@ public class JDynamicSprite : JObject
 	/// The mesh, renderer and material are created on the first call only. Later calls reuse them
 	/// and only change the texture and geometry.
 	/// </summary>
-	public override void SetTexture(Texture tex, Vector2 size)
+	public virtual void SetTexture(Texture tex, Vector2 size)
 	{
 		if (mesh_ == null)
 		{

@@ -100,7 +100,7 @@ public class JDynamicText : JObject
         SetFont((string)null);
     }
 
-    public override void RefreshText()
+    public virtual void RefreshText()
     {
         SetText(text_str_);
     }
@@ -114,7 +114,7 @@ public class JDynamicText : JObject
     /// Polls inspector-facing fields against their cached copies and applies only what changed. A
     /// change to the TextMesh text is applied alone and the other checks wait for the next call.
     /// </summary>
-    public override void CheckChanges()
+    public virtual void CheckChanges()
     {
         if (text_main_ != null)
         {
@@ -157,17 +157,17 @@ public class JDynamicText : JObject
         }
     }
 
-    public override Vector2 GetTextSize()
+    public virtual Vector2 GetTextSize()
     {
         return GetTextSize(text_main_.text);
     }
 
-    public override Vector2 GetTextSize(string str)
+    public virtual Vector2 GetTextSize(string str)
     {
         return gui_style_.CalcSize(new GUIContent(str));
     }
 
-    public override Vector2 GetRenderedSize()
+    public virtual Vector2 GetRenderedSize()
     {
         Bounds textureBounds = text_main_.GetComponent<Renderer>().bounds;
         return new Vector2(textureBounds.size.x, textureBounds.size.y);
@@ -178,7 +178,7 @@ public class JDynamicText : JObject
     /// text between "{" and "}" is kept whole and never measured, and rich-text tags are stripped
     /// before measuring. Returns str unchanged when width is not positive.
     /// </summary>
-    public override string WrapText(string str, float width, bool break_word)
+    public virtual string WrapText(string str, float width, bool break_word)
     {
         if (Localizer.instance() != null)
         {
@@ -422,17 +422,17 @@ public class JDynamicText : JObject
     }
 
 
-    public override Vector3 GetLocalScale()
+    public virtual Vector3 GetLocalScale()
     {
-        return transform().localScale;
+        return transform.localScale;
     }
 
-    public override void SetLocalScale(Vector3 v)
+    public virtual void SetLocalScale(Vector3 v)
     {
-        transform().localScale = v;
+        transform.localScale = v;
     }
 
-    public override void SetAnchor(TextAnchor v)
+    public virtual void SetAnchor(TextAnchor v)
     {
         if (text_main_ != null)
         {
@@ -452,14 +452,14 @@ public class JDynamicText : JObject
     /// The base colour is kept untinted in text_color_; the rendered colour is base times tint,
     /// with the current alpha kept.
     /// </summary>
-    public override void SetBaseColor(Color color)
+    public virtual void SetBaseColor(Color color)
     {
         text_color_ = color;
         color.a = text_main_.color.a;
         text_main_.color = color * color_blend_ratio_;
     }
 
-    public override Color GetBaseColor()
+    public virtual Color GetBaseColor()
     {
         return text_color_;
     }
@@ -468,7 +468,7 @@ public class JDynamicText : JObject
     /// Reapplies the tint to outline and shadow too. The shadow is toggled off and on because
     /// SetShadow only recolours when visible is true.
     /// </summary>
-    public override void SetTintColor(Color rate)
+    public virtual void SetTintColor(Color rate)
     {
         color_blend_ratio_ = rate;
         color_blend_ratio_.a = text_main_.color.a;
@@ -484,7 +484,7 @@ public class JDynamicText : JObject
         }
     }
 
-    public override void SetBorderColor(Color v)
+    public virtual void SetBorderColor(Color v)
     {
         v.a = text_main_.color.a;
         border_color_ = v;
@@ -495,7 +495,7 @@ public class JDynamicText : JObject
         }
     }
 
-    public override int GetFontSize()
+    public virtual int GetFontSize()
     {
         return text_main_.fontSize;
     }
@@ -504,7 +504,7 @@ public class JDynamicText : JObject
     /// Font size changes are pushed to every copy and to the measuring style, then the tap area is
     /// resized to match.
     /// </summary>
-    public override void SetFontSize(int v)
+    public virtual void SetFontSize(int v)
     {
         JDynamicText _this = this;
         if (text_main_.fontSize == v)
@@ -527,7 +527,7 @@ public class JDynamicText : JObject
         }
     }
 
-    public override void SetLineSpacing(float v)
+    public virtual void SetLineSpacing(float v)
     {
         if (text_main_.lineSpacing == v)
         {
@@ -547,12 +547,12 @@ public class JDynamicText : JObject
         }
     }
 
-    public override float GetLineSpacing()
+    public virtual float GetLineSpacing()
     {
         return text_main_.lineSpacing;
     }
 
-    public override int GetBorderWidth()
+    public virtual int GetBorderWidth()
     {
         return border_width_;
     }
@@ -563,7 +563,7 @@ public class JDynamicText : JObject
     /// cache; UpdateOffsets repositions the copies. Does nothing when addChilds found no outline
     /// children.
     /// </summary>
-    public override void UpdateBorder(int v)
+    public virtual void UpdateBorder(int v)
     {
         JDynamicText _this = this;
         if (border_texts_.Count == 0)
@@ -584,7 +584,7 @@ public class JDynamicText : JObject
                 for (i = 0; i < 8; i += 1)
                 {
                     child_obj = border_texts_[i].gameObject;
-                    child_obj.transform.parent = transform();
+                    child_obj.transform.parent = transform;
                     child_obj.transform.localPosition = outline_vecs_[i] * fval;
                     child_text = child_obj.GetComponent<TextMesh>();
                     child_text.text = StripRichMarkup(text_main_.text);
@@ -643,20 +643,20 @@ public class JDynamicText : JObject
         {
             child_border_count = 0;
         }
-        if (transform().childCount != child_border_count)
+        if (transform.childCount != child_border_count)
         {
-            Debug.LogError("addChilds child count error actual:" + transform().childCount + ":request" + child_border_count);
+            Debug.LogError("addChilds child count error actual:" + transform.childCount + ":request" + child_border_count);
             return;
         }
-        if (transform().childCount == 0)
+        if (transform.childCount == 0)
         {
             return;
         }
         int i;
         Transform t;
-        for (i = transform().childCount - 1; i >= 0; i -= 1)
+        for (i = transform.childCount - 1; i >= 0; i -= 1)
         {
-            t = transform().GetChild(i);
+            t = transform.GetChild(i);
             if (t.GetComponent<TextMesh>() != null)
             {
                 // Children with their own JObject are widgets in their own right, not decoration
@@ -707,7 +707,7 @@ public class JDynamicText : JObject
     /// Only acts when a shadow child exists. Both the public fields and their caches are updated so
     /// CheckChanges sees no pending change. A false value does not hide the shadow object.
     /// </summary>
-    public override void SetShadow(bool visible, Vector2 offset)
+    public virtual void SetShadow(bool visible, Vector2 offset)
     {
         JDynamicText _this = this;
         if (shadow_text_ == null)
@@ -721,7 +721,7 @@ public class JDynamicText : JObject
         {
             float scale = 1f;
             GameObject shadow_obj = shadow_text_.gameObject;
-            shadow_obj.transform.parent = transform();
+            shadow_obj.transform.parent = transform;
             // z of -1 sets the shadow apart in depth from the main text.
             shadow_obj.transform.localPosition = new Vector3(offset.x, offset.y, -1f) * scale;
             TextMesh child_text = shadow_obj.GetComponent<TextMesh>();
@@ -796,7 +796,7 @@ public class JDynamicText : JObject
     /// <summary>
     /// Repositions copies after border_width_ or shadow_distance_ change without rebuilding them.
     /// </summary>
-    public override void UpdateOffsets()
+    public virtual void UpdateOffsets()
     {
         float k = 1f;
         for (int c = 0; c < border_texts_.Count; c += 1)
@@ -813,7 +813,7 @@ public class JDynamicText : JObject
     /// Rewraps the text for the current width; skipped when the size follows the text, since
     /// wrapping would then depend on itself.
     /// </summary>
-    public override void RefitText()
+    public virtual void RefitText()
     {
         if (size_fit_to_text_)
         {
@@ -833,7 +833,7 @@ public class JDynamicText : JObject
     /// copies, then reformats the localized text so it is measured with the new font. Uses bold
     /// only when bold_font_ is set and the bold font differs from the normal one.
     /// </summary>
-    public override void SetFont(string font_name)
+    public virtual void SetFont(string font_name)
     {
         JDynamicText _this = this;
         int i = 0;
@@ -918,7 +918,7 @@ public class JDynamicText : JObject
         }
     }
 
-    public override string GetCode()
+    public virtual string GetCode()
     {
         return string_code_;
     }
@@ -927,7 +927,7 @@ public class JDynamicText : JObject
     /// Looks up str in the Localizer, formats it with args and, for a positive width, wraps it with
     /// word breaking forced on.
     /// </summary>
-    public override string FormatWrapped(string str, string[] args, float width)
+    public virtual string FormatWrapped(string str, string[] args, float width)
     {
         string origStr = string.Format(Localizer.instance().text(str), args);
         if (width > 0)
@@ -937,7 +937,7 @@ public class JDynamicText : JObject
         return origStr;
     }
 
-    public override void SetCode(string string_code)
+    public virtual void SetCode(string string_code)
     {
         string_code_ = string_code;
         string buf = "";
@@ -953,7 +953,7 @@ public class JDynamicText : JObject
         SetText(buf);
     }
 
-    public override void SetCode(string string_code, string[] args)
+    public virtual void SetCode(string string_code, string[] args)
     {
         string_code_ = string_code;
         string_args_ = args;
@@ -972,18 +972,18 @@ public class JDynamicText : JObject
     /// <summary>
     /// Keeps the current code and reformats it with new arguments.
     /// </summary>
-    public override void SetArgs(string[] args)
+    public virtual void SetArgs(string[] args)
     {
         SetCode(string_code_, args);
     }
 
-    public override string StripTags(string origStr)
+    public virtual string StripTags(string origStr)
     {
         origStr = System.Text.RegularExpressions.Regex.Replace(origStr, "<[^>]*>", string.Empty);
         return origStr;
     }
 
-    public override string StripRichMarkup(string origStr)
+    public virtual string StripRichMarkup(string origStr)
     {
         // Removes only colour tags, so other rich-text tags still reach the copies; "@" breaks are
         // removed as well.
@@ -992,12 +992,12 @@ public class JDynamicText : JObject
         return origStr;
     }
 
-    public override void AlignCenter()
+    public virtual void AlignCenter()
     {
         text_main_.alignment = TextAlignment.Center;
     }
 
-    public override void AlignRight()
+    public virtual void AlignRight()
     {
         text_main_.alignment = TextAlignment.Right;
     }

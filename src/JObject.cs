@@ -8,7 +8,12 @@ using Core;
 /// part in hit testing from then on, and runs ExecuteFrame each frame while it is active. Its layout
 /// rect (x, y, width, height) is worked out from its parent's size: each component is a share of the
 /// parent's size (anchor) plus a fixed amount (margin), and its x and y become the local position.
+/// The position setter takes (share of width, share of height, x, y) and the size setter (share of
+/// width, share of height, width, height): the first two go to the anchor, the last two to the
+/// margin. An offset set apart from the layout moves the object from where the rect puts it.
 /// Alpha is inherited: an object shows alpha * alpha_, where alpha comes from its parent.
+/// Widgets draw through their components: Setup binds them when the object wakes, InitializeText then
+/// readies text, and StartDisplay shows the first content once Initialize has run.
 /// </summary>
 [System.Serializable]
 public class JObject : MonoBehaviour
@@ -28,6 +33,19 @@ public class JObject : MonoBehaviour
 	protected Vector4 rect_ = Vector4.zero;
 	protected Vector2 screen_size_ = Vector2.zero;
 	protected Color color_ = new Color(1f, 1f, 1f, 1f);
+	/// <summary>
+	/// Cap on the alpha that text takes when it is readied.
+	/// </summary>
+	protected float max_alpha_ = 1f;
+	/// <summary>
+	/// Whether presses anywhere in the rect count for this object (masks and list backgrounds set it).
+	/// </summary>
+	[System.NonSerialized]
+	public bool bounding_box_clickable_;
+	private Vector2 offset_ = Vector2.zero;
+	private Vector2 tap_size_ = Vector2.zero;
+	private Vector3 saved_scale_ = new Vector3(1f, 1f, 1f);
+	private string text_ = string.Empty;
 	private JApplication application_;
 	private readonly List<AnimationBase> animations_ = new List<AnimationBase>();
 	private ICallable click_callable_;
@@ -46,12 +64,15 @@ public class JObject : MonoBehaviour
 		application_ = GetApplication();
 		if (application_ != null)
 			application_.RegisterObject(this);
+		saved_scale_ = transform.localScale;
 		Setup();
+		InitializeText();
 	}
 
 	public virtual void Start()
 	{
 		Initialize();
+		StartDisplay();
 		is_awoken_ = true;
 		if (application_ != null && gameObject.activeInHierarchy)
 			application_.QueueActivate(this);
@@ -86,6 +107,27 @@ public class JObject : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Readies the text an element shows; runs when it wakes, after Setup.
+	/// </summary>
+	public virtual void InitializeText()
+	{
+	}
+
+	/// <summary>
+	/// Shows the element's first content; runs once after Initialize.
+	/// </summary>
+	public virtual void StartDisplay()
+	{
+	}
+
+	/// <summary>
+	/// Puts the element back to how it was set up.
+	/// </summary>
+	public virtual void Reset()
+	{
+	}
+
+	/// <summary>
 	/// Sent once every registered object has started.
 	/// </summary>
 	public virtual void OnReady()
@@ -94,7 +136,8 @@ public class JObject : MonoBehaviour
 
 	/// <summary>
 	/// Runs each frame while the object is active: its animations move on by the frame time scaled
-	/// by time_scaler_, and those that end are dropped.
+	/// by time_scaler_, and those that end are dropped; then the element's own animation moves on,
+	/// and a shown countdown is brought up to date.
 	/// </summary>
 	public virtual void ExecuteFrame()
 	{
@@ -102,6 +145,23 @@ public class JObject : MonoBehaviour
 		foreach (AnimationBase animation in animations_.ToArray())
 			if (animation.Advance(dt))
 				animations_.Remove(animation);
+		UpdateAnimation(dt);
+		if (visible_)
+			UpdateCountdown(dt);
+	}
+
+	/// <summary>
+	/// Moves the element's own animation (texture scrolling, for one) on by dt seconds.
+	/// </summary>
+	public virtual void UpdateAnimation(float dt)
+	{
+	}
+
+	/// <summary>
+	/// Shows the time left on a countdown; runs each frame while the element is visible.
+	/// </summary>
+	public virtual void UpdateCountdown(float dt)
+	{
 	}
 
 	#region Tree
@@ -133,6 +193,24 @@ public class JObject : MonoBehaviour
 				return deeper;
 		}
 		return null;
+	}
+
+	public JObject __nf2b7ac36c085b4414e994c3a(string name)
+	{
+		return FindChild(name);
+	}
+
+	public JObject __n25537ca1b3e6d7e7066c7690(string name)
+	{
+		return FindDescendant(name);
+	}
+
+	/// <summary>
+	/// The object's transform, kept at hand.
+	/// </summary>
+	public Transform cjs
+	{
+		get { return transform; }
 	}
 
 	private static JObject FindDescendantIn(Transform t, string name)
@@ -174,14 +252,94 @@ public class JObject : MonoBehaviour
 	{
 		rect_ = new Vector4(anchor_.x * parent_size.x + margin_.x, anchor_.y * parent_size.y + margin_.y,
 			anchor_.z * parent_size.x + margin_.z, anchor_.w * parent_size.y + margin_.w);
-		Vector3 position = transform.localPosition;
-		position.x = rect_.x;
-		position.y = rect_.y;
-		transform.localPosition = position;
+		PlaceAtRect();
 		if (cChildren != null)
 			foreach (JObject child in cChildren.ToArray())
 				child.Relayout(GetRectDimensions());
 		Refresh();
+	}
+
+	private void PlaceAtRect()
+	{
+		Vector3 position = transform.localPosition;
+		position.x = rect_.x + offset_.x;
+		position.y = rect_.y + offset_.y;
+		transform.localPosition = position;
+	}
+
+	/// <summary>
+	/// Places the object: x and y are shares of the parent's width and height, z and w fixed
+	/// amounts added to them.
+	/// </summary>
+	public virtual void SetPosition(Vector4 position)
+	{
+		anchor_.x = position.x;
+		anchor_.y = position.y;
+		margin_.x = position.z;
+		margin_.y = position.w;
+		UpdateRect();
+	}
+
+	public void __n9883f0e5243f679c63323ba7(Vector4 position)
+	{
+		SetPosition(position);
+	}
+
+	/// <summary>
+	/// Sizes the object: x and y are shares of the parent's width and height, z and w fixed amounts
+	/// added to them.
+	/// </summary>
+	public virtual void SetSize(Vector4 size)
+	{
+		anchor_.z = size.x;
+		anchor_.w = size.y;
+		margin_.z = size.z;
+		margin_.w = size.w;
+		UpdateRect();
+	}
+
+	public void __n0ce3940bebf2b22a5d2108ec(Vector4 size)
+	{
+		SetSize(size);
+	}
+
+	/// <summary>
+	/// Gives the object the fixed size (z, w), moved by (x, y) from where it stands.
+	/// </summary>
+	public virtual void setSizeFromTopLeft(Vector4 rect)
+	{
+		anchor_.z = 0f;
+		anchor_.w = 0f;
+		margin_.x += rect.x;
+		margin_.y += rect.y;
+		margin_.z = rect.z;
+		margin_.w = rect.w;
+		UpdateRect();
+	}
+
+	/// <summary>
+	/// The least size that takes presses, as an invisible button around a small element would.
+	/// </summary>
+	public virtual void setSizeFromTransparentButton(Vector2 size)
+	{
+		tap_size_ = size;
+	}
+
+	/// <summary>
+	/// Moves the object by this offset from where its rect puts it; a new offset replaces the old.
+	/// </summary>
+	public void __n05565904fe65aa6c49626e54(Vector2 offset)
+	{
+		offset_ = offset;
+		PlaceAtRect();
+	}
+
+	/// <summary>
+	/// Lays the object out again where its parent now is.
+	/// </summary>
+	public virtual void UpdateLayout()
+	{
+		UpdateRect();
 	}
 
 	/// <summary>
@@ -212,18 +370,57 @@ public class JObject : MonoBehaviour
 		return new Vector2(rect_.z, rect_.w);
 	}
 
+	public Vector2 __nabaf3907d9d8ae0f0abff3e5()
+	{
+		return GetRectDimensions();
+	}
+
+	public Vector2 size()
+	{
+		return GetRectDimensions();
+	}
+
+	public Vector2 get_max_bounds()
+	{
+		return GetRectDimensions();
+	}
+
+	public Vector4 get_position()
+	{
+		return GetPosition();
+	}
+
+	/// <summary>
+	/// The size of what the element draws; for a plain element, its rect.
+	/// </summary>
+	public virtual Vector2 GetSize()
+	{
+		return GetRectDimensions();
+	}
+
+	/// <summary>
+	/// The size including any part trimmed off what is drawn.
+	/// </summary>
+	public virtual Vector2 GetUntrimmedSize()
+	{
+		return GetSize();
+	}
+
 	public virtual float GetDepth()
 	{
 		return transform.position.z;
 	}
 
 	/// <summary>
-	/// Whether a point in screen space lies in the rect, edges included.
+	/// Whether a point in screen space lies in the rect, edges included; a rect smaller than the
+	/// least tap size is tested at that size.
 	/// </summary>
 	public virtual bool ContainsPoint(Vector3 p)
 	{
 		Vector3 origin = transform.position;
-		return p.x >= origin.x && p.x <= origin.x + rect_.z && p.y >= origin.y && p.y <= origin.y + rect_.w;
+		float w = Mathf.Max(rect_.z, tap_size_.x);
+		float h = Mathf.Max(rect_.w, tap_size_.y);
+		return p.x >= origin.x && p.x <= origin.x + w && p.y >= origin.y && p.y <= origin.y + h;
 	}
 
 	public virtual bool HitTest(Vector3 p)
@@ -238,6 +435,11 @@ public class JObject : MonoBehaviour
 	public virtual bool IsVisible()
 	{
 		return visible_ && gameObject.activeInHierarchy;
+	}
+
+	public bool __n421dd6c30feb9149b349ae67()
+	{
+		return IsVisible();
 	}
 
 	public virtual bool IsEnabled()
@@ -261,6 +463,20 @@ public class JObject : MonoBehaviour
 			application_.QueueDeactivate(this);
 	}
 
+	public void __naa885d1d2fc9879a4af1d726(bool active)
+	{
+		SetActive(active);
+	}
+
+	/// <summary>
+	/// Shows or hides what the element draws while it stays active.
+	/// </summary>
+	public void set_visible(bool visible)
+	{
+		visible_ = visible;
+		SetVisible(visible);
+	}
+
 	/// <summary>
 	/// Switches what the element draws on or off.
 	/// </summary>
@@ -271,6 +487,14 @@ public class JObject : MonoBehaviour
 	public virtual float GetAlpha()
 	{
 		return alpha_;
+	}
+
+	/// <summary>
+	/// The alpha shown: the object's own times what it inherits.
+	/// </summary>
+	public float GetEffectiveAlpha()
+	{
+		return alpha * alpha_;
 	}
 
 	/// <summary>
@@ -308,6 +532,115 @@ public class JObject : MonoBehaviour
 	public virtual Color GetColor()
 	{
 		return color_;
+	}
+
+	public virtual void SetScale(Vector3 scale)
+	{
+		transform.localScale = scale;
+	}
+
+	public virtual Vector3 GetScale()
+	{
+		return transform.localScale;
+	}
+
+	/// <summary>
+	/// Keeps the current scale for RestoreScale; the scale at waking is kept until then.
+	/// </summary>
+	public virtual void SaveScale()
+	{
+		saved_scale_ = GetScale();
+	}
+
+	public virtual void RestoreScale()
+	{
+		SetScale(saved_scale_);
+	}
+
+	/// <summary>
+	/// Scales the whole object evenly.
+	/// </summary>
+	public void resize(float scale)
+	{
+		transform.localScale = new Vector3(scale, scale, 1f);
+	}
+
+	#endregion
+
+	#region Sprite
+
+	/// <summary>
+	/// Shows the sprite of this name; an element without a sprite, or a name its collection lacks,
+	/// changes nothing and answers false.
+	/// </summary>
+	public virtual bool TrySetSprite(string sprite_name)
+	{
+		return false;
+	}
+
+	public virtual bool TrySetSprite(tk2dSpriteCollectionData collection, string sprite_name)
+	{
+		return false;
+	}
+
+	public virtual bool TrySetSprite(tk2dSpriteCollectionData[] collections, string sprite_name)
+	{
+		return false;
+	}
+
+	public virtual bool HasSpriteNamed(string sprite)
+	{
+		return false;
+	}
+
+	/// <summary>
+	/// The sprite shown now, or null for an element without one.
+	/// </summary>
+	public virtual tk2dSpriteDefinition GetCurrentSprite()
+	{
+		return null;
+	}
+
+	public virtual tk2dSpriteCollectionData GetCollection()
+	{
+		return null;
+	}
+
+	public virtual string GetCollectionName()
+	{
+		return null;
+	}
+
+	#endregion
+
+	#region Text
+
+	/// <summary>
+	/// Sets the text the element shows; a plain element keeps it for GetText.
+	/// </summary>
+	public virtual void SetText(string text)
+	{
+		text_ = text;
+	}
+
+	public virtual string GetText()
+	{
+		return text_;
+	}
+
+	/// <summary>
+	/// Whether text breaks into lines at the rect's width; a plain element has no text to break.
+	/// </summary>
+	public virtual void SetWordWrap(bool wrap)
+	{
+	}
+
+	/// <summary>
+	/// Sets the callable that the element reports to; a plain element calls it when clicked.
+	/// </summary>
+	public virtual void SetCallback(ICallable callable)
+	{
+		SetOnClick(callable);
 	}
 
 	#endregion
@@ -378,6 +711,11 @@ public class JObject : MonoBehaviour
 	public virtual void SetOnClick(ICallable callable)
 	{
 		click_callable_ = callable;
+	}
+
+	public void __n92eba72bd612cf1d4846597b(ICallable callable)
+	{
+		SetOnClick(callable);
 	}
 
 	#endregion

@@ -10,7 +10,7 @@ public class JSimpleSprite : JObject {
 		the_sprite = GetComponent(typeof(SpriteRenderer)) as SpriteRenderer;
 	}
 
-	public override SpriteRenderer GetSpriteRenderer () {
+	public virtual SpriteRenderer GetSpriteRenderer () {
 		return the_sprite;
 	}
 	

@@ -90,12 +90,12 @@ public class JSlicedSprite : JObject {
 		return the_sprite.scale;
 	}
 	
-	public override void SetBorder (Vector4 thickness) {
+	public virtual void SetBorder (Vector4 thickness) {
 		// Vector components are passed in x, y, z, w order to SetBorder.
 		the_sprite.SetBorder(thickness.x, thickness.y, thickness.z, thickness.w);
 	}
 
-	public override void SetDimensions(Vector2 d) {
+	public virtual void SetDimensions(Vector2 d) {
 		the_sprite.dimensions = d;
 	}
 }

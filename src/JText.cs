@@ -47,7 +47,7 @@ public class JText : JObject {
 		else { SetText(original_string); }
 	}
 	
-	public override void RefreshIfChanged () {
+	public virtual void RefreshIfChanged () {
 		// Text changed on the label directly is run through SetText again so it gets wrapped or
 		// scaled.
 		if (the_label != null) { if (the_label.text != original_string) { SetText(the_label.text); } }
@@ -60,18 +60,18 @@ public class JText : JObject {
 		if (the_label != null) { SetText(original_string); }		
 	}
 
-	public override void SetScaleToFit (bool m) {
+	public virtual void SetScaleToFit (bool m) {
 		scale_ = m;
 		if (scale_ == true) { word_wrap_ = false; }
 		
 		if (the_label != null) { SetText(original_string); }		
 	}
 
-	public override Vector2 GetDimensions() {
+	public virtual Vector2 GetDimensions() {
 		return MeasureText(the_label.text);
 	}
 	
-	public override Vector2 MeasureText(string s) {
+	public virtual Vector2 MeasureText(string s) {
 		Vector2 dimensions = GetRectDimensions();
 		Vector2 dims = new Vector2();
 		Vector2 return_value;
@@ -167,7 +167,7 @@ public class JText : JObject {
 		the_label.Commit();
 	}
 	
-	public override void SetText (string s, float duration) {
+	public virtual void SetText (string s, float duration) {
 		if (duration == 0.0f) { SetText(s); return;	}
 		
 		// Each request gets a new id so a later call can be told apart from an older running
@@ -181,7 +181,7 @@ public class JText : JObject {
 		StartCoroutine( AnimateTextRoutine(s, duration, local_word_timer_counter, null) );
 	}
 	
-	public override void SetText (string s, float duration, ICallable cb) {
+	public virtual void SetText (string s, float duration, ICallable cb) {
 		if (duration == 0.0f) {
 			SetText(s);
 			if (cb != null) {
@@ -199,7 +199,7 @@ public class JText : JObject {
 		StartCoroutine( AnimateTextRoutine(s, duration, local_word_timer_counter, cb) );
 	}
 	
-	public override IEnumerator AnimateTextRoutine (string text, float duration, int id, ICallable callback) {
+	public virtual IEnumerator AnimateTextRoutine (string text, float duration, int id, ICallable callback) {
 		// The text is applied at the end of the frame, not over the duration.
 		yield return new WaitForEndOfFrame();
 
@@ -207,14 +207,14 @@ public class JText : JObject {
 		the_label.Commit();		
 	}
 	
-	public override void RevealText (string text, int startIndex, int charCount, float delay, ICallable callback) {
+	public virtual void RevealText (string text, int startIndex, int charCount, float delay, ICallable callback) {
 		word_timer_counter = word_timer_counter + 1;
 		int local_word_timer_counter = word_timer_counter;
 		
 		StartCoroutine( RevealTextRoutine(text, startIndex, charCount, delay, local_word_timer_counter, callback) );
 	}
 	
-	public override IEnumerator RevealTextRoutine (string text, int startIndex, int charCount, float delay, int id, ICallable callback) {
+	public virtual IEnumerator RevealTextRoutine (string text, int startIndex, int charCount, float delay, int id, ICallable callback) {
 		the_label.Commit();		
 		
 		yield break;
@@ -250,7 +250,7 @@ public class JText : JObject {
 		return original_label_color;
 	}	
 	
-	public override void SetTextColor (Color c) {
+	public virtual void SetTextColor (Color c) {
 		// Keeps the label's alpha, since the multiply would otherwise take the alpha from the base
 		// and tint colors.
 		float alpha = the_label.color.a;

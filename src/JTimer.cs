@@ -12,7 +12,7 @@ public class JTimer : JDynamicText {
 	/// Shows the timer right away; if it was already visible, the text is refreshed at once so the
 	/// old countdown is not left on screen.
 	/// </summary>
-	public override void SetTargetTime(System.DateTime dt)
+	public virtual void SetTargetTime(System.DateTime dt)
 	{
 		end_time_ = dt;
 		

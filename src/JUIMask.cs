@@ -29,13 +29,13 @@ public class JUIMask : JObject {
 	/// <summary>
 	/// A hidden object gets a zero-sized mask, so it clips everything.
 	/// </summary>
-	public override void UpdateMaskSize()
+	public virtual void UpdateMaskSize()
 	{
 		mask_.size = visible_ ? get_max_bounds() : Vector2.zero;
 		mask_.Build();
 	}
 	
-	public override void SetMaskEnabled(bool val)
+	public virtual void SetMaskEnabled(bool val)
 	{
 		mask_.size = val ? get_max_bounds() : Vector2.zero;
 		mask_.Build();

@@ -34,17 +34,22 @@ public class JUIScrollableArea : JObject {
 			SetScrollHandler(scroll_callback_);
 	}
 	
-	public override void EnableSwipeScrolling()
+	public virtual void EnableSwipeScrolling()
 	{
 		sc_.allowSwipeScrolling = true;
 	}
 	
-	public override void StopSwipeScrolling()
+	public void __n168ecebe5a48f35a3e7490a6()
+	{
+		EnableSwipeScrolling();
+	}
+	
+	public virtual void StopSwipeScrolling()
 	{
 		sc_.DisableSwipe();
 	}
 	
-	public override void SetFixedContentLength(float val)
+	public virtual void SetFixedContentLength(float val)
 	{
 		desired_scrollable_area_ = val;
 	}
@@ -146,7 +151,7 @@ public class JUIScrollableArea : JObject {
 		}
 	}
 	
-	public override void SetColliderEnabled(bool val)
+	public virtual void SetColliderEnabled(bool val)
 	{
 		JUIScrollableArea asd = this;
 		if (val)
@@ -156,12 +161,12 @@ public class JUIScrollableArea : JObject {
 		
 	}
 	
-	public override void SetScrollValue(float perc)
+	public virtual void SetScrollValue(float perc)
 	{
 		sc_.Value = perc;
 	}
 	
-	public override float GetScrollValue()
+	public virtual float GetScrollValue()
 	{
 		return sc_.Value;
 	}
@@ -170,7 +175,7 @@ public class JUIScrollableArea : JObject {
     /// Before Initialize the handler is only stored, and Initialize attaches it later. Afterwards
     /// the old handler is removed first, so it never fires twice.
     /// </summary>
-    public override void SetScrollHandler(Action<tk2dUIScrollableArea> callback)
+    public virtual void SetScrollHandler(Action<tk2dUIScrollableArea> callback)
     {
         if (sc_ == null)
         {
@@ -204,7 +209,7 @@ public class JUIScrollableArea : JObject {
 		box_collider_.size = new Vector3(w,h, box_collider_.size.z);
 	}
 	
-	public override tk2dUIScrollableArea.Axes GetScrollAxes()
+	public virtual tk2dUIScrollableArea.Axes GetScrollAxes()
 	{
 		return sc_.scrollAxes;
 	}

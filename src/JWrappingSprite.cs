@@ -29,7 +29,7 @@ public class JWrappingSprite : JObject {
             Debug.LogError("JWrappingSprite need tk2dWrappingQuad-Component");
 	}
 		
-	public override void RefreshUVRange ()
+	public virtual void RefreshUVRange ()
 	{
         SetUVRange(current_min_, current_max_);
 	}
@@ -38,7 +38,7 @@ public class JWrappingSprite : JObject {
 	/// Animates from the current UV range to the given one; the object is hidden until the
 	/// animation ends or is paused.
 	/// </summary>
-	public override void StartAnimation(Vector2 new_begin, Vector2 new_end, float time)
+	public virtual void StartAnimation(Vector2 new_begin, Vector2 new_end, float time)
 	{
 		_animating = true;
 		_given_min = new_begin;
@@ -53,7 +53,7 @@ public class JWrappingSprite : JObject {
 	/// <summary>
 	/// Same as above, but the start range is given instead of the current one.
 	/// </summary>
-	public override void StartAnimation(Vector2 begin_div, Vector2 end_div, Vector2 new_begin, Vector2 new_end, float time)
+	public virtual void StartAnimation(Vector2 begin_div, Vector2 end_div, Vector2 new_begin, Vector2 new_end, float time)
 	{
 		_animating = true;
 		_given_min = new_begin;
@@ -68,7 +68,7 @@ public class JWrappingSprite : JObject {
 	/// <summary>
 	/// Slides the current UV range by the vector, e.g. min (0,0) plus (0.5,0) ends at (0.5,0).
 	/// </summary>
-	public override void StartAnimation(Vector2 translate_vector, float time)
+	public virtual void StartAnimation(Vector2 translate_vector, float time)
 	{
 		_animating = true;
 		_begin_div = current_min_;
@@ -80,14 +80,14 @@ public class JWrappingSprite : JObject {
 		set_visible(false);
 	}
 	
-	public override void SetUVRange(Vector2 min, Vector2 max)
+	public virtual void SetUVRange(Vector2 min, Vector2 max)
 	{
 		current_min_ = min;
 		current_max_ = max;
 		_wq.SetUVRange(min, max);
 	}
 
-    public override void PauseAnimation()
+    public virtual void PauseAnimation()
     {
         _animating = false;
         set_visible(true);
@@ -137,7 +137,7 @@ public class JWrappingSprite : JObject {
 	/// <summary>
 	/// Only the RGB changes; the quad's current alpha is kept.
 	/// </summary>
-	public override void SetRgb(Color c)
+	public virtual void SetRgb(Color c)
 	{
 		c.a = _wq.color.a;
 		_wq.color = c;
@@ -150,19 +150,19 @@ public class JWrappingSprite : JObject {
 		_wq.color = c;
 	}
 	
-	public override void SetRendererEnabled(bool visi)
+	public virtual void SetRendererEnabled(bool visi)
 	{
 		_wq.GetComponent<Renderer>().enabled = visi;
 	}
 	
-	public override void SetSpriteByName(string name)
+	public virtual void SetSpriteByName(string name)
 	{
 		int spriteID = _wq.Collection.GetSpriteIdByName(name);	// Neue SpriteId raussuchen
 			_wq.SetSprite(_wq.Collection, spriteID);					// w.o.
 		_wq.ClearCache();										
 	}
 	
-	public override void SetSpriteFromCollection(tk2dSpriteCollectionData collection, string name)
+	public virtual void SetSpriteFromCollection(tk2dSpriteCollectionData collection, string name)
 	{
 		int spriteID = collection.GetSpriteIdByName(name);	// Neue SpriteId raussuchen
 			_wq.SetSprite(collection, spriteID);					// w.o.
@@ -182,7 +182,7 @@ public class JWrappingSprite : JObject {
 	/// <summary>
 	/// Extents are half sizes, so they are doubled to get the full width and height.
 	/// </summary>
-	public override Vector2 GetMaxExtents()
+	public virtual Vector2 GetMaxExtents()
 	{
 		Bounds bounds = _wq.GetBounds();
 		return new Vector2(bounds.extents.x * 2, bounds.extents.y * 2);	 
@@ -193,7 +193,7 @@ public class JWrappingSprite : JObject {
 		return _wq.Collection;
 	}
 	
-	public override void ResetAnimation()
+	public virtual void ResetAnimation()
 	{
 		_animating = false;
 	}

@@ -71,6 +71,19 @@ namespace UnityEngine
 			Destroy(obj);
 		}
 
+		/// <summary>
+		/// The first live component of this type on an active object, or null.
+		/// </summary>
+		public static T FindObjectOfType<T>() where T : Component
+		{
+			foreach (GameObject go in EngineLoop.objects_.ToArray())
+				if (go != null && go.activeInHierarchy)
+					foreach (Component c in go.Components)
+						if (c is T t && c != null)
+							return t;
+			return null;
+		}
+
 		public static void DontDestroyOnLoad(Object obj)
 		{
 		}

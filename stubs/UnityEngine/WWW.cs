@@ -96,6 +96,20 @@ namespace UnityEngine
 		}
 
 		/// <summary>
+		/// The downloaded image as a texture; data that is not an image gives an 8 by 8 texture, as
+		/// the engine's question-mark image.
+		/// </summary>
+		public Texture2D texture
+		{
+			get
+			{
+				Texture2D t = new Texture2D(8, 8);
+				t.LoadImage(bytes);
+				return t;
+			}
+		}
+
+		/// <summary>
 		/// Blocks until the request ends; for a host or a test that does not run frames.
 		/// </summary>
 		public void WaitUntilDone()

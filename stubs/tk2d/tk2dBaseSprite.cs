@@ -29,6 +29,11 @@ public abstract class tk2dBaseSprite : MonoBehaviour
 		get { return collection_ != null && collection_.IsValidSpriteId(sprite_id_) ? collection_.spriteDefinitions[sprite_id_] : null; }
 	}
 
+	public tk2dSpriteDefinition GetCurrentSpriteDef()
+	{
+		return CurrentSprite;
+	}
+
 	public void SetSprite(int id)
 	{
 		sprite_id_ = id;

@@ -32,6 +32,15 @@ public class tk2dSpriteCollectionData : MonoBehaviour
 		return defaultValue;
 	}
 
+	/// <summary>
+	/// The definition of the sprite with this name, or null.
+	/// </summary>
+	public tk2dSpriteDefinition GetSpriteDefinition(string name)
+	{
+		int id = GetSpriteIdByName(name);
+		return id < 0 ? null : spriteDefinitions[id];
+	}
+
 	public bool IsValidSpriteId(int id)
 	{
 		return id >= 0 && id < spriteDefinitions.Length && spriteDefinitions[id] != null && spriteDefinitions[id].Valid;
