@@ -45,7 +45,14 @@ public static class Program
 	{
 		JObject button = BuildFirstScene();
 		button.SetOnClick(new VoidCallback(() => Console.WriteLine("click reached " + button.name)));
+		GameObject label = new GameObject("Title");
+		label.transform.SetParent(button.transform.parent);
+		JText title = label.AddComponent<JText>();
+		title.SetAnchor(Vector4.zero);
+		title.SetMargin(new Vector4(300f, 300f, 200f, 40f));
+		title.SetText("Tap the button");
 		EngineLoop.RunFrames(3);
+		Console.WriteLine(title.name + " shows \"" + label.GetComponent<tk2dTextMesh>().text + "\"");
 		Console.WriteLine("tapping " + button.name + " at " + button.transform.position);
 		Tap(button);
 		EngineLoop.RunFrames(2);

@@ -4,10 +4,13 @@ using UnityEngine;
 
 public class tk2dUIScrollableArea : MonoBehaviour
 {
+	/// <summary>
+	/// The game's lists treat value 0 as scrolling along y.
+	/// </summary>
 	public enum Axes
 	{
-		XAxis,
-		YAxis
+		YAxis,
+		XAxis
 	}
 
 	public Axes scrollAxes = Axes.YAxis;
