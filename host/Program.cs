@@ -10,10 +10,12 @@ public static class Program
 {
 	/// <summary>
 	/// The first scene: "Main Camera" (Camera, tk2dCamera) with the child "JApplication" that
-	/// carries JApplication and the root JObject, and one child JObject with a rect.
+	/// carries JApplication and the root JObject, and one child JObject with a rect; and
+	/// "DFNetwork", the client of the game's server.
 	/// </summary>
 	public static JObject BuildFirstScene()
 	{
+		new GameObject("DFNetwork", typeof(DFNetwork));
 		GameObject camera = new GameObject("Main Camera", typeof(Camera), typeof(tk2dCamera));
 		camera.tag = "MainCamera";
 		GameObject app = new GameObject("JApplication");
@@ -43,6 +45,10 @@ public static class Program
 
 	public static void Main(string[] args)
 	{
+		// The game's server is not rebuilt: unless GAME_SERVER_URL names one, its stand-in answers
+		// on 127.0.0.1.
+		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GAME_SERVER_URL")))
+			Environment.SetEnvironmentVariable("GAME_SERVER_URL", new GameServer().Url);
 		JObject button = BuildFirstScene();
 		button.SetOnClick(new VoidCallback(() => Console.WriteLine("click reached " + button.name)));
 		EngineLoop.RunFrames(3);
