@@ -719,4 +719,27 @@ public class JObject : MonoBehaviour
 	}
 
 	#endregion
+
+	#region Tween targets
+
+	/// <summary>
+	/// The placement SetPosition sets: x and y the shares of the parent's size, z and w the fixed
+	/// amounts added to them.
+	/// </summary>
+	public virtual Vector4 GetLayoutPosition()
+	{
+		return new Vector4(anchor_.x, anchor_.y, margin_.x, margin_.y);
+	}
+
+	/// <summary>
+	/// Shows the child with this name and hides the other children; a Message plays it.
+	/// </summary>
+	public virtual void ShowSection(string section)
+	{
+		if (cChildren != null)
+			foreach (JObject child in cChildren)
+				child.SetActive(child.name == section);
+	}
+
+	#endregion
 }

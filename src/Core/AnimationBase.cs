@@ -98,5 +98,10 @@ namespace Core
 		{
 			return elapsedTime;
 		}
+
+		public void __nef6cbd2161eaea7943ce8693(ICallable callback)
+		{
+			SetCallback(callback);
+		}
 	}
 }

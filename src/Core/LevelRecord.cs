@@ -176,6 +176,67 @@ public sealed partial class LevelRecord : BaseRecord
 			UpdateCache();
 		}
 	}
+
+	/// <summary>
+	/// Keeps the level's values; the template is the hero definition with the world id.
+	/// </summary>
+	private void Configure(int id, int world, int stage, int count, int bonus, int extra)
+	{
+		levelId = id;
+		worldId = world;
+		template = GameDataCache.fou().__ndbc1b4c900ffe48d575b5da5(world);
+		stars = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)stage;
+		waveCount = count;
+		goldReward = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)bonus;
+		gemReward = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)extra;
+		waves = new System.Collections.Generic.List<WaveRecord>();
+	}
+
+	public void SetScale(float scale)
+	{
+		difficulty = (CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat)scale;
+	}
+
+	public void AddWave(WaveRecord wave)
+	{
+		waves.Add(wave);
+		UpdateCache();
+	}
+
+	/// <summary>
+	/// Brings the values worked out from the waves and requirements up to date: the wave count, and
+	/// the requirements as bonus keys and values for SpawnTable (none without requirements).
+	/// </summary>
+	private void UpdateCache()
+	{
+		waveCount = waves.Count;
+		bonusKeys = null;
+		bonusValues = null;
+		if (requirements == null)
+			return;
+		bonusKeys = new System.Collections.Generic.List<string>();
+		bonusValues = new System.Collections.Generic.List<float>();
+		foreach (System.Collections.Generic.KeyValuePair<int, int> requirement in requirements)
+		{
+			bonusKeys.Add(requirement.Key.ToString());
+			bonusValues.Add(requirement.Value);
+		}
+	}
+
+	public ItemRecord2 GetTemplate()
+	{
+		return template;
+	}
+
+	public System.Collections.Generic.List<string> GetBonusKeys()
+	{
+		return bonusKeys;
+	}
+
+	public System.Collections.Generic.List<float> GetBonusValues()
+	{
+		return bonusValues;
+	}
 }
 
 }

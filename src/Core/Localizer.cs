@@ -26,9 +26,19 @@ namespace Core
 			return _instance;
 		}
 
+		public static Localizer GetInstance()
+		{
+			return instance();
+		}
+
 		public string language()
 		{
 			return current_local;
+		}
+
+		public string GetLanguageCode()
+		{
+			return language();
 		}
 
 		public string text(string code)

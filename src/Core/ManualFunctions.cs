@@ -105,6 +105,63 @@ namespace Core
 			end_height_ = height;
 			current_height_ = 0;
 		}
+
+		/// <summary>
+		/// Waits this many frames before the motion starts.
+		/// </summary>
+		public void __n084fed08b978af4d7d196a74(int frame)
+		{
+			delay_ = frame * Time.frameStep;
+		}
+
+		public void SetCallback(ICallable callback)
+		{
+			callback_ = callback;
+		}
+
+		/// <summary>
+		/// Moves the motion on by dt seconds (the delay first). A throw flies up and falls back to 0;
+		/// the rising form speeds up from rest to its height. At the end it holds its end height
+		/// and calls its callable once.
+		/// </summary>
+		public void Update(float dt)
+		{
+			if (state_ != 0)
+				return;
+			if (delay_ > 0)
+			{
+				delay_ -= dt;
+				if (delay_ > 0)
+					return;
+				dt = -delay_;
+				delay_ = 0;
+			}
+			elapsed_time_ += dt;
+			last_value_ = current_height_;
+			float t = elapsed_time_;
+			phase_ = t < apex_time_ ? 0 : 1;
+			if (end_height_ > start_height_)
+				current_height_ = acceleration_ * t * t / 2;
+			else
+				current_height_ = start_height_ + start_velocity_ * t - acceleration_ * t * t / 2;
+			if (!(t < duration_))
+			{
+				current_height_ = end_height_;
+				state_ = 1;
+				if (callback_ != null)
+					callback_.Call(new object[0]);
+			}
+		}
+
+		public float GetHeight()
+		{
+			return current_height_;
+		}
+
+		public bool IsFinished()
+		{
+			return state_ != 0;
+		}
 	}
 	
 	[Serializable]
@@ -112,6 +169,53 @@ namespace Core
 	{
 		public NullSettings()
 		{
+		}
+
+		/// <summary>
+		/// A server value (a number of any type, or its text) as an int; a fraction is rounded.
+		/// </summary>
+		public static int ToInt(object value)
+		{
+			return Convert.ToInt32(value, System.Globalization.CultureInfo.InvariantCulture);
+		}
+
+		public static int cqo(object value)
+		{
+			return ToInt(value);
+		}
+
+		public static float ToFloat(object value)
+		{
+			return Convert.ToSingle(value, System.Globalization.CultureInfo.InvariantCulture);
+		}
+
+		public static float uje(object value)
+		{
+			return ToFloat(value);
+		}
+
+		/// <summary>
+		/// A server value (true/false, a number or their text) as a bool.
+		/// </summary>
+		public static bool ToBool(object value)
+		{
+			string text = value as string;
+			if (text != null && !bool.TryParse(text, out _))
+				return ToInt(text) != 0;
+			return Convert.ToBoolean(value, System.Globalization.CultureInfo.InvariantCulture);
+		}
+
+		/// <summary>
+		/// A server list of numbers, whatever its collection type, as an int array.
+		/// </summary>
+		public static int[] ToIntArray(object value)
+		{
+			if (value is int[])
+				return (int[])value;
+			System.Collections.Generic.List<int> values = new System.Collections.Generic.List<int>();
+			foreach (object item in (System.Collections.IEnumerable)value)
+				values.Add(ToInt(item));
+			return values.ToArray();
 		}
 	}
 }

@@ -984,6 +984,47 @@ Dictionary<string, DateTime> expireDates;
 public GameDataCache ()
 {
 }
+
+public static GameDataCache GetInstance()
+{
+	if (instance == null)
+		instance = new GameDataCache();
+	return instance;
+}
+
+public static GameDataCache fou()
+{
+	return GetInstance();
+}
+
+/// <summary>
+/// The hero or costume definition with this id, or null while none such is loaded.
+/// </summary>
+public ItemRecord2 GetRecord(int id)
+{
+	if (records != null)
+		foreach (ItemRecord2 record in records)
+			if (record.GetId() == id)
+				return record;
+	return null;
+}
+
+public ItemRecord2 __ndbc1b4c900ffe48d575b5da5(int id)
+{
+	return GetRecord(id);
+}
+
+/// <summary>
+/// The item definition with this id, or null while none such is loaded.
+/// </summary>
+public ItemData __ne77b9a9ae9e30b0dbdb6f510(int id)
+{
+	if (items != null)
+		foreach (ItemData item in items)
+			if (item.GetId() == id)
+				return item;
+	return null;
+}
 	
 }
 }
@@ -994,6 +1035,18 @@ public sealed class DataMarker
 {
 public DataMarker()
 {
+}
+
+/// <summary>
+/// Reads a stage's raw server record into what its StageData keeps: every entry goes into the
+/// properties by its key; the group lists are left as they are.
+/// </summary>
+public static void fox(StageConfig config, int index, string key, List<ItemRecord[]> itemGroups, List<bool> groupFlags, List<int> groupValues, Dictionary<string, object> properties, Dictionary<string, object> data)
+{
+	if (data == null)
+		return;
+	foreach (KeyValuePair<string, object> entry in data)
+		properties[entry.Key] = entry.Value;
 }
 }
 }

@@ -29,5 +29,38 @@ namespace Core
 		{
 			motion = new MotionModel(length, height);
 		}
+
+		private Vector4 basePosition;
+
+		private float lastTime;
+
+		public override void Begin(JObject owner, float delay)
+		{
+			base.Begin(owner, delay);
+			basePosition = owner.GetLayoutPosition();
+			lastTime = 0f;
+		}
+
+		/// <summary>
+		/// Runs until the motion lands.
+		/// </summary>
+		public override float GetDuration()
+		{
+			return float.PositiveInfinity;
+		}
+
+		/// <summary>
+		/// Lifts the owner from where it was placed by the motion's height; the tween ends when the
+		/// motion has landed.
+		/// </summary>
+		protected override void Apply(float progress)
+		{
+			motion.Update(GetElapsedTime() - lastTime);
+			lastTime = GetElapsedTime();
+			owner.SetPosition(basePosition + new Vector4(0f, 0f, 0f, motion.GetHeight()));
+			landed = motion.IsFinished();
+			if (landed)
+				Finish();
+		}
 	}
 }

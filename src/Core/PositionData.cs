@@ -21,6 +21,27 @@ public sealed class PositionData : AnimationBase
 		pivot = new UnityEngine.Vector2((float)AssemblyLoader.ccv(127306), (float)AssemblyLoader.ccv(127310));
 		this.target = target;
 	}
+
+	private UnityEngine.Vector3 start;
+
+	public override void Begin(JObject owner, float delay)
+	{
+		base.Begin(owner, delay);
+		start = owner.transform.localPosition;
+	}
+
+	public override float GetDuration()
+	{
+		return duration;
+	}
+
+	/// <summary>
+	/// Moves the owner's local position to the target.
+	/// </summary>
+	protected override void Apply(float progress)
+	{
+		owner.transform.localPosition = start + (target - start) * progress;
+	}
 }
 
 }

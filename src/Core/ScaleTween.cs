@@ -18,5 +18,20 @@ namespace Core
 			this.frameStart = frameStart;
 			this.frameEnd = frameEnd;
 		}
+
+		/// <summary>
+		/// The owner shows the start scale from the start (through any delay) and the end scale once
+		/// the tween runs.
+		/// </summary>
+		public override void Begin(JObject owner, float delay)
+		{
+			base.Begin(owner, delay);
+			owner.SetScale(new Vector3(frameStart, frameStart, 1f));
+		}
+
+		protected override void Apply(float progress)
+		{
+			owner.SetScale(new Vector3(frameEnd, frameEnd, 1f));
+		}
 	}
 }

@@ -99,5 +99,50 @@ namespace Core
 			reverse = reverseon;
 			randomness = random;
 		}
+
+		[NonSerialized]
+		private static readonly Random jitter = new Random();
+
+		/// <summary>
+		/// The shake starts from where the owner is placed now.
+		/// </summary>
+		public override void Begin(JObject owner, float delay)
+		{
+			base.Begin(owner, delay);
+			basePosition = owner.GetLayoutPosition();
+			active = true;
+			stopped = false;
+		}
+
+		/// <summary>
+		/// The first argument is the length of the shake in seconds.
+		/// </summary>
+		public override float GetDuration()
+		{
+			return delayTime;
+		}
+
+		/// <summary>
+		/// Sways the owner sideways by relx of its width, velocity times a second, dying out by the
+		/// friction (reverse starts to the other side, randomness adds jitter of that share); without
+		/// a velocity it is pushed once and comes back. At the end it is back where it was.
+		/// </summary>
+		protected override void Apply(float progress)
+		{
+			timer = GetElapsedTime();
+			float sway = velocity > 0f ? Mathf.Sin(2f * (float)Math.PI * velocity * timer) : 1f - progress;
+			float offset = relativeX * owner.GetRectDimensions().x * sway * (float)Math.Exp(-friction * timer);
+			if (reverse)
+				offset = -offset;
+			if (randomness > 0f)
+				offset += relativeX * owner.GetRectDimensions().x * randomness * ((float)jitter.NextDouble() * 2f - 1f);
+			if (progress >= 1f)
+			{
+				offset = 0f;
+				active = false;
+				stopped = true;
+			}
+			owner.SetPosition(basePosition + new Vector4(0f, 0f, offset, 0f));
+		}
 	}
 }

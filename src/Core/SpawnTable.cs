@@ -101,6 +101,47 @@ public sealed partial class SpawnTable
 		// and a fixed scale.
 		Build(keys, weights, null, AssemblyLoader.ccv(130339), null);
 	}
+
+	/// <summary>
+	/// Sums the weights by key (each scaled, plus the key's modifier where one is given), then keeps
+	/// the running totals for picking by a roll and the shares of the total.
+	/// </summary>
+	private void Build(System.Collections.Generic.List<string> keys, System.Collections.Generic.List<float> weights, System.Collections.Generic.Dictionary<string, int> modifiers, float scale, System.Collections.Generic.List<int> sources)
+	{
+		this.scale = (CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat)scale;
+		weightsByKey = new System.Collections.Generic.Dictionary<string, CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat>();
+		for (int i = 0; i < keys.Count; i++)
+		{
+			float weight = weights[i] * scale;
+			int modifier;
+			if (modifiers != null && modifiers.TryGetValue(keys[i], out modifier))
+				weight += modifier;
+			float sum;
+			weightsByKey.TryGetValue(keys[i], out CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat known);
+			sum = known + weight;
+			weightsByKey[keys[i]] = (CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat)sum;
+		}
+		cumulativeWeights = new CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat[weightsByKey.Count];
+		normalizedWeights = new CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat[weightsByKey.Count];
+		float total = 0f;
+		float min = float.MaxValue;
+		float max = 0f;
+		int index = 0;
+		foreach (CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat weight in weightsByKey.Values)
+		{
+			total += weight;
+			min = UnityEngine.Mathf.Min(min, weight);
+			max = UnityEngine.Mathf.Max(max, weight);
+			cumulativeWeights[index++] = (CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat)total;
+		}
+		index = 0;
+		foreach (CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat weight in weightsByKey.Values)
+			normalizedWeights[index++] = (CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat)(total > 0f ? weight / total : 0f);
+		totalWeight = (CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat)total;
+		minWeight = (CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat)(weightsByKey.Count > 0 ? min : 0f);
+		maxWeight = (CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat)max;
+		averageWeight = (CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat)(weightsByKey.Count > 0 ? total / weightsByKey.Count : 0f);
+	}
 }
 
 }

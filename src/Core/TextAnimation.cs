@@ -48,5 +48,36 @@ namespace Core
 			this.text = text;
 			this.loop = loop;
 		}
+
+		public override void Begin(JObject owner, float delay)
+		{
+			base.Begin(owner, delay + offsetTime);
+			label = owner as JDynamicText;
+			frame = restartFrame;
+			timer = 0f;
+		}
+
+		/// <summary>
+		/// Each of the characters after the first restartFrame takes interval frames; a looping
+		/// text runs until stopped.
+		/// </summary>
+		public override float GetDuration()
+		{
+			return loop ? float.PositiveInfinity : Mathf.Max(0, text.Length - restartFrame) * interval * Time.frameStep;
+		}
+
+		/// <summary>
+		/// Types the text out on the owner one character after another, starting with restartFrame
+		/// of them shown; a looping text starts again from there once it is all shown.
+		/// </summary>
+		protected override void Apply(float progress)
+		{
+			timer = GetElapsedTime();
+			float step = interval * Time.frameStep;
+			int typed = step > 0f ? (int)(timer / step) : text.Length;
+			int span = text.Length - restartFrame + 1;
+			frame = loop && span > 0 ? restartFrame + typed % span : restartFrame + typed;
+			owner.SetText(text.Substring(0, Mathf.Clamp(frame, 0, text.Length)));
+		}
 	}
 }

@@ -59,6 +59,21 @@ public sealed partial class TimedOffer
 			UnityEngine.Debug.LogError((object)e);
 		}
 	}
+
+	/// <summary>
+	/// One reward option for each entry of the reward data, in order.
+	/// </summary>
+	private void Initialize(System.Collections.Generic.Dictionary<string, object>[] rewardData)
+	{
+		options = new System.Collections.Generic.List<RewardOption>();
+		if (rewardData == null)
+			return;
+		foreach (System.Collections.Generic.Dictionary<string, object> entry in rewardData)
+		{
+			string[] itemKeys = entry.ContainsKey("items") ? System.Array.ConvertAll((object[])Boo.Lang.Runtime.RuntimeServices.Coerce(entry["items"], typeof(object[])), System.Convert.ToString) : new string[0];
+			options.Add(new RewardOption(entry["title"] as string, itemKeys, NullSettings.ToInt(entry["amount"]), NullSettings.ToInt(entry["cost"]), entry.ContainsKey("type") ? NullSettings.ToInt(entry["type"]) : 0, entry.ContainsKey("featured") && NullSettings.ToBool(entry["featured"])));
+		}
+	}
 }
 
 }

@@ -55,5 +55,28 @@ namespace Core
 			this.rate = rate;
 			this.duration = duration;
 		}
+
+		/// <summary>
+		/// Starts from where the owner is placed now.
+		/// </summary>
+		public override void Begin(JObject owner, float delay)
+		{
+			base.Begin(owner, delay);
+			fromColor = owner.GetLayoutPosition();
+		}
+
+		public override float GetDuration()
+		{
+			return duration;
+		}
+
+		/// <summary>
+		/// Moves the owner's placement (see JObject.SetPosition) from where it was to the target.
+		/// </summary>
+		protected override void Apply(float progress)
+		{
+			currentColor = fromColor + (toColor - fromColor) * progress;
+			owner.SetPosition(currentColor);
+		}
 	}
 }

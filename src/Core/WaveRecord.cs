@@ -109,6 +109,29 @@ public sealed partial class WaveRecord
 				priority = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)AssemblyLoader.ccv(130163);
 		}
 	}
+
+	private void Initialize(ItemData item, int amount, System.Collections.Generic.Dictionary<string, int> modifiers)
+	{
+		this.item = item;
+		previousItem = null;
+		this.amount = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)amount;
+		this.modifiers = modifiers;
+	}
+
+	public ItemData GetItem()
+	{
+		return item;
+	}
+
+	public int GetAmount()
+	{
+		return amount;
+	}
+
+	public int GetOrder()
+	{
+		return order;
+	}
 }
 
 }

@@ -1,0 +1,24 @@
+using System;
+
+namespace Core
+{
+	/// <summary>
+	/// A step in an element's animations that tells its owner to show a section (JObject.ShowSection)
+	/// when its turn comes, after the delay it is played with; then it ends and calls back.
+	/// </summary>
+	[Serializable]
+	public sealed class Message : AnimationBase
+	{
+		private string section;
+
+		public Message(string section)
+		{
+			this.section = section;
+		}
+
+		protected override void Apply(float progress)
+		{
+			owner.ShowSection(section);
+		}
+	}
+}
