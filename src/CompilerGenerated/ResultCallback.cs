@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+using Boo.Lang;
+
+namespace CompilerGenerated
+{
+	/// <summary>
+	/// Wraps a method taking a server reply's error, status and data so that it can be handed on as
+	/// an ICallable and called back with those three.
+	/// </summary>
+	[Serializable]
+	public sealed class ResultCallback : ICallable
+	{
+		private readonly Action<object, int, Dictionary<string, object>> method_;
+
+		public ResultCallback(Action<object, int, Dictionary<string, object>> method)
+		{
+			method_ = method;
+		}
+
+		public object Call(object[] args)
+		{
+			method_(args[0], Convert.ToInt32(args[1]), (Dictionary<string, object>)args[2]);
+			return null;
+		}
+	}
+}
