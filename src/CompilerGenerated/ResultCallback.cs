@@ -20,7 +20,7 @@ namespace CompilerGenerated
 
 		public object Call(object[] args)
 		{
-			method_(args[0], (int)args[1], args[2] as Dictionary<string, object>);
+			method_(args[0], Convert.ToInt32(args[1]), args[2] as Dictionary<string, object>);
 			return null;
 		}
 	}
