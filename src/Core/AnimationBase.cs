@@ -58,15 +58,26 @@ namespace Core
 			elapsedTime += dt;
 			float duration = GetDuration();
 			float progress = duration > 0f ? Mathf.Min(1f, elapsedTime / duration) : 1f;
+			Animate(elapsedTime, duration);
 			Apply(progress);
 			if (progress >= 1f)
 				Finish();
 			return finished;
 		}
 
+		/// <summary>
+		/// The length in seconds; an animation with no length of its own runs until it is stopped.
+		/// </summary>
 		public virtual float GetDuration()
 		{
-			return 0f;
+			return float.PositiveInfinity;
+		}
+
+		/// <summary>
+		/// Moves the owner for the time since the start; for animators that run until stopped.
+		/// </summary>
+		public virtual void Animate(float time, float duration)
+		{
 		}
 
 		/// <summary>

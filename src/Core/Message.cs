@@ -16,6 +16,14 @@ namespace Core
 			this.section = section;
 		}
 
+		/// <summary>
+		/// It has no length: it applies and ends in the frame it starts.
+		/// </summary>
+		public override float GetDuration()
+		{
+			return 0f;
+		}
+
 		protected override void Apply(float progress)
 		{
 			owner.ShowSection(section);

@@ -29,6 +29,14 @@ namespace Core
 			owner.SetScale(new Vector3(frameStart, frameStart, 1f));
 		}
 
+		/// <summary>
+		/// It has no length: it applies and ends in the frame it starts.
+		/// </summary>
+		public override float GetDuration()
+		{
+			return 0f;
+		}
+
 		protected override void Apply(float progress)
 		{
 			owner.SetScale(new Vector3(frameEnd, frameEnd, 1f));
