@@ -118,7 +118,7 @@ public partial class DFBoardMaster: JObject{
 	/// before ResetState, ReleaseResources or any getter, since those dereference the fields set
 	/// here without null checks.
 	/// </summary>
-	public override void BindSceneObjects(){
+	public virtual void BindSceneObjects(){
 		root=__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(9702));
 		field=root.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(9715))as DFField;
 		field.__nfaed07d98482fa52db5fdef1(this);
@@ -313,19 +313,19 @@ public partial class DFBoardMaster: JObject{
 		__nf4078feff3099697b696ac32(AssemblyLoader.ccv(15949));
 		__ne6ee04203ed8830f5f46564c(AssemblyLoader.ccv(15953));
 	}
-	public override int GetTurn(){return turn;}
-	public override int GetRound(){return round;}
-	public override void SetSkipEnabled(bool value){skipEnabled=value;}
-	public override void SetAutoplay(bool value){autoplay=value;}
-	public override void SetFrozen(bool value){frozen=value;}
-	public override void SetEventActive(bool value){eventActive=value;}
-	public override void SetSelectedTiles(int[] value){selectedTiles=value;}
-	public override void SetHintEnabled(bool value){hintEnabled=value;}
-	public override void SetReserveActions(int value){reserveActions=value;}
-	public override void SetDefaultCount(int value){defaultCount=value;}
-	public override void SetMaxStock(int value){maxStock=value;}
-	public override void SetTurnCallback(Boo.Lang.ICallable value){turnCallback=value;}
-	public override void SetWaiting(bool value){waiting=value;}
+	public virtual int GetTurn(){return turn;}
+	public virtual int GetRound(){return round;}
+	public virtual void SetSkipEnabled(bool value){skipEnabled=value;}
+	public virtual void SetAutoplay(bool value){autoplay=value;}
+	public virtual void SetFrozen(bool value){frozen=value;}
+	public virtual void SetEventActive(bool value){eventActive=value;}
+	public virtual void SetSelectedTiles(int[] value){selectedTiles=value;}
+	public virtual void SetHintEnabled(bool value){hintEnabled=value;}
+	public virtual void SetReserveActions(int value){reserveActions=value;}
+	public virtual void SetDefaultCount(int value){defaultCount=value;}
+	public virtual void SetMaxStock(int value){maxStock=value;}
+	public virtual void SetTurnCallback(Boo.Lang.ICallable value){turnCallback=value;}
+	public virtual void SetWaiting(bool value){waiting=value;}
 	/// <summary>
 	/// Returns pooled effect objects to their parents and tears down per-battle effects. After this
 	/// call the guard and spell lists are null, so a second call skips them.
@@ -360,24 +360,24 @@ public partial class DFBoardMaster: JObject{
 		bombController.DestroyAll();
 		mapEffects.__n4674d5929bf80d90d5d455d3();
 	}
-	public override void AttachDungeon(DFDungeonMaster dungeon){
+	public virtual void AttachDungeon(DFDungeonMaster dungeon){
 		dungeonMaster=dungeon;
 		// The item manager gets the dungeon's top panel. The dungeon must not be null.
 		itemManager.__n445e0909b6677030f4ba1cdb(dungeon.GetTopPanel());
 	}
-	public override DFDungeonMaster GetDungeonMaster(){return dungeonMaster;}
-	public override DFHitManager GetHitManager(){return hitManager;}
-	public override DFBoardItemManager GetItemManager(){return itemManager;}
-	public override DFProjectileController GetProjectileController(){return projectileController;}
-	public override DFBombController GetBombController(){return bombController;}
-	public override DFBoard GetBoard(){return board;}
-	public override DFEventController GetEventController(){return eventController;}
-	public override DFPerfectController GetPerfectController(){return perfectController;}
+	public virtual DFDungeonMaster GetDungeonMaster(){return dungeonMaster;}
+	public virtual DFHitManager GetHitManager(){return hitManager;}
+	public virtual DFBoardItemManager GetItemManager(){return itemManager;}
+	public virtual DFProjectileController GetProjectileController(){return projectileController;}
+	public virtual DFBombController GetBombController(){return bombController;}
+	public virtual DFBoard GetBoard(){return board;}
+	public virtual DFEventController GetEventController(){return eventController;}
+	public virtual DFPerfectController GetPerfectController(){return perfectController;}
 	/// <summary>
 	/// Returns the fallback vector when characters is null or the index is too large. A negative
 	/// index is not caught and throws.
 	/// </summary>
-	public override Vector2 GetCharacterTilePosition(int index){
+	public virtual Vector2 GetCharacterTilePosition(int index){
 		if(characters==null||characters.Length<=index)return new Vector2(AssemblyLoader.ccv(16013),AssemblyLoader.ccv(16017));
 		Vector2 result=characters[index].__na7c8b8d447cd4c99415c906a();
 		// The board's bounds offset (z, w) is subtracted first, so the board converts a position
@@ -389,16 +389,16 @@ public partial class DFBoardMaster: JObject{
 	/// Walks the layout's entries and picks characters by the same index. characters must therefore
 	/// be non-null and at least as long as the layout; otherwise this throws.
 	/// </summary>
-	public override DFBoardCharacter[]GetActiveCharacters(){
+	public virtual DFBoardCharacter[]GetActiveCharacters(){
 		List<DFBoardCharacter>active=new List<DFBoardCharacter>();
 		for(int index=AssemblyLoader.ccv(16021);index<GetActiveLayout().__n37421fb83261f3ac6e20752a().Length;index+=AssemblyLoader.ccv(16025))
 			if(!GetActiveLayout().__n19d2caac5b173e21e7f0e6a7(index))active.Add(characters[index]);
 		return active.ToArray();
 	}
-	public override DFBoardCharacter GetCharacter(int index){return characters[index];}
-	public override DFBoardCharacter[]GetAllCharacters(){return characters;}
-	public override int[,]GetTileGrid(){return tileGrid;}
-	public override int GetTileIndex(Vector2 position){
+	public virtual DFBoardCharacter GetCharacter(int index){return characters[index];}
+	public virtual DFBoardCharacter[]GetAllCharacters(){return characters;}
+	public virtual int[,]GetTileGrid(){return tileGrid;}
+	public virtual int GetTileIndex(Vector2 position){
 		// Positions outside the square tile tables give the fallback value before any array
 		// access. The fractional parts are truncated by the int cast.
 		if(position.x<AssemblyLoader.ccv(16029)||position.y<AssemblyLoader.ccv(16033)||position.x>=MAX_NUM_TILES||!(position.y<MAX_NUM_TILES))return AssemblyLoader.ccv(16037);
@@ -417,16 +417,16 @@ public partial class DFBoardMaster: JObject{
 		if(open&&tileEnabled[index]||!open&&!tileEnabled[index])return index;
 		return AssemblyLoader.ccv(16065);
 	}
-	public override JObject GetDustRoot(){return dustRoot;}
-	public override DFTarget[]GetTargets(){return targets;}
-	public override DFBoardCharacter GetEnemyCharacter(int index){return enemyCharacters[index];}
-	public override DFMonster GetMonster(int index){return monsters[index];}
-	public override JObject GetEntityRoot(){return entityRoot;}
-	public override JObject GetCharacterRoot(){return characterRoot;}
-	public override DFPartySkill GetPartySkill(){return partySkill;}
-	public override DFField GetField(){return field;}
+	public virtual JObject GetDustRoot(){return dustRoot;}
+	public virtual DFTarget[]GetTargets(){return targets;}
+	public virtual DFBoardCharacter GetEnemyCharacter(int index){return enemyCharacters[index];}
+	public virtual DFMonster GetMonster(int index){return monsters[index];}
+	public virtual JObject GetEntityRoot(){return entityRoot;}
+	public virtual JObject GetCharacterRoot(){return characterRoot;}
+	public virtual DFPartySkill GetPartySkill(){return partySkill;}
+	public virtual DFField GetField(){return field;}
 	public override DFCutScenes GetCutScenes(){return dungeonMaster.GetCutScenes();}
-	public override PlayerStats GetActiveLayout(){
+	public virtual PlayerStats GetActiveLayout(){
 		// Custom stats are used only when they are set and useCustomStats is on. Otherwise the
 		// session's layout is returned.
 		if(RuntimeServices.EqualityOperator(customStats,null)||!useCustomStats)return GameSession.nct().__ne52d9c508c502347344d8c07();
@@ -436,7 +436,7 @@ public partial class DFBoardMaster: JObject{
 	/// Hands out balloons round-robin. When all are in use, the oldest one is reused. With an empty
 	/// balloon array, the modulo by zero throws DivideByZeroException.
 	/// </summary>
-	public override DFTextBaloon NextTextBalloon(){
+	public virtual DFTextBaloon NextTextBalloon(){
 		int index=nextBalloonIndex;
 		nextBalloonIndex+=AssemblyLoader.ccv(16069);
 		nextBalloonIndex%=textBalloons.Length;
@@ -447,7 +447,7 @@ public partial class DFBoardMaster: JObject{
 	/// targets the smallest value wins, and ties keep the earlier one because the comparison is
 	/// strict.
 	/// </summary>
-	public override DFTarget FindNearestTarget(){
+	public virtual DFTarget FindNearestTarget(){
 		if(targets==null)return null;
 		DFTarget target=null;
 		int nearest=AssemblyLoader.ccv(16073);
@@ -473,7 +473,7 @@ public partial class DFBoardMaster: JObject{
 	/// nearestIndex holds that target's value, so the two names are swapped compared with their
 	/// contents.
 	/// </summary>
-	public override int FindNearestTargetIndex(){
+	public virtual int FindNearestTargetIndex(){
 		if(targets==null)return AssemblyLoader.ccv(16085);
 		int nearest=AssemblyLoader.ccv(16089);
 		int nearestIndex=AssemblyLoader.ccv(16093);

@@ -27,7 +27,7 @@ public class DFBombController : JObject
 	/// Both arrays are sized by DFBoardMaster.MAX_COUNT, so that constant caps how many bombs can
 	/// be active at once.
 	/// </summary>
-	public override void AllocatePools()
+	public virtual void AllocatePools()
 	{
 		this.objItem = new GameObject[DFBoardMaster.MAX_COUNT];
 		this.b_DelItem = new bool[DFBoardMaster.MAX_COUNT];
@@ -49,7 +49,7 @@ public class DFBombController : JObject
 	/// Returns every live effect to the pool and frees all slots. Array entries are not nulled
 	/// here, so they must be repopulated before use.
 	/// </summary>
-	public override void RecycleAll()
+	public virtual void RecycleAll()
 	{
 		for (int i = 0; i < this.objItem.Length; i += 1)
 		{
@@ -74,7 +74,7 @@ public class DFBombController : JObject
 		this.entitySpot = ins;
 	}
 
-	public override void DestroyAll()
+	public virtual void DestroyAll()
 	{
 		for (int i = 0; i < this.objItem.Length; i += 1)
 		{
@@ -98,7 +98,7 @@ public class DFBombController : JObject
 	/// Schedules a bomb hit: after time seconds the attack effect spawns, after fBombNuisanceTime
 	/// more the blast replaces it, and the blast is recycled one second after that (request.delay).
 	/// </summary>
-	public override void CheckAndAddBomb(DFTarget dfEntity, Vector2 posRC, float time, string sType, float fBombNuisanceTime)
+	public virtual void CheckAndAddBomb(DFTarget dfEntity, Vector2 posRC, float time, string sType, float fBombNuisanceTime)
 	{
 		DFBombController.BombRequest request = new DFBombController.BombRequest();
 		request.target = dfEntity;

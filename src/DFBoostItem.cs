@@ -41,14 +41,14 @@ public class DFBoostItem : JObject
 		this.nDeleteCount = -1;
 	}
 
-	public override void LoadComponents()
+	public virtual void LoadComponents()
 	{
 		this.objAnimSprite = (JAnimatedSprite)base.FindDFComponment("obj_AnimSprite");
 		this.objSP_Count = (JSprite)base.FindDFComponment("SP_Count");
 		this.objLightSprite = (JSprite)base.FindDFComponment("obj_Light_Light");
 	}
 
-	public override void SpawnEffectObject()
+	public virtual void SpawnEffectObject()
 	{
 		if ((GameObject)null == this.objSquareGlow)
 		{
@@ -62,7 +62,7 @@ public class DFBoostItem : JObject
 	/// ResetAll runs before isUserAction is cleared; Deactivate sets the flag first, so its order
 	/// of steps differs.
 	/// </summary>
-	public override void Activate()
+	public virtual void Activate()
 	{
 		this.objAnimSprite.ShowObject(true);
 		this.objLightSprite.ShowObject(true);
@@ -73,7 +73,7 @@ public class DFBoostItem : JObject
 		this.isUserAction = false;
 	}
 
-	public override void Deactivate()
+	public virtual void Deactivate()
 	{
 		this.objAnimSprite.ShowObject(false);
 		this.objLightSprite.ShowObject(false);
@@ -84,7 +84,7 @@ public class DFBoostItem : JObject
 		this.ResetAll();
 	}
 
-	public override void DestroyEffectObject()
+	public virtual void DestroyEffectObject()
 	{
 		if (this.objSquareGlow)
 		{
@@ -93,22 +93,22 @@ public class DFBoostItem : JObject
 		}
 	}
 
-	public override string Kind()
+	public virtual string Kind()
 	{
 		return this.sKind;
 	}
 
-	public override int Level()
+	public virtual int Level()
 	{
 		return this.nCount;
 	}
 
-	public override bool Ready()
+	public virtual bool Ready()
 	{
 		return this.isLock;
 	}
 
-	public override Vector2 Position()
+	public virtual Vector2 Position()
 	{
 		return this.n_lockPosXY;
 	}
@@ -118,7 +118,7 @@ public class DFBoostItem : JObject
 	/// whole item fades in from alpha 0 over 0.2 s. For CB_D and CB_L a count of 2 gives clip
 	/// suffix "3" and badge "+3"; a count of 0 or less leaves both suffixes empty.
 	/// </summary>
-	public override void ResetBoostItem(string _sKind, int _count, Vector2 posXY, Vector2 _vSetLockXY)
+	public virtual void ResetBoostItem(string _sKind, int _count, Vector2 posXY, Vector2 _vSetLockXY)
 	{
 		base.SetLock(false);
 		this.isLock = false;
@@ -262,7 +262,7 @@ public class DFBoostItem : JObject
 	/// Ignored while already moving or for user-placed items. The item spins every frame while it
 	/// rises.
 	/// </summary>
-	public override void StartRise()
+	public virtual void StartRise()
 	{
 		if (this.isMoving)
 		{
@@ -291,7 +291,7 @@ public class DFBoostItem : JObject
 		this.UpdateEffect();
 	}
 
-	public override void UpdateEffect()
+	public virtual void UpdateEffect()
 	{
 		if (this.objSquareGlow == null)
 		{
@@ -302,7 +302,7 @@ public class DFBoostItem : JObject
 		this.objSquareGlow.SetActive(true);
 	}
 
-	public override void StopRise()
+	public virtual void StopRise()
 	{
 		if (!this.isMoving)
 		{
@@ -330,7 +330,7 @@ public class DFBoostItem : JObject
 		}
 	}
 
-	public override void Collect()
+	public virtual void Collect()
 	{
 		if (this.isUserAction)
 		{
@@ -350,7 +350,7 @@ public class DFBoostItem : JObject
 		this.isLock = true;
 	}
 
-	public override void GetFirstAction()
+	public virtual void GetFirstAction()
 	{
 		base.RunAnimation(new FadeTween(0, 1, 0.2f));
 		this.isMoving = false;
@@ -363,7 +363,7 @@ public class DFBoostItem : JObject
 	/// Subtracting 999 from a positive count always leaves it at 0 or less, so the first call on an
 	/// armed DD item resets it and returns true.
 	/// </summary>
-	public override bool AutoFixAction()
+	public virtual bool AutoFixAction()
 	{
 		if (!this.isUserAction)
 		{
@@ -394,7 +394,7 @@ public class DFBoostItem : JObject
 	/// <summary>
 	/// Depth follows board y so lower rows sort in front: y=250 gives z=2.5.
 	/// </summary>
-	public override void SetHeight(Vector2 posXY)
+	public virtual void SetHeight(Vector2 posXY)
 	{
 		float z = posXY.y / 100f;
 		Vector3 localPosition = base.Cache.localPosition;
@@ -406,7 +406,7 @@ public class DFBoostItem : JObject
 	/// While rising, the sprite climbs 20 units per second until it reaches y=-30, and it turns one
 	/// full circle per second.
 	/// </summary>
-	public override void Spin(float dt)
+	public virtual void Spin(float dt)
 	{
 		if (this.isRise)
 		{

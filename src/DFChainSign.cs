@@ -16,7 +16,7 @@ public class DFChainSign : JObject
     sprite.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(29353) != 0);
     highlightSprite.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(29357) != 0);
   }
-  public override void ApplySpriteCollection()
+  public virtual void ApplySpriteCollection()
   {
     var acs = AnimationLibrary.rdv().__n9d1e0e2d9459d06523ad13e2();
     sprite.TrySetSprite(acs, ScriptLoader.cda(16848));
@@ -25,7 +25,7 @@ public class DFChainSign : JObject
     highlightSprite.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(29365) != 0);
     currentLevel = AssemblyLoader.ccv(29369);
   }
-  public override void __n9db374756abdee7a36154901(int level)
+  public virtual void __n9db374756abdee7a36154901(int level)
   {
     // Repeating the current level returns here, so the artwork swap and the scale tween do not
     // restart on every update of an unchanged chain.
@@ -68,7 +68,7 @@ public class DFChainSign : JObject
     // The level is reset so that the next level change is never taken for a repeat and skipped.
     currentLevel = AssemblyLoader.ccv(29453);
   }
-  public override void HideChain()
+  public virtual void HideChain()
   {
     sprite.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(29457) != 0);
     highlightSprite.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(29461) != 0);

@@ -129,7 +129,7 @@ public partial class DFChampionRoadPanel : JObject
 
     private int[] ticketItemIds;
 
-    public override void InitializeLayout()
+    public virtual void InitializeLayout()
     {
         // Every child lookup below resolves through this pool or through roads, panels and buttons
         // found here, so this lookup has to come first.
@@ -228,7 +228,7 @@ public partial class DFChampionRoadPanel : JObject
     /// Rebuilds every piece of state from the payload. A null argument keeps the previous payload,
     /// so calling this with null redraws from the last server data instead of clearing it.
     /// </summary>
-    public override void ApplyPayload(Dictionary<string, object> data)
+    public virtual void ApplyPayload(Dictionary<string, object> data)
     {
         if (!RuntimeServices.EqualityOperator(data, null))
         {
@@ -482,7 +482,7 @@ public partial class DFChampionRoadPanel : JObject
     /// <summary>
     /// Stores the payload without redrawing; the screen only changes on the next ApplyPayload.
     /// </summary>
-    public override void SetPayload(Dictionary<string, object> data)
+    public virtual void SetPayload(Dictionary<string, object> data)
     {
         payload = data;
     }
@@ -1478,13 +1478,13 @@ public partial class DFChampionRoadPanel : JObject
         canvasPool.__n35ca2478f67de0b2fee087ba();
     }
 
-    public override void Hide()
+    public virtual void Hide()
     {
         overlayRoot.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(31381) != 0);
         canvasPool.__n168ecebe5a48f35a3e7490a6();
     }
 
-    public override void SetVisible()
+    public virtual void SetVisible()
     {
         __naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(31385) != 0);
     }

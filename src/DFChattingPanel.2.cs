@@ -118,7 +118,7 @@ public partial class DFChattingPanel : JObject
     /// messageSenders and messageKinds, which AddMessage always appends to together. Kinds 0 and -1
     /// get no click handler, so those rows are display-only.
     /// </summary>
-    public override void BindMessageRow(int index, JDynamicText text)
+    public virtual void BindMessageRow(int index, JDynamicText text)
     {
         text.SetText(messageTexts[index]);
         if (messageKinds[index] == 0 || messageKinds[index] == (-1)) return;
@@ -173,7 +173,7 @@ public partial class DFChattingPanel : JObject
         messagePool.Populate(messageTexts.Count, new RowBinder(BindMessageRow), messageHeights);
         messagePool.SetScrollPosition(scrollPosition);
     }
-    public override void RegisterMiniPanel(DFChattingMiniPanel miniPanel)
+    public virtual void RegisterMiniPanel(DFChattingMiniPanel miniPanel)
     {
         if (miniPanels == null) miniPanels = new List<DFChattingMiniPanel>();
         if (miniPanels.Contains(miniPanel))
@@ -189,7 +189,7 @@ public partial class DFChattingPanel : JObject
     /// Dispatches on the message type. kindText is parsed once up front and stored as each row's
     /// kind, which decides whether that row becomes clickable.
     /// </summary>
-    public override void OnChatMessage(string type, string sender, string kindText, string body)
+    public virtual void OnChatMessage(string type, string sender, string kindText, string body)
     {
         DFChattingPanel panel = this;
         string message = null;
@@ -425,7 +425,7 @@ public partial class DFChattingPanel : JObject
         }
         return count;
     }
-    public override void __n6498f16afeed27de162e5591(string text, bool hide)
+    public virtual void __n6498f16afeed27de162e5591(string text, bool hide)
     {
         if (hide) __nd1bcdeacc49f8a09eef56ce1(); else __n6498f16afeed27de162e5591(text);
     }
@@ -433,7 +433,7 @@ public partial class DFChattingPanel : JObject
     /// Shows the placeholder when the text is null or empty. Otherwise the label is widened by how
     /// far the measured text plus padding exceeds the available width.
     /// </summary>
-    public override void __n6498f16afeed27de162e5591(string text)
+    public virtual void __n6498f16afeed27de162e5591(string text)
     {
         lastInput = text;
         float left = 40.0f;
@@ -458,7 +458,7 @@ public partial class DFChattingPanel : JObject
             inputText.__n9883f0e5243f679c63323ba7(vector + new Vector4(0.0f, 0.0f, vb.x - va.x, 0.0f));
         }
     }
-    public override void __n5cbce9f3c747dbf42c733cf4(string targetChannel, Boo.Lang.ICallable onOpen, Boo.Lang.ICallable onClose)
+    public virtual void __n5cbce9f3c747dbf42c733cf4(string targetChannel, Boo.Lang.ICallable onOpen, Boo.Lang.ICallable onClose)
     {
         DFChattingPanel panel = this;
         // channel and closeCallback are updated even when the panel is already open, so a repeated
@@ -488,7 +488,7 @@ public partial class DFChattingPanel : JObject
         panel.OpenInputDialog();
         ((JObject)this).__naa885d1d2fc9879a4af1d726(true);
     }
-    public override void __n32d601c70a69e1bafea7da46()
+    public virtual void __n32d601c70a69e1bafea7da46()
     {
         if (isOpen == false)
         {
@@ -509,11 +509,11 @@ public partial class DFChattingPanel : JObject
         ((JObject)this).__naa885d1d2fc9879a4af1d726(true);
         isOpen = false;
     }
-    public override void ApplyInputText(string text)
+    public virtual void ApplyInputText(string text)
     {
         __n6498f16afeed27de162e5591(text);
     }
-    public override bool IsShown()
+    public virtual bool IsShown()
     {
         return isOpen;
     }

@@ -131,7 +131,7 @@ public partial class DFDungeonMaster : JObject
 	/// The check yields an int flag and converts it to bool at the end. A null stage always takes
 	/// the second branch.
 	/// </summary>
-	public override bool IsEntryReady()
+	public virtual bool IsEntryReady()
 	{
 		int result;
 		if (stage != null && stage.__ne52d9c508c502347344d8c07())
@@ -150,7 +150,7 @@ public partial class DFDungeonMaster : JObject
 	/// offer, then challenge stats (in their own sub-priority), then the stage type. Only one
 	/// dialog is shown per call.
 	/// </summary>
-	public override void ShowEntryStatus()
+	public virtual void ShowEntryStatus()
 	{
 		if (stage != null && stage.__ne52d9c508c502347344d8c07())
 		{
@@ -209,7 +209,7 @@ public partial class DFDungeonMaster : JObject
 	/// Only one mode is handled here; any other value is only logged. The lazy list creation lets
 	/// this run even if no Enter*Routine has set cutsceneAnimations.
 	/// </summary>
-	public override void ProcessPendingMode()
+	public virtual void ProcessPendingMode()
 	{
 		if (pendingMode == ScriptLoader.cda(107693))
 		{
@@ -244,7 +244,7 @@ public partial class DFDungeonMaster : JObject
 	/// once, so callers that wait on it do not wait for that work. An unrecognised pendingMode is
 	/// logged and leaves the dungeon.
 	/// </summary>
-	public override IEnumerator RunStartupRoutine()
+	public virtual IEnumerator RunStartupRoutine()
 	{
 		__n8fbd8129c92fdd46450a45ea();
 		if (pendingMode == ScriptLoader.cda(107853))
@@ -259,7 +259,7 @@ public partial class DFDungeonMaster : JObject
 		return UnityScript.Lang.UnityRuntimeServices.EmptyEnumerator;
 	}
 
-	public override void ShowPanelsIntro()
+	public virtual void ShowPanelsIntro()
 	{
 		resultPanel.__n7f5465b4bea12e7c94f8ff2e();
 		resultPanel.__ncde0a477c1bd5d1169068fae(new TintTween(new Vector4((float)AssemblyLoader.ccv(68314), (float)AssemblyLoader.ccv(68318), (float)AssemblyLoader.ccv(68322), (float)AssemblyLoader.ccv(68326)), AssemblyLoader.uiy(68330)), (float)AssemblyLoader.ccv(68334), AssemblyLoader.ccv(68338) != 0);
@@ -268,7 +268,7 @@ public partial class DFDungeonMaster : JObject
 		ResetPanelPositions();
 	}
 
-	public override void OffsetPanels()
+	public virtual void OffsetPanels()
 	{
 		top.__n7f5465b4bea12e7c94f8ff2e();
 		top.__ncde0a477c1bd5d1169068fae(new TintTween(topPosition + new Vector4((float)AssemblyLoader.ccv(68362), (float)AssemblyLoader.ccv(68366), (float)AssemblyLoader.ccv(68370), (float)AssemblyLoader.ccv(68374)), AssemblyLoader.uiy(68378)));
@@ -276,7 +276,7 @@ public partial class DFDungeonMaster : JObject
 		bottom.__ncde0a477c1bd5d1169068fae(new TintTween(bottomPosition + new Vector4((float)AssemblyLoader.ccv(68382), (float)AssemblyLoader.ccv(68386), (float)AssemblyLoader.ccv(68390), (float)AssemblyLoader.ccv(68394)), AssemblyLoader.uiy(68398)));
 	}
 
-	public override void ResetPanelPositions()
+	public virtual void ResetPanelPositions()
 	{
 		top.__n7f5465b4bea12e7c94f8ff2e();
 		top.__ncde0a477c1bd5d1169068fae(new TintTween(topPosition, AssemblyLoader.uiy(68402)));
@@ -294,7 +294,7 @@ public partial class DFDungeonMaster : JObject
 	/// List.Remove drops only the first match, so the loop runs until every duplicate entry is
 	/// gone. The outer Contains check only skips work when the animation is absent.
 	/// </summary>
-	public override void RemoveSpriteAnimation(tk2dSpriteAnimation animation)
+	public virtual void RemoveSpriteAnimation(tk2dSpriteAnimation animation)
 	{
 		if (spriteAnimations != null && spriteAnimations.Contains(animation))
 		{
@@ -309,7 +309,7 @@ public partial class DFDungeonMaster : JObject
 	/// Same rule as RemoveSpriteAnimation: every duplicate reference to the collection is removed,
 	/// not just the first.
 	/// </summary>
-	public override void RemoveSpriteCollection(tk2dSpriteCollectionData collection)
+	public virtual void RemoveSpriteCollection(tk2dSpriteCollectionData collection)
 	{
 		if (spriteCollections != null && spriteCollections.Contains(collection))
 		{
@@ -724,7 +724,7 @@ public partial class DFDungeonMaster : JObject
 	/// and visibility. Callers create the asset lists and add their mode-specific assets before
 	/// calling this.
 	/// </summary>
-	public override void ResetDungeonState()
+	public virtual void ResetDungeonState()
 	{
 		GameSession.nct().__ne52d9c508c502347344d8c07().__nc3cc23dd4a7202e19f344b6a(AssemblyLoader.ccv(68442) != 0, AssemblyLoader.ccv(68446) != 0);
 		GameSession.nct().__ne52d9c508c502347344d8c07().__n0dd1a999b50e3409634e47cb(string.Empty);
@@ -865,7 +865,7 @@ public partial class DFDungeonMaster : JObject
 	/// background, the later branches), so the null checks further down do not make a null argument
 	/// valid. Asset lists are rebuilt before ResetDungeonState because that method adds to them.
 	/// </summary>
-	public override IEnumerator EnterDungeonRoutine(StageData data, string sceneName, List<string> boosts)
+	public virtual IEnumerator EnterDungeonRoutine(StageData data, string sceneName, List<string> boosts)
 	{
 		GameSession.nct().__nb54c26f3f5dd6a451639c64c(data.__nab897fbdedfa502b2d839b6a());
 		__n8fbd8129c92fdd46450a45ea();
@@ -1081,7 +1081,7 @@ public partial class DFDungeonMaster : JObject
 		return UnityScript.Lang.UnityRuntimeServices.EmptyEnumerator;
 	}
 
-	public override IEnumerator PlayIntroRoutine()
+	public virtual IEnumerator PlayIntroRoutine()
 	{
 		__n8fbd8129c92fdd46450a45ea();
 		if (boardMaster.GetEventController().__n8bac5e2264527776efce144e())
@@ -1095,7 +1095,7 @@ public partial class DFDungeonMaster : JObject
 	/// Like the other routines here, this starts the conversation coroutine and returns at once
 	/// without waiting for it.
 	/// </summary>
-	public override IEnumerator ShowStoryRoutine(bool resetPanels)
+	public virtual IEnumerator ShowStoryRoutine(bool resetPanels)
 	{
 		if (resetPanels)
 		{
@@ -1110,7 +1110,7 @@ public partial class DFDungeonMaster : JObject
 	/// <summary>
 	/// Restoring snaps the panels without a tween, unlike ResetPanelPositions, which animates them.
 	/// </summary>
-	public override void SetFooterVisible(bool restorePanels)
+	public virtual void SetFooterVisible(bool restorePanels)
 	{
 		if (restorePanels)
 		{
@@ -1125,7 +1125,7 @@ public partial class DFDungeonMaster : JObject
 	/// run as an offer. The session's current stats and scheduled event are dropped before the
 	/// assets are reloaded.
 	/// </summary>
-	public override IEnumerator EnterSelectionRoutine(TimedOffer offerData)
+	public virtual IEnumerator EnterSelectionRoutine(TimedOffer offerData)
 	{
 		isFinishing = AssemblyLoader.ccv(68666) != 0;
 		requestSent = AssemblyLoader.ccv(68670) != 0;
@@ -1170,7 +1170,7 @@ public partial class DFDungeonMaster : JObject
 	/// Entry for a challenge. stage and offer are null afterwards, so stage-dependent methods such
 	/// as EnterRoom or StartBattleRequest cannot be used in this mode.
 	/// </summary>
-	public override IEnumerator EnterChallengeRoutine(PlayerStats challenge, List<string> boosts)
+	public virtual IEnumerator EnterChallengeRoutine(PlayerStats challenge, List<string> boosts)
 	{
 		isFinishing = AssemblyLoader.ccv(68686) != 0;
 		requestSent = AssemblyLoader.ccv(68690) != 0;
@@ -1277,7 +1277,7 @@ public partial class DFDungeonMaster : JObject
 	/// tweened to the target, so it slides in. The offsets scale with the sprite size, so switching
 	/// between the two sprites changes the path.
 	/// </summary>
-	public override void UpdateCursor(bool highlighted)
+	public virtual void UpdateCursor(bool highlighted)
 	{
 		cursor.__na5d1bfc41f7c667e3904d7c6((float)AssemblyLoader.ccv(68750));
 		cursor.__n7f5465b4bea12e7c94f8ff2e();
@@ -1296,7 +1296,7 @@ public partial class DFDungeonMaster : JObject
 		cursor.__ncde0a477c1bd5d1169068fae(new TintTween(target, AssemblyLoader.uiy(68802), AssemblyLoader.ccv(68806) != 0), (float)AssemblyLoader.ccv(68810));
 	}
 
-	public override void HideCursor()
+	public virtual void HideCursor()
 	{
 		cursor.__n7f5465b4bea12e7c94f8ff2e();
 		// The fade runs only when the cursor is currently visible, so hiding an already hidden
@@ -1450,7 +1450,7 @@ public partial class DFDungeonMaster : JObject
 	/// even after an error, which is only logged. The refresh argument picks which of the two
 	/// server calls is used.
 	/// </summary>
-	public override void ShowSelectionDialog(LevelRecord record, string mode, bool refresh)
+	public virtual void ShowSelectionDialog(LevelRecord record, string mode, bool refresh)
 	{
 		if (stage == null)
 		{
@@ -1492,7 +1492,7 @@ public partial class DFDungeonMaster : JObject
 	/// record id. The slot list holds one entry per stage slot, filled from living monsters. The
 	/// report is then sent with validity and completion flags.
 	/// </summary>
-	public override void StartBattleRequest(bool isRetry)
+	public virtual void StartBattleRequest(bool isRetry)
 	{
 		string stageId = stage.__nbd4fc42a21f1f860a1030e6e();
 		Dictionary<int, object> recordValues = new Dictionary<int, object>();
@@ -1624,7 +1624,7 @@ public partial class DFDungeonMaster : JObject
 	/// A record always wins over destination. With neither given, the target comes from the stage
 	/// type and falls back to the default scene. An explicit destination is used as given.
 	/// </summary>
-	public override void LeaveDungeon(LevelRecord record, string destination)
+	public virtual void LeaveDungeon(LevelRecord record, string destination)
 	{
 		if (record != null)
 		{
@@ -1952,7 +1952,7 @@ public partial class DFDungeonMaster : JObject
 		StartCoroutine_Auto(RunLoadingRoutine());
 	}
 
-	public override void StartGameRoutine()
+	public virtual void StartGameRoutine()
 	{
 		StartCoroutine_Auto(game.__n2ddedf015e6c0e0dd7763db9());
 	}
@@ -1963,7 +1963,7 @@ public partial class DFDungeonMaster : JObject
 	/// branch does nothing when requestSent is already set. isReturning selects which of the two
 	/// labels is sent.
 	/// </summary>
-	public override IEnumerator ResolveRewardRoutine(bool isReturning, int value)
+	public virtual IEnumerator ResolveRewardRoutine(bool isReturning, int value)
 	{
 		__n8fbd8129c92fdd46450a45ea();
 		if (stats.__n4bf5122f344554c53bde2ebb() > AssemblyLoader.ccv(69062))
@@ -2180,7 +2180,7 @@ public partial class DFDungeonMaster : JObject
 		}
 	}
 
-	public override IEnumerator FinishDungeonRoutine()
+	public virtual IEnumerator FinishDungeonRoutine()
 	{
 		ResetPanelPositions();
 		gameOver.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(69078) != 0);
@@ -2198,32 +2198,32 @@ public partial class DFDungeonMaster : JObject
 		return cutScenes;
 	}
 
-	public override DFTop GetTopPanel()
+	public virtual DFTop GetTopPanel()
 	{
 		return top;
 	}
 
-	public override DFBottom GetBottomPanel()
+	public virtual DFBottom GetBottomPanel()
 	{
 		return bottom;
 	}
 
-	public override DFHeader GetHeader()
+	public virtual DFHeader GetHeader()
 	{
 		return header;
 	}
 
-	public override DFTimer GetTimer()
+	public virtual DFTimer GetTimer()
 	{
 		return timer;
 	}
 
-	public override DFProgressBar GetProgressBar()
+	public virtual DFProgressBar GetProgressBar()
 	{
 		return progressBar;
 	}
 
-	public override DFStoryConversation GetStoryConversation()
+	public virtual DFStoryConversation GetStoryConversation()
 	{
 		return storyConversation;
 	}
@@ -2232,7 +2232,7 @@ public partial class DFDungeonMaster : JObject
 	/// The timer is snapped to a start position and then tweened to a target whose last component
 	/// comes from a clamped value, so its resting place depends on that value.
 	/// </summary>
-	public override void ShowTimer(int seconds, Boo.Lang.ICallable callback)
+	public virtual void ShowTimer(int seconds, Boo.Lang.ICallable callback)
 	{
 		timer.__n7f5465b4bea12e7c94f8ff2e();
 		timer.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.uiy(69082), (float)AssemblyLoader.ccv(69086), (float)AssemblyLoader.ccv(69090), (float)AssemblyLoader.ccv(69094)));
@@ -2242,14 +2242,14 @@ public partial class DFDungeonMaster : JObject
 		timer.__ncde0a477c1bd5d1169068fae(new TintTween(new Vector4(AssemblyLoader.uiy(69102), AssemblyLoader.ccv(69106), AssemblyLoader.ccv(69110), -MathUtil.sxy(__nabaf3907d9d8ae0f0abff3e5(), (float)AssemblyLoader.ccv(69114), (float)AssemblyLoader.ccv(69118))), AssemblyLoader.uiy(69122), AssemblyLoader.ccv(69126) != 0));
 	}
 
-	public override void HideTimer()
+	public virtual void HideTimer()
 	{
 		timer.__n7f5465b4bea12e7c94f8ff2e();
 		timer.__n952d1301c1d3a2d2d12395ac();
 		timer.__ncde0a477c1bd5d1169068fae(new TintTween(new Vector4(AssemblyLoader.uiy(69130), (float)AssemblyLoader.ccv(69134), (float)AssemblyLoader.ccv(69138), (float)AssemblyLoader.ccv(69142)), AssemblyLoader.uiy(69146)), (float)AssemblyLoader.ccv(69150), AssemblyLoader.ccv(69154) != 0);
 	}
 
-	public override void ShowTimerWithColor(int seconds)
+	public virtual void ShowTimerWithColor(int seconds)
 	{
 		timer.__n7f5465b4bea12e7c94f8ff2e();
 		timer.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.uiy(69158), (float)AssemblyLoader.ccv(69162), (float)AssemblyLoader.ccv(69166), (float)AssemblyLoader.ccv(69170)));
@@ -2263,7 +2263,7 @@ public partial class DFDungeonMaster : JObject
 	/// Flips the flag by comparing its int form with a constant, then applies it through SetFlag so
 	/// the board and bottom panel are updated as well.
 	/// </summary>
-	public override void ToggleFlag()
+	public virtual void ToggleFlag()
 	{
 		SetFlag((flagEnabled ? 1 : 0) == AssemblyLoader.ccv(69214));
 	}
@@ -2272,19 +2272,19 @@ public partial class DFDungeonMaster : JObject
 	/// The stored flag, the board and the bottom panel are always updated together. Setting
 	/// flagEnabled directly would leave them out of step.
 	/// </summary>
-	public override void SetFlag(bool value)
+	public virtual void SetFlag(bool value)
 	{
 		flagEnabled = value;
 		boardMaster.__nfe1c811e922813a94675d5a8(value);
 		bottom.__nfe1c811e922813a94675d5a8(value);
 	}
 
-	public override void PulseBottomPanel()
+	public virtual void PulseBottomPanel()
 	{
 		bottom.__n39cc92c170c478c2de707cba((float)AssemblyLoader.ccv(69218));
 	}
 
-	public override void RefreshBattleTooltip()
+	public virtual void RefreshBattleTooltip()
 	{
 		tooltip.__nccbc7e295b64b8522d1a9776();
 	}
@@ -2294,7 +2294,7 @@ public partial class DFDungeonMaster : JObject
 	/// panel's control, the tooltip, the result button, the overlay, and the story conversation.
 	/// Each earlier layer stops the later ones.
 	/// </summary>
-	public override void HandleInput(float deltaTime)
+	public virtual void HandleInput(float deltaTime)
 	{
 		if (Input.GetKeyDown((KeyCode)AssemblyLoader.ccv(69222)))
 		{
@@ -2336,7 +2336,7 @@ public partial class DFDungeonMaster : JObject
 	/// Otherwise they go to the shared fallback list. The three other Record methods use the same
 	/// routing.
 	/// </summary>
-	public override void RecordPrimaryValue(int value)
+	public virtual void RecordPrimaryValue(int value)
 	{
 		if (!boardMaster.__n34ea94b308fcf29ba95c68fb())
 		{
@@ -2352,12 +2352,12 @@ public partial class DFDungeonMaster : JObject
 		}
 	}
 
-	public override void RecordFallbackValue(int value)
+	public virtual void RecordFallbackValue(int value)
 	{
 		fallbackValues.Add(value);
 	}
 
-	public override void RecordSecondaryValue(int value)
+	public virtual void RecordSecondaryValue(int value)
 	{
 		if (!boardMaster.__n34ea94b308fcf29ba95c68fb())
 		{
@@ -2373,7 +2373,7 @@ public partial class DFDungeonMaster : JObject
 		}
 	}
 
-	public override void RecordTertiaryValue(int value)
+	public virtual void RecordTertiaryValue(int value)
 	{
 		if (!boardMaster.__n34ea94b308fcf29ba95c68fb())
 		{
@@ -2389,7 +2389,7 @@ public partial class DFDungeonMaster : JObject
 		}
 	}
 
-	public override void RecordQuaternaryValue(int value)
+	public virtual void RecordQuaternaryValue(int value)
 	{
 		if (!boardMaster.__n34ea94b308fcf29ba95c68fb())
 		{
@@ -2409,7 +2409,7 @@ public partial class DFDungeonMaster : JObject
 	/// Unlike the Record methods, nothing is counted when neither board check passes, so there is
 	/// no fallback total.
 	/// </summary>
-	public override void AddPrimaryTotal()
+	public virtual void AddPrimaryTotal()
 	{
 		if (!boardMaster.__n34ea94b308fcf29ba95c68fb())
 		{
@@ -2421,7 +2421,7 @@ public partial class DFDungeonMaster : JObject
 		}
 	}
 
-	public override void AddSecondaryTotal()
+	public virtual void AddSecondaryTotal()
 	{
 		if (!boardMaster.__n34ea94b308fcf29ba95c68fb())
 		{
@@ -2433,7 +2433,7 @@ public partial class DFDungeonMaster : JObject
 		}
 	}
 
-	public override void AddTertiaryTotal()
+	public virtual void AddTertiaryTotal()
 	{
 		if (!boardMaster.__n34ea94b308fcf29ba95c68fb())
 		{
@@ -2449,7 +2449,7 @@ public partial class DFDungeonMaster : JObject
 	/// BuildRecordSummary calls this, so each summary covers only the values recorded since the
 	/// previous one.
 	/// </summary>
-	public override void ResetRecords()
+	public virtual void ResetRecords()
 	{
 		primaryValues.Clear();
 		secondaryValues.Clear();
@@ -2465,7 +2465,7 @@ public partial class DFDungeonMaster : JObject
 	/// Sums are long, so adding many int values cannot overflow before the average is taken.
 	/// Averages use integer division and are truncated, for example sum 10 over count 4 gives 2.
 	/// </summary>
-	public override string BuildRecordSummary()
+	public virtual string BuildRecordSummary()
 	{
 		int primaryMax = AssemblyLoader.ccv(69262);
 		int primaryMin = AssemblyLoader.ccv(69266);

@@ -71,7 +71,7 @@ public class DFDungeonPanel : JObject
     /// Resolves every child control by name once. Every other method assumes these fields are
     /// non-null, so this must run before ApplyDungeonData or any button callback.
     /// </summary>
-    public override void BindPanelControls()
+    public virtual void BindPanelControls()
     {
         mainContainer_ = ((JObject)this).__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(114897));
         dungeon_info_ = mainContainer_.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(114924));
@@ -212,7 +212,7 @@ public class DFDungeonPanel : JObject
     /// Remembers the user whose comments should be highlighted. BindListItem compares reward names
     /// against this value.
     /// </summary>
-    public override void __n1b660866f12d0bbf96a8dbde(string comments_user)
+    public virtual void __n1b660866f12d0bbf96a8dbde(string comments_user)
     {
         recent_user_for_comments_ = comments_user;
     }
@@ -382,7 +382,7 @@ public class DFDungeonPanel : JObject
     /// <summary>
     /// Fades the container out and hides the whole screen immediately.
     /// </summary>
-    public override void OnDeactivated()
+    public virtual void OnDeactivated()
     {
         mainContainer_.__n7f5465b4bea12e7c94f8ff2e();
         mainContainer_.__n9883f0e5243f679c63323ba7(Message.cxp);
@@ -394,7 +394,7 @@ public class DFDungeonPanel : JObject
     /// data_ and the mode are stored, and only then is the list built. SelectMode and RefreshList
     /// both read data_, so that order must be kept.
     /// </summary>
-    public override void ApplyDungeonData(StageConfig _, System.String mode, int __karma, System.String user)
+    public virtual void ApplyDungeonData(StageConfig _, System.String mode, int __karma, System.String user)
     {
         ((JObject)btn_promotion_).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(70542) != 0);
         // With a user name given, a status line is shown and the list margin changes to leave room
@@ -598,7 +598,7 @@ public class DFDungeonPanel : JObject
         // Restores this screen when the quest panel closes. No load callback is needed.
         master_.__n4ff41ff56dd37f40c7b22378((ICallable)new CompilerGenerated.VoidCallback(new DFDungeonPanel.QuestClosedHandler(quest, this).OnQuestClosed), null);
     }
-    public override void HandleViewChange(string origin)
+    public virtual void HandleViewChange(string origin)
     {
         ((JObject)this).__n65d0cdc55364cc2d9439ebcf();
         ((JObject)this).__n17fe3a39eabb7d60ae4c9e76();
@@ -1127,7 +1127,7 @@ public class DFDungeonPanel : JObject
     /// Switches between local sample friends and server friends. quests_ is cleared so that the
     /// next request rebuilds it.
     /// </summary>
-    public override void SetFilterEnabled(System.Boolean isSelectedQuest)
+    public virtual void SetFilterEnabled(System.Boolean isSelectedQuest)
     {
         init_ = isSelectedQuest;
         quests_ = null;

@@ -122,12 +122,12 @@ public partial class DFDungeonResultPanel : JObject
 		__nee9040f65c341855e070ff43(true);
 	}
 	
-	public override void SetDungeonMaster(DFDungeonMaster _dfdungeonmaster)
+	public virtual void SetDungeonMaster(DFDungeonMaster _dfdungeonmaster)
 	{
 		dfDungeonMaster = _dfdungeonmaster;
 	}
 	
-	public override int[] CollectPendingRewards(StageData _dateRange)
+	public virtual int[] CollectPendingRewards(StageData _dateRange)
 	{
 		int num = 0;
 		int num4 = 0;
@@ -546,7 +546,7 @@ public partial class DFDungeonResultPanel : JObject
 		return result;
 	}
 	
-	public override void ApplyProgressState(bool _isFail, System.Collections.Generic.Dictionary<string, object> _getRewardList)
+	public virtual void ApplyProgressState(bool _isFail, System.Collections.Generic.Dictionary<string, object> _getRewardList)
 	{
 		UImisc1Panel.__naa885d1d2fc9879a4af1d726(true);
 		UImisc2Panel.__naa885d1d2fc9879a4af1d726(true);
@@ -767,7 +767,7 @@ public partial class DFDungeonResultPanel : JObject
 		}
 	}
 	
-	public override void RefreshBoardCharacters()
+	public virtual void RefreshBoardCharacters()
 	{
 		LevelRecord[] array = GameSession.nct().__ne52d9c508c502347344d8c07().__n37421fb83261f3ac6e20752a();
 		for (int i = 0; i < array.Length; i++)
@@ -776,12 +776,12 @@ public partial class DFDungeonResultPanel : JObject
 		}
 	}
 	
-	public override System.Collections.IEnumerator PlayResultSequence()
+	public virtual System.Collections.IEnumerator PlayResultSequence()
 	{
 		return new ResultCoroutine(this).GetEnumerator();
 	}
 	
-	public override void RevealPendingRewards()
+	public virtual void RevealPendingRewards()
 	{
 		if (!(rewardArr == null))
 		{
@@ -799,7 +799,7 @@ public partial class DFDungeonResultPanel : JObject
 		}
 	}
 	
-	public override void RestoreButtonStates()
+	public virtual void RestoreButtonStates()
 	{
 		// The return button is always restored as visible, whatever retire was.
 		UIreturnButton.__naa885d1d2fc9879a4af1d726(true);
@@ -809,32 +809,32 @@ public partial class DFDungeonResultPanel : JObject
 		UIrewardButton.__naa885d1d2fc9879a4af1d726(buttonState4);
 	}
 	
-	public override void AddPrimaryClickHandler(Boo.Lang.ICallable callback)
+	public virtual void AddPrimaryClickHandler(Boo.Lang.ICallable callback)
 	{
 		UIreturnButton.__n92eba72bd612cf1d4846597b(callback);
 	}
 	
-	public override void AddSecondaryClickHandler(Boo.Lang.ICallable callback)
+	public virtual void AddSecondaryClickHandler(Boo.Lang.ICallable callback)
 	{
 		UIventureButton.__n92eba72bd612cf1d4846597b(callback);
 	}
 	
-	public override void AddTertiaryClickHandler(Boo.Lang.ICallable callback)
+	public virtual void AddTertiaryClickHandler(Boo.Lang.ICallable callback)
 	{
 		UIventureSelectButton.__n92eba72bd612cf1d4846597b(callback);
 	}
 	
-	public override void AddFourthClickHandler(Boo.Lang.ICallable callback)
+	public virtual void AddFourthClickHandler(Boo.Lang.ICallable callback)
 	{
 		UItoTownButton.__n92eba72bd612cf1d4846597b(callback);
 	}
 	
-	public override DFButton2 GetPrimaryButton()
+	public virtual DFButton2 GetPrimaryButton()
 	{
 		return UIreturnButton;
 	}
 	
-	public override void AddRewardClickHandler(Boo.Lang.ICallable callback)
+	public virtual void AddRewardClickHandler(Boo.Lang.ICallable callback)
 	{
 		UIrewardButton.__n92eba72bd612cf1d4846597b(callback);
 	}

@@ -8,7 +8,7 @@ public partial class DFEventController : JObject
 	/// earlier would hide the more specific branches after it. Every branch except the final
 	/// fallback loads its assets directly instead of going through Actions.ProcessEvent.
 	/// </summary>
-	public override void Initialize(StageData info)
+	public virtual void Initialize(StageData info)
 	{
 		// Clears earlier state before the new lists are made, so nothing from a previous event
 		// stays in the slots or lists that ReleaseObjects later walks.
@@ -277,19 +277,19 @@ public partial class DFEventController : JObject
 	/// This hands the list over to the caller and clears the field. A second call without a new
 	/// Initialize returns null.
 	/// </summary>
-	public override System.Collections.Generic.List<tk2dSpriteCollectionData> TakeSpriteCollections()
+	public virtual System.Collections.Generic.List<tk2dSpriteCollectionData> TakeSpriteCollections()
 	{
 		System.Collections.Generic.List<tk2dSpriteCollectionData> result = SpriteCollections;
 		SpriteCollections = null;
 		return result;
 	}
-	public override System.Collections.Generic.List<tk2dSpriteAnimation> TakeSpriteAnimations()
+	public virtual System.Collections.Generic.List<tk2dSpriteAnimation> TakeSpriteAnimations()
 	{
 		System.Collections.Generic.List<tk2dSpriteAnimation> result = SpriteAnimations;
 		SpriteAnimations = null;
 		return result;
 	}
-	public override System.Collections.Generic.List<UnityEngine.AudioClip> TakeAudioClips()
+	public virtual System.Collections.Generic.List<UnityEngine.AudioClip> TakeAudioClips()
 	{
 		System.Collections.Generic.List<UnityEngine.AudioClip> result = AudioClips;
 		AudioClips = null;
@@ -300,7 +300,7 @@ public partial class DFEventController : JObject
 	/// under, then clears the references. Calling it again does nothing, because each group is
 	/// guarded by a null or existence check.
 	/// </summary>
-	public override void ReleaseObjects()
+	public virtual void ReleaseObjects()
 	{
 		int i;
 		if (ObjectSlots != null)
@@ -340,7 +340,7 @@ public partial class DFEventController : JObject
 	/// Sets the visibility of both animated sprites and applies the effect to one guild member
 	/// chosen by a loaded index. The guild member array has to reach that index.
 	/// </summary>
-	public override void action()
+	public virtual void action()
 	{
 		MainAnimatedSprite.setActive(AssemblyLoader.GetInt(74370) != 0);
 		SecondaryAnimatedSprite.setActive(AssemblyLoader.GetInt(74374) != 0);
@@ -370,7 +370,7 @@ public partial class DFEventController : JObject
 	/// A scenario is needed only when the event has the action variant and the tutorial flag, as 1
 	/// or 0, equals a loaded value.
 	/// </summary>
-	public override bool needScenario()
+	public virtual bool needScenario()
 	{
 		StageData info = State;
 		bool result = Actions.HasActionVariant(info.event_id(), ScriptLoader.GetString(121543), ScriptLoader.GetString(121554));
@@ -384,12 +384,12 @@ public partial class DFEventController : JObject
 	/// The four panel event types return fixed loaded values. Every other event takes its value
 	/// from the event's delay in Actions.
 	/// </summary>
-	public override float GetPriority()
+	public virtual float GetPriority()
 	{
 		StageData info = State;
 		return info.type() == ScriptLoader.GetString(106589) ? AssemblyLoader.GetFloat(74418) : info.type() == ScriptLoader.GetString(106676) ? AssemblyLoader.GetFloat(74422) : info.type() == ScriptLoader.GetString(106734) ? AssemblyLoader.GetFloat(74426) : info.type() == ScriptLoader.GetString(106814) ? AssemblyLoader.GetFloat(74430) : Actions.GetDelay(State.event_id());
 	}
-	public override float GetDelay()
+	public virtual float GetDelay()
 	{
 		return Actions.GetDuration(State.event_id());
 	}
@@ -397,7 +397,7 @@ public partial class DFEventController : JObject
 	{
 		return Actions.GetText(State.event_id());
 	}
-	public override System.Collections.IEnumerator StartEventRoutine()
+	public virtual System.Collections.IEnumerator StartEventRoutine()
 	{
 		StageData info = State;
 		// Starts loading the data for the start variant in a coroutine that is not awaited. The
@@ -408,7 +408,7 @@ public partial class DFEventController : JObject
 		}
 		return UnityScript.Lang.UnityRuntimeServices.EmptyEnumerator;
 	}
-	public override System.Collections.IEnumerator RunEventRoutine()
+	public virtual System.Collections.IEnumerator RunEventRoutine()
 	{
 		StageData info = State;
 		// Panel and turn-sound event types are handled before the action-variant test, so those
@@ -437,11 +437,11 @@ public partial class DFEventController : JObject
 	/// <summary>
 	/// The actual event sequence is run by a separate iterator object that holds this controller.
 	/// </summary>
-	public override System.Collections.IEnumerator Enumerate()
+	public virtual System.Collections.IEnumerator Enumerate()
 	{
 		return new EnumerateIterator(this).GetEnumerator();
 	}
-	public override bool IsEventActive()
+	public virtual bool IsEventActive()
 	{
 		StageData info = State;
 		int result;

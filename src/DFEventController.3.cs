@@ -9,7 +9,7 @@ public partial class DFEventController : JObject
 	/// <summary>
 	/// Tells the caller whether this stage still has an action waiting.
 	/// </summary>
-	public override bool HasPendingAction ()
+	public virtual bool HasPendingAction ()
 	{
 		StageData stage = this.State;
 		// Each event type is tested in turn and the first match decides the result. The two slot
@@ -18,7 +18,7 @@ public partial class DFEventController : JObject
 		return (stage.GetEventType () == ScriptLoader.GetString (12715) ? AssemblyLoader.GetInt (74578) : stage.GetEventType () == ScriptLoader.GetString (106676) ? AssemblyLoader.GetInt (74582) : stage.GetEventType () == ScriptLoader.GetString (106734) ? AssemblyLoader.GetInt (74586) : stage.GetEventType () == ScriptLoader.GetString (106814) ? AssemblyLoader.GetInt (74590) : this.CheckSlotCondition (AssemblyLoader.GetInt (74594)) || this.CheckSlotCondition (AssemblyLoader.GetInt (74598)) ? AssemblyLoader.GetInt (74602) : AssemblyLoader.GetInt (74606)) != 0;
 	}
 
-	public override void ProcessEvent ()
+	public virtual void ProcessEvent ()
 	{
 		StageData stage = this.State;
 		// This runs only on the matching step and phase while no sequence is running. The early
@@ -79,21 +79,21 @@ public partial class DFEventController : JObject
 		}
 	}
 
-	public override IEnumerator EventCoroutine ()
+	public virtual IEnumerator EventCoroutine ()
 	{
 		return new DFEventController.EventEnumerator (this).GetEnumerator ();
 	}
 
-	public override void OnStateExit ()
+	public virtual void OnStateExit ()
 	{
 	}
 
-	public override IEnumerator ScriptCoroutine ()
+	public virtual IEnumerator ScriptCoroutine ()
 	{
 		return new DFEventController.ScriptEnumerator (this).GetEnumerator ();
 	}
 
-	public override void ProcessAlternateEvent ()
+	public virtual void ProcessAlternateEvent ()
 	{
 		StageData stage = this.State;
 		// This has the same gate as the monster line layout in ProcessEvent, but on its own step.
@@ -108,12 +108,12 @@ public partial class DFEventController : JObject
 		}
 	}
 
-	public override IEnumerator RecoverCoroutine ()
+	public virtual IEnumerator RecoverCoroutine ()
 	{
 		return new DFEventController.RecoverEnumerator (this).GetEnumerator ();
 	}
 
-	public override IEnumerator WaitCoroutine ()
+	public virtual IEnumerator WaitCoroutine ()
 	{
 		return new DFEventController.WaitEnumerator (this).GetEnumerator ();
 	}
@@ -122,14 +122,14 @@ public partial class DFEventController : JObject
 	/// Tells the caller whether a sequence may start. A stage with no state gets the loaded
 	/// default.
 	/// </summary>
-	public override bool CanStartSequence ()
+	public virtual bool CanStartSequence ()
 	{
 		// State is tested for null before GetEventType is called. Keep this test first, or a
 		// missing state would throw instead of returning the loaded default.
 		return (RuntimeServices.EqualityOperator (this.State, null) ? AssemblyLoader.GetInt (74674) : this.State.GetEventType () == ScriptLoader.GetString (106418) ? AssemblyLoader.GetInt (74678) : this.State.GetEventType () == ScriptLoader.GetString (106676) ? AssemblyLoader.GetInt (74682) : this.State.GetEventType () == ScriptLoader.GetString (106734) ? AssemblyLoader.GetInt (74686) : AssemblyLoader.GetInt (74690)) != 0;
 	}
 
-	public override void DispatchStep (int a)
+	public virtual void DispatchStep (int a)
 	{
 		StageData stage = this.State;
 		// Event types not listed here are ignored, and the choice index is dropped.
@@ -139,7 +139,7 @@ public partial class DFEventController : JObject
 	/// <summary>
 	/// Tells the caller whether play may continue. A stage with no state gets the loaded default.
 	/// </summary>
-	public override bool CanContinue ()
+	public virtual bool CanContinue ()
 	{
 		// The null test on State comes first for the same reason as in CanStartSequence, and the
 		// event types that are not listed all share the final loaded value.
@@ -150,7 +150,7 @@ public partial class DFEventController : JObject
 	/// Clears the board, shows the enemy character and the first chosen monster carrying a fresh
 	/// item, and then hands both to the combat coroutine.
 	/// </summary>
-	public override void SpawnCombatants ()
+	public virtual void SpawnCombatants ()
 	{
 		// The board is reset first so that nothing left from an earlier event stays visible beside
 		// the new placement.
@@ -179,7 +179,7 @@ public partial class DFEventController : JObject
 		return new DFEventController.CombatEnumerator (a, b, this).GetEnumerator ();
 	}
 
-	public override IEnumerator IntroCoroutine ()
+	public virtual IEnumerator IntroCoroutine ()
 	{
 		return new DFEventController.IntroEnumerator (this).GetEnumerator ();
 	}
@@ -187,7 +187,7 @@ public partial class DFEventController : JObject
 	/// <summary>
 	/// Places the lead monster and the enemy character, then spreads the live monsters in a row.
 	/// </summary>
-	public override void LayoutMonsterLine ()
+	public virtual void LayoutMonsterLine ()
 	{
 		DFEventController.LayoutState state = new DFEventController.LayoutState ();
 		// The delayed finish callback is scheduled before anything is placed. It fires after the
@@ -246,12 +246,12 @@ public partial class DFEventController : JObject
 		state.Monster.SetOnFinished (new CompilerGenerated.VoidCallback (new DFEventController.MonsterCallback (state).Run));
 	}
 
-	public override IEnumerator SpriteCoroutine ()
+	public virtual IEnumerator SpriteCoroutine ()
 	{
 		return new DFEventController.SpriteEnumerator (this).GetEnumerator ();
 	}
 
-	public override IEnumerator PauseCoroutine ()
+	public virtual IEnumerator PauseCoroutine ()
 	{
 		return new DFEventController.PauseEnumerator (this).GetEnumerator ();
 	}
@@ -260,7 +260,7 @@ public partial class DFEventController : JObject
 	/// Shows the stage animation and a fixed set of effect sprites, each placed, scaled and pushed
 	/// to its own depth.
 	/// </summary>
-	public override void SetupSpriteLayout ()
+	public virtual void SetupSpriteLayout ()
 	{
 		this.ResetAll ();
 		StartCoroutine (this.DelayedCall (AssemblyLoader.GetFloat (74894), new CompilerGenerated.VoidCallback (OnSpriteLayoutFinished)));
@@ -376,12 +376,12 @@ public partial class DFEventController : JObject
 		};
 	}
 
-	public override IEnumerator ShowCoroutine ()
+	public virtual IEnumerator ShowCoroutine ()
 	{
 		return new DFEventController.ShowEnumerator (this).GetEnumerator ();
 	}
 
-	public override IEnumerator HideCoroutine ()
+	public virtual IEnumerator HideCoroutine ()
 	{
 		return new DFEventController.HideEnumerator (this).GetEnumerator ();
 	}

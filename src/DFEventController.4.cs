@@ -119,7 +119,7 @@ public partial class DFEventController : JObject
 	/// The delay coroutine starts before layout, so OnCombatPhaseDelay is timed from the call and
 	/// not from the end of placement.
 	/// </summary>
-	public override void StartCombatPhase()
+	public virtual void StartCombatPhase()
 	{
 		StartCoroutine_Auto(WaitAndCall(AssemblyLoader.GetFloat(76406), new CompilerGenerated.VoidCallback(OnCombatPhaseDelay)));
 		DFMonster[] monsters = Board.GetMonsters();
@@ -154,12 +154,12 @@ public partial class DFEventController : JObject
 		}
 	}
 	
-	public override IEnumerator RunPlayerTurn()
+	public virtual IEnumerator RunPlayerTurn()
 	{
 		return new TurnIterator(this).GetEnumerator();
 	}
 	
-	public override void PlayTurnSound()
+	public virtual void PlayTurnSound()
 	{
 		// The sound plays before the board's event flag changes, so it starts on the call even if
 		// the flag change has side effects.
@@ -167,12 +167,12 @@ public partial class DFEventController : JObject
 		Board.SetEventActive(AssemblyLoader.GetInt(76506) != 0);
 	}
 	
-	public override IEnumerator ShowTurnRoutine()
+	public virtual IEnumerator ShowTurnRoutine()
 	{
 		return new ShowTurnIterator(this).GetEnumerator();
 	}
 	
-	public override void HideOtherMonsters()
+	public virtual void HideOtherMonsters()
 	{
 		DFMonster[] monsters = Board.GetMonsters();
 		// The monster at the looked-up slot is shown through Appear. The loop below then sets
@@ -185,7 +185,7 @@ public partial class DFEventController : JObject
 		}
 	}
 	
-	public override IEnumerator MonsterTurnRoutine()
+	public virtual IEnumerator MonsterTurnRoutine()
 	{
 		return new MonsterTurnIterator(this).GetEnumerator();
 	}
@@ -194,7 +194,7 @@ public partial class DFEventController : JObject
 	/// The board is frozen, the scene paused and the menu closed before the request, so no input
 	/// reaches the board while the server reply is pending.
 	/// </summary>
-	public override void SendEventRequest()
+	public virtual void SendEventRequest()
 	{
 		DFAudioPlayer.GetInstance().PlaySound(ScriptLoader.GetString(6452), AssemblyLoader.GetInt(76526), AssemblyLoader.GetFloat(76530), AssemblyLoader.GetInt(76534) != 0);
 		Board.SetFrozen(AssemblyLoader.GetInt(76538) != 0);
@@ -212,12 +212,12 @@ public partial class DFEventController : JObject
 		DFNetwork.GetInstance().Request(ScriptLoader.GetString(16837), AssemblyLoader.GetInt(76558), null, DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(OnEventResponse));
 	}
 	
-	public override IEnumerator NetworkRoutine()
+	public virtual IEnumerator NetworkRoutine()
 	{
 		return new NetworkIterator(this).GetEnumerator();
 	}
 	
-	public override void ResetMonsterStates()
+	public virtual void ResetMonsterStates()
 	{
 		DFMonster[] monsters = Board.GetMonsters();
 		// The start index, the step and the visibility flag all come from lookups, and dead
@@ -229,7 +229,7 @@ public partial class DFEventController : JObject
 		}
 	}
 	
-	public override IEnumerator ExitRoutine()
+	public virtual IEnumerator ExitRoutine()
 	{
 		return new ExitIterator(this).GetEnumerator();
 	}
@@ -253,7 +253,7 @@ public partial class DFEventController : JObject
 		StartCoroutine_Auto(Board.GetScene().GetStageLoader().LoadScene(ScriptLoader.GetString(107993)));
 	}
 	
-	public override IEnumerator ExitSequenceRoutine()
+	public virtual IEnumerator ExitSequenceRoutine()
 	{
 		return new ExitSequenceIterator(this).GetEnumerator();
 	}
@@ -262,7 +262,7 @@ public partial class DFEventController : JObject
 	/// Freezes the board, sets the event and input flags, pauses the scene and closes the menu.
 	/// There is no network call here, unlike SendEventRequest and ShowSummary.
 	/// </summary>
-	public override void ShowResultPanel()
+	public virtual void ShowResultPanel()
 	{
 		DFAudioPlayer.GetInstance().PlaySound(ScriptLoader.GetString(6452), AssemblyLoader.GetInt(76574), AssemblyLoader.GetFloat(76578), AssemblyLoader.GetInt(76582) != 0);
 		Board.SetFrozen(AssemblyLoader.GetInt(76586) != 0);
@@ -272,12 +272,12 @@ public partial class DFEventController : JObject
 		Board.GetScene().GetMenu().Close();
 	}
 	
-	public override IEnumerator ResultRoutine()
+	public virtual IEnumerator ResultRoutine()
 	{
 		return new ResultIterator(this).GetEnumerator();
 	}
 	
-	public override void ClearMonsterFlags()
+	public virtual void ClearMonsterFlags()
 	{
 		DFMonster[] monsters = Board.GetMonsters();
 		for (int i = AssemblyLoader.GetInt(76602); i < monsters.Length; i += AssemblyLoader.GetInt(76610))
@@ -287,7 +287,7 @@ public partial class DFEventController : JObject
 		}
 	}
 	
-	public override IEnumerator FinishRoutine()
+	public virtual IEnumerator FinishRoutine()
 	{
 		return new FinishIterator(this).GetEnumerator();
 	}
@@ -296,7 +296,7 @@ public partial class DFEventController : JObject
 	/// runId is read before any work, so that IsRunCancelled can tell whether a newer run started
 	/// while the tutorial was showing.
 	/// </summary>
-	public override IEnumerator HandleTutorialRoutine()
+	public virtual IEnumerator HandleTutorialRoutine()
 	{
 		int runId = GetRunId();
 		int step = State.GetStepIndex();
@@ -352,7 +352,7 @@ public partial class DFEventController : JObject
 	/// The right balloon is hidden on every path. Only the matching step selects a slot first, and
 	/// any other step only hides the balloon.
 	/// </summary>
-	public override void OnOverlayChoice(int choice)
+	public virtual void OnOverlayChoice(int choice)
 	{
 		if (State.GetStepIndex() == AssemblyLoader.GetInt(76738))
 		{
@@ -374,7 +374,7 @@ public partial class DFEventController : JObject
 		}
 	}
 	
-	public override void ShowSummary()
+	public virtual void ShowSummary()
 	{
 		DFAudioPlayer.GetInstance().PlaySound(ScriptLoader.GetString(6452), AssemblyLoader.GetInt(76754), AssemblyLoader.GetFloat(76758), AssemblyLoader.GetInt(76762) != 0);
 		Board.SetFrozen(AssemblyLoader.GetInt(76766) != 0);
@@ -393,12 +393,12 @@ public partial class DFEventController : JObject
 		DFNetwork.GetInstance().Request(ScriptLoader.GetString(11454), AssemblyLoader.GetInt(76790), null, DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(OnSummaryResponse));
 	}
 	
-	public override IEnumerator SummaryRoutine()
+	public virtual IEnumerator SummaryRoutine()
 	{
 		return new SummaryIterator(this).GetEnumerator();
 	}
 	
-	public override void ResetMonsterActions()
+	public virtual void ResetMonsterActions()
 	{
 		DFMonster[] monsters = Board.GetMonsters();
 		for (int i = AssemblyLoader.GetInt(76794); i < monsters.Length; i += AssemblyLoader.GetInt(76802))
@@ -408,12 +408,12 @@ public partial class DFEventController : JObject
 		}
 	}
 	
-	public override IEnumerator SkipRoutine()
+	public virtual IEnumerator SkipRoutine()
 	{
 		return new SkipIterator(this).GetEnumerator();
 	}
 	
-	public override IEnumerator CleanupRoutine()
+	public virtual IEnumerator CleanupRoutine()
 	{
 		return new CleanupIterator(this).GetEnumerator();
 	}
@@ -427,7 +427,7 @@ public partial class DFEventController : JObject
 	/// Only the looked-up step reacts. On that step, choices matching neither value are ignored,
 	/// and nothing happens on other steps.
 	/// </summary>
-	public override void OnChoiceSelected(int choice)
+	public virtual void OnChoiceSelected(int choice)
 	{
 		if (State.GetStepIndex() == AssemblyLoader.GetInt(76806))
 		{
@@ -473,7 +473,7 @@ public partial class DFEventController : JObject
 	/// Locks the board, sets the event and input flags, pauses the scene and closes the menu. There
 	/// is no network call here.
 	/// </summary>
-	public override void ShowFinalPanel()
+	public virtual void ShowFinalPanel()
 	{
 		DFAudioPlayer.GetInstance().PlaySound(ScriptLoader.GetString(6452), AssemblyLoader.GetInt(76846), AssemblyLoader.GetFloat(76850), AssemblyLoader.GetInt(76854) != 0);
 		Board.SetFrozen(AssemblyLoader.GetInt(76858) != 0);
@@ -483,17 +483,17 @@ public partial class DFEventController : JObject
 		Board.GetScene().GetMenu().Close();
 	}
 	
-	public override IEnumerator FinalRoutine()
+	public virtual IEnumerator FinalRoutine()
 	{
 		return new FinalIterator(this).GetEnumerator();
 	}
 	
-	public override IEnumerator ExitSceneRoutine()
+	public virtual IEnumerator ExitSceneRoutine()
 	{
 		return new ExitSceneIterator(this).GetEnumerator();
 	}
 	
-	public override void ClearMonsterActions()
+	public virtual void ClearMonsterActions()
 	{
 		DFMonster[] monsters = Board.GetMonsters();
 		for (int i = AssemblyLoader.GetInt(76874); i < monsters.Length; i += AssemblyLoader.GetInt(76882))
@@ -503,12 +503,12 @@ public partial class DFEventController : JObject
 		}
 	}
 	
-	public override IEnumerator ScoreRoutine()
+	public virtual IEnumerator ScoreRoutine()
 	{
 		return new ScoreIterator(this).GetEnumerator();
 	}
 	
-	public override IEnumerator TimedRoutine(int value)
+	public virtual IEnumerator TimedRoutine(int value)
 	{
 		return new TimedIterator(value, this).GetEnumerator();
 	}

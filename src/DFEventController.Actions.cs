@@ -25,7 +25,7 @@ public class DFEventControllerActions : JObject
 
 	/* Box methods */ 
 
-	public override bool HasAction(int local, string actionKey) {
+	public virtual bool HasAction(int local, string actionKey) {
 
 		if (eventControllerActions != null && eventControllerActions.ContainsKey (local) && eventControllerActions [local].ContainsKey (actionKey))
 			return true;
@@ -33,7 +33,7 @@ public class DFEventControllerActions : JObject
 			return false;
 	}
 	
-	public override bool HasActionVariant(int local, string actionKey, string externalKey) {
+	public virtual bool HasActionVariant(int local, string actionKey, string externalKey) {
 
 		if (eventControllerActions != null && eventControllerActions.ContainsKey (local) && eventControllerActions [local].ContainsKey (actionKey) && eventControllerActions [local][actionKey].ContainsKey (externalKey))
 			return true;
@@ -41,7 +41,7 @@ public class DFEventControllerActions : JObject
 			return false;
 	}
 	
-	public override float GetDelay(int local) {
+	public virtual float GetDelay(int local) {
 
 		if (eventControllerOnScreenCameraEffects != null && eventControllerOnScreenCameraEffects.ContainsKey (local))
 			return eventControllerOnScreenCameraEffects [local];
@@ -49,7 +49,7 @@ public class DFEventControllerActions : JObject
 			return 0f;
 	}
 
-	public override float GetDuration(int local) {
+	public virtual float GetDuration(int local) {
 
 		if (eventControllerCameraAfterEffects != null && eventControllerCameraAfterEffects.ContainsKey (local))
 			return eventControllerCameraAfterEffects [local];
@@ -57,7 +57,7 @@ public class DFEventControllerActions : JObject
 			return 0f;
 	}
 	
-	public override string GetText(int local) {
+	public virtual string GetText(int local) {
 		
 		if (eventControllerLocalBoardMusics != null && eventControllerLocalBoardMusics.ContainsKey (local))
 			return eventControllerLocalBoardMusics [local];
@@ -65,12 +65,12 @@ public class DFEventControllerActions : JObject
 			return "";
 	}
 	
-	public override bool IsUnpausedBoard(int local) {
+	public virtual bool IsUnpausedBoard(int local) {
 		
 		return eventControllerLocalUnPauseBoards != null && eventControllerLocalUnPauseBoards.Contains (local);
 	}
 
-	public override void SetController(DFEventController eventController) {
+	public virtual void SetController(DFEventController eventController) {
 		_eventController = eventController;
 	}
 
@@ -108,7 +108,7 @@ public class DFEventControllerActions : JObject
 	/// <summary>
 	/// Missing or malformed text gives a zero vector instead of an error.
 	/// </summary>
-	public override Vector4 ParseVector4(string onScreenText) {
+	public virtual Vector4 ParseVector4(string onScreenText) {
 		
 		/* Vector methods */
 		
@@ -296,7 +296,7 @@ public class DFEventControllerActions : JObject
 		}
 	}
 
-	public override void ProcessEvent(int local, List<tk2dSpriteCollectionData> localSpriteCollections, List<tk2dSpriteAnimation> localSpriteAnimations, List<AudioClip> localAudioClips) {
+	public virtual void ProcessEvent(int local, List<tk2dSpriteCollectionData> localSpriteCollections, List<tk2dSpriteAnimation> localSpriteAnimations, List<AudioClip> localAudioClips) {
 
 		bool updateBoardValues = true;
 		// The flag is always true, so every call reloads the actions from storage before running
@@ -323,7 +323,7 @@ public class DFEventControllerActions : JObject
 	/// field 1 names what to load and field 2 names what to fetch and append to the caller's list.
 	/// A null list does nothing, and unknown commands are ignored.
 	/// </summary>
-	public override void ProcessCommands(List<string> actions, List<tk2dSpriteCollectionData> localSpriteCollections, List<tk2dSpriteAnimation> localSpriteAnimations, List<AudioClip> localAudioClips) {
+	public virtual void ProcessCommands(List<string> actions, List<tk2dSpriteCollectionData> localSpriteCollections, List<tk2dSpriteAnimation> localSpriteAnimations, List<AudioClip> localAudioClips) {
 				
 		if (actions == null)
 			return;

@@ -1,5 +1,5 @@
 [System.Serializable]
-public class DFEventController : JObject {
+public partial class DFEventController : JObject {
 	DFBoardMaster Board;
 	DFEventControllerActions Actions;
 
@@ -152,7 +152,7 @@ public class DFEventController : JObject {
 		this.Board = board;
 	}
 
-	public override DFBoardMaster GetBoardMaster() {
+	public virtual DFBoardMaster GetBoardMaster() {
 		return Board;
 	}
 
@@ -160,14 +160,14 @@ public class DFEventController : JObject {
 	// Getters & look ups
 	//--------------------
 
-	public override UnityEngine.GameObject GetSpawnedObject( int key ) {
+	public virtual UnityEngine.GameObject GetSpawnedObject( int key ) {
 		// A negative key passes the Count check and makes the indexer throw; a key at or past
 		// Count, or a list never created, gives null instead.
 		return ( SpawnedObjects != null && key < SpawnedObjects.Count ) ? SpawnedObjects[ key ] : null;
 	}
 
 	// Instantiates a new object at the given index
-	public override void InstantiateEventPrefab( string prefabName, int key ) {
+	public virtual void InstantiateEventPrefab( string prefabName, int key ) {
 		
 		// if list is empty create one
 		if ( SpawnedObjects == null ) SpawnedObjects = new System.Collections.Generic.List<UnityEngine.GameObject>();

@@ -215,7 +215,7 @@ public partial class DFFusionPanel : JObject
 	/// Entry point. It clears the selection and tributes left from a previous opening before
 	/// building the view for the new hero and mode.
 	/// </summary>
-	public override void OpenFusion( string fusionMode, Core.LevelRecord hero, string customParent )
+	public virtual void OpenFusion( string fusionMode, Core.LevelRecord hero, string customParent )
 	{
 		prevHero = Core.AssemblyLoader.ccv(109605);
 		prevTribute = null;
@@ -997,7 +997,7 @@ public partial class DFFusionPanel : JObject
 		DFNetwork.ngo().__n8fbd8129c92fdd46450a45ea( dragHero.__nbeead77994cf573341ec17b5(), prevTribute.__nbeead77994cf573341ec17b5(), DFNetwork.EXCEPTION_YESNO_RESET, new CompilerGenerated.ResultCallback(OnSpendResponse) );
 	}
 	
-	public override void SetMode( string newMode )
+	public virtual void SetMode( string newMode )
 	{
 		panelMode = newMode;
 	}

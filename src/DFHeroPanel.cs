@@ -58,7 +58,7 @@ public class DFHeroPanel : JObject
 		sortIndex = AssemblyLoader.ccv(125202);
 	}
 
-	public override void BindWidgets()
+	public virtual void BindWidgets()
 	{
 		mainPanel = __nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(161391));
 		JObject container = mainPanel.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(161412));
@@ -118,12 +118,12 @@ public class DFHeroPanel : JObject
 		}
 	}
 
-	public override void SetRoster(PlayerStats stats)
+	public virtual void SetRoster(PlayerStats stats)
 	{
 		roster = stats;
 	}
 
-	public override bool IsDirty()
+	public virtual bool IsDirty()
 	{
 		return dirty;
 	}
@@ -133,7 +133,7 @@ public class DFHeroPanel : JObject
 		Show(AssemblyLoader.ccv(123638) != 0);
 	}
 
-	public override void Show(bool resetScroll)
+	public virtual void Show(bool resetScroll)
 	{
 		// Synth mode is left before the layout is set, so the toggle's own repopulate and frame
 		// reset run before the normal roster bind.
@@ -267,7 +267,7 @@ public class DFHeroPanel : JObject
 		DFGA.ijd().__ne52d9c508c502347344d8c07(ScriptLoader.cda(161972));
 	}
 
-	public override void CloseInstant()
+	public virtual void CloseInstant()
 	{
 		if (synthMode)
 		{
@@ -321,7 +321,7 @@ public class DFHeroPanel : JObject
 	/// panel, with a callback that shows or hides it at the end of the animation. Any other command
 	/// just changes visibility.
 	/// </summary>
-	public override void HandleCommand(string command)
+	public virtual void HandleCommand(string command)
 	{
 		if (synthMode)
 		{
@@ -351,7 +351,7 @@ public class DFHeroPanel : JObject
 		}
 	}
 
-	public override void ResetView()
+	public virtual void ResetView()
 	{
 		if (synthMode)
 		{

@@ -40,7 +40,7 @@ public class DFHeroPortrait : DFButton2
 		/// Each part is found by child name. A missing child leaves its field null, and most later
 		/// members test for that before using it.
 		/// </summary>
-		public override void CacheChildSprites()
+		public virtual void CacheChildSprites()
 		{
 			base.CacheChildSprites();
 			this.sprite_avatar_ = (((JSprite)(this.__nf2b7ac36c085b4414e994c3a((ScriptLoader.cda(1820)))) as JSprite));
@@ -66,7 +66,7 @@ public class DFHeroPortrait : DFButton2
 		/// Resets the portrait to its empty state. It reapplies the stored scale, shows the default
 		/// avatar sprite and sets each part's visibility to a fixed value.
 		/// </summary>
-		public override void RefreshPortrait()
+		public virtual void RefreshPortrait()
 		{
 			this.__nf4078feff3099697b696ac32((this.portrait_scale_));
 			sprite_avatar_.TrySetSprite(AnimationLibrary.rdv().__nab897fbdedfa502b2d839b6a(), ScriptLoader.cda(162847));
@@ -108,7 +108,7 @@ public class DFHeroPortrait : DFButton2
 			}
 		}
 		
-		public override void SetFrame(bool visible)
+		public virtual void SetFrame(bool visible)
 		{
 			if (sprite_frame_)
 			{
@@ -125,7 +125,7 @@ public class DFHeroPortrait : DFButton2
 		/// Unlike the overload above, this one uses the caller's position and scale as given and
 		/// does not reapply portrait_scale_.
 		/// </summary>
-		public override void SetFrame(bool visible, string sprite_name, Vector2 position, Vector3 scale)
+		public virtual void SetFrame(bool visible, string sprite_name, Vector2 position, Vector3 scale)
 		{
 			if (sprite_frame_)
 			{
@@ -151,7 +151,7 @@ public class DFHeroPortrait : DFButton2
 		/// a border of 4 and a factor of 2 gives 92 times the ratio. Each piece is hidden when its
 		/// ratio is at or below the threshold, and otherwise shown with the new rect.
 		/// </summary>
-		public override void LayoutEdges(float positive_ratio, float negative_ratio)
+		public virtual void LayoutEdges(float positive_ratio, float negative_ratio)
 		{
 			if (healthbar_)
 			{
@@ -215,7 +215,7 @@ public class DFHeroPortrait : DFButton2
 			}
 		}
 		
-		public override void SetBorderVisible(bool visible)
+		public virtual void SetBorderVisible(bool visible)
 		{
 			if (sprite_border_)
 			{
@@ -226,7 +226,7 @@ public class DFHeroPortrait : DFButton2
 		/// <summary>
 		/// Shows the indexed avatar set for hero_id, with fixed level, class and face arguments.
 		/// </summary>
-		public override void ShowIndexedPortrait(int hero_id)
+		public virtual void ShowIndexedPortrait(int hero_id)
 		{
 			this.__nf4078feff3099697b696ac32((this.portrait_scale_));
 			this.set_avatar((ScriptLoader.cda(122523)), hero_id, AssemblyLoader.ccv(125390), AssemblyLoader.ccv(125394), AssemblyLoader.ccv(125398));
@@ -236,7 +236,7 @@ public class DFHeroPortrait : DFButton2
 		/// Always resets first. The avatar is only swapped to the alternate default sprite when
 		/// append is true.
 		/// </summary>
-		public override void __nce7a174d9ddf1d6697bcee2a(bool @append)
+		public virtual void __nce7a174d9ddf1d6697bcee2a(bool @append)
 		{
 			this.RefreshPortrait();
 			if (@append)
@@ -389,7 +389,7 @@ public class DFHeroPortrait : DFButton2
 		/// The compact flag changes where the class badge is laid out, so the scale pass is rerun
 		/// to apply the new placement straight away.
 		/// </summary>
-		public override void SetCompact(bool @value)
+		public virtual void SetCompact(bool @value)
 		{
 			this.place_head_near_top_ = value;
 			this.__nf4078feff3099697b696ac32((this.portrait_scale_));
@@ -406,7 +406,7 @@ public class DFHeroPortrait : DFButton2
 		/// <summary>
 		/// Only stores the flag, which hides the face badge on the next set_avatar.
 		/// </summary>
-		public override void SetDimmed(bool @value)
+		public virtual void SetDimmed(bool @value)
 		{
 			this.disableHealthbar = value;
 		}
@@ -415,7 +415,7 @@ public class DFHeroPortrait : DFButton2
 		/// An unknown id is logged, and the indexed portrait is shown instead of leaving a stale
 		/// picture.
 		/// </summary>
-		public override void SetPortrait(int hero_id)
+		public virtual void SetPortrait(int hero_id)
 		{
 			ItemRecord2 hero = GameDataCache.fou().__ndbc1b4c900ffe48d575b5da5(hero_id);
 			if (RuntimeServices.EqualityOperator(hero, (null)))
@@ -432,7 +432,7 @@ public class DFHeroPortrait : DFButton2
 		/// A null code resets to the empty portrait. The scale is applied before the lookup so that
 		/// the fallback avatar is also sized correctly.
 		/// </summary>
-		public override void SetPortrait(string hero_code)
+		public virtual void SetPortrait(string hero_code)
 		{
 			if (hero_code == (null))
 			{
@@ -453,7 +453,7 @@ public class DFHeroPortrait : DFButton2
 			}
 		}
 		
-		public override void SetPortrait(string hero_code, int hero_class_id, int hero_face_id)
+		public virtual void SetPortrait(string hero_code, int hero_class_id, int hero_face_id)
 		{
 			if (hero_code == (null))
 			{
@@ -516,7 +516,7 @@ public class DFHeroPortrait : DFButton2
 		/// Level records carry their own level, class and face values. The overloads below let the
 		/// caller replace the class id, or both the class and face ids.
 		/// </summary>
-		public override void SetPortrait(LevelRecord model_data)
+		public virtual void SetPortrait(LevelRecord model_data)
 		{
 			this.__nf4078feff3099697b696ac32((this.portrait_scale_));
 			if (RuntimeServices.EqualityOperator(model_data, (null)))
@@ -527,7 +527,7 @@ public class DFHeroPortrait : DFButton2
 			this.set_avatar((this.get_hero_avatar_name(model_data.__n70c756aca20fa6fa9a13a080())), ((int)(model_data.__n8f11b05da785e43e713d0377())), ((int)(model_data.__nba3f41a0f9a89d07b7bfb26e())), ((int)(model_data.__ne77b9a9ae9e30b0dbdb6f510())), ((int)(model_data.__ne6ee04203ed8830f5f46564c())));
 		}
 		
-		public override void SetPortrait(LevelRecord model_data, int class_id)
+		public virtual void SetPortrait(LevelRecord model_data, int class_id)
 		{
 			this.__nf4078feff3099697b696ac32((this.portrait_scale_));
 			if (RuntimeServices.EqualityOperator(model_data, (null)))
@@ -538,7 +538,7 @@ public class DFHeroPortrait : DFButton2
 			this.set_avatar((this.get_hero_avatar_name(model_data.__n70c756aca20fa6fa9a13a080())), ((int)(model_data.__n8f11b05da785e43e713d0377())), ((int)(model_data.__nba3f41a0f9a89d07b7bfb26e())), ((int)(class_id)), ((int)(model_data.__ne6ee04203ed8830f5f46564c())));
 		}
 		
-		public override void SetPortrait(LevelRecord model_data, int class_id, int face_id)
+		public virtual void SetPortrait(LevelRecord model_data, int class_id, int face_id)
 		{
 			this.__nf4078feff3099697b696ac32((this.portrait_scale_));
 			if (RuntimeServices.EqualityOperator(model_data, (null)))
@@ -554,7 +554,7 @@ public class DFHeroPortrait : DFButton2
 		/// factor from its own base values. In compact mode the class badge uses a different layout
 		/// rect.
 		/// </summary>
-		public override void __nf4078feff3099697b696ac32(float new_scale)
+		public virtual void __nf4078feff3099697b696ac32(float new_scale)
 		{
 			this.portrait_scale_ = new_scale;
 			sprite_avatar_.SetScale((((Vector3)(new Vector3(((float)(AssemblyLoader.ccv(125578))),((float)(AssemblyLoader.ccv(125582))),((float)(AssemblyLoader.ccv(125586))))))*(new_scale)));
@@ -603,7 +603,7 @@ public class DFHeroPortrait : DFButton2
 			this.__n0ce3940bebf2b22a5d2108ec((((Vector4)(new Vector4(((float)(AssemblyLoader.ccv(125802))),((float)(AssemblyLoader.ccv(125806))),((float)(AssemblyLoader.ccv(125810))),((float)(AssemblyLoader.ccv(125814))))))*(new_scale)));
 		}
 		
-		public override void SetAnimated(bool @value)
+		public virtual void SetAnimated(bool @value)
 		{
 			if (sprite_selected_)
 			{

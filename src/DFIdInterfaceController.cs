@@ -27,7 +27,7 @@ public class DFIdInterfaceController : DFButton2
 		text = GetDefaultText();
 	}
 
-	public override void ResetText()
+	public virtual void ResetText()
 	{
 		// The text is cleared before the refresh so all three lines go blank together.
 		text = string.Empty;
@@ -43,12 +43,12 @@ public class DFIdInterfaceController : DFButton2
 	/// Clears the stored text without refreshing the lines, so the visible lines keep their old
 	/// content until the next refresh.
 	/// </summary>
-	public override void __n26e7f98cfafee5b213726e22()
+	public virtual void __n26e7f98cfafee5b213726e22()
 	{
 		text = string.Empty;
 	}
 
-	public override string GetDefaultText()
+	public virtual string GetDefaultText()
 	{
 		return string.Empty;
 	}

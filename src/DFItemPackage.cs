@@ -9,7 +9,7 @@ public class DFItemPackage : JObject
 	{
 	}
 
-	public override void Load(System.Collections.Generic.Dictionary<string, object> data)
+	public virtual void Load(System.Collections.Generic.Dictionary<string, object> data)
 	{
 	}
 }

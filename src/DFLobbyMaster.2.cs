@@ -49,12 +49,12 @@ public partial class DFLobbyMaster : JObject
 			DFChattingPanel.GetInstance().__naa885d1d2fc9879a4af1d726(Core.AssemblyLoader.ccv(132535) != 0);
 	}
 
-	public override IEnumerator RunSelectionRoutine(string mode, bool flag, Core.LevelRecord record, Core.TimedOffer offer, bool secondFlag)
+	public virtual IEnumerator RunSelectionRoutine(string mode, bool flag, Core.LevelRecord record, Core.TimedOffer offer, bool secondFlag)
 	{
 		return new CoroutineGenerator(mode, flag, record, offer, secondFlag, this).GetEnumerator();
 	}
 
-	public override IEnumerator RunLoadRoutine(Core.PlayerStats stats, string mode)
+	public virtual IEnumerator RunLoadRoutine(Core.PlayerStats stats, string mode)
 	{
 		return new LoadRoutineGenerator(stats, mode, this).GetEnumerator();
 	}
@@ -166,12 +166,12 @@ public partial class DFLobbyMaster : JObject
 		return first.__nba3f41a0f9a89d07b7bfb26e() < second.__nba3f41a0f9a89d07b7bfb26e() ? Core.AssemblyLoader.ccv(132619) : Core.AssemblyLoader.ccv(132623);
 	}
 
-	public override IEnumerator RunEntryRoutine()
+	public virtual IEnumerator RunEntryRoutine()
 	{
 		return new EntryRoutineGenerator(this).GetEnumerator();
 	}
 
-	public override IEnumerator PlayLobbyMusic()
+	public virtual IEnumerator PlayLobbyMusic()
 	{
 		DFAudioPlayer.czt().__n4d7b3ef7300acf70c892d832(Core.ScriptLoader.cda(107993), Core.AssemblyLoader.ccv(132627), Core.AssemblyLoader.uiy(132631), Core.AssemblyLoader.ccv(132635) != 0);
 
@@ -193,7 +193,7 @@ public partial class DFLobbyMaster : JObject
 	/// Rebuilds the level, rank, stamina and free-draw state from the session; also re-run when the
 	/// countdown finishes.
 	/// </summary>
-	public override void RefreshDisplay()
+	public virtual void RefreshDisplay()
 	{
 		var session = Core.GameSession.nct();
 		levelText.SetText(session.__nc555eab45d08845ae9f10d45().ToString());
@@ -268,7 +268,7 @@ public partial class DFLobbyMaster : JObject
 		(Core.GameSession.nct().__nb4cc09a903fa62a167ff8ad0() || Core.GameSession.nct().__n97593e9d571686f39790eeee()));
 	}
 
-	public override void SetLevel(int level)
+	public virtual void SetLevel(int level)
 	{
 		levelText.SetText(level.ToString());
 	}
@@ -297,12 +297,12 @@ public partial class DFLobbyMaster : JObject
 		return new HideAnimationGenerator(this).GetEnumerator();
 	}
 
-	public override IEnumerator LoadScreenAssets(string screen)
+	public virtual IEnumerator LoadScreenAssets(string screen)
 	{
 		return new ScreenGenerator(screen, this).GetEnumerator();
 	}
 
-	public override IEnumerator LoadScreenAssets(string screen, List<tk2dSpriteCollectionData> collections, List<tk2dSpriteAnimation> animations)
+	public virtual IEnumerator LoadScreenAssets(string screen, List<tk2dSpriteCollectionData> collections, List<tk2dSpriteAnimation> animations)
 	{
 		return new ScreenAssetsGenerator(screen, collections, animations, this).GetEnumerator();
 	}

@@ -384,26 +384,26 @@ public partial class DFLobbyMaster : JObject
 	/// Each call builds a new CollectSpritesGenerator, so every enumerator starts from the
 	/// beginning.
 	/// </summary>
-	public override IEnumerator GetRoutine()
+	public virtual IEnumerator GetRoutine()
 	{
 		return new CollectSpritesGenerator(this).GetEnumerator();
 	}
-	public override void StartActionCoroutine(StageData stage, string action, List<string> args)
+	public virtual void StartActionCoroutine(StageData stage, string action, List<string> args)
 	{
 		StartCoroutine_Auto(game.__ncba92ea7a343d28b3b27c89c(stage, action, args));
 	}
-	public override void StartMenuCoroutine(TimedOffer offer)
+	public virtual void StartMenuCoroutine(TimedOffer offer)
 	{
 		StartCoroutine_Auto(game.__n0809816b19008b1bb002bf1b(offer));
 	}
-	public override void StartLoadCoroutine(PlayerStats stats, List<string> names)
+	public virtual void StartLoadCoroutine(PlayerStats stats, List<string> names)
 	{
 		// isRetrying is only changed when an account session exists; otherwise it keeps its
 		// current value.
 		if (accountSession != null) isRetrying = AssemblyLoader.ccv(134115) != 0;
 		StartCoroutine_Auto(game.__n84b3b1124371f1d3d34703bb(stats, names));
 	}
-	public override void StartNamedCoroutine(PlayerStats stats, string name)
+	public virtual void StartNamedCoroutine(PlayerStats stats, string name)
 	{
 		// Unlike the load path, this sets isRetrying whatever accountSession holds.
 		isRetrying = AssemblyLoader.ccv(134119) != 0;
@@ -411,7 +411,7 @@ public partial class DFLobbyMaster : JObject
 		Debug.Log(ScriptLoader.cda(170716) + name);
 		StartCoroutine_Auto(game.__ndae7a39abaccc4e57c44986b(stats, name));
 	}
-	public override void StartPendingCoroutine()
+	public virtual void StartPendingCoroutine()
 	{
 		Debug.Log(ScriptLoader.cda(170741) + pendingLabel);
 		StartCoroutine_Auto(game.__n1d3ca788db08546310207f0e(pendingLabel));
@@ -423,7 +423,7 @@ public partial class DFLobbyMaster : JObject
 	/// Each call pops one close handler and one header. closeHandlers and panelStack are popped
 	/// together, so they must be pushed in pairs.
 	/// </summary>
-	public override void ProcessNextCall()
+	public virtual void ProcessNextCall()
 	{
 		// With an account session and an empty queue, the pending routine starts, and the method
 		// then still logs the warning and returns below.

@@ -11,7 +11,7 @@ public partial class DFLobbyMaster
 
     */
 
-    public override Boo.Lang.ICallable PopHandler() {
+    public virtual Boo.Lang.ICallable PopHandler() {
         // When the stack is empty this logs a warning and returns null, so callers must check the
         // result before invoking it.
         if(this.closeHandlers.Count == 0)
@@ -41,7 +41,7 @@ public partial class DFLobbyMaster
         return s;
     }
 
-    public override void PushHandlers(
+    public virtual void PushHandlers(
         Boo.Lang.ICallable a,
         Boo.Lang.ICallable b)
     {
@@ -57,7 +57,7 @@ public partial class DFLobbyMaster
         if(this.closeHandlers.Count == AssemblyLoader.ccv(134139))
             this.RefreshPanels();
     }
-    public override void PushHandlersWithText(
+    public virtual void PushHandlersWithText(
         string a,
         Boo.Lang.ICallable b,
         Boo.Lang.ICallable d
@@ -143,7 +143,7 @@ public partial class DFLobbyMaster
     /// that fail the check are left where they are. The header buttons and ProgressSlider are set
     /// here as well.
     /// </summary>
-    public override void RefreshPanels(){
+    public virtual void RefreshPanels(){
 
         DFLobbyMaster umb = this;
     	this.channelButton.__n8aabab9ba98811ca008e8883(AssemblyLoader.ccv(134271) != 0);
@@ -204,11 +204,11 @@ public partial class DFLobbyMaster
     	}
 
     }
-    public override void __ncdad3a60b3f2f99164e94fdc(){
+    public virtual void __ncdad3a60b3f2f99164e94fdc(){
     	this.PvpToggle.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(134507) != 0);
     	((JObject)this.ProgressSlider).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(134511) != 0);
     }
-    public override void ShowOptionalButtons(){
+    public virtual void ShowOptionalButtons(){
     	this.PvpToggle.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(134515) != 0);
     	((JObject)this.ProgressSlider).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(134519) != 0);
     }
@@ -217,7 +217,7 @@ public partial class DFLobbyMaster
     /// moves PvpToggle relative to buttonRowBounds, and only sets a flag on the chat box instead of
     /// tweening it.
     /// </summary>
-    public override void LayoutPanelsCompact(){
+    public virtual void LayoutPanelsCompact(){
         DFLobbyMaster umb = this;
     	if(this.heroRoot.__n421dd6c30feb9149b349ae67())
     	{
@@ -254,7 +254,7 @@ public partial class DFLobbyMaster
     /// buttonRowBounds, GetChatPanelOffset, GetRightPanelOffset). Those are the same bases
     /// RefreshPanels and LayoutPanelsCompact shift away from.
     /// </summary>
-    public override void __ne3d1a4cbec6d9cd2ccc33420(){
+    public virtual void __ne3d1a4cbec6d9cd2ccc33420(){
 
         DFLobbyMaster umb = this;
     	this.heroRoot.__n7f5465b4bea12e7c94f8ff2e();

@@ -7,7 +7,7 @@ using CompilerGenerated;
 
 public partial class DFLobbyMaster : JObject
 {
-    public override void RefreshLayout( bool immediate )
+    public virtual void RefreshLayout( bool immediate )
     {
         // Each placed button reads slotOffsets[slot] as the third component of its area and then
         // advances slot, so the order of the blocks below is the on-screen order. The array
@@ -304,12 +304,12 @@ public partial class DFLobbyMaster : JObject
         BoardCharacters[state.Count].SetClickHandler( new VoidCallback( new SelectionHandler( this, state ).ProcessSelection ) );
     }
 
-    public override void SetBoardActive( bool _bNew )
+    public virtual void SetBoardActive( bool _bNew )
     {
         BoardCharacters[AssemblyLoader.GetInt( 135348 )].SetActive( _bNew );
     }
 
-    public override void UpdateBoardCharacter()
+    public virtual void UpdateBoardCharacter()
     {
         if( BoardCharacters[AssemblyLoader.GetInt( 135352 )].IsShowing() )
         {
@@ -321,7 +321,7 @@ public partial class DFLobbyMaster : JObject
     /// The animation named by the argument is preloaded before any board character refreshes with
     /// it. Two characters refresh later, after a loaded delay and a loaded time.
     /// </summary>
-    public override void EnterLobby( string _gemExchangeAdd )
+    public virtual void EnterLobby( string _gemExchangeAdd )
     {
         AnimationLibrary.GetInstance().Preload( _gemExchangeAdd );
 
@@ -335,7 +335,7 @@ public partial class DFLobbyMaster : JObject
     /// A _forced of "friends_in" or "quest_in" forces that level on the loaded character. Any other
     /// value, including null, falls back to a plain RefreshExplore.
     /// </summary>
-    public override void EnterLobbyWithMode( string _gemExchangeAdd, string _forced )
+    public virtual void EnterLobbyWithMode( string _gemExchangeAdd, string _forced )
     {
         AnimationLibrary.GetInstance().Preload( _gemExchangeAdd );
 
@@ -350,14 +350,14 @@ public partial class DFLobbyMaster : JObject
     }
 
     // ------------------------
-    public override void ShowStatus( LevelRecord _bp )
+    public virtual void ShowStatus( LevelRecord _bp )
     {
         // This uses the same default z-order string as ShowStatusDetails, RefreshStatusAndFusion
         // and the quest panel.
         ShowStatusWithText( _bp, ScriptLoader.GetString( 115941 ) );
     }
 
-    public override void ShowStatusWithText( LevelRecord _bp, string _zOrder )
+    public virtual void ShowStatusWithText( LevelRecord _bp, string _zOrder )
     {
         statusPanel.RefreshUI( _bp );
         // The panel is refreshed with the record first. The handlers are pushed before Open, so
@@ -367,12 +367,12 @@ public partial class DFLobbyMaster : JObject
         statusPanel.Open( _zOrder );
     }
 
-    public override void ShowStatusDetails( LevelRecord _bp )
+    public virtual void ShowStatusDetails( LevelRecord _bp )
     {
         ShowStatusDetails( _bp, ScriptLoader.GetString( 115941 ) );
     }
 
-    public override void ShowStatusDetails( LevelRecord _bp, string _zOrder )
+    public virtual void ShowStatusDetails( LevelRecord _bp, string _zOrder )
     {
         statusPanel.RefreshUI( _bp );
         PushHandlers( new VoidCallback( RunRefreshFriendsOnShow ), new ListCallback( RefreshStatusDetails ) );
@@ -390,7 +390,7 @@ public partial class DFLobbyMaster : JObject
     }
     // ------------------------
 
-    public override void ShowFusion( string _category, LevelRecord _bp, string _from )
+    public virtual void ShowFusion( string _category, LevelRecord _bp, string _from )
     {
         // Handlers are pushed before the fusion panel opens, as with the status panel.
         PushHandlers( new VoidCallback( RunOpenStore ), new ListCallback( OpenFusion ) );
@@ -411,7 +411,7 @@ public partial class DFLobbyMaster : JObject
         return new PauseLobbyGenerator( this ).GetEnumerator();
     }
 
-    public override void EnterDungeon( string _entrance, LevelRecord _bp )
+    public virtual void EnterDungeon( string _entrance, LevelRecord _bp )
     {
         StartCoroutine_Auto( EnterDungeonRoutine( _entrance, _bp ) );
     }
@@ -421,14 +421,14 @@ public partial class DFLobbyMaster : JObject
         return new EnterDungeonEnumerator( _entrance, _bp, this ).GetEnumerator();
     }
 
-    public override void RefreshStatusAndFusion( string _entrance, LevelRecord _bp )
+    public virtual void RefreshStatusAndFusion( string _entrance, LevelRecord _bp )
     {
         statusPanel.RefreshUI( _bp );
         statusPanel.Open( ScriptLoader.GetString( 115941 ) );
         fusionPanel.Refresh( ScriptLoader.GetString( 115941 ) );
     }
 
-    public override void ShowTeam( string _entrance, LevelRecord _bp )
+    public virtual void ShowTeam( string _entrance, LevelRecord _bp )
     {
         StartCoroutine_Auto( ShowTeamRoutine( _entrance, _bp ) );
     }
@@ -438,7 +438,7 @@ public partial class DFLobbyMaster : JObject
         return new ApplyEntryGenerator( _bp, this ).GetEnumerator();
     }
 
-    public override void ShowQuest( LevelRecord _bp, bool _bNew )
+    public virtual void ShowQuest( LevelRecord _bp, bool _bNew )
     {
         StartCoroutine_Auto( ShowQuestRoutine( _bp, _bNew ) );
     }
@@ -448,7 +448,7 @@ public partial class DFLobbyMaster : JObject
         return new ShowQuestEnumerator( _bp, _bNew, this ).GetEnumerator();
     }
 
-    public override void ShowMail( LevelRecord _bp )
+    public virtual void ShowMail( LevelRecord _bp )
     {
         StartCoroutine_Auto( ShowMailRoutine( _bp ) );
     }
@@ -458,7 +458,7 @@ public partial class DFLobbyMaster : JObject
         return new RemoveEntryGenerator( _bp, this ).GetEnumerator();
     }
 
-    public override void ShowRank( LevelRecord _bp )
+    public virtual void ShowRank( LevelRecord _bp )
     {
         StartCoroutine_Auto( ShowRankRoutine( _bp ) );
     }
@@ -468,7 +468,7 @@ public partial class DFLobbyMaster : JObject
         return new SelectEntryGenerator( _bp, this ).GetEnumerator();
     }
 
-    public override void ShowShop( LevelRecord _bp )
+    public virtual void ShowShop( LevelRecord _bp )
     {
         StartCoroutine_Auto( ShowShopRoutine( _bp ) );
     }
@@ -478,7 +478,7 @@ public partial class DFLobbyMaster : JObject
         return new PlayEntryGenerator( _bp, this ).GetEnumerator();
     }
 
-    public override void ShowChat( string header_set, string message_set )
+    public virtual void ShowChat( string header_set, string message_set )
     {
         StartCoroutine_Auto( ShowChatRoutine( header_set, message_set ) );
     }
@@ -540,13 +540,13 @@ public partial class DFLobbyMaster : JObject
         RefreshLayout( AssemblyLoader.GetInt( 135424 ) != 0 );
     }
 
-    public override void ReloadLobby()
+    public virtual void ReloadLobby()
     {
         // A null entrance is passed on to the reload routine.
         ReloadLobbyTo( null );
     }
 
-    public override void ReloadLobbyTo( string _entrance )
+    public virtual void ReloadLobbyTo( string _entrance )
     {
         StartCoroutine_Auto( ReloadLobbyRoutine( _entrance ) );
     }
@@ -603,7 +603,7 @@ public partial class DFLobbyMaster : JObject
         return new LeaveRoomGenerator( this ).GetEnumerator();
     }
 
-    public override void OpenDungeon( string _stageId )
+    public virtual void OpenDungeon( string _stageId )
     {
         StageConfig stage = GameDataCache.GetInstance().GetStage( _stageId );
         OpenDungeon( stage );
@@ -635,7 +635,7 @@ public partial class DFLobbyMaster : JObject
         dungeonPanel.ApplyDungeonData( _stage, mode, AssemblyLoader.GetInt( 135440 ), null );
     }
 
-    public override void ResetDungeonPanel()
+    public virtual void ResetDungeonPanel()
     {
         dungeonPanel.HandleViewChange( ScriptLoader.GetString( 20955 ) );
     }
@@ -650,7 +650,7 @@ public partial class DFLobbyMaster : JObject
         return new NoticeEnumerator( this ).GetEnumerator();
     }
 
-    public override void ShowNotice( string _txt )
+    public virtual void ShowNotice( string _txt )
     {
         StartCoroutine_Auto( ShowNoticeRoutine( _txt ) );
     }
@@ -698,7 +698,7 @@ public partial class DFLobbyMaster : JObject
         StartCoroutine_Auto( EventRoutine2() );
     }
 
-    public override void SetCreateBadgeVisible( bool _visible )
+    public virtual void SetCreateBadgeVisible( bool _visible )
     {
         // The badge child is looked up by name on every call, and its result is used without a
         // check.
@@ -710,7 +710,7 @@ public partial class DFLobbyMaster : JObject
         return new EventEnumerator( this ).GetEnumerator();
     }
 
-    public override void ShowEvents()
+    public virtual void ShowEvents()
     {
         StartCoroutine_Auto( EventsRoutine() );
     }

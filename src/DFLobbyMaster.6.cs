@@ -46,7 +46,7 @@ public partial class DFLobbyMaster : JObject {
     /// The public unit callbacks only start coroutines. The work happens in the iterator objects,
     /// so each callback returns before that work finishes.
     /// </summary>
-    public override void OnUnitSelected(LevelRecord character) {
+    public virtual void OnUnitSelected(LevelRecord character) {
         StartCoroutine_Auto(SelectUnitRoutine(character));
     }
     private IEnumerator SelectUnitRoutine(LevelRecord character) {
@@ -58,7 +58,7 @@ public partial class DFLobbyMaster : JObject {
     private IEnumerator MissionRoutine() {
         return new MissionRoutineIterator(this).GetEnumerator();
     }
-    public override void OnUnitRemoved(LevelRecord character) {
+    public virtual void OnUnitRemoved(LevelRecord character) {
         StartCoroutine_Auto(RemoveUnitRoutine(character));
     }
     private IEnumerator RemoveUnitRoutine(LevelRecord character) {
@@ -67,7 +67,7 @@ public partial class DFLobbyMaster : JObject {
     private IEnumerator ReloadRoutine() {
         return new ClearListGenerator(this).GetEnumerator();
     }
-    public override void OnUnitMoved(LevelRecord character) {
+    public virtual void OnUnitMoved(LevelRecord character) {
         StartCoroutine_Auto(MoveUnitRoutine(character));
     }
     private IEnumerator MoveUnitRoutine(LevelRecord character) {
@@ -76,7 +76,7 @@ public partial class DFLobbyMaster : JObject {
     private IEnumerator ShowUnitRoutine(LevelRecord character) {
         return new PartyRefreshGenerator(character, this).GetEnumerator();
     }
-    public override void OnUnitUpdated(LevelRecord character) {
+    public virtual void OnUnitUpdated(LevelRecord character) {
         StartCoroutine_Auto(UpdateUnitRoutine(character));
     }
     private IEnumerator UpdateUnitRoutine(LevelRecord character) {
@@ -88,7 +88,7 @@ public partial class DFLobbyMaster : JObject {
     private IEnumerator RefreshUnitRoutine(LevelRecord character) {
         return new HeroPanelGenerator(character, this).GetEnumerator();
     }
-    public override void OnUnitEquipped(LevelRecord character) {
+    public virtual void OnUnitEquipped(LevelRecord character) {
         StartCoroutine_Auto(EquipUnitRoutine(character));
     }
     private IEnumerator EquipUnitRoutine(LevelRecord character) {
@@ -103,7 +103,7 @@ public partial class DFLobbyMaster : JObject {
     private IEnumerator ReloadBoardRoutine() {
         return new ReloadBoardIterator(this).GetEnumerator();
     }
-    public override void OnLobbyEntered() {
+    public virtual void OnLobbyEntered() {
         StartCoroutine_Auto(LobbyEnterRoutine());
     }
     private IEnumerator LobbyEnterRoutine() {
@@ -127,13 +127,13 @@ public partial class DFLobbyMaster : JObject {
     private IEnumerator ConfirmRoutine() {
         return new ConfirmIterator(this).GetEnumerator();
     }
-    public override void OnListLoaded(Dictionary<string, object>[] entries, int code, Dictionary<string, object> data) {
+    public virtual void OnListLoaded(Dictionary<string, object>[] entries, int code, Dictionary<string, object> data) {
         StartCoroutine_Auto(LoadListRoutine(entries, code, data));
     }
     private IEnumerator LoadListRoutine(Dictionary<string, object>[] entries, int code, Dictionary<string, object> data) {
         return new DictionaryRefreshGenerator(entries, code, data, this).GetEnumerator();
     }
-    public override void OnRefreshRequested() {
+    public virtual void OnRefreshRequested() {
         StartCoroutine_Auto(RefreshRoutine());
     }
     private IEnumerator RefreshRoutine() {
@@ -195,14 +195,14 @@ public partial class DFLobbyMaster : JObject {
     /// The column offset is incremented here and decremented in OnStatusUpdated, so the two calls
     /// must stay paired.
     /// </summary>
-    public override void OnEventReceived(WaveRecord wave) {
+    public virtual void OnEventReceived(WaveRecord wave) {
         DFOverlay.GetInstance().IncrementColumnOffset();
         soulDetailPanel.ShowSoul(wave);
         soulDetailPanel.ResetView(ScriptLoader.GetString(115941));
         statusPanel.Hide(ScriptLoader.GetString(115941));
         PushBackHandler(new VoidCallback(RefreshAllPanels), new ListCallback(OpenSoulDetail));
     }
-    public override void OnStatusUpdated() {
+    public virtual void OnStatusUpdated() {
         DFOverlay.GetInstance().DecrementColumnOffset();
         statusPanel.Refresh();
         statusPanel.Restore();
@@ -212,7 +212,7 @@ public partial class DFLobbyMaster : JObject {
     /// The team panel is hidden, and a back handler is pushed, before the status panel is shown for
     /// this record.
     /// </summary>
-    public override void OnTeamUnitAdded(LevelRecord character) {
+    public virtual void OnTeamUnitAdded(LevelRecord character) {
         teamHeroesPanel.Hide(ScriptLoader.GetString(115941));
         PushBackHandler(new VoidCallback(RunRefreshSettings), new ListCallback(RefreshStatusSummary));
         statusPanel.SetRecord(character);
@@ -222,7 +222,7 @@ public partial class DFLobbyMaster : JObject {
         statusPanel.Hide(ScriptLoader.GetString(20955));
         teamHeroesPanel.Show(ScriptLoader.GetString(20955));
     }
-    public override void OnTeamUnitRemoved(LevelRecord character) {
+    public virtual void OnTeamUnitRemoved(LevelRecord character) {
         teamHeroesPanel.Hide(ScriptLoader.GetString(115941));
         PushBackHandler(new VoidCallback(RunRefreshMail), new ListCallback(RefreshStatusBadge));
         statusPanel.SetRecord(character);
@@ -232,7 +232,7 @@ public partial class DFLobbyMaster : JObject {
         statusPanel.Hide(ScriptLoader.GetString(20955));
         teamHeroesPanel.Reload();
     }
-    public override void OnGuildBattleUnitAdded(LevelRecord character) {
+    public virtual void OnGuildBattleUnitAdded(LevelRecord character) {
         guildBattlePanel.Hide();
         PushBackHandler(new VoidCallback(RunOpenSoulDetail), new ListCallback(RefreshStatusFull));
         statusPanel.SetRecord(character);
@@ -242,17 +242,17 @@ public partial class DFLobbyMaster : JObject {
         statusPanel.Hide(ScriptLoader.GetString(20955));
         guildBattlePanel.Reload();
     }
-    public override void SendUnit(LevelRecord character) {
+    public virtual void SendUnit(LevelRecord character) {
         // A single character is wrapped in an array so it can use the same dispatch path as
         // SendUnits.
         var units = new LevelRecord[AssemblyLoader.GetInt(135528)];
         units[AssemblyLoader.GetInt(135532)] = character;
         StartCoroutine_Auto(game.DispatchUnits(units, AssemblyLoader.GetInt(135536), AssemblyLoader.GetInt(135540) != 0, (string)null));
     }
-    public override void SendUnits(LevelRecord[] units) {
+    public virtual void SendUnits(LevelRecord[] units) {
         StartCoroutine_Auto(game.DispatchUnits(units, AssemblyLoader.GetInt(135544), AssemblyLoader.GetInt(135548) != 0, (string)null));
     }
-    public override void SendUnitIds(int[] ids) {
+    public virtual void SendUnitIds(int[] ids) {
         // A null or empty id list returns early, so no dispatch coroutine is started for nothing.
         if (ids == null || ids.Length == 0) return;
         var units = new LevelRecord[ids.Length];
@@ -263,17 +263,17 @@ public partial class DFLobbyMaster : JObject {
         }
         StartCoroutine_Auto(game.DispatchUnits(units, AssemblyLoader.GetInt(135568), AssemblyLoader.GetInt(135572) != 0, (string)null));
     }
-    public override IEnumerator SendUnitsRoutine(LevelRecord[] units, bool solo, int limit) {
+    public virtual IEnumerator SendUnitsRoutine(LevelRecord[] units, bool solo, int limit) {
         return new SendUnitsIterator(units, solo, limit, this).GetEnumerator();
     }
-    public override IEnumerator MoveUnitsRoutine(LevelRecord leader, LevelRecord[] units, int limit, bool solo, float spawnIn, GameObject go, GameObject titleLabel) {
+    public virtual IEnumerator MoveUnitsRoutine(LevelRecord leader, LevelRecord[] units, int limit, bool solo, float spawnIn, GameObject go, GameObject titleLabel) {
         return new MoveUnitsIterator(leader, units, limit, solo, spawnIn, go, titleLabel, this).GetEnumerator();
     }
     /// <summary>
     /// A true toggle also presses the cancel button found under FireworksRoot. A false toggle only
     /// swaps the sprite.
     /// </summary>
-    public override void SetAutoMode(bool toggle) {
+    public virtual void SetAutoMode(bool toggle) {
         JObject sideMenu = FireworksRoot.FindObject(ScriptLoader.GetString(171228));
         DFButton2 trainButton = (DFButton2)sideMenu.FindChild(ScriptLoader.GetString(14705));
         JSprite background = (JSprite)trainButton.FindChild(ScriptLoader.GetString(14728));
@@ -286,7 +286,7 @@ public partial class DFLobbyMaster : JObject {
             background.TrySetSprite(ScriptLoader.GetString(15117));
         }
     }
-    public override IEnumerator BattleRoutine(LevelRecord attacker, LevelRecord defender, bool spawnIn, bool solo, float delay) {
+    public virtual IEnumerator BattleRoutine(LevelRecord attacker, LevelRecord defender, bool spawnIn, bool solo, float delay) {
         return new BattleIterator(attacker, defender, spawnIn, solo, delay, this).GetEnumerator();
     }
     public override bool IsOpen() {
@@ -298,19 +298,19 @@ public partial class DFLobbyMaster : JObject {
     private IEnumerator OpenUnitRoutine(LevelRecord character, GameObject listener, GameObject failureListener) {
         return new OpenUnitIterator(character, listener, failureListener, this).GetEnumerator();
     }
-    public override IEnumerator ApplyUnitRoutine(LevelRecord character) {
+    public virtual IEnumerator ApplyUnitRoutine(LevelRecord character) {
         return new ApplyUnitIterator(character, this).GetEnumerator();
     }
     /// <summary>
     /// All three back-navigation stacks are cleared together so that they stay the same length. If
     /// only one were cleared, handlers would no longer match the panels they belong to.
     /// </summary>
-    public override void ClearStacks() {
+    public virtual void ClearStacks() {
         closeHandlers.Clear();
         panelStack.Clear();
         cancelHandlers.Clear();
     }
-    public override void OnUpdate(float dt) {
+    public virtual void OnUpdate(float dt) {
         var timerData = new RefreshTimerData();
         // Header data is refreshed after a fixed number of minutes. lastRefresh is reset before
         // the request is sent, so a failed request is not retried until the next interval.
@@ -413,34 +413,34 @@ public partial class DFLobbyMaster : JObject {
             DFOverlay.GetInstance().HandleBackPressed();
         }
     }
-    public override void OnScreenRequested(string screen) {
+    public virtual void OnScreenRequested(string screen) {
         StartCoroutine_Auto(OpenScreenRoutine(screen));
     }
     private IEnumerator OpenScreenRoutine(string screen) {
         return new MessageGenerator(screen, this).GetEnumerator();
     }
-    public override void OnLoadRequested() {
+    public virtual void OnLoadRequested() {
         StartCoroutine_Auto(LoadRoutine());
     }
     private IEnumerator LoadRoutine() {
         return new LoadIterator(this).GetEnumerator();
     }
-    public override void OnDetailRequested(LevelRecord character) {
+    public virtual void OnDetailRequested(LevelRecord character) {
         StartCoroutine_Auto(DetailRoutine(character));
     }
     private IEnumerator DetailRoutine(LevelRecord character) {
         return new DetailIterator(character, this).GetEnumerator();
     }
-    public override IEnumerator ShopRoutine() {
+    public virtual IEnumerator ShopRoutine() {
         return new ColorResetGenerator(this).GetEnumerator();
     }
-    public override IEnumerator ShopRoutine(Color color) {
+    public virtual IEnumerator ShopRoutine(Color color) {
         return new ColorFadeGenerator(color, this).GetEnumerator();
     }
-    public override IEnumerator ShopCoroutine() {
+    public virtual IEnumerator ShopCoroutine() {
         return new ShopCoroutineIterator(this).GetEnumerator();
     }
-    public override void OnPurchase() {
+    public virtual void OnPurchase() {
         StartCoroutine_Auto(PurchaseRoutine());
     }
     private IEnumerator PurchaseRoutine() {
@@ -453,12 +453,12 @@ public partial class DFLobbyMaster : JObject {
     /// Resetting lastRefresh postpones the next automatic header refresh in OnUpdate by a full
     /// interval.
     /// </summary>
-    public override void SetToggleButton(bool toggle) {
+    public virtual void SetToggleButton(bool toggle) {
         HeaderButton.FindChild(ScriptLoader.GetString(158006)).SetShown(toggle);
         lastRefresh = DateTime.Now;
     }
-    public override void SetSuspended(bool toggle) { isSuspended = toggle; }
-    public override void StartRefresh() { DFNetwork.GetInstance().RequestRefresh(DFNetwork.EXCEPTION_CB, new ResultCallback(HandleHeaderResponse)); }
+    public virtual void SetSuspended(bool toggle) { isSuspended = toggle; }
+    public virtual void StartRefresh() { DFNetwork.GetInstance().RequestRefresh(DFNetwork.EXCEPTION_CB, new ResultCallback(HandleHeaderResponse)); }
     private void UpdateAlertSprite() {
         // Alerts and pending items are added together, so either kind alone can turn on the badge.
         if (GameSession.GetInstance().GetAlertCount() + GameSession.GetInstance().GetPendingCount() > AssemblyLoader.GetInt(135676)) {
@@ -471,7 +471,7 @@ public partial class DFLobbyMaster : JObject {
     /// A null reward is ignored. Any kind not matched by the first two checks falls through to the
     /// generic message routine.
     /// </summary>
-    public override void ShowReward(RewardDescriptor reward) {
+    public virtual void ShowReward(RewardDescriptor reward) {
         if (reward == null) return;
         if (reward.GetKind() == ScriptLoader.GetString(119064)) {
             StartCoroutine_Auto(ChatRoutine(reward));
@@ -513,7 +513,7 @@ public partial class DFLobbyMaster : JObject {
               new VoidCallback(new BatteryNoticeHandler(notice, this).ReportError),
               (ICallable)null);
     }
-    public override void OnDialogClosed() {
+    public virtual void OnDialogClosed() {
         StartCoroutine_Auto(DialogRoutine());
     }
     private IEnumerator DialogRoutine() {
@@ -525,7 +525,7 @@ public partial class DFLobbyMaster : JObject {
     private IEnumerator GuildBattleStatusRoutine() {
         return new GuildBattleStatusIterator(this).GetEnumerator();
     }
-    public override void OnRoomChanged() {
+    public virtual void OnRoomChanged() {
         StartCoroutine_Auto(RoomRoutine());
     }
     private IEnumerator RoomRoutine() {
@@ -537,7 +537,7 @@ public partial class DFLobbyMaster : JObject {
     private IEnumerator RoomStatusRoutine() {
         return new RoomStatusIterator(this).GetEnumerator();
     }
-    public override void OnShutdown() {
+    public virtual void OnShutdown() {
         StartCoroutine_Auto(ShutdownRoutine());
     }
     private IEnumerator ShutdownRoutine() {

@@ -378,14 +378,14 @@ public partial class DFLobbyMaster : JObject
 		return new DungeonRoutineGenerator(this).GetEnumerator();
 	}
 
-	public override void OpenVipPanel()
+	public virtual void OpenVipPanel()
 	{
 		vipPanel.RefreshPanel("str_df_lobby_offset_message");
 
 		LoadAssets(new VoidCallback(RunOpenVipWithTab), new ListCallback(OpenVipDefault));
 	}
 
-	public override void RefreshVipStatus()
+	public virtual void RefreshVipStatus()
 	{
 		DFOverlay.GetInstance().IncreaseCountdown();
 		Coroutine	coroutine	= DFNetwork.GetInstance().RequestUserInfo(DFNetwork.EXCEPTION_CB, new ResultCallback(HandleSessionStartResponse));
@@ -406,7 +406,7 @@ public partial class DFLobbyMaster : JObject
 		return new MagiclabBodyGenerator(this).GetEnumerator();
 	}
 
-	public override void RefreshSpecialBattle()
+	public virtual void RefreshSpecialBattle()
 	{
 		DFOverlay.GetInstance().IncreaseCountdown();
 		Coroutine	coroutine	= DFNetwork.GetInstance().RequestUserInfo(DFNetwork.EXCEPTION_CB, new ResultCallback(HandleAuthResponse));
@@ -427,7 +427,7 @@ public partial class DFLobbyMaster : JObject
 		return new PvpBodyGenerator(this).GetEnumerator();
 	}
 
-	public override void OpenPvpOverlay()
+	public virtual void OpenPvpOverlay()
 	{
 		if (!GameSession.GetInstance().IsTutorialDone("1_0_12"))
 			DFOverlay.GetInstance().ShowPopupByName("1_0_12");
@@ -453,7 +453,7 @@ public partial class DFLobbyMaster : JObject
 		return new SpecialBattleRoutineGenerator(this).GetEnumerator();
 	}
 
-	public override void RefreshGemInfo()
+	public virtual void RefreshGemInfo()
 	{
 		DFOverlay.GetInstance().IncreaseCountdown();
 		DFNetwork.GetInstance().RequestGemInfo(DFNetwork.EXCEPTION_CB, new ResultCallback(HandleSessionCoroutineResponse));
@@ -464,7 +464,7 @@ public partial class DFLobbyMaster : JObject
 		return new SpecialBattleEntryGenerator(json_data, this).GetEnumerator();
 	}
 
-	public override void RefreshSpecialBattleFromNetwork()
+	public virtual void RefreshSpecialBattleFromNetwork()
 	{
 		DFOverlay.GetInstance().IncreaseCountdown();
 		Coroutine	coroutine	= DFNetwork.GetInstance().RequestGemInfo(DFNetwork.EXCEPTION_CB, new ResultCallback(HandleStatsResponse));
@@ -515,7 +515,7 @@ public partial class DFLobbyMaster : JObject
 		return new RankingRoutineGenerator(this).GetEnumerator();
 	}
 
-	public override void OpenRankingPanel()
+	public virtual void OpenRankingPanel()
 	{
 		Coroutine	coroutine	= StartCoroutine_Auto(RankingPanelRoutine());
 	}
@@ -541,7 +541,7 @@ public partial class DFLobbyMaster : JObject
 		Coroutine	coroutine	= DFNetwork.GetInstance().RequestShopInfo(DFNetwork.EXCEPTION_CB, new ResultCallback(HandleTeamResponse));
 	}
 
-	public override void RefreshMainOverlay()
+	public virtual void RefreshMainOverlay()
 	{
 		DFOverlay.GetInstance().IncreaseCountdown();
 		Coroutine	coroutine	= DFNetwork.GetInstance().RequestUserStatus(AssemblyLoader.GetInt(135980) != 0, DFNetwork.EXCEPTION_CB, new ResultCallback(HandleMailResponse));
@@ -572,7 +572,7 @@ public partial class DFLobbyMaster : JObject
 		return new InboxRoutineGenerator(this).GetEnumerator();
 	}
 
-	public override void OpenInbox()
+	public virtual void OpenInbox()
 	{
 		Coroutine	coroutine	= StartCoroutine_Auto(OpenInboxRoutine());
 	}
@@ -592,7 +592,7 @@ public partial class DFLobbyMaster : JObject
 		return new MailRoutineGenerator(this).GetEnumerator();
 	}
 
-	public override void OpenMail()
+	public virtual void OpenMail()
 	{
 		Coroutine	coroutine	= StartCoroutine_Auto(OpenMailRoutine());
 	}
@@ -612,7 +612,7 @@ public partial class DFLobbyMaster : JObject
 		return new LobbyRefreshGenerator(this).GetEnumerator();
 	}
 
-	public override void RefreshUserStatus()
+	public virtual void RefreshUserStatus()
 	{
 		DFOverlay.GetInstance().IncreaseCountdown();
 		Coroutine	coroutine	= DFNetwork.GetInstance().RequestUserStatus(AssemblyLoader.GetInt(135984) != 0, DFNetwork.EXCEPTION_CB, new ResultCallback(HandleSettingsResponse));
@@ -627,7 +627,7 @@ public partial class DFLobbyMaster : JObject
 	/// Pushes the current z before overriding it, so each call must be matched by RestoreZDepth to
 	/// return to the prior depth.
 	/// </summary>
-	public override void SetZDepth(float delta_z)
+	public virtual void SetZDepth(float delta_z)
 	{
 		float	cam_z	= ProgressSlider.transform.localPosition.z;
 		zDepthStack.Push(cam_z);
@@ -640,7 +640,7 @@ public partial class DFLobbyMaster : JObject
 	/// <summary>
 	/// An empty stack leaves the depth unchanged.
 	/// </summary>
-	public override void RestoreZDepth()
+	public virtual void RestoreZDepth()
 	{
 		if (zDepthStack.Count > AssemblyLoader.GetInt(135988))
 		{
@@ -655,7 +655,7 @@ public partial class DFLobbyMaster : JObject
 	/// Pops every entry; the last one popped is the bottom of the stack, the depth before the first
 	/// SetZDepth. With an empty stack the default value is used.
 	/// </summary>
-	public override void ResetZDepth()
+	public virtual void ResetZDepth()
 	{
 		float	cam_z	= AssemblyLoader.GetInt(135992);
 		while (zDepthStack.Count > AssemblyLoader.GetInt(135996))
@@ -712,7 +712,7 @@ public partial class DFLobbyMaster : JObject
 	/// Returns an empty string for an unknown key, when the table is missing, or when the stored
 	/// value is not a string.
 	/// </summary>
-	public override string GetLocalString(string msg_key)
+	public virtual string GetLocalString(string msg_key)
 	{
 		string	str	= string.Empty;
 		if (null != localStrings)
@@ -723,7 +723,7 @@ public partial class DFLobbyMaster : JObject
 		return	str;
 	}
 
-	public override void UpdateBannerOverride()
+	public virtual void UpdateBannerOverride()
 	{
 		UpdateBannerVisibility();
 	}

@@ -387,23 +387,23 @@ public partial class DFLobbyMaster : JObject {
     }
 
     public override DFGame GetGame() => game;
-    public override DFMiniPartyPanel GetMiniPartyPanel() => miniPartyPanel;
-    public override DFPartySelectionPanel GetPartySelectionPanel() => partySelectionPanel;
-    public override DFRewardTierPanel GetRewardTierPanel() => rewardTierPanel;
-    public override DFLeaderboardPanel GetLeaderboardPanel() => leaderboardPanel;
-    public override DFPvpPanel GetPvpPanel() => pvpPanel;
+    public virtual DFMiniPartyPanel GetMiniPartyPanel() => miniPartyPanel;
+    public virtual DFPartySelectionPanel GetPartySelectionPanel() => partySelectionPanel;
+    public virtual DFRewardTierPanel GetRewardTierPanel() => rewardTierPanel;
+    public virtual DFLeaderboardPanel GetLeaderboardPanel() => leaderboardPanel;
+    public virtual DFPvpPanel GetPvpPanel() => pvpPanel;
     /// <summary>
     /// This panel is not cached. It is looked up under specialBattlePanel on every call, and the
     /// "as" cast returns null when the found object is not a DFGuildHuntPanel.
     /// </summary>
-    public override DFGuildHuntPanel GetGuildHuntPanel() => specialBattlePanel.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(170339)) as DFGuildHuntPanel;
-    public override DFGuildBattlePanel GetGuildBattlePanel() => guildBattlePanel;
-    public override DFChampionRoadPanel GetChampionRoadPanel() => championRoadPanel;
-    public override DFVipPanel GetVipPanel() => vipPanel;
-    public override DFPackagesPanel GetPackagesPanel() => packagesPanel;
-    public override DFMissionPanel GetMissionPanel() => missionPanel;
+    public virtual DFGuildHuntPanel GetGuildHuntPanel() => specialBattlePanel.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(170339)) as DFGuildHuntPanel;
+    public virtual DFGuildBattlePanel GetGuildBattlePanel() => guildBattlePanel;
+    public virtual DFChampionRoadPanel GetChampionRoadPanel() => championRoadPanel;
+    public virtual DFVipPanel GetVipPanel() => vipPanel;
+    public virtual DFPackagesPanel GetPackagesPanel() => packagesPanel;
+    public virtual DFMissionPanel GetMissionPanel() => missionPanel;
 
-    public override void RefreshIfDue() {
+    public virtual void RefreshIfDue() {
         // ProcessNextCall runs only when strictly more than RefreshThrottle seconds of real time
         // have passed since the last run; a gap exactly equal to the throttle is dropped.
         // realtimeSinceStartup ignores Time.timeScale, so pausing the game does not stretch the
@@ -418,14 +418,14 @@ public partial class DFLobbyMaster : JObject {
         }
     }
 
-    public override void SetHeaderSprite(string spriteName) {
+    public virtual void SetHeaderSprite(string spriteName) {
         // The background is looked up on every call, and the direct cast throws
         // InvalidCastException when the found object is not a JSlicedSprite.
         JSlicedSprite background = (JSlicedSprite)ProgressSlider.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(170372));
         background.TrySetSprite(spriteName);
     }
 
-    public override void ApplyHeaderStyle(string spriteName, Color baseColor, Color borderColor) {
+    public virtual void ApplyHeaderStyle(string spriteName, Color baseColor, Color borderColor) {
         JSlicedSprite background = (JSlicedSprite)ProgressSlider.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(170372));
         // This uses the same key as headerText in Initialize, under the same ProgressSlider.
         JDynamicText label = (JDynamicText)ProgressSlider.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(1927));
@@ -442,7 +442,7 @@ public partial class DFLobbyMaster : JObject {
     /// All three banner methods rewrite the same emblemSprite, so the banner shown last replaces
     /// any earlier one.
     /// </summary>
-    public override void ShowAnimatedBanner(bool animate) {
+    public virtual void ShowAnimatedBanner(bool animate) {
         emblemSprite.__n7f5465b4bea12e7c94f8ff2e();
         emblemSprite.TrySetSprite(ScriptLoader.cda(170391));
         emblemSprite.__na5d1bfc41f7c667e3904d7c6((float)AssemblyLoader.ccv(132235));
@@ -458,7 +458,7 @@ public partial class DFLobbyMaster : JObject {
     /// The event banner moves along a PathTween instead of shaking. Only the animated path chains
     /// PlayBannerLoop.
     /// </summary>
-    public override void ShowEventBanner(bool animate) {
+    public virtual void ShowEventBanner(bool animate) {
         emblemSprite.__n7f5465b4bea12e7c94f8ff2e();
         emblemSprite.TrySetSprite(ScriptLoader.cda(170414));
         emblemSprite.__na5d1bfc41f7c667e3904d7c6((float)AssemblyLoader.ccv(132299));
@@ -468,7 +468,7 @@ public partial class DFLobbyMaster : JObject {
         else emblemSprite.__ncde0a477c1bd5d1169068fae(new PathTween((float)AssemblyLoader.ccv(132335), (float)AssemblyLoader.ccv(132339), (float)AssemblyLoader.ccv(132343)));
     }
 
-    public override void ShowPromoBanner(bool animate) {
+    public virtual void ShowPromoBanner(bool animate) {
         emblemSprite.__n7f5465b4bea12e7c94f8ff2e();
         // The event banner uses the same sprite key. The promo banner differs from it in effect
         // (ShakeEffect) and in the follow-up step, PlayBannerOutro, which runs only when animate

@@ -110,7 +110,7 @@ public class DFMagiclabPanel : JObject
         this.exchangeBSection.FindDescendant(ScriptLoader.GetString(174645)).SetClickHandler(new CompilerGenerated.VoidCallback(this.ExchangeB2));
     }
 
-    public override void SetCompactLayout(bool compact)
+    public virtual void SetCompactLayout(bool compact)
     {
         this.compactLayout = compact;
     }
@@ -635,7 +635,7 @@ public class DFMagiclabPanel : JObject
         size = new Vector2(width, height);
     }
 
-    public override void UpdateRecordLayout()
+    public virtual void UpdateRecordLayout()
     {
         float spacing = AssemblyLoader.GetInt(143512);
         float offset = AssemblyLoader.GetInt(143516);
@@ -766,7 +766,7 @@ public class DFMagiclabPanel : JObject
         this.lobbyMaster = master;
     }
 
-    public override void RequestPurchase(string kind, int amount)
+    public virtual void RequestPurchase(string kind, int amount)
     {
         DFMagiclabPanel.PurchaseRequest request = new DFMagiclabPanel.PurchaseRequest();
         request.kind = kind;
@@ -913,7 +913,7 @@ public class DFMagiclabPanel : JObject
         base.StartCoroutine_Auto(this.lobbyMaster.SendUnitsRoutine(records, flag, count));
     }
 
-    public override void RequestExchange(string kind, int amount)
+    public virtual void RequestExchange(string kind, int amount)
     {
         DFMagiclabPanel.ExchangeRequest request = new DFMagiclabPanel.ExchangeRequest();
         request.kind = kind;
@@ -1009,7 +1009,7 @@ public class DFMagiclabPanel : JObject
     /// This drops the downloaded image from the event title. The next layout pass shows either the
     /// fallback or a freshly loaded sprite.
     /// </summary>
-    public override void ClearImage()
+    public virtual void ClearImage()
     {
         JSprite title = (this.packASection.FindChild(ScriptLoader.GetString(174857)) as JSprite);
         JSimpleSprite image = (((JObject)title).FindChild(ScriptLoader.GetString(128983)) as JSimpleSprite);

@@ -42,7 +42,7 @@ public class DFMissionItem : JObject
     /// This looks up the child views by name and resets the per-entry state. It must run before
     /// BindMission, which reads every field set here.
     /// </summary>
-    public override void GetQuestKey()
+    public virtual void GetQuestKey()
     {
         iconSprite = (JSimpleSprite)FindChild("_scp_image");
         nameText = (JDynamicText)FindChild("_scp_name_2");
@@ -79,7 +79,7 @@ public class DFMissionItem : JObject
         stockTime = DateTime.Now.AddDays(5.0);
     }
 
-    public override void SetIcon(Sprite sprite)
+    public virtual void SetIcon(Sprite sprite)
     {
         iconSprite.GetSpriteRenderer().sprite = sprite;
         ((JObject)iconSprite).SetActive(true);
@@ -90,7 +90,7 @@ public class DFMissionItem : JObject
     /// mission's display data. The entry must contain "history" and "receipt_ids"; if receipt_ids
     /// is null, it is treated as empty.
     /// </summary>
-    public override void BindMission(DFMissionPanel missionPanel, int index)
+    public virtual void BindMission(DFMissionPanel missionPanel, int index)
     {
         panel = missionPanel;
         missionIndex = index;

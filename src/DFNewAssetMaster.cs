@@ -87,7 +87,7 @@ public partial class DFNewAssetMaster : JObject
 	/// Build resolves child objects by name once. Every Show method assumes these lookups
 	/// succeeded.
 	/// </summary>
-	public	override	void	Build()
+	public	virtual	void	Build()
 	{
 		JSprite[]	portraitSprites = new JSprite[Core.AssemblyLoader.GetInt(155256)];
 		portraitSprites[Core.AssemblyLoader.GetInt(155260)] = FindChild("portrait1") as JSprite;
@@ -152,7 +152,7 @@ public partial class DFNewAssetMaster : JObject
 		game = value;
 	}
 
-	public	override	void	SetReturnToLobby(bool	value)
+	public	virtual	void	SetReturnToLobby(bool	value)
 	{
 		returnToLobby = value;
 	}
@@ -216,7 +216,7 @@ public partial class DFNewAssetMaster : JObject
 	/// Shows earned challenge records as cards. In repeat mode it also prepares reward claiming
 	/// through the OK button.
 	/// </summary>
-	public	override	System.Collections.IEnumerator	ShowPartyLoad(int[]	displayUUIDList, bool	isRepeat, string	nextSceneName)
+	public	virtual	System.Collections.IEnumerator	ShowPartyLoad(int[]	displayUUIDList, bool	isRepeat, string	nextSceneName)
 	{
 		ResetView();
 		DFChattingPanel.GetInstance().SetActive(Core.AssemblyLoader.GetInt(155456) != 0);
@@ -512,7 +512,7 @@ public partial class DFNewAssetMaster : JObject
 	/// <summary>
 	/// Shows the stat portrait ring and routes the OK button to server login.
 	/// </summary>
-	public	override	System.Collections.IEnumerator	ShowLoading()
+	public	virtual	System.Collections.IEnumerator	ShowLoading()
 	{
 		ResetView();
 		SetupServerList();
@@ -641,7 +641,7 @@ public partial class DFNewAssetMaster : JObject
 	/// <summary>
 	/// Shows the timed offer item. The offer is stored for the purchase and detail handlers.
 	/// </summary>
-	public	override	System.Collections.IEnumerator	ShowEncounter(Core.TimedOffer	encounter)
+	public	virtual	System.Collections.IEnumerator	ShowEncounter(Core.TimedOffer	encounter)
 	{
 		ResetView();
 		DFChattingPanel.GetInstance().SetActive(Core.AssemblyLoader.GetInt(156408) != 0);
@@ -680,7 +680,7 @@ public partial class DFNewAssetMaster : JObject
 		return UnityScript.Lang.UnityRuntimeServices.EmptyEnumerator;
 	}
 
-	public	override	System.Collections.IEnumerator	ShowEncounterDetails()
+	public	virtual	System.Collections.IEnumerator	ShowEncounterDetails()
 	{
 		GetDepthIndex();
 		DFChattingPanel.GetInstance().SetActive(Core.AssemblyLoader.GetInt(156432) != 0);
@@ -729,7 +729,7 @@ public partial class DFNewAssetMaster : JObject
 		return UnityScript.Lang.UnityRuntimeServices.EmptyEnumerator;
 	}
 
-	public	override	void	OnClose()
+	public	virtual	void	OnClose()
 	{
 		DFFireWorks.GetInstance().Stop();
 		if (records != null)
@@ -761,7 +761,7 @@ public partial class DFNewAssetMaster : JObject
 		}
 	}
 
-	public	override	void	OnRetreat()
+	public	virtual	void	OnRetreat()
 	{
 		DFFireWorks.GetInstance().Stop();
 		// When the points left after the cost are at or below the threshold, a warning is shown
@@ -1084,17 +1084,17 @@ public partial class DFNewAssetMaster : JObject
 		}
 	}
 
-	public	override	void	StartLoginFlow(string	url, string	jsonData)
+	public	virtual	void	StartLoginFlow(string	url, string	jsonData)
 	{
 		UnityEngine.Coroutine	coroutine = RunCoroutine(LoginRoutine(url, jsonData));
 	}
 
-	public	override	void	StartSelectLogin(string	url, string	jsonData)
+	public	virtual	void	StartSelectLogin(string	url, string	jsonData)
 	{
 		UnityEngine.Coroutine	coroutine = RunCoroutine(SyncRoutine(url, jsonData));
 	}
 
-	public	override	void	StartTransfer(string	vid, string	uuid)
+	public	virtual	void	StartTransfer(string	vid, string	uuid)
 	{
 		// The Dictionary indexer throws KeyNotFoundException when vid is not a key. A present
 		// entry whose value is not a string-to-object dictionary falls back to
@@ -1139,7 +1139,7 @@ public partial class DFNewAssetMaster : JObject
 		}));
 	}
 
-	public	override	void	CancelHiveWindow()
+	public	virtual	void	CancelHiveWindow()
 	{
 		ChangeSceneLobby();
 	}

@@ -99,25 +99,25 @@ public class DFOverlay : JObject
 		localPosition.z = elementIndex;
 		this.cjs.localPosition = localPosition;
 	}
-	public override void ShowFirstHint()
+	public virtual void ShowFirstHint()
 	{
 		// The hint's confirm button opens its screen; with no "no" callback, the no button just
 		// closes the dialog.
 		this.ShowConfirmMessage(ScriptLoader.cda(199796), new string[AssemblyLoader.ccv(159100)], (ICallable)new VoidCallback(this.OnFirstHint), (ICallable)null);
 	}
-	public override void ShowSecondHint()
+	public virtual void ShowSecondHint()
 	{
 		this.ShowConfirmMessage(ScriptLoader.cda(199855), new string[AssemblyLoader.ccv(159104)], (ICallable)new VoidCallback(this.OnSecondHint), (ICallable)null);
 	}
-	public override void ShowThirdHint()
+	public virtual void ShowThirdHint()
 	{
 		this.ShowConfirmMessage(ScriptLoader.cda(199912), new string[AssemblyLoader.ccv(159108)], (ICallable)new VoidCallback(this.OnThirdHint), (ICallable)null);
 	}
-	public override void ShowCharacterRequest()
+	public virtual void ShowCharacterRequest()
 	{
 		this.ShowConfirmMessage(ScriptLoader.cda(112656), new string[AssemblyLoader.ccv(159112)], (ICallable)new VoidCallback(this.OnCharacterRequest), (ICallable)null);
 	}
-	public override void ShowDailyRequest()
+	public virtual void ShowDailyRequest()
 	{
 		this.ShowConfirmMessage(ScriptLoader.cda(112695), new string[AssemblyLoader.ccv(159116)], (ICallable)new VoidCallback(this.OnDailyRequest), (ICallable)null);
 	}
@@ -125,14 +125,14 @@ public class DFOverlay : JObject
 	/// The popup text code is built from a fixed prefix plus name, and the session supplies the
 	/// argument for that name.
 	/// </summary>
-	public override void ShowPopupByName(string name)
+	public virtual void ShowPopupByName(string name)
 	{
 		string message = ScriptLoader.cda(199973) + name;
 		string[] args = new string[AssemblyLoader.ccv(159120)];
 		args[AssemblyLoader.ccv(159124)] = GameSession.nct().__nccbc7e295b64b8522d1a9776(name);
 		this.ShowInfoMessage(message, args, (ICallable)null);
 	}
-	public override void PlayFireworks()
+	public virtual void PlayFireworks()
 	{
 		DFFireWorks.hzz().__n97ae777c54464fb76b4a9f1f(this.tooltips_normal_obj, AssemblyLoader.uiy(159128));
 	}
@@ -140,7 +140,7 @@ public class DFOverlay : JObject
 	/// Only data containing the id-list key opens the loading list. Null data, or data without that
 	/// key, calls back at once so the caller never waits on a dialog that was not shown.
 	/// </summary>
-	public override void ShowLoadingRequest(Dictionary<string, object> data, string funcName, ICallable callback)
+	public virtual void ShowLoadingRequest(Dictionary<string, object> data, string funcName, ICallable callback)
 	{
 		// When the GUI view is off, nothing is shown and callback is never called. Callers that
 		// wait on it will not continue.
@@ -278,7 +278,7 @@ public class DFOverlay : JObject
 	/// whose prefix matches one of two codes. An empty filter result skips straight to callback,
 	/// and null data does the same.
 	/// </summary>
-	public override void HandleBatchResponse(Dictionary<string, object> data, string funcName, ICallable callback)
+	public virtual void HandleBatchResponse(Dictionary<string, object> data, string funcName, ICallable callback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -551,7 +551,7 @@ public class DFOverlay : JObject
 	/// <summary>
 	/// Opens the name entry with a default title through the shared input panel.
 	/// </summary>
-	public override void ShowNameInput(ICallable callback)
+	public virtual void ShowNameInput(ICallable callback)
 	{
 		this.ShowNameInputWithDefault(ScriptLoader.cda(201418), callback);
 	}
@@ -560,7 +560,7 @@ public class DFOverlay : JObject
 	/// pattern is rejected with a message and the prompt reopens. An empty submission counts as a
 	/// cancel.
 	/// </summary>
-	public override void ShowNameInputWithDefault(string title, ICallable callback)
+	public virtual void ShowNameInputWithDefault(string title, ICallable callback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -643,7 +643,7 @@ public class DFOverlay : JObject
 	/// Same flow as name entry, with a caller-supplied title, no length limit and no emoji check;
 	/// only an empty submission is treated as cancel.
 	/// </summary>
-	public override void ShowValueInput(string title, ICallable callback)
+	public virtual void ShowValueInput(string title, ICallable callback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -698,7 +698,7 @@ public class DFOverlay : JObject
 	/// An empty submission is not a silent cancel here: it closes the panel and shows a message
 	/// whose close hides it again through CloseActivePanel.
 	/// </summary>
-	public override void ShowAmountInput(ICallable callback)
+	public virtual void ShowAmountInput(ICallable callback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -759,7 +759,7 @@ public class DFOverlay : JObject
 	/// then it must have exactly the required length and parse as an int. Otherwise a message is
 	/// shown and entry restarts.
 	/// </summary>
-	public override void ShowCodeInput(ICallable callback)
+	public virtual void ShowCodeInput(ICallable callback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -849,7 +849,7 @@ public class DFOverlay : JObject
 	/// restored when it is closed. This keeps later messages that reuse the same panel from
 	/// inheriting the list layout.
 	/// </summary>
-	public override void ShowListMessage(string content, string[] args, ICallable callback)
+	public virtual void ShowListMessage(string content, string[] args, ICallable callback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -895,7 +895,7 @@ public class DFOverlay : JObject
 	/// <summary>
 	/// Uses the default button order.
 	/// </summary>
-	public override void ShowConfirmMessage(string content, string[] args, ICallable yesCallback, ICallable noCallback)
+	public virtual void ShowConfirmMessage(string content, string[] args, ICallable yesCallback, ICallable noCallback)
 	{
 		this.ShowConfirmMessage(content, args, AssemblyLoader.ccv(159900) != 0, yesCallback, noCallback);
 	}
@@ -903,7 +903,7 @@ public class DFOverlay : JObject
 	/// swapButtons only swaps where the yes and no buttons sit; the callbacks stay attached to the
 	/// same buttons.
 	/// </summary>
-	public override void ShowConfirmMessage(string content, string[] args, bool swapButtons, ICallable yesCallback, ICallable noCallback)
+	public virtual void ShowConfirmMessage(string content, string[] args, bool swapButtons, ICallable yesCallback, ICallable noCallback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -961,7 +961,7 @@ public class DFOverlay : JObject
 	/// Same dialog as ShowConfirmMessage, always in the default button layout and without the
 	/// counter badge.
 	/// </summary>
-	public override void ShowTwoButtonMessage(string content, string[] args, ICallable okCallback, ICallable cancelCallback)
+	public virtual void ShowTwoButtonMessage(string content, string[] args, ICallable okCallback, ICallable cancelCallback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1009,7 +1009,7 @@ public class DFOverlay : JObject
 	/// The counter badge on the yes button is shown with count, and the button label is shifted to
 	/// make room for it.
 	/// </summary>
-	public override void ShowCountMessage(string content, string[] args, int count, ICallable okCallback, ICallable cancelCallback)
+	public virtual void ShowCountMessage(string content, string[] args, int count, ICallable okCallback, ICallable cancelCallback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1057,7 +1057,7 @@ public class DFOverlay : JObject
 	/// <summary>
 	/// The message text comes from the event's own string through a fixed message code.
 	/// </summary>
-	public override void ShowLinkedMessage(ScheduledEvent scheduledEvent, ICallable okCallback, ICallable cancelCallback)
+	public virtual void ShowLinkedMessage(ScheduledEvent scheduledEvent, ICallable okCallback, ICallable cancelCallback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1107,7 +1107,7 @@ public class DFOverlay : JObject
 	/// <summary>
 	/// Hides the confirm dialog and pops one level, even if the dialog was already hidden.
 	/// </summary>
-	public override void CloseMessage()
+	public virtual void CloseMessage()
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1120,7 +1120,7 @@ public class DFOverlay : JObject
 	/// Only closes and pops when the confirm dialog is visible, so it can be called freely without
 	/// unbalancing the stack.
 	/// </summary>
-	public override void TryCloseMessage()
+	public virtual void TryCloseMessage()
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1133,7 +1133,7 @@ public class DFOverlay : JObject
 		this.normal_loading_obj.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(160316) != 0);
 		this.PopDepth();
 	}
-	public override void ShowInfoMessage(string content, string[] args, ICallable callback)
+	public virtual void ShowInfoMessage(string content, string[] args, ICallable callback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1173,7 +1173,7 @@ public class DFOverlay : JObject
 	/// Shorter text sizes the panel to fit and hides the mask. word_wrap_ is switched around the
 	/// resize so the panel is measured with the text in its final wrap state.
 	/// </summary>
-	public override void ShowWrappedMessage(string content, string[] args, ICallable callback)
+	public virtual void ShowWrappedMessage(string content, string[] args, ICallable callback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1237,7 +1237,7 @@ public class DFOverlay : JObject
 	/// Shows the level-up message with the level as its reward data and triggers fireworks. A
 	/// follow-up send is then made using a value from the session.
 	/// </summary>
-	public override void ShowLevelUp(int level, ICallable callback)
+	public virtual void ShowLevelUp(int level, ICallable callback)
 	{
 		Dictionary<string, object> data = new Dictionary<string, object>();
 		data[ScriptLoader.cda(117725)] = level;
@@ -1252,7 +1252,7 @@ public class DFOverlay : JObject
 	/// A null reward falls back to a plain info message with the same callback, so callers need not
 	/// branch.
 	/// </summary>
-	public override void ShowStatusMessage(string content, string[] args, Dictionary<string, object> reward, ICallable callback)
+	public virtual void ShowStatusMessage(string content, string[] args, Dictionary<string, object> reward, ICallable callback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1297,7 +1297,7 @@ public class DFOverlay : JObject
 	/// A null reward shows only the result text; otherwise the reward is filled in with the level
 	/// record.
 	/// </summary>
-	public override void ShowInputResult(Dictionary<string, object> reward, string value, LevelRecord level, ICallable callback)
+	public virtual void ShowInputResult(Dictionary<string, object> reward, string value, LevelRecord level, ICallable callback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1344,7 +1344,7 @@ public class DFOverlay : JObject
 		((JObject)this._yesno_tooltips_content_reward).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(160820) != 0);
 		((JObject)this._yesno_tooltips_reward_anim).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(160824) != 0);
 	}
-	public override void ShowPlainMessage(string content, string[] args, ICallable callback)
+	public virtual void ShowPlainMessage(string content, string[] args, ICallable callback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1383,7 +1383,7 @@ public class DFOverlay : JObject
 	/// Hides the info panel and its masks and pops one level. Call it only when one of the info
 	/// panels was opened.
 	/// </summary>
-	public override void HideMessagePanels()
+	public virtual void HideMessagePanels()
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1398,7 +1398,7 @@ public class DFOverlay : JObject
 	/// The caller's callback replaces the default close handler entirely, so it must close the
 	/// panel itself (for example through OnRewardListClosed) or the stack stays one level high.
 	/// </summary>
-	public override void ShowRewardList(string title, Dictionary<string, object>[] rewards, ICallable callback)
+	public virtual void ShowRewardList(string title, Dictionary<string, object>[] rewards, ICallable callback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1438,7 +1438,7 @@ public class DFOverlay : JObject
 		// methods.
 		this.ApplyDepthLayout();
 	}
-	public override void OnRewardListClosed()
+	public virtual void OnRewardListClosed()
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1451,7 +1451,7 @@ public class DFOverlay : JObject
 	/// Lowers the normal-panel count and hides that panel when the count reaches the floor, then
 	/// pops the shared stack too. It must be balanced with IncreaseCountdown.
 	/// </summary>
-	public override void TickCountdown()
+	public virtual void TickCountdown()
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1465,7 +1465,7 @@ public class DFOverlay : JObject
 		}
 		this.PopDepth();
 	}
-	public override void IncreaseCountdown()
+	public virtual void IncreaseCountdown()
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1475,7 +1475,7 @@ public class DFOverlay : JObject
 		this.normal_panel_obj.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(160984) != 0);
 		this.ApplyDepthLayout();
 	}
-	public override void BeginDrag(JObject target, Vector2 offset)
+	public virtual void BeginDrag(JObject target, Vector2 offset)
 	{
 		// Only one object can be highlighted at a time; a previous drag is ended first so its
 		// original z is restored before it is overwritten.
@@ -1504,7 +1504,7 @@ public class DFOverlay : JObject
 	/// Safe to call without an active drag, but it always pops one depth level. An unmatched
 	/// EndDrag therefore closes a level that belongs to someone else.
 	/// </summary>
-	public override void EndDrag()
+	public virtual void EndDrag()
 	{
 		if (this.focusedObject != null)
 		{
@@ -1516,7 +1516,7 @@ public class DFOverlay : JObject
 		((JObject)this.focusEffect).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(161012) != 0);
 		this.PopDepth();
 	}
-	public override void IncrementRowOffset()
+	public virtual void IncrementRowOffset()
 	{
 		this.panel_anim_count += AssemblyLoader.ccv(161016);
 		this.ApplyDepthLayout();
@@ -1525,7 +1525,7 @@ public class DFOverlay : JObject
 	/// The counter is clamped at its floor, but PopDepth still runs, so extra calls still pop the
 	/// stack.
 	/// </summary>
-	public override void DecrementRowOffset()
+	public virtual void DecrementRowOffset()
 	{
 		this.panel_anim_count -= AssemblyLoader.ccv(161020);
 		if (this.panel_anim_count < AssemblyLoader.ccv(161024))
@@ -1534,12 +1534,12 @@ public class DFOverlay : JObject
 		}
 		this.PopDepth();
 	}
-	public override void IncrementColumnOffset()
+	public virtual void IncrementColumnOffset()
 	{
 		this.panel_loading_anim_count += AssemblyLoader.ccv(161032);
 		this.ApplyDepthLayout();
 	}
-	public override void DecrementColumnOffset()
+	public virtual void DecrementColumnOffset()
 	{
 		this.panel_loading_anim_count -= AssemblyLoader.ccv(161036);
 		if (this.panel_loading_anim_count < AssemblyLoader.ccv(161040))
@@ -1560,7 +1560,7 @@ public class DFOverlay : JObject
 			this.PopDepth();
 		}
 	}
-	public override void ShowLeftBaloon(string[] content, List<string[]> rewardKeysList, Vector2 balloonPos, ICallable[] actionCallback)
+	public virtual void ShowLeftBaloon(string[] content, List<string[]> rewardKeysList, Vector2 balloonPos, ICallable[] actionCallback)
 	{
 		((JObject)this.textBaloon1).__n9883f0e5243f679c63323ba7(new Vector4((float)AssemblyLoader.ccv(161072), (float)AssemblyLoader.ccv(161076), balloonPos.x, balloonPos.y));
 		this.textBaloon1.__ndf5d8249ff1dd79b783db456(content, rewardKeysList, AssemblyLoader.uiy(161080), actionCallback);
@@ -1569,7 +1569,7 @@ public class DFOverlay : JObject
 	/// <summary>
 	/// Widths below the minimum fall back to a default, so the balloon never collapses.
 	/// </summary>
-	public override void SetLeftBaloonWidth(float width)
+	public virtual void SetLeftBaloonWidth(float width)
 	{
 		if (!(width >= AssemblyLoader.ccv(161088)))
 		{
@@ -1580,17 +1580,17 @@ public class DFOverlay : JObject
 			this.textBaloon1.__n40dd536c565c39e2b57b87ff(width);
 		}
 	}
-	public override void HideLeftBaloon()
+	public virtual void HideLeftBaloon()
 	{
 		((JObject)this.textBaloon1).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(161096) != 0);
 	}
-	public override void ShowRightBaloon(string[] content, List<string[]> rewardKeysList, Vector2 balloonPos, ICallable[] actionCallback)
+	public virtual void ShowRightBaloon(string[] content, List<string[]> rewardKeysList, Vector2 balloonPos, ICallable[] actionCallback)
 	{
 		((JObject)this.textBaloon2).__n9883f0e5243f679c63323ba7(new Vector4((float)AssemblyLoader.ccv(161100), (float)AssemblyLoader.ccv(161104), balloonPos.x, balloonPos.y));
 		this.textBaloon2.__ndf5d8249ff1dd79b783db456(content, rewardKeysList, AssemblyLoader.uiy(161108), actionCallback);
 		((JObject)this.textBaloon2).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(161112) != 0);
 	}
-	public override void SetRightBaloonWidth(float width)
+	public virtual void SetRightBaloonWidth(float width)
 	{
 		if (!(width >= AssemblyLoader.ccv(161116)))
 		{
@@ -1601,18 +1601,18 @@ public class DFOverlay : JObject
 			this.textBaloon2.__n40dd536c565c39e2b57b87ff(width);
 		}
 	}
-	public override void HideRightBaloon()
+	public virtual void HideRightBaloon()
 	{
 		((JObject)this.textBaloon2).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(161124) != 0);
 	}
-	public override void SetRightBaloonSprite(string name)
+	public virtual void SetRightBaloonSprite(string name)
 	{
 		JSlicedSprite sprite = (JSlicedSprite)(object)((JObject)this.textBaloon2).__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(8162));
 		// The sprite name is a fixed prefix plus name; if no sprite matches, TrySetSprite leaves
 		// the current one.
 		sprite.TrySetSprite(ScriptLoader.cda(201640) + name);
 	}
-	public override void ShowAttendanceDay(int day)
+	public virtual void ShowAttendanceDay(int day)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1624,7 +1624,7 @@ public class DFOverlay : JObject
 		((JObject)this.daliyPanel).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(161128) != 0);
 		this.ApplyDepthLayout();
 	}
-	public override void ShowAttendanceReward(int day)
+	public virtual void ShowAttendanceReward(int day)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1635,7 +1635,7 @@ public class DFOverlay : JObject
 		((JObject)this.daliyPanel).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(161132) != 0);
 		this.ApplyDepthLayout();
 	}
-	public override void CloseAttendance()
+	public virtual void CloseAttendance()
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1644,7 +1644,7 @@ public class DFOverlay : JObject
 		((JObject)this.daliyPanel).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(161136) != 0);
 		this.PopDepth();
 	}
-	public override void ShowQuestReward(string taskType, ICallable callback)
+	public virtual void ShowQuestReward(string taskType, ICallable callback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1654,7 +1654,7 @@ public class DFOverlay : JObject
 		((JObject)this.questPanel).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(161140) != 0);
 		this.ApplyDepthLayout();
 	}
-	public override void ShowQuestRewardWithData(RewardDescriptor descriptor, Dictionary<string, object> reward, ICallable callback)
+	public virtual void ShowQuestRewardWithData(RewardDescriptor descriptor, Dictionary<string, object> reward, ICallable callback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1664,7 +1664,7 @@ public class DFOverlay : JObject
 		((JObject)this.questPanel).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(161144) != 0);
 		this.ApplyDepthLayout();
 	}
-	public override void CloseQuestReward()
+	public virtual void CloseQuestReward()
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1677,11 +1677,11 @@ public class DFOverlay : JObject
 	/// The value set here is the alpha target used by ApplyDepthLayout and PopDepth for the
 	/// background, until ResetCurrentPosition or ResetState restores the default.
 	/// </summary>
-	public override void SetCurrentPosition(float value)
+	public virtual void SetCurrentPosition(float value)
 	{
 		this.tooltipWordWrap2MaxWidth = value;
 	}
-	public override void ResetCurrentPosition()
+	public virtual void ResetCurrentPosition()
 	{
 		this.tooltipWordWrap2MaxWidth = this.animationInitialSize;
 	}
@@ -1689,7 +1689,7 @@ public class DFOverlay : JObject
 	/// Used by HandleBackPressed: back is ignored unless at least one level is on the stack, so a
 	/// back press with no overlay falls through to other handlers.
 	/// </summary>
-	public override bool CanInteract()
+	public virtual bool CanInteract()
 	{
 		return this.panel_stack_show_count > AssemblyLoader.ccv(161152);
 	}
@@ -1699,7 +1699,7 @@ public class DFOverlay : JObject
 	/// Otherwise panel_stack_show_count drifts, and the dimming background either stays up with
 	/// nothing on it or disappears under an open panel.
 	/// </summary>
-	public override void ApplyDepthLayout()
+	public virtual void ApplyDepthLayout()
 	{
 		this.panel_stack_show_count += AssemblyLoader.ccv(161156);
 		this.overlay_black_BG_obj.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(161160) != 0);
@@ -1748,7 +1748,7 @@ public class DFOverlay : JObject
 	/// Mirrors ApplyDepthLayout in reverse. Both counters drop together, and the alpha and z are
 	/// recomputed with the same comparisons so the background matches the panel now on top.
 	/// </summary>
-	public override void PopDepth()
+	public virtual void PopDepth()
 	{
 		this.panel_stack_count -= AssemblyLoader.ccv(161188);
 		this.panel_stack_show_count -= AssemblyLoader.ccv(161192);
@@ -1788,7 +1788,7 @@ public class DFOverlay : JObject
 	/// one wins, and it is closed by simulating its own close or no button so its callback runs
 	/// exactly as a tap would.
 	/// </summary>
-	public override void HandleBackPressed()
+	public virtual void HandleBackPressed()
 	{
 		// The "no" button is pressed rather than "yes", so back on a confirm dialog always takes
 		// the cancel path.
@@ -1830,7 +1830,7 @@ public class DFOverlay : JObject
 	/// Each input callback must clear _inputField once done or canceled, or it keeps being called
 	/// every frame with done set.
 	/// </summary>
-	public override void PollKeyboard(float deltaTime)
+	public virtual void PollKeyboard(float deltaTime)
 	{
 		if (this._inputField != null)
 		{
@@ -1868,7 +1868,7 @@ public class DFOverlay : JObject
 	/// Same flow as name entry, but a match against this panel's own pattern is what rejects the
 	/// input.
 	/// </summary>
-	public override void ShowNumberInput(ICallable callback)
+	public virtual void ShowNumberInput(ICallable callback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1942,7 +1942,7 @@ public class DFOverlay : JObject
 	/// its own field. callback must not be null here. There is no panel or stack level; the caller
 	/// draws the text.
 	/// </summary>
-	public override void ShowTextKeyboard(ICallable callback)
+	public virtual void ShowTextKeyboard(ICallable callback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -1976,7 +1976,7 @@ public class DFOverlay : JObject
 	/// Like ShowTextKeyboard, but it also drops the keyboard references itself once done or
 	/// canceled, so polling stops without the caller acting.
 	/// </summary>
-	public override void ShowPasswordKeyboard(ICallable callback)
+	public virtual void ShowPasswordKeyboard(ICallable callback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -2011,7 +2011,7 @@ public class DFOverlay : JObject
 		this._inputField = TouchScreenKeyboard.Open(string.Empty, (TouchScreenKeyboardType)AssemblyLoader.ccv(161372), AssemblyLoader.ccv(161376) != 0);
 		((JObject)this).__nee9040f65c341855e070ff43(AssemblyLoader.ccv(161380) != 0);
 	}
-	public override void ShowPrefilledKeyboard(ICallable callback, string text)
+	public virtual void ShowPrefilledKeyboard(ICallable callback, string text)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -2047,7 +2047,7 @@ public class DFOverlay : JObject
 		this._inputField = TouchScreenKeyboard.Open(text, (TouchScreenKeyboardType)AssemblyLoader.ccv(161400), AssemblyLoader.ccv(161404) != 0, AssemblyLoader.ccv(161408) != 0);
 		((JObject)this).__nee9040f65c341855e070ff43(AssemblyLoader.ccv(161412) != 0);
 	}
-	public override void ShowSecureKeyboard(ICallable callback)
+	public virtual void ShowSecureKeyboard(ICallable callback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -2086,7 +2086,7 @@ public class DFOverlay : JObject
 	/// the threshold. Every slot reads scores by its own index, so the scores array must be at
 	/// least as long as purgatory_mers.
 	/// </summary>
-	public override void ShowStatusResult(WaveRecord wave, ICallable stageCallback, ICallable purgatoryCallback, ICallable timeoverCallback)
+	public virtual void ShowStatusResult(WaveRecord wave, ICallable stageCallback, ICallable purgatoryCallback, ICallable timeoverCallback)
 	{
 		if (this._show_none_gui_view)
 		{
@@ -2163,7 +2163,7 @@ public class DFOverlay : JObject
 	/// Shared by all three result buttons when no callback is given; it pops the stack before
 	/// hiding the screen.
 	/// </summary>
-	public override void OnStatusClosed()
+	public virtual void OnStatusClosed()
 	{
 		this.PopDepth();
 		this.purgatory_result.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(161520) != 0);
@@ -2172,7 +2172,7 @@ public class DFOverlay : JObject
 	/// Deactivates the platform keyboard before dropping the references, so it does not stay on
 	/// screen with nothing reading it.
 	/// </summary>
-	public override void CloseKeyboard()
+	public virtual void CloseKeyboard()
 	{
 		if (this._inputField != null)
 		{

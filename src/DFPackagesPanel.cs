@@ -70,7 +70,7 @@ public class DFPackagesPanel : JObject {
 	/// reporting block runs. Any exception it raises is logged and swallowed, so a bad stored
 	/// timestamp or a missing price never stops the panel from showing.
 	/// </summary>
-	public override void ShowPackages(Dictionary<string, object> data, bool resetPool) {
+	public virtual void ShowPackages(Dictionary<string, object> data, bool resetPool) {
 		try {
 			// The last report time is kept in PlayerPrefs as a DateTime string. When it is absent,
 			// a time offset from now is used instead, so the first call can pass the elapsed-time
@@ -162,7 +162,7 @@ public class DFPackagesPanel : JObject {
 	/// ShowPackages, but BuildRows is not called, so the visible rows still reflect the old data
 	/// until the next ShowPackages.
 	/// </summary>
-	public override void UpdateData(Dictionary<string, object> data) {
+	public virtual void UpdateData(Dictionary<string, object> data) {
 		packageData = data;
 		this.StartCoroutine_Auto(__nfa58bada1a02110462585885(data, AssemblyLoader.ccv(162068) != 0));
 		if (data.ContainsKey(ScriptLoader.cda(184140))) {
@@ -182,7 +182,7 @@ public class DFPackagesPanel : JObject {
 	/// header, footer and empty-state widgets are hidden; and the package is loaded by its own
 	/// coroutine instead of BuildRows.
 	/// </summary>
-	public override void ShowForPackage(string packageId) {
+	public virtual void ShowForPackage(string packageId) {
 		isSingleView = AssemblyLoader.ccv(162076) != 0;
 		Vector3 position = cjs.localPosition;
 		position.z = AssemblyLoader.ccv(162080);
@@ -1294,7 +1294,7 @@ public class DFPackagesPanel : JObject {
 	/// cache file is decoded at once, and the loader still runs afterwards. With refresh set, the
 	/// cache read is skipped. The method does its work before returning, and yields nothing itself.
 	/// </summary>
-	public override System.Collections.IEnumerator __nfa58bada1a02110462585885(Dictionary<string, object> data, bool refresh) {
+	public virtual System.Collections.IEnumerator __nfa58bada1a02110462585885(Dictionary<string, object> data, bool refresh) {
 		if (data.ContainsKey(ScriptLoader.cda(184140))) {
 			Dictionary<string, object> definitions = (data[ScriptLoader.cda(184140)] as Dictionary<string, object>);
 			if (definitions != null) {
@@ -1340,14 +1340,14 @@ public class DFPackagesPanel : JObject {
 		sprites.Clear();
 	}
 
-	public override void HidePanel() {
+	public virtual void HidePanel() {
 		this.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(163504) != 0);
 	}
 
 	/// <summary>
 	/// Closes only when the touch hit the close button.
 	/// </summary>
-	public override void HandleClose() {
+	public virtual void HandleClose() {
 		if (TouchInput.__n4bf5122f344554c53bde2ebb(((JObject)closeButton))) {
 			lobbyMaster.__nd10c8375d0a88efd1bb0fa1a();
 		}

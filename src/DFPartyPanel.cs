@@ -306,9 +306,9 @@ public partial class DFPartyPanel : JObject
         }
     }
 
-    public override void SetPartyData(PlayerStats data) => partyData = data;
+    public virtual void SetPartyData(PlayerStats data) => partyData = data;
 
-    public override void OpenPanel()
+    public virtual void OpenPanel()
     {
         PlayerStats party = GetParty();
         partyIndex = AssemblyLoader.ccv(164848);
@@ -359,7 +359,7 @@ public partial class DFPartyPanel : JObject
     /// A null heroIds loads the default party in its place. Single-party mode is set before the
     /// refreshes so they read this list and not the paged parties.
     /// </summary>
-    public override void OpenCustomParty(int[] heroIds)
+    public virtual void OpenCustomParty(int[] heroIds)
     {
         PlayerStats party = GetParty();
         if (heroIds != null)
@@ -402,13 +402,13 @@ public partial class DFPartyPanel : JObject
         heroPool.__n96a3248e333f607d15a6dfef(new PoolCallback(ResetPortrait));
     }
 
-    public override void UpdateStats() => RefreshStats();
+    public virtual void UpdateStats() => RefreshStats();
 
     /// <summary>
     /// Fades in or out for two known states and hides the panel for any other. Enable and disable
     /// run at the end of the fade, not before it.
     /// </summary>
-    public override void OnStateChanged(string state)
+    public virtual void OnStateChanged(string state)
     {
         if (state != ScriptLoader.cda(115941) && visible_) DFGA.ijd().__n2f0fd1e89b8de1d57292742e();
         __n65d0cdc55364cc2d9439ebcf();
@@ -422,7 +422,7 @@ public partial class DFPartyPanel : JObject
             __naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(165152) != 0);
     }
 
-    public override void ClosePanel()
+    public virtual void ClosePanel()
     {
         if (visible_) DFGA.ijd().__n2f0fd1e89b8de1d57292742e();
         __n65d0cdc55364cc2d9439ebcf();
@@ -435,7 +435,7 @@ public partial class DFPartyPanel : JObject
     /// If editing is still on, the snapshots are retaken from the party as it is now. A later
     /// rollback then returns to this point, not to where the edit began.
     /// </summary>
-    public override void ReopenPanel()
+    public virtual void ReopenPanel()
     {
         string element = GameSession.nct().__na7f9045547466ec8dd4ae6db();
         elementIndex = System.Array.IndexOf(ElementNames.rzi, element);
@@ -461,7 +461,7 @@ public partial class DFPartyPanel : JObject
     /// Writes both snapshots back into the party data, then drops them so a second call has nothing
     /// to restore.
     /// </summary>
-    public override void ReleaseSavedState()
+    public virtual void ReleaseSavedState()
     {
         GetParty().__n4abd8ac182e24169d006b8dc(savedParties);
         GetParty().__n9883f0e5243f679c63323ba7(savedCurrentParty);
@@ -475,7 +475,7 @@ public partial class DFPartyPanel : JObject
     /// Clamps partyIndex into range before anything reads it, and redraws both portrait rows from
     /// the current party.
     /// </summary>
-    public override void RefreshSlots()
+    public virtual void RefreshSlots()
     {
         PlayerStats party = GetParty();
         // After %, a negative index is still negative, so the count is added back. With 4 parties,
@@ -535,7 +535,7 @@ public partial class DFPartyPanel : JObject
         }
     }
 
-    public override bool IsEditing() => editing;
+    public virtual bool IsEditing() => editing;
 
     /// <summary>
     /// Takes a snapshot of all parties and the current party before any change. Both the cancel
@@ -661,7 +661,7 @@ public partial class DFPartyPanel : JObject
         }
     }
 
-    public override void EndEdit()
+    public virtual void EndEdit()
     {
         editing = AssemblyLoader.ccv(165332) != 0;
         ClearSelection();
@@ -685,7 +685,7 @@ public partial class DFPartyPanel : JObject
     /// Gathers the party totals and one value per stat name in GameRules.sru. The stat panel is
     /// rebuilt in full every time.
     /// </summary>
-    public override void RefreshStats()
+    public virtual void RefreshStats()
     {
         PlayerStats party = GetParty();
         Dictionary<string, object> stats = new Dictionary<string, object>();

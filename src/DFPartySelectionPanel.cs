@@ -94,7 +94,7 @@ public class DFPartySelectionPanel : JObject
 		decline_button = (DFButton2)status_bar_object.__nf2b7ac36c085b4414e994c3a("DeclineButton");
 	}
 	
-	public override System.Collections.Generic.List<int> GetPartyIds()
+	public virtual System.Collections.Generic.List<int> GetPartyIds()
 	{
 		return known_party_characters;
 	}
@@ -309,7 +309,7 @@ public class DFPartySelectionPanel : JObject
 		if (multiplayer_mode) w.UpdateStatusText();
 	}
 	
-	public override void LoadParty(System.Collections.Generic.List<int> exclude_list, System.Collections.Generic.Dictionary<int, object> multiplayer_chars, int max_choices)
+	public virtual void LoadParty(System.Collections.Generic.List<int> exclude_list, System.Collections.Generic.Dictionary<int, object> multiplayer_chars, int max_choices)
 	{
 		DFPartySelectionPanel @out = this;
 		PlayerStats master = @out.GetLobby();
@@ -390,7 +390,7 @@ public class DFPartySelectionPanel : JObject
 		__naa885d1d2fc9879a4af1d726(true);
 	}
 
-	public override void SetPartyLimit(int max_choices)
+	public virtual void SetPartyLimit(int max_choices)
 	{
 		DFPartySelectionPanel panel = this;
 		multiplayer_max_chars = max_choices;
@@ -398,7 +398,7 @@ public class DFPartySelectionPanel : JObject
 	}
 
 	
-	public override void OnModeChanged(string party_setting)
+	public virtual void OnModeChanged(string party_setting)
 	{
 		__n65d0cdc55364cc2d9439ebcf();
 		__n17fe3a39eabb7d60ae4c9e76();
@@ -418,7 +418,7 @@ public class DFPartySelectionPanel : JObject
 		lobby_master = value;
 	}
 	
-	public override void RefreshPortraits()
+	public virtual void RefreshPortraits()
 	{
 		DFPartySelectionPanel txt = this;
 		PlayerStats master = txt.GetLobby();
@@ -541,7 +541,7 @@ public class DFPartySelectionPanel : JObject
 		this.status_bar_text.SetCode(("@" + ((this_val > multiplayer_max_chars)?"*" : string.Empty)), new string[] { this_val.ToString(), multiplayer_max_chars.ToString() });
 	}
 
-	public override void SetClearCallback(Boo.Lang.ICallable b)
+	public virtual void SetClearCallback(Boo.Lang.ICallable b)
 	{
 		this.decline_button.__n92eba72bd612cf1d4846597b(b);
 	}

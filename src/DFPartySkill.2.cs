@@ -5,7 +5,7 @@ using Core;
 
 public partial class DFPartySkill : JObject
 {
-    public override bool __nd91ca3a12d87849a64a6ac0a(LevelRecord record)
+    public virtual bool __nd91ca3a12d87849a64a6ac0a(LevelRecord record)
     {
         // Damage is computed even when no target is found, but it is only applied when one exists.
         // The heal below runs either way.
@@ -32,7 +32,7 @@ public partial class DFPartySkill : JObject
     /// This has the same shape as the method above, but it applies a stat change through the
     /// dictionary instead of a damage array.
     /// </summary>
-    public override bool __nf46980535b3a299fd149273b(LevelRecord record)
+    public virtual bool __nf46980535b3a299fd149273b(LevelRecord record)
     {
         DFTarget target = boardMaster.FindNearestTarget();
         Dictionary<string, int> stats = new Dictionary<string, int>();
@@ -51,7 +51,7 @@ public partial class DFPartySkill : JObject
     /// This hits every target that passes the filter. The result flips only after at least one
     /// target is processed, so an empty or fully filtered list returns the initial value.
     /// </summary>
-    public override bool __n487fa7387370a6a300a658be(LevelRecord record)
+    public virtual bool __n487fa7387370a6a300a658be(LevelRecord record)
     {
         DFTarget[] targets = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(166776) != 0;
@@ -77,7 +77,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __n9a3053ce9b875888d04f9a94(LevelRecord record)
+    public virtual bool __n9a3053ce9b875888d04f9a94(LevelRecord record)
     {
         DFTarget[] targets = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(166808) != 0;
@@ -98,7 +98,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __n22bd4edec7be626095912ac8(LevelRecord record)
+    public virtual bool __n22bd4edec7be626095912ac8(LevelRecord record)
     {
         bool ret = AssemblyLoader.ccv(166840) != 0;
         DFTarget target = boardMaster.FindNearestTarget();
@@ -119,7 +119,7 @@ public partial class DFPartySkill : JObject
     /// <summary>
     /// The targets array is fetched but not read; only the nearest target is used.
     /// </summary>
-    public override bool __n25cb76ff5855bd527da6c4d7(LevelRecord record)
+    public virtual bool __n25cb76ff5855bd527da6c4d7(LevelRecord record)
     {
         DFTarget[] tar = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(166860) != 0;
@@ -137,7 +137,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __n767f78d25cd347a12414c571(LevelRecord record)
+    public virtual bool __n767f78d25cd347a12414c571(LevelRecord record)
     {
         DFTarget[] targets = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(166872) != 0;
@@ -158,7 +158,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __n395284ec9d40ceaaf4c14451(LevelRecord record)
+    public virtual bool __n395284ec9d40ceaaf4c14451(LevelRecord record)
     {
         DFTarget[] tar = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(166892) != 0;
@@ -176,7 +176,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __nc8960949ae6c1bf0c7ea0169(LevelRecord record)
+    public virtual bool __nc8960949ae6c1bf0c7ea0169(LevelRecord record)
     {
         DFTarget[] tar = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(166904) != 0;
@@ -195,7 +195,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __nfdf74674c6131c23281c9695(LevelRecord record)
+    public virtual bool __nfdf74674c6131c23281c9695(LevelRecord record)
     {
         DFTarget[] tar = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(166924) != 0;
@@ -213,7 +213,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __n247e3b4f918d6bcd62dfa44c(LevelRecord record)
+    public virtual bool __n247e3b4f918d6bcd62dfa44c(LevelRecord record)
     {
         DFTarget[] tar = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(166936) != 0;
@@ -232,7 +232,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __ne0becd3706345d84c1821480(LevelRecord record)
+    public virtual bool __ne0becd3706345d84c1821480(LevelRecord record)
     {
         DFTarget[] tar = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(166956) != 0;
@@ -251,7 +251,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __nc0ac810676b0244230124996(LevelRecord record)
+    public virtual bool __nc0ac810676b0244230124996(LevelRecord record)
     {
         // The layout count is raised to a floor value before being used, so the board call never
         // gets a count below it.
@@ -263,7 +263,7 @@ public partial class DFPartySkill : JObject
         return AssemblyLoader.ccv(166984) != 0;
     }
 
-    public override bool __nd02dc0947a73c94c6344d8e4(LevelRecord record)
+    public virtual bool __nd02dc0947a73c94c6344d8e4(LevelRecord record)
     {
         bool ret = AssemblyLoader.ccv(166988) != 0;
         DFTarget target = boardMaster.FindNearestTarget();
@@ -280,7 +280,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __nfd78aae56115844f57fb41cd(LevelRecord record)
+    public virtual bool __nfd78aae56115844f57fb41cd(LevelRecord record)
     {
         DFTarget[] tar = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(167012) != 0;
@@ -303,7 +303,7 @@ public partial class DFPartySkill : JObject
     /// Each key of damageByIndex is used directly as an index into the targets array, so keys must
     /// be valid indices. Unlike the other loops, these targets are not filtered.
     /// </summary>
-    public override bool __n4b6cac860231f7ee77d40945(string key, LevelRecord record)
+    public virtual bool __n4b6cac860231f7ee77d40945(string key, LevelRecord record)
     {
         DFTarget[] tar = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(167044) != 0;
@@ -362,7 +362,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __na1e0e450bc9ad881a98b8173(string key, LevelRecord record)
+    public virtual bool __na1e0e450bc9ad881a98b8173(string key, LevelRecord record)
     {
         DFTarget[] tar = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(167140) != 0;
@@ -426,7 +426,7 @@ public partial class DFPartySkill : JObject
     /// <summary>
     /// This returns early with no effect when there is no nearest target.
     /// </summary>
-    public override bool __n901f8cfd11d838bd844f2333(LevelRecord record)
+    public virtual bool __n901f8cfd11d838bd844f2333(LevelRecord record)
     {
         PlayerStats layout = boardMaster.GetActiveLayout();
         DFTarget target = boardMaster.FindNearestTarget();
@@ -473,7 +473,7 @@ public partial class DFPartySkill : JObject
     /// <summary>
     /// As in the method above, this does nothing without a nearest target.
     /// </summary>
-    public override bool __ne811074d0a05d01f990fd3e4(LevelRecord record)
+    public virtual bool __ne811074d0a05d01f990fd3e4(LevelRecord record)
     {
         DFTarget target = boardMaster.FindNearestTarget();
         if (target == null)
@@ -504,7 +504,7 @@ public partial class DFPartySkill : JObject
         return AssemblyLoader.ccv(167340) != 0;
     }
 
-    public override bool __nd048e85c7b16853f51a76cc3(LevelRecord record)
+    public virtual bool __nd048e85c7b16853f51a76cc3(LevelRecord record)
     {
         // The effect name switches to the alternate one with the probability given by the
         // threshold.
@@ -576,7 +576,7 @@ public partial class DFPartySkill : JObject
         return AssemblyLoader.ccv(167412) != 0;
     }
 
-    public override bool __n490df6ab40792d35877d534b(LevelRecord record)
+    public virtual bool __n490df6ab40792d35877d534b(LevelRecord record)
     {
         DFTarget[] targets = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(167416) != 0;
@@ -594,7 +594,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __nd648f8159170d5d659ff3e4e(LevelRecord record)
+    public virtual bool __nd648f8159170d5d659ff3e4e(LevelRecord record)
     {
         bool ret = AssemblyLoader.ccv(167444) != 0;
         DFTarget target = boardMaster.FindNearestTarget();
@@ -614,7 +614,7 @@ public partial class DFPartySkill : JObject
     /// The early return makes loading idempotent. The effect objects are fetched only once, until
     /// the release method sets the fields back to null.
     /// </summary>
-    public override void __nc7714e4c088f745cdeac234f()
+    public virtual void __nc7714e4c088f745cdeac234f()
     {
         if (effectObject)
             return;
@@ -647,7 +647,7 @@ public partial class DFPartySkill : JObject
         }
     }
 
-    public override void __naf961ba7901c3a3e529d2cfc()
+    public virtual void __naf961ba7901c3a3e529d2cfc()
     {
         if (auraEffect)
             return;
@@ -688,7 +688,7 @@ public partial class DFPartySkill : JObject
     /// <summary>
     /// Loading is again guarded by the field, so repeated calls reuse the existing object.
     /// </summary>
-    public override void __n25769fbd069de7680503449d()
+    public virtual void __n25769fbd069de7680503449d()
     {
         if (glowEffect)
             return;
@@ -714,7 +714,7 @@ public partial class DFPartySkill : JObject
     /// This follows the same pattern as the aura effect: one main object plus an array sized by
     /// GameRules.srl. The array is created only on the first load.
     /// </summary>
-    public override void __n3643a335c76302d783ae5d71()
+    public virtual void __n3643a335c76302d783ae5d71()
     {
         if (ringEffect)
             return;

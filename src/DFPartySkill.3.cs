@@ -38,7 +38,7 @@ public partial class DFPartySkill : JObject
 	/// Builds the slot highlight pool once. While slotHighlights is non-null, further calls return
 	/// at once; ReleaseEffectPool sets it back to null so the pool can be built again.
 	/// </summary>
-	public override void PrepareEffectPool()
+	public virtual void PrepareEffectPool()
 	{
 		if (this.slotHighlights != null)
 		{
@@ -60,7 +60,7 @@ public partial class DFPartySkill : JObject
 	/// <summary>
 	/// Passes this instance to the sequence object so its steps can reach the objects spawned here.
 	/// </summary>
-	public override IEnumerator PlayEffectSequence(LevelRecord record, DFBoardCharacter targetCharacter, bool isSkillCaster)
+	public virtual IEnumerator PlayEffectSequence(LevelRecord record, DFBoardCharacter targetCharacter, bool isSkillCaster)
 	{
 		return new DFPartySkill.SkillCoroutine05(record, targetCharacter, isSkillCaster, this).GetEnumerator();
 	}
@@ -69,7 +69,7 @@ public partial class DFPartySkill : JObject
 	/// Counterpart to PrepareEffectPool. Entries are despawned, and only the array reference is
 	/// cleared.
 	/// </summary>
-	public override void ReleaseEffectPool()
+	public virtual void ReleaseEffectPool()
 	{
 		if (this.slotHighlights != null)
 		{
@@ -85,7 +85,7 @@ public partial class DFPartySkill : JObject
 	/// Spawns each marker only when its field is null, but sets the active state on every call. The
 	/// Show*Effect methods further down set it only when spawning.
 	/// </summary>
-	public override void ShowTwoMarkers()
+	public virtual void ShowTwoMarkers()
 	{
 		if (this.iconObject == null)
 		{
@@ -101,7 +101,7 @@ public partial class DFPartySkill : JObject
 		this.castVisual.SetActive(AssemblyLoader.GetInt(167552) != 0);
 	}
 
-	public override IEnumerator PlayTwoMarkerSequence(LevelRecord record, DFBoardCharacter targetCharacter, bool isSkillCaster)
+	public virtual IEnumerator PlayTwoMarkerSequence(LevelRecord record, DFBoardCharacter targetCharacter, bool isSkillCaster)
 	{
 		return new DFPartySkill.SkillCoroutine06(record, targetCharacter, isSkillCaster, this).GetEnumerator();
 	}
@@ -110,7 +110,7 @@ public partial class DFPartySkill : JObject
 	/// Despawns both markers but leaves the fields set; ShowTwoMarkers spawns again only when a
 	/// field compares equal to null.
 	/// </summary>
-	public override void HideTwoMarkers()
+	public virtual void HideTwoMarkers()
 	{
 		if (this.iconObject)
 		{
@@ -122,7 +122,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void ShowSecondMarkers()
+	public virtual void ShowSecondMarkers()
 	{
 		if (this.frameObject == null)
 		{
@@ -136,7 +136,7 @@ public partial class DFPartySkill : JObject
 		this.frameBorder.SetActive(AssemblyLoader.GetInt(167560) != 0);
 	}
 
-	public override IEnumerator PlaySecondMarkerSequence(LevelRecord record, DFBoardCharacter targetCharacter, bool isSkillCaster)
+	public virtual IEnumerator PlaySecondMarkerSequence(LevelRecord record, DFBoardCharacter targetCharacter, bool isSkillCaster)
 	{
 		return new DFPartySkill.SkillCoroutine07(record, targetCharacter, isSkillCaster, this).GetEnumerator();
 	}
@@ -144,7 +144,7 @@ public partial class DFPartySkill : JObject
 	/// <summary>
 	/// Like HideTwoMarkers, the fields stay set after despawning.
 	/// </summary>
-	public override void HideSecondMarkers()
+	public virtual void HideSecondMarkers()
 	{
 		if (this.frameObject)
 		{
@@ -159,14 +159,14 @@ public partial class DFPartySkill : JObject
 	/// <summary>
 	/// Empty override, so no base implementation runs for this skill.
 	/// </summary>
-	public override void ResetIdleState()
+	public virtual void ResetIdleState()
 	{
 	}
 
 	/// <summary>
 	/// Only record and this instance are passed on; targetCharacter and isSkillCaster are not used.
 	/// </summary>
-	public override IEnumerator PlayIdleSequence(LevelRecord record, DFBoardCharacter targetCharacter, bool isSkillCaster)
+	public virtual IEnumerator PlayIdleSequence(LevelRecord record, DFBoardCharacter targetCharacter, bool isSkillCaster)
 	{
 		return new DFPartySkill.SkillCoroutine08(record, this).GetEnumerator();
 	}
@@ -230,29 +230,29 @@ public partial class DFPartySkill : JObject
 	/// <summary>
 	/// Empty override. This method and the other NoOp overrides below run no base behaviour.
 	/// </summary>
-	public override void NoOpStart()
+	public virtual void NoOpStart()
 	{
 	}
 
-	public override IEnumerator PlayPrimarySequence(LevelRecord record, DFBoardCharacter targetCharacter, bool isSkillCaster)
+	public virtual IEnumerator PlayPrimarySequence(LevelRecord record, DFBoardCharacter targetCharacter, bool isSkillCaster)
 	{
 		return new DFPartySkill.SkillCoroutine10(record, targetCharacter, isSkillCaster, this).GetEnumerator();
 	}
 
-	public override void NoOpUpdate()
+	public virtual void NoOpUpdate()
 	{
 	}
 
-	public override void NoOpEnd()
+	public virtual void NoOpEnd()
 	{
 	}
 
-	public override IEnumerator PlayFinishSequence(LevelRecord record, DFBoardCharacter targetCharacter, bool isSkillCaster)
+	public virtual IEnumerator PlayFinishSequence(LevelRecord record, DFBoardCharacter targetCharacter, bool isSkillCaster)
 	{
 		return new DFPartySkill.SkillCoroutine11(record, targetCharacter, isSkillCaster, this).GetEnumerator();
 	}
 
-	public override void NoOpCancel()
+	public virtual void NoOpCancel()
 	{
 	}
 
@@ -260,7 +260,7 @@ public partial class DFPartySkill : JObject
 	/// Spawns and configures the marker only on the first call; later calls leave its active state
 	/// alone. The cached transform is what UpdateBobbingMarker moves.
 	/// </summary>
-	public override void ShowTargetMarker()
+	public virtual void ShowTargetMarker()
 	{
 		if (this.markerObject == null)
 		{
@@ -270,7 +270,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override IEnumerator PlayTargetSequence(LevelRecord record, DFBoardCharacter targetCharacter, bool isSkillCaster)
+	public virtual IEnumerator PlayTargetSequence(LevelRecord record, DFBoardCharacter targetCharacter, bool isSkillCaster)
 	{
 		return new DFPartySkill.SkillCoroutine12(record, targetCharacter, isSkillCaster, this).GetEnumerator();
 	}
@@ -303,7 +303,7 @@ public partial class DFPartySkill : JObject
 	/// The fields are cleared even when the object was already destroyed, so the next
 	/// ShowTargetMarker always spawns a fresh marker.
 	/// </summary>
-	public override void HideTargetMarker()
+	public virtual void HideTargetMarker()
 	{
 		if (this.markerObject)
 		{
@@ -317,7 +317,7 @@ public partial class DFPartySkill : JObject
 	/// Same build-once pattern as PrepareEffectPool; ReleaseRingPool clears highlightObjects so the
 	/// pool can be built again.
 	/// </summary>
-	public override void PrepareRingPool()
+	public virtual void PrepareRingPool()
 	{
 		if (this.highlightObjects != null)
 		{
@@ -333,12 +333,12 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override IEnumerator PlayRingSequence(LevelRecord record, DFBoardCharacter targetCharacter, bool isSkillCaster)
+	public virtual IEnumerator PlayRingSequence(LevelRecord record, DFBoardCharacter targetCharacter, bool isSkillCaster)
 	{
 		return new DFPartySkill.SkillCoroutine13(record, targetCharacter, isSkillCaster, this).GetEnumerator();
 	}
 
-	public override void ReleaseRingPool()
+	public virtual void ReleaseRingPool()
 	{
 		if (this.highlightObjects != null)
 		{
@@ -356,7 +356,7 @@ public partial class DFPartySkill : JObject
 	/// The early return keeps one panel per instance, and its active state is set only when it is
 	/// first spawned. The Show*Effect methods below follow the same pattern.
 	/// </summary>
-	public override void ShowAuraEffect()
+	public virtual void ShowAuraEffect()
 	{
 		if (this.panelObject)
 		{
@@ -383,7 +383,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void ShowBurstEffect()
+	public virtual void ShowBurstEffect()
 	{
 		if (this.buttonObject)
 		{
@@ -407,7 +407,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void ShowFlashEffect()
+	public virtual void ShowFlashEffect()
 	{
 		if (this.buttonBackground)
 		{
@@ -431,7 +431,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void ShowGlowEffect()
+	public virtual void ShowGlowEffect()
 	{
 		if (this.buttonLabel)
 		{
@@ -458,7 +458,7 @@ public partial class DFPartySkill : JObject
 	/// <summary>
 	/// Built once like the other pools; ReleaseSparkPool clears buttonObjects so it can be rebuilt.
 	/// </summary>
-	public override void PrepareSparkPool()
+	public virtual void PrepareSparkPool()
 	{
 		if (this.buttonObjects != null)
 		{
@@ -474,7 +474,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override IEnumerator PlaySparkSequence(LevelRecord record, DFBoardCharacter targetCharacter, bool isSkillCaster)
+	public virtual IEnumerator PlaySparkSequence(LevelRecord record, DFBoardCharacter targetCharacter, bool isSkillCaster)
 	{
 		return new DFPartySkill.SkillCoroutine18(record, targetCharacter, isSkillCaster, this).GetEnumerator();
 	}
@@ -491,7 +491,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void ShowShockEffect()
+	public virtual void ShowShockEffect()
 	{
 		if (this.buttonFrame)
 		{
@@ -515,7 +515,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void ShowHaloEffect()
+	public virtual void ShowHaloEffect()
 	{
 		if (this.tooltipObject)
 		{
@@ -539,7 +539,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void ShowTrailEffect()
+	public virtual void ShowTrailEffect()
 	{
 		if (this.tooltipText)
 		{
@@ -563,7 +563,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void ShowDustEffect()
+	public virtual void ShowDustEffect()
 	{
 		if (this.buttonIcon)
 		{
@@ -587,7 +587,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void ShowPulseEffect()
+	public virtual void ShowPulseEffect()
 	{
 		if (this.statusObject)
 		{
@@ -614,7 +614,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void ShowRippleEffect()
+	public virtual void ShowRippleEffect()
 	{
 		if (this.statusIconObject)
 		{
@@ -640,7 +640,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void ShowSparkleEffect()
+	public virtual void ShowSparkleEffect()
 	{
 		if (this.portraitFrame)
 		{
@@ -664,7 +664,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void PrepareBeamPool()
+	public virtual void PrepareBeamPool()
 	{
 		if (this.portraitObjects != null)
 		{
@@ -698,7 +698,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void ShowWaveEffect()
+	public virtual void ShowWaveEffect()
 	{
 		if (this.levelObject)
 		{
@@ -722,7 +722,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void PrepareBurstPool()
+	public virtual void PrepareBurstPool()
 	{
 		if (this.levelObjects != null)
 		{
@@ -756,7 +756,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void ShowCoreEffect()
+	public virtual void ShowCoreEffect()
 	{
 		if (this.nameObject)
 		{
@@ -780,7 +780,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void PrepareOrbPool()
+	public virtual void PrepareOrbPool()
 	{
 		if (this.nameObjects != null)
 		{
@@ -814,7 +814,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void ShowChargeEffect()
+	public virtual void ShowChargeEffect()
 	{
 		if (this.hpBarObject)
 		{
@@ -838,7 +838,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void ShowAlertEffect()
+	public virtual void ShowAlertEffect()
 	{
 		if (this.mpBarObject)
 		{
@@ -862,7 +862,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void ShowGuardEffect()
+	public virtual void ShowGuardEffect()
 	{
 		if (this.portraitObject)
 		{
@@ -891,7 +891,7 @@ public partial class DFPartySkill : JObject
 		return new DFPartySkill.FinishSkillGenerator(record, targetCharacter, isSkillCaster, this).GetEnumerator();
 	}
 
-	public override void PrepareStatusPool()
+	public virtual void PrepareStatusPool()
 	{
 		if (this.statusObjects != null)
 		{
@@ -907,7 +907,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void PrepareImpactPool()
+	public virtual void PrepareImpactPool()
 	{
 		if (this.statusIcons != null)
 		{
@@ -923,7 +923,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void PrepareHealPool()
+	public virtual void PrepareHealPool()
 	{
 		if (this.effectIcons != null)
 		{
@@ -939,7 +939,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void PrepareCurePool()
+	public virtual void PrepareCurePool()
 	{
 		if (this.effectSlots != null)
 		{
@@ -955,7 +955,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void PrepareShieldPool()
+	public virtual void PrepareShieldPool()
 	{
 		if (this.flashObjects != null)
 		{
@@ -976,7 +976,7 @@ public partial class DFPartySkill : JObject
 	/// a threshold t sends about a fraction t of the slots to the first resource; for example, t =
 	/// 0.25 over 8 slots gives about 2.
 	/// </summary>
-	public override void PrepareRandomPool()
+	public virtual void PrepareRandomPool()
 	{
 		if (this.rangeObjects != null)
 		{
@@ -1072,7 +1072,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void ShowCounterEffect()
+	public virtual void ShowCounterEffect()
 	{
 		if (this.costObject)
 		{
@@ -1082,7 +1082,7 @@ public partial class DFPartySkill : JObject
 		this.costObject.SetActive(AssemblyLoader.GetInt(168472) != 0);
 	}
 
-	public override void ShowSummonEffect()
+	public virtual void ShowSummonEffect()
 	{
 		if (this.costText)
 		{
@@ -1092,7 +1092,7 @@ public partial class DFPartySkill : JObject
 		this.costText.SetActive(AssemblyLoader.GetInt(168476) != 0);
 	}
 
-	public override void ShowRangeEffect()
+	public virtual void ShowRangeEffect()
 	{
 		if (this.rangeObject)
 		{
@@ -1102,7 +1102,7 @@ public partial class DFPartySkill : JObject
 		this.rangeObject.SetActive(AssemblyLoader.GetInt(168480) != 0);
 	}
 
-	public override void ShowCurseEffect()
+	public virtual void ShowCurseEffect()
 	{
 		if (this.rangeText)
 		{

@@ -6,7 +6,7 @@ using Core;
 
 public partial class DFPartySkill : JObject
 {
-	public override void PrepareCastEffect()
+	public virtual void PrepareCastEffect()
 	{
 		// A Unity object that has been destroyed also tests false here, so the effect is loaded
 		// again if it was destroyed outside ReleaseCastEffect.
@@ -20,14 +20,14 @@ public partial class DFPartySkill : JObject
 		castEffect.SetActive(AssemblyLoader.ccv(168488) != 0);
 	}
 
-	public override IEnumerator RunCastRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	public virtual IEnumerator RunCastRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
 		// Each call builds a new enumerator, so every cast runs the routine from its first step,
 		// even if an earlier run was not finished.
 		return new bfz(actor, character, isAllied, this).GetEnumerator();
 	}
 
-	public override void ReleaseCastEffect()
+	public virtual void ReleaseCastEffect()
 	{
 		if (castEffect)
 		{
@@ -38,7 +38,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void PrepareHitEffect()
+	public virtual void PrepareHitEffect()
 	{
 		if (cooldownText)
 		{
@@ -50,12 +50,12 @@ public partial class DFPartySkill : JObject
 		cooldownText.SetActive(AssemblyLoader.ccv(168492) != 0);
 	}
 
-	public override IEnumerator __ndbe00abb6f356d7c8613bad5(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	public virtual IEnumerator __ndbe00abb6f356d7c8613bad5(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
 		return new bgb(actor, character, isAllied, this).GetEnumerator();
 	}
 
-	public override void ReleaseHitEffect()
+	public virtual void ReleaseHitEffect()
 	{
 		if (cooldownText)
 		{
@@ -64,7 +64,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void __ne6482ebe1dfe259ba5fead56()
+	public virtual void __ne6482ebe1dfe259ba5fead56()
 	{
 		if (followEffect)
 		{
@@ -74,12 +74,12 @@ public partial class DFPartySkill : JObject
 		followEffect.SetActive(AssemblyLoader.ccv(168496) != 0);
 	}
 
-	public override IEnumerator RunFollowRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	public virtual IEnumerator RunFollowRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
 		return new bgd(actor, character, isAllied, this).GetEnumerator();
 	}
 
-	public override void ReleaseFollowEffect()
+	public virtual void ReleaseFollowEffect()
 	{
 		if (followEffect)
 		{
@@ -88,7 +88,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void PrepareGuardEffect()
+	public virtual void PrepareGuardEffect()
 	{
 		if (flashObject)
 		{
@@ -112,7 +112,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void PrepareShieldEffect()
+	public virtual void PrepareShieldEffect()
 	{
 		if (arrowFrame)
 		{
@@ -136,7 +136,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void PrepareAuraEffect()
+	public virtual void PrepareAuraEffect()
 	{
 		if (arrowObject)
 		{
@@ -151,7 +151,7 @@ public partial class DFPartySkill : JObject
 		return new bgj(actor, character, isAllied, this).GetEnumerator();
 	}
 
-	private void ReleaseAuraEffect()
+	private void ReleaseAuraEffect_dup()
 	{
 		if (arrowObject)
 		{
@@ -160,7 +160,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override IEnumerator RunTargetRoutine(DFTarget[] targets, int[] amounts, Dictionary<string, int> stats, List<bool> flags)
+	public virtual IEnumerator RunTargetRoutine(DFTarget[] targets, int[] amounts, Dictionary<string, int> stats, List<bool> flags)
 	{
 		return new bgl(targets, amounts, stats, flags, this).GetEnumerator();
 	}
@@ -179,7 +179,7 @@ public partial class DFPartySkill : JObject
 	/// Returns quietly when the named data or its value table is missing. Nothing is loaded, and
 	/// the caller's lists are left as they were.
 	/// </summary>
-	public override void LoadSpriteAssets(string name, List<tk2dSpriteCollectionData> collections, List<tk2dSpriteAnimation> animations, List<AudioClip> clips)
+	public virtual void LoadSpriteAssets(string name, List<tk2dSpriteCollectionData> collections, List<tk2dSpriteAnimation> animations, List<AudioClip> clips)
 	{
 		CurveData data = GameDataCache.fou().__n21fd949f7935c73e159508bb(name);
 		if ((object)data == null)
@@ -233,7 +233,7 @@ public partial class DFPartySkill : JObject
 	/// Every path that cannot pick a variant falls back to the same default. That covers missing
 	/// data, a missing value table, a missing key and an unknown value.
 	/// </summary>
-	public override bool ResolveVariant(LevelRecord actor)
+	public virtual bool ResolveVariant(LevelRecord actor)
 	{
 		CurveData data = actor.__n8655173af1ec080de2dae0c6();
 		if (null == data)
@@ -290,7 +290,7 @@ public partial class DFPartySkill : JObject
 	/// Each cached object is handed back to the library, then the whole cache is dropped. The next
 	/// LoadSpriteAssets starts from empty.
 	/// </summary>
-	public override void ReleaseCachedObjects()
+	public virtual void ReleaseCachedObjects()
 	{
 		if (((object)objectsByName) != null)
 		{
@@ -313,22 +313,22 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override IEnumerator __ndbacc7702c58e0c0d0184122(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	public virtual IEnumerator __ndbacc7702c58e0c0d0184122(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
 		return new bgr(actor, character, isAllied, this).GetEnumerator();
 	}
 
-	public override IEnumerator RunChargeRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	public virtual IEnumerator RunChargeRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
 		return new bgt(actor, character, isAllied, this).GetEnumerator();
 	}
 
-	public override IEnumerator __n5db7547be05f7ed2fbbe826c(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	public virtual IEnumerator __n5db7547be05f7ed2fbbe826c(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
 		return new bgv(actor, character, isAllied, this).GetEnumerator();
 	}
 
-	public override void __n26693dc292cafc9944b7ccd0()
+	public virtual void __n26693dc292cafc9944b7ccd0()
 	{
 		// The guard only checks the array itself. If one element was destroyed on its own, it is
 		// not recreated until the release below runs.
@@ -346,7 +346,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void PrepareSparkEffect()
+	public virtual void PrepareSparkEffect()
 	{
 		if (overlayObject)
 		{
@@ -356,7 +356,7 @@ public partial class DFPartySkill : JObject
 		overlayObject.SetActive(AssemblyLoader.ccv(168532) != 0);
 	}
 
-	public override void PrepareTrailEffects()
+	public virtual void PrepareTrailEffects()
 	{
 		if (((object)overlayObjects) != null)
 		{
@@ -372,7 +372,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void __nebea7c872593edd5f4e08df6()
+	public virtual void __nebea7c872593edd5f4e08df6()
 	{
 		if (((object)burstEffects) != null)
 		{
@@ -384,7 +384,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void __n58c53a112a5c1eded2980ad8()
+	public virtual void __n58c53a112a5c1eded2980ad8()
 	{
 		if (overlayObject)
 		{
@@ -393,7 +393,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override void ReleaseTrailEffects()
+	public virtual void ReleaseTrailEffects()
 	{
 		if (((object)overlayObjects) != null)
 		{
@@ -405,7 +405,7 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override IEnumerator RunImpactRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	public virtual IEnumerator RunImpactRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
 		return new bgx(actor, character, isAllied, this).GetEnumerator();
 	}
@@ -428,12 +428,12 @@ public partial class DFPartySkill : JObject
 		StartCoroutine(base.__n6e61200f6320e9f257233a7b(AssemblyLoader.uiy(168584), new CompilerGenerated.VoidCallback(new TrailingHit(hit).RunTrailingHit)));
 	}
 
-	public override IEnumerator RunEndRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	public virtual IEnumerator RunEndRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
 		return new bgz(actor, character, isAllied, this).GetEnumerator();
 	}
 
-	public override IEnumerator RunAftermathRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	public virtual IEnumerator RunAftermathRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
 		return new bhb(actor, character, isAllied, this).GetEnumerator();
 	}
@@ -442,7 +442,7 @@ public partial class DFPartySkill : JObject
 	/// Deals one stat-based amount to every target that fails the skip check, then starts a
 	/// board-wide heal.
 	/// </summary>
-	public override bool ApplyToAllTargets(LevelRecord actor)
+	public virtual bool ApplyToAllTargets(LevelRecord actor)
 	{
 		DFTarget[] array = boardMaster.GetTargets();
 		// The amount is computed once and one dictionary is shared by all targets. Every hit
@@ -472,7 +472,7 @@ public partial class DFPartySkill : JObject
 	/// The amount grows with the number of eligible targets. With base 100, extra 20 and 3 eligible
 	/// targets, each target receives 100 + 20 × 3 = 160.
 	/// </summary>
-	public override bool ApplyScaledToTargets(LevelRecord actor)
+	public virtual bool ApplyScaledToTargets(LevelRecord actor)
 	{
 		DFTarget[] array = boardMaster.GetTargets();
 		bool result = AssemblyLoader.ccv(168608) != 0;
@@ -509,7 +509,7 @@ public partial class DFPartySkill : JObject
 		return result;
 	}
 
-	public override void __n18a24bc8c6d6cd19c98eace4()
+	public virtual void __n18a24bc8c6d6cd19c98eace4()
 	{
 		if (descriptionObject)
 		{
@@ -519,7 +519,7 @@ public partial class DFPartySkill : JObject
 		descriptionObject.SetActive(AssemblyLoader.ccv(168652) != 0);
 	}
 
-	public override void ReleaseGlowEffect()
+	public virtual void ReleaseGlowEffect_dup()
 	{
 		if (descriptionObject)
 		{
@@ -528,12 +528,12 @@ public partial class DFPartySkill : JObject
 		}
 	}
 
-	public override IEnumerator RunGlowRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
+	public virtual IEnumerator RunGlowRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
 		return new bhd(actor, character, isAllied, this).GetEnumerator();
 	}
 
-	public override void PrepareRingEffects()
+	public virtual void PrepareRingEffects()
 	{
 		// Only the text object is checked. The ring array is rebuilt whenever the text is absent,
 		// even if the array still exists.
@@ -582,7 +582,7 @@ public partial class DFPartySkill : JObject
 	/// Starts the scaled heal, then passes a scaled rate to the board. The return value is fixed
 	/// and does not depend on either step.
 	/// </summary>
-	public override bool ApplyWithDelay(LevelRecord actor)
+	public virtual bool ApplyWithDelay(LevelRecord actor)
 	{
 		int num = ComputeHealScaled(actor, AssemblyLoader.ccv(168680));
 		StartCoroutine(boardMaster.__n6f7ede00fead96f7cefe77e6(num));
@@ -591,7 +591,7 @@ public partial class DFPartySkill : JObject
 		return AssemblyLoader.ccv(168688) != 0;
 	}
 
-	public override void PrepareHaloEffect()
+	public virtual void PrepareHaloEffect()
 	{
 		if (haloEffect)
 		{

@@ -129,7 +129,7 @@ public partial class DFPartySkill : JObject
         textRoot.SetVisible(false);
     }
 
-    public override void ResetSprites()
+    public virtual void ResetSprites()
     {
         //アニメーションスプライトの初期化
         for (int i = 0; i < animatedSprites.Length; i++)
@@ -381,7 +381,7 @@ public partial class DFPartySkill : JObject
     /// Claims the first free slot and marks it used before returning it. Returns -1 when all 20 are
     /// taken, so callers must check before indexing.
     /// </summary>
-    public override int FindFreeAnimatedSprite()
+    public virtual int FindFreeAnimatedSprite()
     {
         for (int i = 0; i < animatedSpriteInUse.Length; i++)
         {
@@ -397,13 +397,13 @@ public partial class DFPartySkill : JObject
     /// <summary>
     /// Releasing does not hide or reset the sprite. ResetSprites does that for every slot.
     /// </summary>
-    public override void ReleaseAnimatedSprite(int index) { animatedSpriteInUse[index] = false; }
+    public virtual void ReleaseAnimatedSprite(int index) { animatedSpriteInUse[index] = false; }
 
     /// <summary>
     /// Same claim rule as the animated pool, but only 2 slots exist, so a third concurrent request
     /// gets -1.
     /// </summary>
-    public override int FindFreeSprite()
+    public virtual int FindFreeSprite()
     {
         for (int i = 0; i < spriteInUse.Length; i++)
         {
@@ -416,13 +416,13 @@ public partial class DFPartySkill : JObject
         return -1;
     }
 
-    public override void ReleaseSprite(int index) { spriteInUse[index] = false; }
+    public virtual void ReleaseSprite(int index) { spriteInUse[index] = false; }
 
-    public override IEnumerator FlashColor(Color flashColor) { return new ColorFlashGenerator(flashColor, this).GetEnumerator(); }
+    public virtual IEnumerator FlashColor(Color flashColor) { return new ColorFlashGenerator(flashColor, this).GetEnumerator(); }
 
-    public override IEnumerator PlayEffects() { return new PlayEffectsRoutine(this).GetEnumerator(); }
+    public virtual IEnumerator PlayEffects() { return new PlayEffectsRoutine(this).GetEnumerator(); }
 
-    public override void InitializeComponents()
+    public virtual void InitializeComponents()
     {
         ReleaseEffectGroup1();
         ReleaseEffectGroup2();
@@ -473,7 +473,7 @@ public partial class DFPartySkill : JObject
         ReleaseCachedObjects();
     }
 
-    public override void UpdateSkill(float deltaTime)
+    public virtual void UpdateSkill(float deltaTime)
     {
         // A pending target takes priority over an active skill. When a per-frame update returns
         // false, its flag is cleared and updating stops.
@@ -481,10 +481,10 @@ public partial class DFPartySkill : JObject
         else if (isSkillActive) { if (!UpdateActiveSkill(deltaTime)) { isSkillActive = false; SetUpdating(false); } }
     }
 
-    public override IEnumerator ExecuteSkill(LevelRecord record, DFBoardCharacter character, bool isAllied) { return new CastGenerator(record, character, isAllied, this).GetEnumerator(); }
+    public virtual IEnumerator ExecuteSkill(LevelRecord record, DFBoardCharacter character, bool isAllied) { return new CastGenerator(record, character, isAllied, this).GetEnumerator(); }
 
     //指定したIDの技の処理を仕分けて実行
-    public override bool ApplySkillEffect(LevelRecord record)
+    public virtual bool ApplySkillEffect(LevelRecord record)
     {
         string skillId = record.GetSkillData().GetId();
 
@@ -544,7 +544,7 @@ public partial class DFPartySkill : JObject
     }
 
     //通常通り
-    public override bool ApplySingleTargetDamage(LevelRecord record)
+    public virtual bool ApplySingleTargetDamage(LevelRecord record)
     {
         bool applied = false;
         DFTarget target = boardMaster.FindNearestTarget();
@@ -560,7 +560,7 @@ public partial class DFPartySkill : JObject
         return applied;
     }
 
-    public override bool ApplyMagicToAllTargets(LevelRecord record)
+    public virtual bool ApplyMagicToAllTargets(LevelRecord record)
     {
         bool applied = false;
         DFTarget[] targets = boardMaster.GetTargets();
@@ -582,7 +582,7 @@ public partial class DFPartySkill : JObject
     }
 
     //タイガースウィング
-    public override bool ApplyDelayedEffect(LevelRecord record)
+    public virtual bool ApplyDelayedEffect(LevelRecord record)
     {
         // Always returns true, even when the healing amount is zero.
         int heal = ComputeHeal(record);
@@ -591,7 +591,7 @@ public partial class DFPartySkill : JObject
     }
 
     //ソーラーアイス
-    public override bool ApplyTargetsThenCoroutine(LevelRecord record)
+    public virtual bool ApplyTargetsThenCoroutine(LevelRecord record)
     {
         DFTarget[] targets = boardMaster.GetTargets();
         int damage = ComputeDamage(record);
@@ -606,7 +606,7 @@ public partial class DFPartySkill : JObject
         return true;
     }
 
-    public override bool ApplyComboPower(LevelRecord record)
+    public virtual bool ApplyComboPower(LevelRecord record)
     {
         float power = ComputeRate(record);
         boardMaster.AddComboPower(power);
@@ -614,7 +614,7 @@ public partial class DFPartySkill : JObject
     }
 
     //ドクロ
-    public override bool ApplyTargetsWithStatus(LevelRecord record)
+    public virtual bool ApplyTargetsWithStatus(LevelRecord record)
     {
         DFTarget[] targets = boardMaster.GetTargets();
         bool applied = false;
@@ -630,7 +630,7 @@ public partial class DFPartySkill : JObject
     }
 
     //マシンガン
-    public override bool ApplySelfEffect(LevelRecord record)
+    public virtual bool ApplySelfEffect(LevelRecord record)
     {
         bool applied = false;
         DFTarget target = boardMaster.FindNearestTarget();

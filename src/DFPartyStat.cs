@@ -156,7 +156,7 @@ public class DFPartyStat : JObject{
    /// The single record is wrapped in a SpawnTable of one entry so that its effect bonuses can be
    /// listed through BuildStatLines.
    /// </summary>
-   public override void __n1b99f1d60eb3c0cfb874e0ca (LevelRecord record){
+   public virtual void __n1b99f1d60eb3c0cfb874e0ca (LevelRecord record){
       Dictionary<string, object> values = new Dictionary<string, object>();
       // The first entry is the record's value plus a constant, so the sheet does not show the raw
       // stored value.
@@ -190,7 +190,7 @@ public class DFPartyStat : JObject{
    /// stat of 50 at level 10 that reaches 58 at level 12 previews +8 for levels = 2. With levels =
    /// 0 every delta is zero.
    /// </summary>
-   public override void ApplyStatDelta (LevelRecord record, int levels){
+   public virtual void ApplyStatDelta (LevelRecord record, int levels){
       int level = record.__ne77b9a9ae9e30b0dbdb6f510();
       Dictionary<string, object> values = new Dictionary<string, object>();
       Dictionary<string, float> deltas = new Dictionary<string, float>();
@@ -216,17 +216,17 @@ public class DFPartyStat : JObject{
       }
       this.__n1b99f1d60eb3c0cfb874e0ca(values, deltas, (SpawnTable)null, (SpawnTable)null, AssemblyLoader.ccv(179888) != 0, AssemblyLoader.ccv(179892) != 0);
    }
-   public override void __n1b99f1d60eb3c0cfb874e0ca (Dictionary<string, object> values, bool showEmptyRows){
+   public virtual void __n1b99f1d60eb3c0cfb874e0ca (Dictionary<string, object> values, bool showEmptyRows){
       this.__n1b99f1d60eb3c0cfb874e0ca(values, (Dictionary<string, float>)null, (SpawnTable)null, (SpawnTable)null, AssemblyLoader.ccv(179896) != 0, showEmptyRows);
    }
-   public override void __n1b99f1d60eb3c0cfb874e0ca (Dictionary<string, object> values, Dictionary<string, float> deltas, bool showEmptyRows){
+   public virtual void __n1b99f1d60eb3c0cfb874e0ca (Dictionary<string, object> values, Dictionary<string, float> deltas, bool showEmptyRows){
       this.__n1b99f1d60eb3c0cfb874e0ca(values, deltas, (SpawnTable)null, (SpawnTable)null, AssemblyLoader.ccv(179900) != 0, showEmptyRows);
    }
    /// <summary>
    /// Each change name adds the current value of one stat and a delta under its own key. Names that
    /// match nothing are ignored, and a null array leaves both dictionaries empty.
    /// </summary>
-   public override void ApplyStatChanges (LevelRecord record, string[] changes){
+   public virtual void ApplyStatChanges (LevelRecord record, string[] changes){
       Dictionary<string, object> values = new Dictionary<string, object>();
       Dictionary<string, float> deltas = new Dictionary<string, float>();
       if (changes != null){
@@ -324,7 +324,7 @@ public class DFPartyStat : JObject{
    /// then a following perk panel and the scroll reset. rowIndex, rowOffset and heightAdjust build
    /// up across these steps, so reordering them changes the layout.
    /// </summary>
-   public override void __n1b99f1d60eb3c0cfb874e0ca (Dictionary<string, object> values, Dictionary<string, float> deltas, SpawnTable effectTable, SpawnTable otherTable, bool addDeltas, bool showEmptyRows){
+   public virtual void __n1b99f1d60eb3c0cfb874e0ca (Dictionary<string, object> values, Dictionary<string, float> deltas, SpawnTable effectTable, SpawnTable otherTable, bool addDeltas, bool showEmptyRows){
       // topY is recomputed on each fill from the current position, so moving the sheet between
       // fills is picked up.
       this.topY = this.__nabaf3907d9d8ae0f0abff3e5().y - this.rowHeight;

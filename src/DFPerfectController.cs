@@ -34,7 +34,7 @@ public partial class DFPerfectController : JObject
 		boardMaster = master;
 	}
 
-	public override void SetBusy(bool busy)
+	public virtual void SetBusy(bool busy)
 	{
 		// This only records the flag. Setup resets it.
 		adaptiveController = busy;
@@ -94,7 +94,7 @@ public partial class DFPerfectController : JObject
 	/// Each call builds a fresh generator, so every enumeration starts the target sequence from its
 	/// first state.
 	/// </summary>
-	public override System.Collections.IEnumerator RunTargetRoutine(DFTarget t)
+	public virtual System.Collections.IEnumerator RunTargetRoutine(DFTarget t)
 	{
 		return new TargetRoutine(t, this).GetEnumerator();
 	}
@@ -104,7 +104,7 @@ public partial class DFPerfectController : JObject
 		return new MoveCharacterRoutine2(boardCharacter, toTarget, pd, oldPosition, this).GetEnumerator();
 	}
 
-	public override System.Collections.IEnumerator AttackRoutine(DFTarget t)
+	public virtual System.Collections.IEnumerator AttackRoutine(DFTarget t)
 	{
 		return new AttackRoutine2(t, this).GetEnumerator();
 	}
@@ -129,12 +129,12 @@ public partial class DFPerfectController : JObject
 		return new DelayRoutine2(pd, this).GetEnumerator();
 	}
 
-	public override System.Collections.IEnumerator MultiTargetRoutine(DFTarget[] targets)
+	public virtual System.Collections.IEnumerator MultiTargetRoutine(DFTarget[] targets)
 	{
 		return new MultiTargetRoutine2(targets, this).GetEnumerator();
 	}
 
-	public override System.Collections.IEnumerator HitRoutine(DFTarget t)
+	public virtual System.Collections.IEnumerator HitRoutine(DFTarget t)
 	{
 		return new HitRoutine2(t, this).GetEnumerator();
 	}
@@ -148,7 +148,7 @@ public partial class DFPerfectController : JObject
 		return new SkillRoutine2(t, number, dwsq, dw, dr, d, this).GetEnumerator();
 	}
 
-	public override System.Collections.IEnumerator MultiHitRoutine(DFTarget[] targets)
+	public virtual System.Collections.IEnumerator MultiHitRoutine(DFTarget[] targets)
 	{
 		return new MultiHitRoutine2(targets, this).GetEnumerator();
 	}
@@ -162,7 +162,7 @@ public partial class DFPerfectController : JObject
 		return new DamageRoutine2(number, dr, targets, dw, winners, d, this).GetEnumerator();
 	}
 
-	public override System.Collections.IEnumerator EffectRoutine(DFTarget t)
+	public virtual System.Collections.IEnumerator EffectRoutine(DFTarget t)
 	{
 		return new EffectRoutine2(t, this).GetEnumerator();
 	}
@@ -172,7 +172,7 @@ public partial class DFPerfectController : JObject
 		return new RetreatRoutine2(number, t, this).GetEnumerator();
 	}
 
-	public override System.Collections.IEnumerator PartySkillRoutine(DFTarget[] targets)
+	public virtual System.Collections.IEnumerator PartySkillRoutine(DFTarget[] targets)
 	{
 		return new PartySkillRoutine2(targets, this).GetEnumerator();
 	}
@@ -225,7 +225,7 @@ public partial class DFPerfectController : JObject
 		}
 	}
 
-	public override void Cleanup()
+	public virtual void Cleanup()
 	{
 		// The single loop variable is shared by both pool loops. Each loop reassigns its start
 		// value.

@@ -65,7 +65,7 @@ public partial class DFPreviewPanel : JObject
         helpText.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(189448) != 0);
     }
 
-    public override void RefreshLayout()
+    public virtual void RefreshLayout()
     {
         detailPanel.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(209620)).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(189452) != 0);
         detailPanel.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(17360)).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(189456) != 0);
@@ -96,15 +96,15 @@ public partial class DFPreviewPanel : JObject
         if (Localizer.exg() != null && Localizer.exg().__ne7cf46a078fed4fafd0b5e3a() == ScriptLoader.cda(23465)) helpText.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(189604) != 0); else helpText.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(189608) != 0);
     }
 
-    public override void SetDetailActive(bool active) => detailPanel.__naa885d1d2fc9879a4af1d726(active);
+    public virtual void SetDetailActive(bool active) => detailPanel.__naa885d1d2fc9879a4af1d726(active);
 
-    public override void SetListActive(bool active) => listPanel.__naa885d1d2fc9879a4af1d726(active);
+    public virtual void SetListActive(bool active) => listPanel.__naa885d1d2fc9879a4af1d726(active);
 
     /// <summary>
     /// This is the detail view for a unit. It fills the text, stats and portrait, and shows the
     /// remove and move buttons only when the rules allow them.
     /// </summary>
-    public override void ShowItem(LevelRecord unit)
+    public virtual void ShowItem(LevelRecord unit)
     {
         unitId = unit.__nbeead77994cf573341ec17b5();
         currentUnit = unit;
@@ -156,7 +156,7 @@ public partial class DFPreviewPanel : JObject
     /// This is the costume view for a unit. It rebuilds the slot list and previews the costume that
     /// fits best.
     /// </summary>
-    public override void __n5dceaf9ca4a6ed7d58448948(LevelRecord unit)
+    public virtual void __n5dceaf9ca4a6ed7d58448948(LevelRecord unit)
     {
         unitId = unit.__nbeead77994cf573341ec17b5();
         currentUnit = unit;
@@ -667,7 +667,7 @@ public partial class DFPreviewPanel : JObject
         if (unitId != AssemblyLoader.ccv(190032)) for (int index = AssemblyLoader.ccv(190036); index < costumeIds.Length; index += AssemblyLoader.ccv(190040)) if (costumeIds[index] == costumeId) pool.CallOnItem(index, new CompilerGenerated.bzr(SetCostumeBlocked));
     }
 
-    public override void RefreshGold()
+    public virtual void RefreshGold()
     {
         GameSession session = GameSession.nct();
         ((JDynamicText) shopButton.__n25537ca1b3e6d7e7066c7690(ScriptLoader.cda(210204))).SetText(session.__nbd4fc42a21f1f860a1030e6e().ToString());

@@ -170,7 +170,7 @@ public class DFPvpPanel : JObject
 		}
 	}
 
-	public override void ClearPendingRefresh()
+	public virtual void ClearPendingRefresh()
 	{
 		mRefreshPending = AssemblyLoader.GetInt(191292) != 0;
 	}
@@ -656,17 +656,17 @@ public class DFPvpPanel : JObject
 		}
 	}
 
-	public override void SetData(Dictionary<string, object> data)
+	public virtual void SetData(Dictionary<string, object> data)
 	{
 		mData = data;
 	}
 
-	public override void Reload()
+	public virtual void Reload()
 	{
 		Populate(mData);
 	}
 
-	public override void OnReopen()
+	public virtual void OnReopen()
 	{
 		LeaderboardRefreshState state = new LeaderboardRefreshState();
 		// Re-populates from cached data before hiding, so the base page is current when the
@@ -912,7 +912,7 @@ public class DFPvpPanel : JObject
 		SetTouchEnabled(AssemblyLoader.GetInt(192244) != 0);
 	}
 
-	public override void ShowPanel()
+	public virtual void ShowPanel()
 	{
 		SetVisible(AssemblyLoader.GetInt(192248) != 0);
 	}

@@ -54,7 +54,7 @@ public class DFRewardItem : JObject {
  /// rects are multiplied by size_scale_, so 1 gives the base layout and 0.5 halves it. The
  /// parameter shadows the field and is stored first so later calls to the Show methods reuse it.
  /// </summary>
- public override void SetSizeScale(float size_scale_) {
+ public virtual void SetSizeScale(float size_scale_) {
   this.size_scale_ = size_scale_;
   ((JObject)this.iconSprite).SetRect(new Vector4(AssemblyLoader.GetInt(195413), AssemblyLoader.GetInt(195417), AssemblyLoader.GetInt(195421), AssemblyLoader.GetInt(195425)));
   this.iconSprite.SetScale(new Vector3(AssemblyLoader.GetInt(195429), AssemblyLoader.GetInt(195433), AssemblyLoader.GetInt(195437)) * size_scale_);
@@ -88,7 +88,7 @@ public class DFRewardItem : JObject {
  /// then resolves the card sprite in that collection rather than in whatever collection the card
  /// held before.
  /// </summary>
- public override void ShowDefault() {
+ public virtual void ShowDefault() {
   this.cardSprite.TrySetSprite(AnimationLibrary.GetInstance().GetDefaultCollection(), ScriptLoader.GetString(8711));
   this.iconSprite.TrySetSprite(AnimationLibrary.GetInstance().GetDefaultCollection(), ScriptLoader.GetString(8711));
   this.cardSprite.TrySetSprite(ScriptLoader.GetString(225409));
@@ -99,7 +99,7 @@ public class DFRewardItem : JObject {
   this.SetSizeScale(this.size_scale_);
  }
 
- public override void ShowAlternate() {
+ public virtual void ShowAlternate() {
   this.cardSprite.TrySetSprite(AnimationLibrary.GetInstance().GetDefaultCollection(), ScriptLoader.GetString(8711));
   this.iconSprite.TrySetSprite(AnimationLibrary.GetInstance().GetDefaultCollection(), ScriptLoader.GetString(8711));
   this.cardSprite.TrySetSprite(ScriptLoader.GetString(225434));
@@ -144,7 +144,7 @@ public class DFRewardItem : JObject {
  /// SetSizeScale runs before ShowProduceItem, because ShowProduceItem applies its own card scale
  /// and rect on top of it.
  /// </summary>
- public override void ShowItem(int id) {
+ public virtual void ShowItem(int id) {
   ((JObject)this.cardSprite).SetVisible(AssemblyLoader.GetInt(196045) != 0);
   ((JObject)this.iconSprite).SetVisible(AssemblyLoader.GetInt(196049) != 0);
   this.SetSizeScale(this.size_scale_);
@@ -153,7 +153,7 @@ public class DFRewardItem : JObject {
   this.ShowProduceItem(id);
  }
 
- public override void HideIcon() => ((JObject)this.cardSprite).SetVisible(AssemblyLoader.GetInt(196061) != 0);
+ public virtual void HideIcon() => ((JObject)this.cardSprite).SetVisible(AssemblyLoader.GetInt(196061) != 0);
 
  /// <summary>
  /// Any exception while looking up or applying the record is logged and swallowed. The tile can
@@ -207,7 +207,7 @@ public class DFRewardItem : JObject {
  /// <summary>
  /// SetSizeScale runs before the placeholder icon is set, so the icon uses the base layout.
  /// </summary>
- public override void ShowEmpty() {
+ public virtual void ShowEmpty() {
   ((JObject)this.cardSprite).SetVisible(AssemblyLoader.GetInt(196129) != 0);
   ((JObject)this.iconSprite).SetVisible(AssemblyLoader.GetInt(196133) != 0);
   this.SetSizeScale(this.size_scale_);
@@ -227,7 +227,7 @@ public class DFRewardItem : JObject {
  /// Same sequence as ShowDefault with a different card sprite. The collection switch must come
  /// before the name-only call.
  /// </summary>
- public override void ShowLocked() {
+ public virtual void ShowLocked() {
   this.cardSprite.TrySetSprite(AnimationLibrary.GetInstance().GetDefaultCollection(), ScriptLoader.GetString(8711));
   this.iconSprite.TrySetSprite(AnimationLibrary.GetInstance().GetDefaultCollection(), ScriptLoader.GetString(8711));
   this.cardSprite.TrySetSprite(ScriptLoader.GetString(225879));
@@ -237,7 +237,7 @@ public class DFRewardItem : JObject {
   this.SetSizeScale(this.size_scale_);
  }
 
- public override void ShowHidden() {
+ public virtual void ShowHidden() {
   this.cardSprite.TrySetSprite(AnimationLibrary.GetInstance().GetDefaultCollection(), ScriptLoader.GetString(8711));
   this.iconSprite.TrySetSprite(AnimationLibrary.GetInstance().GetDefaultCollection(), ScriptLoader.GetString(8711));
   this.cardSprite.TrySetSprite(ScriptLoader.GetString(225906));
@@ -257,7 +257,7 @@ public class DFRewardItem : JObject {
  /// from that same key's value. Later keys are ignored, so with several reward keys the result
  /// depends on the dictionary's enumeration order.
  /// </summary>
- public override void Populate(Dictionary<string, object> data, LevelRecord eventData) {
+ public virtual void Populate(Dictionary<string, object> data, LevelRecord eventData) {
   bool isJacket = AssemblyLoader.GetInt(196173) != 0;
   // The flag defaults to the loaded value and is overridden only when data carries the key.
   if (data.ContainsKey(ScriptLoader.GetString(225947))) isJacket = NullSettings.ToBool(data[ScriptLoader.GetString(225947)]);
@@ -372,7 +372,7 @@ public class DFRewardItem : JObject {
  /// The card and icon scales are multiplied by an extra loaded factor on top of size_scale_.
  /// SetSizeScale has to come first or it would overwrite them.
  /// </summary>
- public override void ShowTypedCard(string item_type, int item_id, bool is_jacket) {
+ public virtual void ShowTypedCard(string item_type, int item_id, bool is_jacket) {
   ((JObject)this.cardSprite).SetVisible(AssemblyLoader.GetInt(196281) != 0);
   ((JObject)this.iconSprite).SetVisible(AssemblyLoader.GetInt(196285) != 0);
   this.SetSizeScale(this.size_scale_);
@@ -407,7 +407,7 @@ public class DFRewardItem : JObject {
  /// <summary>
  /// Like ShowTypedCard but with no extra scale factor and no jacket icon.
  /// </summary>
- public override void ShowCounted(string item_type, int item_id) {
+ public virtual void ShowCounted(string item_type, int item_id) {
   ((JObject)this.cardSprite).SetVisible(AssemblyLoader.GetInt(196353) != 0);
   ((JObject)this.iconSprite).SetVisible(AssemblyLoader.GetInt(196357) != 0);
   this.SetSizeScale(this.size_scale_);
@@ -429,7 +429,7 @@ public class DFRewardItem : JObject {
  /// <summary>
  /// Only the bubble is affected, and only if it was found in BindChildren.
  /// </summary>
- public override void SetAnimationEnabled(bool show) {
+ public virtual void SetAnimationEnabled(bool show) {
   if (this.bubbleSprite) ((JObject)this.bubbleSprite).SetVisible(show);
  }
 
@@ -539,7 +539,7 @@ public class DFRewardItem : JObject {
   ((JObject)this.iconSprite).SetRect(new Vector4(AssemblyLoader.GetInt(196669), AssemblyLoader.GetInt(196673), AssemblyLoader.GetInt(196677), AssemblyLoader.GetInt(196681) * this.size_scale_));
  }
 
- public override void SetLabelColor(Color color) {
+ public virtual void SetLabelColor(Color color) {
   if (this.amountLabel) this.amountLabel.SetColor(color);
  }
 
@@ -547,7 +547,7 @@ public class DFRewardItem : JObject {
  /// The card and icon are tinted only when the amount label exists, even though the label itself is
  /// not recoloured.
  /// </summary>
- public override void SetTint(Color color) {
+ public virtual void SetTint(Color color) {
   if (this.amountLabel) {
    this.cardSprite.SetColor(color);
    this.iconSprite.SetColor(color);
@@ -557,14 +557,14 @@ public class DFRewardItem : JObject {
  /// <summary>
  /// Only stored. It takes effect on the next press.
  /// </summary>
- public override void SetDim(float dim) => this.dimAmount = dim;
+ public virtual void SetDim(float dim) => this.dimAmount = dim;
 
  /// <summary>
  /// Enables or disables hit testing and press and release handlers. The bounds width and height
  /// follow size_scale_, so call this after the scale is set or the hit area will not match the
  /// drawn size.
  /// </summary>
- public override void SetClickable(bool active) {
+ public virtual void SetClickable(bool active) {
   if (active) {
    this.bounding_box_clickable_ = AssemblyLoader.GetInt(196685) != 0;
    this.bounding_box_origin_ = new Vector4(AssemblyLoader.GetFloat(196689), AssemblyLoader.GetFloat(196693), AssemblyLoader.GetInt(196697), AssemblyLoader.GetInt(196701));

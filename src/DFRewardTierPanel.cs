@@ -63,7 +63,7 @@ public class DFRewardTierPanel : JObject
 		cancel_label_.SetCode( key );
 	}
 
-	public override void RefreshTiers()
+	public virtual void RefreshTiers()
 	{
 		type_ = "tier_rank_rewards";
 		// All ten tier labels are hidden first, so labels from an earlier pending-rewards view do
@@ -111,7 +111,7 @@ public class DFRewardTierPanel : JObject
 		__naa885d1d2fc9879a4af1d726(true);		
 	}
 	
-	public override void __nfde4c946876aece4741849c3(Dictionary<string,object>[] coll)
+	public virtual void __nfde4c946876aece4741849c3(Dictionary<string,object>[] coll)
 	{
 		type_ = "collection_rewards_coll";
 		for ( int i=0 ; i < indexes_.Length ; ++i ) indexes_[i].__naa885d1d2fc9879a4af1d726(false);
@@ -149,7 +149,7 @@ public class DFRewardTierPanel : JObject
 		__naa885d1d2fc9879a4af1d726(true);		
 	}
 	
-	public override void RefreshPendingRewards( ScoreLayout data )
+	public virtual void RefreshPendingRewards( ScoreLayout data )
 	{
 		type_ = "tier_rewards_tier";
 		claim_btn_.__n8aabab9ba98811ca008e8883(false);
@@ -215,7 +215,7 @@ public class DFRewardTierPanel : JObject
 		__naa885d1d2fc9879a4af1d726(true);		
 	}
 
-	public override void ShowBranchTiers( Dictionary<string,object> level, int rank, float expire_in, string tier )
+	public virtual void ShowBranchTiers( Dictionary<string,object> level, int rank, float expire_in, string tier )
 	{
 		type_ = "complete_tier";
 		claim_btn_.__n8aabab9ba98811ca008e8883(false);
@@ -265,7 +265,7 @@ public class DFRewardTierPanel : JObject
 		}
 	}
 	
-	public override void ShowBranchLevels( Dictionary<string,object> data, int which_tier, string tier )
+	public virtual void ShowBranchLevels( Dictionary<string,object> data, int which_tier, string tier )
 	{
 		type_ = "complete_tier_internal";
 		claim_btn_.__n8aabab9ba98811ca008e8883(false);

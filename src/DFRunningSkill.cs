@@ -40,10 +40,10 @@ public partial class DFRunningSkill : JObject {
         level = AssemblyLoader.ccv(199489);
         speed = AssemblyLoader.ccv(199493);
     }
-    public override void __nfaed07d98482fa52db5fdef1(DFBoardMaster DFMaster) {
+    public virtual void __nfaed07d98482fa52db5fdef1(DFBoardMaster DFMaster) {
         this.DFMaster = DFMaster;
     }
-    public override void Initialize(PlayerStats source_battle, int target_battle_n) {
+    public virtual void Initialize(PlayerStats source_battle, int target_battle_n) {
         // The record is read before any field is set. An index out of range fails here, before
         // this object's state changes.
         LevelRecord df_battle = source_battle.__n37421fb83261f3ac6e20752a()[target_battle_n];
@@ -126,27 +126,27 @@ public partial class DFRunningSkill : JObject {
             tickHandler();
         }
     }
-    public override void Finish() {
+    public virtual void Finish() {
         if (finishHandler != null) {
             finishHandler();
         }
     }
-    public override void OnHit(DFBoardCharacter target) {
+    public virtual void OnHit(DFBoardCharacter target) {
         if (hitHandler != null) {
             hitHandler(target);
         }
     }
-    public override bool IsFlipped() {
+    public virtual bool IsFlipped() {
         return isFlipped;
     }
     /// <summary>
     /// The pitch argument lands in the generator's endDelay field. Each call builds a new
     /// enumerator, so a run never shares iteration state with an earlier one.
     /// </summary>
-    public override IEnumerator PlayRoutine(Vector2[] target_a, string[] bonus_type, float delay_time, float pitch) {
+    public virtual IEnumerator PlayRoutine(Vector2[] target_a, string[] bonus_type, float delay_time, float pitch) {
         return new PlayRoutineGenerator(target_a, bonus_type, delay_time, pitch, this).GetEnumerator();
     }
-    public override void OnProgress(float pitch) {
+    public virtual void OnProgress(float pitch) {
         if (progressHandler != null) {
             progressHandler(pitch);
         }
@@ -155,10 +155,10 @@ public partial class DFRunningSkill : JObject {
     /// Strength reports the speed field. The segments style overrides it, and the other styles keep
     /// the value set during Initialize.
     /// </summary>
-    public override float GetStrength() {
+    public virtual float GetStrength() {
         return speed;
     }
-    public override float GetReach() {
+    public virtual float GetReach() {
         return time;
     }
     public override string GetLabel() {

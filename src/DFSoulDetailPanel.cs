@@ -92,7 +92,7 @@ public partial class DFSoulDetailPanel : JObject
 	/// This resets the panel tint and visibility before filling in the soul, and only then shows
 	/// the panel.
 	/// </summary>
-	public override void ShowSoul(WaveRecord soul_)
+	public virtual void ShowSoul(WaveRecord soul_)
 	{
 		this.tweenComplete = AssemblyLoader.GetInt(204501) != 0;
 		this._mainPanel.SetShown(AssemblyLoader.GetInt(204505) != 0);
@@ -142,7 +142,7 @@ public partial class DFSoulDetailPanel : JObject
 		SetTouchEnabled(AssemblyLoader.GetInt(204581) != 0);
 	}
 
-	public override void SetPanelShown()
+	public virtual void SetPanelShown()
 	{
 		SetShown(AssemblyLoader.GetInt(204585) != 0);
 	}
@@ -155,7 +155,7 @@ public partial class DFSoulDetailPanel : JObject
 		this._mainSoulStat.SetSoulStat(soul_, soul_.GetLevel());
 	}
 
-	public override void OnPanelOpened(string state)
+	public virtual void OnPanelOpened(string state)
 	{
 		if (visible_)
 		{
@@ -187,7 +187,7 @@ public partial class DFSoulDetailPanel : JObject
 		SetTouchEnabled(AssemblyLoader.GetInt(204605) != 0);
 	}
 
-	public override void ReloadSprites(System.Collections.Generic.List<tk2dSpriteCollectionData> collections, System.Collections.Generic.List<tk2dSpriteAnimation> animations)
+	public virtual void ReloadSprites(System.Collections.Generic.List<tk2dSpriteCollectionData> collections, System.Collections.Generic.List<tk2dSpriteAnimation> animations)
 	{
 		if (visible_)
 		{
@@ -206,7 +206,7 @@ public partial class DFSoulDetailPanel : JObject
 		SetTouchEnabled(AssemblyLoader.GetInt(204617) != 0);
 	}
 
-	public override void ResetView(string state)
+	public virtual void ResetView(string state)
 	{
 		this.powerMode = ScriptLoader.GetString(159711);
 		this._mainPanel.StopTweens();
@@ -457,7 +457,7 @@ public partial class DFSoulDetailPanel : JObject
 		}
 	}
 
-	public override void PollPendingRequest(float dt_)
+	public virtual void PollPendingRequest(float dt_)
 	{
 		// A batched boost request is sent only when all of these hold: the panel is in boost mode,
 		// no request is in flight, at least RequestBatchSize steps are waiting, and the player has
@@ -703,7 +703,7 @@ public partial class DFSoulDetailPanel : JObject
 		return new ResultRoutine(shown, result, this).GetEnumerator();
 	}
 
-	public override void LoadViewObjects()
+	public virtual void LoadViewObjects()
 	{
 		// View objects are spawned under this panel's transform and must be released with the same
 		// transform in ReleaseViewObjects.
@@ -724,7 +724,7 @@ public partial class DFSoulDetailPanel : JObject
 		}
 	}
 
-	public override void ReleaseViewObjects()
+	public virtual void ReleaseViewObjects()
 	{
 		// Each reference is set to null after release, so a second call does nothing and BoostOnce
 		// skips missing images.

@@ -442,7 +442,7 @@ public partial class DFSpecialBattlePanel : JObject
 		isOpen = false;
 	}
 
-	public override void Open(string pageName)
+	public virtual void Open(string pageName)
 	{
 		OpenFromLobby(pageName, false);
 	}
@@ -451,7 +451,7 @@ public partial class DFSpecialBattlePanel : JObject
 	/// Opens the tower page. The back handlers are replaced only when coming from the lobby;
 	/// otherwise the handlers already registered stay in force.
 	/// </summary>
-	public override void OpenFromLobby(string pageName, bool fromLobby)
+	public virtual void OpenFromLobby(string pageName, bool fromLobby)
 	{
 		selector.SetVisible(true);
 		if (fromLobby)
@@ -464,7 +464,7 @@ public partial class DFSpecialBattlePanel : JObject
 		isOpen = false;
 	}
 
-	public override void OpenRaid(TimedOffer offer)
+	public virtual void OpenRaid(TimedOffer offer)
 	{
 		selector.SetVisible(true);
 		lobby.SetBackHandlers((ICallable)new CompilerGenerated.VoidCallback(HideRaid), (ICallable)new CompilerGenerated.ListCallback(OnRaidHidden));
@@ -474,12 +474,12 @@ public partial class DFSpecialBattlePanel : JObject
 		isOpen = false;
 	}
 
-	public override bool IsDungeonOpen()
+	public virtual bool IsDungeonOpen()
 	{
 		return dungeonPanel.IsActive();
 	}
 
-	public override void OpenDungeon()
+	public virtual void OpenDungeon()
 	{
 		lobby.SetBackHandlers((ICallable)new CompilerGenerated.VoidCallback(HideDungeon), (ICallable)new CompilerGenerated.ListCallback(OnDungeonHidden));
 		selector.ResetAnimation();
@@ -487,7 +487,7 @@ public partial class DFSpecialBattlePanel : JObject
 		dungeonPanel.ShowDungeon(null);
 	}
 
-	public override void OpenGuildHunt()
+	public virtual void OpenGuildHunt()
 	{
 		lobby.SetBackHandlers((ICallable)new CompilerGenerated.VoidCallback(HideGuildHunt), (ICallable)new CompilerGenerated.ListCallback(OnGuildHuntHidden));
 		selector.ResetAnimation();
@@ -499,7 +499,7 @@ public partial class DFSpecialBattlePanel : JObject
 	/// Starts the stored special battle again, if any. Back returns to the lobby main screen. With
 	/// no battle id nothing happens.
 	/// </summary>
-	public override void ResumeBattle()
+	public virtual void ResumeBattle()
 	{
 		string battleId = GameDataCache.GetInstance().GetSpecialBattleId();
 		if (battleId != null)
@@ -635,7 +635,7 @@ public partial class DFSpecialBattlePanel : JObject
 		return (isOpen ? 1 : 0) == 5;
 	}
 
-	public override TimedOffer GetRaidState()
+	public virtual TimedOffer GetRaidState()
 	{
 		return raidPanel.GetRaidState();
 	}

@@ -99,12 +99,12 @@ public class DFSpecialDungeonPanel : JObject
         this.timer_ = (JTimer)this.container_.__n25537ca1b3e6d7e7066c7690(((string)Core.ScriptLoader.cda(239057)));
     }
     
-    public override bool IsActive()
+    public virtual bool IsActive()
     {
         return this.timer_set_;
     }
     
-    public override void BeginCycle(int start_index, float time_offset)
+    public virtual void BeginCycle(int start_index, float time_offset)
     {
         this.start_index_ = start_index;
         this.time_offset_ = time_offset;
@@ -197,7 +197,7 @@ public class DFSpecialDungeonPanel : JObject
         this.lobby_master_ = lobby_master;
     }
     
-    public override void ShowDungeon(string mode)
+    public virtual void ShowDungeon(string mode)
     {
         this.container_.__n7f5465b4bea12e7c94f8ff2e();
         if (mode == ((string)Core.ScriptLoader.cda(115941)))
@@ -247,7 +247,7 @@ public class DFSpecialDungeonPanel : JObject
     /// Highlights the chosen difficulty button, then rebuilds the boss loot icons for every stage
     /// and the reward text for the current stage under that run type.
     /// </summary>
-    public override void SelectDifficulty(string run_type)
+    public virtual void SelectDifficulty(string run_type)
     {
         DFButton2 first_button = (DFButton2)this.container_.__nf2b7ac36c085b4414e994c3a(((string)Core.ScriptLoader.cda(114951)));
         JSlicedSprite first_frame = (JSlicedSprite)((JObject)first_button).__nf2b7ac36c085b4414e994c3a(((string)Core.ScriptLoader.cda(15265)));
@@ -416,7 +416,7 @@ public class DFSpecialDungeonPanel : JObject
         }
     }
     
-    public override void OnPanelAction(string action)
+    public virtual void OnPanelAction(string action)
     {
         // The tracking call is made only if the panel was visible, so hiding an already hidden
         // panel is not recorded.

@@ -141,7 +141,7 @@ public partial class DFTitleScreen : JObject
         versionCode = ReadNativeVersionCode();
     }
 
-    public override void LayoutForScreen()
+    public virtual void LayoutForScreen()
     {
         JObject leftWindow = __nf2b7ac36c085b4414e994c3a("left_window");
         JObject rightWindow = __nf2b7ac36c085b4414e994c3a("right_window");
@@ -187,7 +187,7 @@ public partial class DFTitleScreen : JObject
         popupButton.__n92eba72bd612cf1d4846597b(c);
     }
 
-    public override void ShowTitleIntro()
+    public virtual void ShowTitleIntro()
     {
         facebookButton.__naa885d1d2fc9879a4af1d726(false);
         googleButton.__naa885d1d2fc9879a4af1d726(false);
@@ -241,7 +241,7 @@ public partial class DFTitleScreen : JObject
         }
     }
 
-    public override void TickAnimations(float a)
+    public virtual void TickAnimations(float a)
     {
         try
         {
@@ -303,7 +303,7 @@ public partial class DFTitleScreen : JObject
     }
 
     //# SYSTEM NAVIGATION BAR (Android 4.x) -------- #//
-    public override void SendNativeEventOne()
+    public virtual void SendNativeEventOne()
     {
         AndroidJavaClass uco = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject jactivity = uco.GetStatic<AndroidJavaObject>("currentActivity");
@@ -317,7 +317,7 @@ public partial class DFTitleScreen : JObject
         uco.Dispose();
     }
 
-    public override void SendNativeEventTwo()
+    public virtual void SendNativeEventTwo()
     {
         AndroidJavaClass uco = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject jactivity = uco.GetStatic<AndroidJavaObject>("currentActivity");
@@ -328,7 +328,7 @@ public partial class DFTitleScreen : JObject
         uco.Dispose();
     }
 
-    public override void SendNativeEventThree()
+    public virtual void SendNativeEventThree()
     {
         AndroidJavaClass uco = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject jactivity = uco.GetStatic<AndroidJavaObject>("currentActivity");
@@ -339,7 +339,7 @@ public partial class DFTitleScreen : JObject
         uco.Dispose();
     }
 
-    public override int ReadNativeVersionCode()
+    public virtual int ReadNativeVersionCode()
     {
         int n = GetAndroidSdkVersion();
         int result;
@@ -360,7 +360,7 @@ public partial class DFTitleScreen : JObject
         return result;
     }
 
-    public override void SendNativeStringArrayEvent()
+    public virtual void SendNativeStringArrayEvent()
     {
         int n = GetAndroidSdkVersion();
         if (n >= 19)
@@ -373,7 +373,7 @@ public partial class DFTitleScreen : JObject
         }
     }
 
-    public override int GetAndroidSdkVersion()
+    public virtual int GetAndroidSdkVersion()
     {
         AndroidJavaClass cls_Build_VERSION = new AndroidJavaClass("android.os.Build$VERSION");
         // SDK_INT is read from android.os.Build.VERSION.
@@ -382,17 +382,17 @@ public partial class DFTitleScreen : JObject
 
     //# NETWORK ASSISTANCE ------------------------- #//
 
-    public override void StartLoginCoroutine(string uuid, string server_name)
+    public virtual void StartLoginCoroutine(string uuid, string server_name)
     {
         Coroutine cb = __nbfce63de1d968e6fe96eeff1(LoginRequestSequence(uuid, server_name));
     }
 
-    public override void StartFetchAccountCoroutine(string facebook_id, string user_id)
+    public virtual void StartFetchAccountCoroutine(string facebook_id, string user_id)
     {
         Coroutine cb = __nbfce63de1d968e6fe96eeff1(FetchAccountSequence(facebook_id, user_id));
     }
 
-    public override void RequestVideoServerLogin(string uuid, string server_name)
+    public virtual void RequestVideoServerLogin(string uuid, string server_name)
     {
         System.Collections.Generic.Dictionary<string, object> _logindata;
 
@@ -408,7 +408,7 @@ public partial class DFTitleScreen : JObject
         Coroutine response_cb = DFNetwork.ngo().__nc12e4186f7d657a96bedc0d0(holder.ServerName, uuid, server_name, DFNetwork.EXCEPTION_FORCE_RESET, new CompilerGenerated.ResultCallback(new ServerNameCallbackHandler(this, holder).OnResponse));
     }
 
-    public override void ShowRetryDialog()
+    public virtual void ShowRetryDialog()
     {
         // The counter keeps growing across retries and is shown in the popup text.
         loginRetryCount += 1;
@@ -420,14 +420,14 @@ public partial class DFTitleScreen : JObject
         screen.ShowPopup(a, b, new CompilerGenerated.VoidCallback(RetryHiveInitialize));
     }
 
-    public override void ShowLoginFailDialog()
+    public virtual void ShowLoginFailDialog()
     {
         DFTitleScreen screen = this;
         DFGA.ijd().__n1f18d650d205d71d934c3646("resource_conduct", "error", "failed_to_google_login", 1L);
         screen.ShowPopup("Google login failed!\n(Retry Count: 0)", new string[] { }, new CompilerGenerated.VoidCallback(LogoutThroughSns));
     }
 
-    public override void HandleLogoutAndRelogin()
+    public virtual void HandleLogoutAndRelogin()
     {
         Debug.LogError("Fail Hive logout");
         // The handler removes itself before logging in again, so one logout result triggers one
@@ -436,7 +436,7 @@ public partial class DFTitleScreen : JObject
         HiveBinder.sns_login(null);
     }
 
-    public override void HandleLogoutFallback()
+    public virtual void HandleLogoutFallback()
     {
         Debug.LogError("Fail hive logout");
         HiveBinder.logout_cb -= new HiveBinder.HiveLogoutCallBack(this.HandleLogoutFallback);

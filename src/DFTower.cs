@@ -76,7 +76,7 @@ public class DFTower : JObject {
     last_tower_floor_ = AssemblyLoader.GetInt(218493);
   }
 
-  public override void InitializeView() {
+  public virtual void InitializeView() {
     pool_ = (DFObjectPool)this.GetComponentFromChildren(ScriptLoader.GetString(255217));
     images_ = new JSprite[AssemblyLoader.GetInt(217589)];
     rewards_ = new DFRewardItem[AssemblyLoader.GetInt(217593)];
@@ -121,7 +121,7 @@ public class DFTower : JObject {
   }
   public override void SetLobby(DFLobbyMaster master) { this.master_ = master; }
 
-  public override void SelectTower(string label, string type) {
+  public virtual void SelectTower(string label, string type) {
     this.StopAnimation();
     this.SetActive(AssemblyLoader.GetInt(217641) != 0);
     my_tp_.StopAnimation();
@@ -462,7 +462,7 @@ public class DFTower : JObject {
     }
   }
 
-  public override void OnClosed(string label) {
+  public virtual void OnClosed(string label) {
     if (visible_) DFGA.GetInstance().Play();
     this.StopAnimation();
     if (label == ScriptLoader.GetString(20955)) this.PlayAnimation(new TintTween(new Vector4(AssemblyLoader.GetInt(218253), AssemblyLoader.GetInt(218257), AssemblyLoader.GetInt(218261), AssemblyLoader.GetInt(218265)), AssemblyLoader.GetFloat(218269)));

@@ -79,7 +79,7 @@ public partial class DFVipPanel : JObject
 		m_pLobbyMaster = (lobbyMaster);
 	}
 
-	public override void RefreshPanel(string messageName)
+	public virtual void RefreshPanel(string messageName)
 	{
 		((JObject) this).__n7f5465b4bea12e7c94f8ff2e();
 		int vipLevel = GameSession.nct().__na5d1bfc41f7c667e3904d7c6();
@@ -135,7 +135,7 @@ public partial class DFVipPanel : JObject
 		}
 	}
 
-	public override IEnumerator GenerateCoroutines(int fromLevel, int toLevel)
+	public virtual IEnumerator GenerateCoroutines(int fromLevel, int toLevel)
 	{
 		return new CoroutineGenerator(fromLevel, toLevel, this).GetEnumerator();
 	}

@@ -306,21 +306,21 @@ public partial class DFWorldMap : JObject
     /// Both visibility refreshers do nothing until a map has been opened, so a refresh that arrives
     /// before OpenMap leaves the panel alone.
     /// </summary>
-    public override void RefreshTravelButton()
+    public virtual void RefreshTravelButton()
     {
         if (!isOpen) return;
 
         navigationPanel.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(222735) != 0);
     }
 
-    public override void UpdateInfoPanel()
+    public virtual void UpdateInfoPanel()
     {
         if (!isOpen) return;
 
         navigationPanel.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(222739) != 0);
     }
 
-    public override int GetMapMode()
+    public virtual int GetMapMode()
     {
         return state;
     }
@@ -331,7 +331,7 @@ public partial class DFWorldMap : JObject
     /// sets the first scroll position. The same labels array drives every later loop, so this mode
     /// choice must come first.
     /// </summary>
-    public override void OpenMap(Boo.Lang.ICallable onSelect, int mode)
+    public virtual void OpenMap(Boo.Lang.ICallable onSelect, int mode)
     {
         __n05565904fe65aa6c49626e54(new Vector2(AssemblyLoader.ccv(222743), AssemblyLoader.ccv(222747)));
         m_infoPanel.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(222751) != 0);
@@ -1098,7 +1098,7 @@ public partial class DFWorldMap : JObject
     /// The search covers the world keys, or the region keys in the matching mode. If nothing
     /// matches, only the dungeon entry key is checked.
     /// </summary>
-    public override void HighlightRegion(string stageKey)
+    public virtual void HighlightRegion(string stageKey)
     {
         string[] keys = worldStageKeys;
         if (state == AssemblyLoader.ccv(224275)) keys = regionStageKeys;
@@ -1117,7 +1117,7 @@ public partial class DFWorldMap : JObject
     /// Resets the map to a static world layout with no handlers and no progress decorations. It
     /// also stores ColourDepth as the resting offset for SetPartyFocus.
     /// </summary>
-    public override void RefreshMapView()
+    public virtual void RefreshMapView()
     {
         navigationPanel.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(224287) != 0);
         __n05565904fe65aa6c49626e54(new Vector2(AssemblyLoader.ccv(224291), AssemblyLoader.ccv(224295)));
@@ -1202,7 +1202,7 @@ public partial class DFWorldMap : JObject
     /// Same reset as RefreshMapView, but every section stays visible and the dungeon entry button
     /// is laid out and shown.
     /// </summary>
-    public override void RefreshDungeonView()
+    public virtual void RefreshDungeonView()
     {
         navigationPanel.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(224459) != 0);
         __n05565904fe65aa6c49626e54(new Vector2(AssemblyLoader.ccv(224463), AssemblyLoader.ccv(224467)));
@@ -1290,7 +1290,7 @@ public partial class DFWorldMap : JObject
     /// Lays out a region preview with no handlers. progress is the number of cleared marks, so
     /// marks with an index below it are hidden.
     /// </summary>
-    public override void ShowRegion(int progress, string regionKey)
+    public virtual void ShowRegion(int progress, string regionKey)
     {
         __n05565904fe65aa6c49626e54(new Vector2(AssemblyLoader.ccv(224655), AssemblyLoader.ccv(224659)));
         m_infoPanel.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(224663) != 0);
@@ -1426,7 +1426,7 @@ public partial class DFWorldMap : JObject
         mapScrollArea.StopSwipeScrolling();
     }
 
-    public override void SetCityFocus(int index, float duration)
+    public virtual void SetCityFocus(int index, float duration)
     {
         // Focuses on a section's layout. index must be a valid position in mapSections.
         FocusOn(mapSections[index].__n37421fb83261f3ac6e20752a(), AssemblyLoader.uiy(224959), duration);
@@ -1463,7 +1463,7 @@ public partial class DFWorldMap : JObject
         mapContents.__ncde0a477c1bd5d1169068fae(new TintTween(-offset, duration));
     }
 
-    public override void SetPartyFocus(float duration)
+    public virtual void SetPartyFocus(float duration)
     {
         __n7f5465b4bea12e7c94f8ff2e();
         mapContents.__n7f5465b4bea12e7c94f8ff2e();
@@ -1477,7 +1477,7 @@ public partial class DFWorldMap : JObject
     /// so that a second call releases nothing twice. The map collection is always added, because
     /// mapContents is always present.
     /// </summary>
-    public override void CollectAssets(List<tk2dSpriteCollectionData> collections, List<tk2dSpriteAnimation> animations)
+    public virtual void CollectAssets(List<tk2dSpriteCollectionData> collections, List<tk2dSpriteAnimation> animations)
     {
         if (!string.IsNullOrEmpty(locationIndicatorRecord))
             animations.Add(AnimationLibrary.rdv().__n8f11b05da785e43e713d0377(locationIndicatorRecord));

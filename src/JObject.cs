@@ -16,7 +16,7 @@ using Core;
 /// readies text, and StartDisplay shows the first content once Initialize has run.
 /// </summary>
 [System.Serializable]
-public class JObject : MonoBehaviour
+public partial class JObject : MonoBehaviour
 {
 	public float time_scaler_ = 1f;
 	[System.NonSerialized]
