@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic; // for List<string>
 using UnityEngine;
+using Core;
 
 [System.Serializable]
 public partial class DFNewAssetMaster : JObject

@@ -27,6 +27,27 @@ namespace Core
 			return Path.Combine(dir, Convert.ToHexString(hash).ToLowerInvariant());
 		}
 
+		public static string cpk(string url, bool create_dir)
+		{
+			return GetCachePath(url, create_dir);
+		}
+
+		public static CacheCleaner GetInstance()
+		{
+			if (_instance == null)
+				_instance = new CacheCleaner();
+			return _instance;
+		}
+
+		/// <summary>
+		/// A value saved on the device under the key (a file of that name in the data folder), or null.
+		/// </summary>
+		public string ReadValue(string key)
+		{
+			string path = Path.Combine(Application.persistentDataPath, key);
+			return File.Exists(path) ? File.ReadAllText(path) : null;
+		}
+
 		/// <summary>
 		/// Downloads the address into its cache file, then calls back with (error, HTTP status, file
 		/// path). With use_cache and a file already there, the server is asked only for a newer copy,

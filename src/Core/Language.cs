@@ -8,6 +8,14 @@ namespace Core
 	{
 		public static string ServerNameFromServer;
 
+		/// <summary>
+		/// The player's country (two letters), from the machine's region.
+		/// </summary>
+		public static string Country
+		{
+			get { return System.Globalization.RegionInfo.CurrentRegion.TwoLetterISORegionName; }
+		}
+
 		public static string ServerName
 		{
 			get { return ServerNameFromServer ?? string.Empty; }

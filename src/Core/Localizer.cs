@@ -19,6 +19,8 @@ namespace Core
 		/// </summary>
 		public string current_local = "en";
 
+		private static readonly string[] LANGUAGES = { "en", "ko", "zh", "tw", "ja", "es", "pt", "de", "th", "vi", "ru" };
+
 		public static Localizer instance()
 		{
 			if (_instance == null)
@@ -44,6 +46,66 @@ namespace Core
 		public string text(string code)
 		{
 			return code;
+		}
+
+		public static Localizer exg()
+		{
+			return instance();
+		}
+
+		public static Localizer Instance()
+		{
+			return instance();
+		}
+
+		public string __ne7cf46a078fed4fafd0b5e3a()
+		{
+			return language();
+		}
+
+		public string GetLanguage()
+		{
+			return language();
+		}
+
+		/// <summary>
+		/// The three-letter key of the language in server tables ("KOR" ...).
+		/// </summary>
+		public string GetLanguageKey()
+		{
+			string[] keys = { "ENG", "KOR", "CHN", "TWN", "JPN", "ESP", "POR", "GER", "THA", "VNM", "RUS" };
+			return keys[Math.Max(0, Array.IndexOf(LANGUAGES, current_local))];
+		}
+
+		public string Get(string code)
+		{
+			return text(code);
+		}
+
+		public string Translate(string code)
+		{
+			return text(code);
+		}
+
+		public string __n8f11b05da785e43e713d0377(string code)
+		{
+			return text(code);
+		}
+
+		/// <summary>
+		/// Takes the language again from the machine's, English when the game lacks it.
+		/// </summary>
+		public void Reload()
+		{
+			string code = System.Globalization.CultureInfo.CurrentUICulture.Name;
+			current_local = code.StartsWith("zh") && (code.Contains("TW") || code.Contains("Hant")) ? "tw" : code.Split('-')[0];
+			if (Array.IndexOf(LANGUAGES, current_local) < 0)
+				current_local = "en";
+		}
+
+		public void __n2f0fd1e89b8de1d57292742e()
+		{
+			Reload();
 		}
 
 		/// <summary>
@@ -83,9 +145,8 @@ namespace Core
 			Fonts fonts = UnityEngine.Object.FindObjectOfType<Fonts>();
 			if (fonts == null)
 				return null;
-			string[] codes = { "en", "ko", "zh", "tw", "ja", "es", "pt", "de", "th", "vi", "ru" };
 			string[] prefixes = { "enUS", "koKR", "zhCN", "zhTW", "jaJP", "esES", "ptPT", "deDE", "thTH", "viVN", "ruRU" };
-			int i = Math.Max(0, Array.IndexOf(codes, current_local));
+			int i = Math.Max(0, Array.IndexOf(LANGUAGES, current_local));
 			return typeof(Fonts).GetField(prefixes[i] + suffix, BindingFlags.Public | BindingFlags.Instance).GetValue(fonts);
 		}
 	}

@@ -1025,7 +1025,370 @@ public ItemData __ne77b9a9ae9e30b0dbdb6f510(int id)
 				return item;
 	return null;
 }
-	
+
+public static GameDataCache Instance()
+{
+	return GetInstance();
+}
+
+public ItemData GetItem(int id)
+{
+	return __ne77b9a9ae9e30b0dbdb6f510(id);
+}
+
+public ItemRecord2 GetItem(string name)
+{
+	return __nbd4fc42a21f1f860a1030e6e(name);
+}
+
+public ItemRecord2 GetItemRecord(int id)
+{
+	return GetRecord(id);
+}
+
+public ItemRecord2 GetItemRecord(string name)
+{
+	return __nbd4fc42a21f1f860a1030e6e(name);
+}
+
+public ItemData GetItemData(int id)
+{
+	return __ne77b9a9ae9e30b0dbdb6f510(id);
+}
+
+public CampaignDefinition GetItemData(string name)
+{
+	return __nc555eab45d08845ae9f10d45(name);
+}
+
+/// <summary>
+/// Every hero or costume definition loaded.
+/// </summary>
+public List<ItemRecord2> __n9d1e0e2d9459d06523ad13e2()
+{
+	return records ?? new List<ItemRecord2>();
+}
+
+/// <summary>
+/// The hero or costume definition of this name, or null.
+/// </summary>
+public ItemRecord2 __nbd4fc42a21f1f860a1030e6e(string name)
+{
+	ItemRecord2 record;
+	return name != null && recordsByName != null && recordsByName.TryGetValue(name, out record) ? record : null;
+}
+
+/// <summary>
+/// The product name of an id, or null.
+/// </summary>
+public string __n9883f0e5243f679c63323ba7(int id)
+{
+	string name;
+	return namesById != null && namesById.TryGetValue(id, out name) ? name : null;
+}
+
+/// <summary>
+/// The tags (comment codes) of an id.
+/// </summary>
+public string[] __nd8c50d6282a1ba47f0a23430(int id)
+{
+	string[] tags;
+	return tagsById != null && tagsById.TryGetValue(id, out tags) ? tags : new string[0];
+}
+
+/// <summary>
+/// The campaign of this name, or null.
+/// </summary>
+public CampaignDefinition __nc555eab45d08845ae9f10d45(string name)
+{
+	CampaignDefinition definition;
+	return name != null && definitionsByName != null && definitionsByName.TryGetValue(name, out definition) ? definition : null;
+}
+
+public CampaignDefinition GetCampaign(string name)
+{
+	return __nc555eab45d08845ae9f10d45(name);
+}
+
+public CampaignDefinition __n2b4c342f5433ebe591a1da77(int index)
+{
+	return definitions != null && index >= 0 && index < definitions.Count ? definitions[index] : null;
+}
+
+public CampaignEvent[] __n3d73c0c831c942c1996ca667()
+{
+	return campaignEvents ?? new CampaignEvent[0];
+}
+
+public CurveData __n21fd949f7935c73e159508bb(string name)
+{
+	CurveData curve;
+	return name != null && curves != null && curves.TryGetValue(name, out curve) ? curve : null;
+}
+
+public DFMissionData GetMission(int id)
+{
+	DFMissionData mission;
+	return missionsById != null && missionsById.TryGetValue(id, out mission) ? mission : null;
+}
+
+public DFMissionData __n9652595f37edd08c51dfa265(int id)
+{
+	return GetMission(id);
+}
+
+/// <summary>
+/// The stages of a group (a stage key names a group of one).
+/// </summary>
+public StageConfig[] GetStageConfigs(string group)
+{
+	StageConfig[] configs;
+	return group != null && stagesByGroup != null && stagesByGroup.TryGetValue(group, out configs) ? configs : new StageConfig[0];
+}
+
+public StageConfig[] __n2d37035d29adb13da1bc43a5(string group)
+{
+	return GetStageConfigs(group);
+}
+
+public StageConfig GetStage(string key)
+{
+	StageConfig[] configs = GetStageConfigs(key);
+	return configs.Length > 0 ? configs[0] : null;
+}
+
+public StageConfig __n62c5e5f8411632eb7f39af42(string key)
+{
+	return GetStage(key);
+}
+
+public StageConfig __n873003201bf934ec46e1bb3e(string key)
+{
+	return GetStage(key);
+}
+
+public bool HasEntry(string key)
+{
+	return key != null && entryGroups != null && entryGroups.ContainsKey(key);
+}
+
+public bool __nf2b7ac36c085b4414e994c3a(string key)
+{
+	return HasEntry(key);
+}
+
+/// <summary>
+/// The entry group of an action or script board.
+/// </summary>
+public EntryGroup GetActionBoard(string action)
+{
+	EntryGroup group;
+	return action != null && entryGroups != null && entryGroups.TryGetValue(action, out group) ? group : null;
+}
+
+public EntryGroup GetScriptBoard(string action)
+{
+	return GetActionBoard(action);
+}
+
+public ScoreLayout GetScoreLayout(int index)
+{
+	return scoreLayouts != null && index >= 0 && index < scoreLayouts.Count ? scoreLayouts[index] : null;
+}
+
+/// <summary>
+/// A value of the server settings, or null.
+/// </summary>
+private object Setting(string key)
+{
+	object value = null;
+	if (settings != null)
+		settings.TryGetValue(key, out value);
+	return value;
+}
+
+private int SettingInt(string key)
+{
+	object value = Setting(key);
+	return value == null ? 0 : NullSettings.ToInt(value);
+}
+
+public Dictionary<string, object> GetModeConfig()
+{
+	return Setting("mode") as Dictionary<string, object>;
+}
+
+public Dictionary<string, object> __n4e94a349ac855273f3075374()
+{
+	return Setting("boost") as Dictionary<string, object>;
+}
+
+public Dictionary<string, object> GetEventHeadInfo()
+{
+	return Setting("event_head") as Dictionary<string, object>;
+}
+
+public string GetEventImageUrl()
+{
+	return Setting("event_image") as string;
+}
+
+public string GetSpecialBattleId()
+{
+	return Setting("special_battle") as string;
+}
+
+public Dictionary<string, object>[] __nf103e2441261d2d3dc3805f4()
+{
+	return Setting("road_stages") as Dictionary<string, object>[];
+}
+
+public Dictionary<string, object> __n0ce3940bebf2b22a5d2108ec(int road)
+{
+	return Setting("road_item_" + road) as Dictionary<string, object>;
+}
+
+public Dictionary<string, object> __n37421fb83261f3ac6e20752a(int road, int stage)
+{
+	return Setting("road_reward_" + road + "_" + stage) as Dictionary<string, object>;
+}
+
+public Dictionary<string, object> __n690ba5b8a42559f61d848e99(int vipLevel)
+{
+	return Setting("vip_benefit_" + vipLevel) as Dictionary<string, object>;
+}
+
+public int __n05565904fe65aa6c49626e54()
+{
+	return SettingInt("bundle_quantity");
+}
+
+public int __n2200a331609a8a933b4c3205()
+{
+	return SettingInt("hp_max");
+}
+
+public int __n97593e9d571686f39790eeee()
+{
+	return SettingInt("road_total");
+}
+
+public int __n91f2c23bfd965fd6fbf8c7b3(int level)
+{
+	return SettingInt("party_limit_" + level);
+}
+
+public int __nb4cc09a903fa62a167ff8ad0(int level)
+{
+	return SettingInt("road_cost_" + level);
+}
+
+public string __n0f6cb7d0e44b643c213ddd9c()
+{
+	return Setting("event_npc") as string;
+}
+
+/// <summary>
+/// The chat messages a reply holds, or null.
+/// </summary>
+public object __nab897fbdedfa502b2d839b6a(Dictionary<string, object> reply)
+{
+	return reply == null ? null : reply.GetValueOrDefault("messages");
+}
+
+public bool IsLoaded()
+{
+	return records != null && items != null;
+}
+
+/// <summary>
+/// Whether data checked at that time is out of date: a new day has begun since.
+/// </summary>
+public bool IsExpired(DateTime checkedAt)
+{
+	return checkedAt.Date != DateTime.Now.Date;
+}
+
+private int EventIndex(string key)
+{
+	return eventNames == null ? -1 : eventNames.IndexOf(key);
+}
+
+/// <summary>
+/// The event that runs now, or null.
+/// </summary>
+public string GetActiveEvent()
+{
+	if (eventNames != null)
+		for (int i = 0; i < eventNames.Count; i++)
+			if (eventStartDates[i] <= DateTime.Now && DateTime.Now < eventEndDates[i])
+				return eventNames[i];
+	return null;
+}
+
+public string __n078518fe2a4de331183b7ea3()
+{
+	return GetActiveEvent();
+}
+
+public DateTime GetEventStart(string key)
+{
+	int i = EventIndex(key);
+	return i < 0 ? DateTime.MinValue : eventStartDates[i];
+}
+
+public DateTime GetEventEnd(string key)
+{
+	int i = EventIndex(key);
+	return i < 0 ? DateTime.MinValue : eventEndDates[i];
+}
+
+public List<int> GetEventItemIds(string key)
+{
+	List<int> ids;
+	return key != null && indexLists != null && indexLists.TryGetValue(key, out ids) ? ids : new List<int>();
+}
+
+/// <summary>
+/// The local notifications: key, start, end, popup rate and count, one list each.
+/// </summary>
+public List<string> GetNotificationKeys()
+{
+	return bonusNames ?? new List<string>();
+}
+
+public List<DateTime> GetNotificationStartDates()
+{
+	return bonusStartDates ?? new List<DateTime>();
+}
+
+public List<DateTime> GetNotificationEndDates()
+{
+	return bonusEndDates ?? new List<DateTime>();
+}
+
+public List<float> GetNotificationRates()
+{
+	return bonusRates ?? new List<float>();
+}
+
+public List<int> GetNotificationCounts()
+{
+	return bonusValues ?? new List<int>();
+}
+
+/// <summary>
+/// A party of the units a reply describes (each a dictionary).
+/// </summary>
+public PlayerStats CreatePlayerStats(Dictionary<string, object> data)
+{
+	List<LevelRecord> levels = new List<LevelRecord>();
+	if (data != null)
+		foreach (object entry in data.Values)
+			if (entry is Dictionary<string, object>)
+				levels.Add(new LevelRecord((Dictionary<string, object>)entry));
+	return new PlayerStats(levels);
+}
 }
 }
 namespace Core
@@ -1047,6 +1410,37 @@ public static void fox(StageConfig config, int index, string key, List<ItemRecor
 		return;
 	foreach (KeyValuePair<string, object> entry in data)
 		properties[entry.Key] = entry.Value;
+}
+
+/// <summary>
+/// A stage made ready on the client, not asked of the server: the cached stage of the key with no record data.
+/// </summary>
+private static StageData Prepared(string key)
+{
+	return new StageData(GameDataCache.GetInstance().GetStage(key), key, 0, null, new Dictionary<string, object>());
+}
+
+public static StageData fpa()
+{
+	return Prepared("tutorial_first");
+}
+
+public static StageData foz()
+{
+	return Prepared("tutorial_second");
+}
+
+public static StageData GetDefault()
+{
+	return Prepared("default");
+}
+
+/// <summary>
+/// The stage a level record is played on: the one named after its template.
+/// </summary>
+public static StageData FromRecord(LevelRecord record)
+{
+	return Prepared(record == null || record.GetTemplate() == null ? "default" : record.GetTemplate().GetName());
 }
 }
 }
