@@ -425,6 +425,7 @@ public partial class DFBoardMaster: JObject{
 	public virtual JObject GetCharacterRoot(){return characterRoot;}
 	public virtual DFPartySkill GetPartySkill(){return partySkill;}
 	public virtual DFField GetField(){return field;}
+	public DFPartySkill __na278fcf5fb0aa30f8eaff61b(){return GetPartySkill();}
 	public override DFCutScenes GetCutScenes(){return dungeonMaster.GetCutScenes();}
 	public virtual PlayerStats GetActiveLayout(){
 		// Custom stats are used only when they are set and useCustomStats is on. Otherwise the
@@ -494,5 +495,157 @@ public partial class DFBoardMaster: JObject{
 			}
 		}
 		return nearest;
+	}
+	/// <summary>
+	/// The most effect slots a board can hold at once: one for each tile.
+	/// </summary>
+	[System.NonSerialized]
+	public static int MAX_COUNT=MAX_NUM_TILES*MAX_NUM_TILES;
+	bool inputEnabled;
+	float comboPower;
+	/// <summary>
+	/// Readies the party and the targets for a battle on the given stage.
+	/// </summary>
+	public virtual void SetStage(StageData data){
+		stageData=data;
+		useCustomStats=false;
+		PrepareBattle();
+	}
+	public void __ne16f1596201850fd4a63680b(StageData data){SetStage(data);}
+	/// <summary>
+	/// Readies a battle for a timed offer.
+	/// </summary>
+	public virtual void SetTimedOffer(TimedOffer offer){
+		timedOffer=offer;
+		PrepareBattle();
+	}
+	public void __n3e60aa79a49adc360cb6fd1b(TimedOffer offer){SetTimedOffer(offer);}
+	/// <summary>
+	/// Readies a challenge battle: the challenge's stats are used in place of the session's layout.
+	/// </summary>
+	public virtual void SetCustomStats(PlayerStats stats){
+		customStats=stats;
+		useCustomStats=true;
+		PrepareBattle();
+	}
+	public void __nbe626255b985e345f5d5e023(PlayerStats stats){SetCustomStats(stats);}
+	void PrepareBattle(){
+		characters=partyCharacters;
+		targets=monsters;
+		inputEnabled=true;
+		if(damageInstances==null)damageInstances=new List<DFDamageInstance>();
+		if(supportInstances==null)supportInstances=new List<DFSupportInstance>();
+	}
+	public void __n17fe3a39eabb7d60ae4c9e76(){ResetState();}
+	public virtual void SetTurn(int value){turn=value;}
+	public void __ne6ee04203ed8830f5f46564c(int value){SetTurn(value);}
+	public virtual DFBoardCharacter[]GetCharacters(){return GetAllCharacters();}
+	public virtual DFBoardCharacter[]GetPartyCharacters(){return partyCharacters;}
+	public DFBoardCharacter[]__n0d95dedc99951bc847fe9999(){return GetPartyCharacters();}
+	public virtual DFBoardCharacter GetPartyMember(int index){return partyCharacters[index];}
+	public virtual DFBoardCharacter[]getGuildMembers(){return allyCharacters;}
+	/// <summary>
+	/// The party's first character.
+	/// </summary>
+	public virtual JObject GetLeader(){return characters[0];}
+	public DFBoardCharacter __n1e663005acad0bb6b5e951ce(int index){return GetCharacter(index);}
+	public virtual DFMonster[]GetMonsters(){return monsters;}
+	public DFMonster[]getMonsters(){return GetMonsters();}
+	public DFMonster[]__n3583fc672f8bba139cdb6f8a(){return GetMonsters();}
+	public virtual JObject GetUiRoot(){return root;}
+	public JObject __nbea0b72e71bfe7f15a88c253(){return GetUiRoot();}
+	/// <summary>
+	/// The dungeon this board plays in; it is the scene, its manager and the holder of the globals.
+	/// </summary>
+	public virtual DFDungeonMaster GetScene(){return dungeonMaster;}
+	public virtual DFDungeonMaster GetSceneManager(){return dungeonMaster;}
+	public virtual DFDungeonMaster GetGlobals(){return dungeonMaster;}
+	public virtual bool IsAutoplay(){return autoplay;}
+	public bool __n34ea94b308fcf29ba95c68fb(){return IsAutoplay();}
+	public virtual bool IsSkipEnabled(){return skipEnabled;}
+	public bool __n9e82bb955651b8b2f97e1afc(){return IsSkipEnabled();}
+	public void __nfe1c811e922813a94675d5a8(bool value){SetAutoplay(value);}
+	public virtual void SetInputEnabled(bool value){inputEnabled=value;}
+	public virtual void AddComboPower(float power){comboPower+=power;}
+	public void __nf16950782cd9b28c9a3e86ea(float power){AddComboPower(power);}
+	/// <summary>
+	/// Heals every active party character by the amount, one character a frame.
+	/// </summary>
+	public virtual System.Collections.IEnumerator HealPartyRoutine(int amount){
+		DFBoardCharacter[]party=GetActiveCharacters();
+		for(int index=0;index<party.Length;index++){
+			party[index].Heal(amount);
+			yield return null;
+		}
+	}
+	public System.Collections.IEnumerator __n6f7ede00fead96f7cefe77e6(int amount){return HealPartyRoutine(amount);}
+	/// <summary>
+	/// Heals the party count times over, each round after the previous one has finished.
+	/// </summary>
+	public virtual System.Collections.IEnumerator HealPartyRepeatedRoutine(int amount,int count){
+		for(int index=0;index<count;index++)yield return StartCoroutine(HealPartyRoutine(amount));
+	}
+	public System.Collections.IEnumerator __n6456cfef01e1298d66c83f01(int amount,int count){return HealPartyRepeatedRoutine(amount,count);}
+	/// <summary>
+	/// Heals the character in the slot by the amount and returns the hit points it gained (0 for an
+	/// empty slot).
+	/// </summary>
+	public virtual float HealCharacter(int amount,int turns,int index,string effect,bool showNumber,bool playSound){
+		if(characters==null||index<0||index>=characters.Length)return 0f;
+		return characters[index].Heal(amount);
+	}
+	public float __n1d2df808ddc5f9f6b7c02a15(int amount,int turns,int index,string effect,bool showNumber,bool playSound){return HealCharacter(amount,turns,index,effect,showNumber,playSound);}
+	/// <summary>
+	/// Queues damage for target index, dealt after delay seconds. ResetState cancels what is still
+	/// queued.
+	/// </summary>
+	public virtual void QueueDamage(string name,int[] damages,Dictionary<string,int> modifiers,bool critical,float power,int index,float delay){
+		DFDamageInstance instance=new DFDamageInstance(name,damages,modifiers,critical,index);
+		if(damageInstances==null)damageInstances=new List<DFDamageInstance>();
+		damageInstances.Add(instance);
+		StartCoroutine(DealDamageRoutine(instance,delay));
+	}
+	public void __n216aad30ea7f64d1050f8268(string name,int[] damages,Dictionary<string,int> modifiers,bool critical,float power,int index,float delay){QueueDamage(name,damages,modifiers,critical,power,index,delay);}
+	System.Collections.IEnumerator DealDamageRoutine(DFDamageInstance instance,float delay){
+		if(delay>0f)yield return new WaitForSeconds(delay);
+		if(damageInstances==null||!damageInstances.Remove(instance))yield break;
+		if(targets==null||instance.target<0||instance.target>=targets.Length)yield break;
+		targets[instance.target].ReceiveDamage(instance.damages,instance.critical,instance.name,instance.modifiers);
+	}
+	/// <summary>
+	/// Puts count support effects of the given name on the board at the offset.
+	/// </summary>
+	public virtual void AddSupport(string name,int count,Vector2 offset){
+		if(supportInstances==null)supportInstances=new List<DFSupportInstance>();
+		for(int index=0;index<count;index++)supportInstances.Add(new DFSupportInstance(name,offset));
+	}
+	public void __n75a11da44c802486bc6f6564(string name,int count,Vector2 offset){AddSupport(name,count,offset);}
+	/// <summary>
+	/// Ends the battle on the board: input stops and the pooled effects are released.
+	/// </summary>
+	public virtual System.Collections.IEnumerator FinishBattleRoutine(){
+		isFinished=true;
+		inputEnabled=false;
+		ReleaseResources();
+		yield break;
+	}
+	public System.Collections.IEnumerator __n64ced9c7bf3d2b9c785e38ab(){return FinishBattleRoutine();}
+	/// <summary>
+	/// Board input, registered on the board: press, drag, release and click. Input counts only while
+	/// it is enabled and the board is not frozen, locked or busy.
+	/// </summary>
+	void ujx(){
+		isHolding=inputEnabled&&!frozen&&!isLocked&&!isBusy;
+		isDragging=false;
+	}
+	void dpq(){
+		if(isHolding)isDragging=true;
+	}
+	void dps(){
+		isHolding=false;
+	}
+	void dpt(){
+		isHolding=false;
+		isDragging=false;
 	}
 }

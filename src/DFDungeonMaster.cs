@@ -3009,4 +3009,110 @@ public partial class DFDungeonMaster : JObject
 	{
 		FinishWithRecord(null);
 	}
+
+	private bool paused;
+
+	/// <summary>
+	/// Every routine starts by taking the cursor away.
+	/// </summary>
+	public void __n8fbd8129c92fdd46450a45ea()
+	{
+		HideCursor();
+	}
+
+	/// <summary>
+	/// While paused, the battle waits (the event controller pauses it around its requests).
+	/// </summary>
+	public virtual void SetPaused(bool value)
+	{
+		paused = value;
+	}
+
+	public virtual bool IsPaused()
+	{
+		return paused;
+	}
+
+	/// <summary>
+	/// The top panel's menu button, closed when the battle is paused.
+	/// </summary>
+	public virtual JObject GetMenu()
+	{
+		return top.__nb713ee8f3620ad00c243f69f();
+	}
+
+	/// <summary>
+	/// The game loads stages and scenes for the dungeon.
+	/// </summary>
+	public virtual DFGame GetStageLoader()
+	{
+		return game;
+	}
+
+	/// <summary>
+	/// The player of sounds and music.
+	/// </summary>
+	public virtual DFAudioPlayer getSoundCenter()
+	{
+		return DFAudioPlayer.czt();
+	}
+
+	public virtual DFAudioPlayer GetMusicPlayer()
+	{
+		return getSoundCenter();
+	}
+
+	/// <summary>
+	/// Opens the next room: the given stage, or the current one when none is given.
+	/// </summary>
+	private IEnumerator ProcessRoomRoutine(StageData next, string sceneName)
+	{
+		return OpenStageRoutine(next != null ? next : stage, sceneName);
+	}
+
+	private IEnumerator SceneRoutine(string sceneName)
+	{
+		return game.__nc28013376a1c6957dee88028(sceneName);
+	}
+
+	/// <summary>
+	/// After the intro, the game starts.
+	/// </summary>
+	private IEnumerator RunLoadingRoutine()
+	{
+		return game.__n2ddedf015e6c0e0dd7763db9();
+	}
+
+	/// <summary>
+	/// Waits until the result panel has finished moving in, then shows or hides it.
+	/// </summary>
+	private IEnumerator WaitForPanel(bool visible)
+	{
+		while (resultPanel.IsAnimating())
+			yield return null;
+		resultPanel.__naa885d1d2fc9879a4af1d726(visible);
+	}
+
+	/// <summary>
+	/// Merges the result into the session and shows the guild hunt result panel.
+	/// </summary>
+	private IEnumerator ApplyResultRoutine(Dictionary<string, object> response)
+	{
+		GameSession.nct().__n3d73c0c831c942c1996ca667(response);
+		guildHuntResultPanel.__naa885d1d2fc9879a4af1d726(true);
+		yield break;
+	}
+
+	/// <summary>
+	/// A retry: the panels come back (when asked) and the battle request goes out again.
+	/// </summary>
+	private IEnumerator ShowRetryRoutine(bool resetPanels, bool isRetry)
+	{
+		if (resetPanels)
+		{
+			ResetPanelPositions();
+		}
+		StartBattleRequest(isRetry);
+		yield break;
+	}
 }

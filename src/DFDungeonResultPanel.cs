@@ -809,6 +809,11 @@ public partial class DFDungeonResultPanel : JObject
 		UIrewardButton.__naa885d1d2fc9879a4af1d726(buttonState4);
 	}
 	
+	public void __n60734cbaf376719209137b4a()
+	{
+		RestoreButtonStates();
+	}
+	
 	public virtual void AddPrimaryClickHandler(Boo.Lang.ICallable callback)
 	{
 		UIreturnButton.__n92eba72bd612cf1d4846597b(callback);
