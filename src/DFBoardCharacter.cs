@@ -22,12 +22,8 @@ public class DFBoardCharacter : JObject
 	private string animationName;
 	private bool animationLoop;
 	private string savedAnimation;
-	private float motionDelay;
-	private float timeScale = 1f;
 	private MotionModel motion;
 	private float motionSpeed = 1f;
-	private bool highlighted;
-	private bool selected;
 	private string forcedLevel;
 	private int hp;
 	private int maxHp;
@@ -112,12 +108,11 @@ public class DFBoardCharacter : JObject
 	}
 
 	/// <summary>
-	/// Back to rest: highlight and forced level end, and the given animation (or the current one)
+	/// Back to rest: the forced level ends, and the given animation (or the current one)
 	/// plays again.
 	/// </summary>
 	public virtual void Rest(string name = null)
 	{
-		highlighted = false;
 		forcedLevel = null;
 		SetAnimation(name != null ? name : animationName, true);
 	}
@@ -143,7 +138,6 @@ public class DFBoardCharacter : JObject
 	/// </summary>
 	public virtual void SetMotionDelay(float delay)
 	{
-		motionDelay = delay;
 		JAnimatedSprite sprite = GetSprite();
 		if (sprite != null && sprite.GetClipFps() > 0f)
 			sprite.PlayFromFrame((int)(delay * sprite.GetClipFps()));
@@ -156,7 +150,6 @@ public class DFBoardCharacter : JObject
 
 	public virtual void SetTimeScale(float scale)
 	{
-		timeScale = scale;
 		if (GetSprite() != null)
 			GetSprite().SetTimeScale(scale);
 	}
@@ -221,7 +214,6 @@ public class DFBoardCharacter : JObject
 
 	public virtual void Highlight()
 	{
-		highlighted = true;
 		SetAlpha(1f);
 	}
 
@@ -250,7 +242,6 @@ public class DFBoardCharacter : JObject
 
 	public virtual void Select()
 	{
-		selected = true;
 		PlayHighlight();
 	}
 
@@ -357,8 +348,6 @@ public class DFBoardCharacter : JObject
 	public virtual void ResetEffects()
 	{
 		effects.Clear();
-		highlighted = false;
-		selected = false;
 		SetColor(new Color(1f, 1f, 1f, 1f));
 	}
 
