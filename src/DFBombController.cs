@@ -109,6 +109,23 @@ public class DFBombController : JObject
 		base.StartCoroutine_Auto(this.DelayTime(time, new VoidCallback(new DFBombController.BombSpawner(request, this).Spawn)));
 	}
 
+	/// <summary>
+	/// The hashed name the running skills call for a bomb hit; it schedules the same hit as
+	/// CheckAndAddBomb.
+	/// </summary>
+	public void __n52bc373dfde0430a5853e8e5(DFTarget dfEntity, Vector2 posRC, float time, string sType, float fBombNuisanceTime)
+	{
+		this.CheckAndAddBomb(dfEntity, posRC, time, sType, fBombNuisanceTime);
+	}
+
+	/// <summary>
+	/// Waits the given seconds, then calls the callback once; each bomb step is started through it.
+	/// </summary>
+	public virtual System.Collections.IEnumerator DelayTime(float time, VoidCallback callback)
+	{
+		return base.DelayedCall(time, callback);
+	}
+
 	[System.Serializable]
 	internal sealed class BombRequest
 	{

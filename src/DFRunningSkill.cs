@@ -123,17 +123,17 @@ public partial class DFRunningSkill : JObject {
     /// </summary>
     public override void Tick() {
         if (tickHandler != null) {
-            tickHandler();
+            tickHandler.Call(new object[0]);
         }
     }
     public virtual void Finish() {
         if (finishHandler != null) {
-            finishHandler();
+            finishHandler.Call(new object[0]);
         }
     }
     public virtual void OnHit(DFBoardCharacter target) {
         if (hitHandler != null) {
-            hitHandler(target);
+            hitHandler.Call(new object[] { target });
         }
     }
     public virtual bool IsFlipped() {
@@ -148,7 +148,7 @@ public partial class DFRunningSkill : JObject {
     }
     public virtual void OnProgress(float pitch) {
         if (progressHandler != null) {
-            progressHandler(pitch);
+            progressHandler.Call(new object[] { pitch });
         }
     }
     /// <summary>
