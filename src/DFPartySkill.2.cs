@@ -5,6 +5,34 @@ using Core;
 
 public partial class DFPartySkill : JObject
 {
+    /// <summary>
+    /// The skill handlers ApplySkillEffect dispatches to by name; each one's body is the hashed
+    /// handler below it takes the same place of (the handlers stand in dispatch order, and the two
+    /// keyed ones take exactly the six and five skill ids of the two blessing branches).
+    /// </summary>
+    public virtual bool ApplyDoubleStrike(LevelRecord record) { return __nd91ca3a12d87849a64a6ac0a(record); }
+    public virtual bool ApplyDrumSkill(LevelRecord record) { return __nf46980535b3a299fd149273b(record); }
+    public virtual bool ApplySlamSkill(LevelRecord record) { return __n487fa7387370a6a300a658be(record); }
+    public virtual bool ApplyCrashSkill(LevelRecord record) { return __n9a3053ce9b875888d04f9a94(record); }
+    public virtual bool ApplyFinalSkill(LevelRecord record) { return __n22bd4edec7be626095912ac8(record); }
+    public virtual bool ApplyThunderStab(LevelRecord record) { return __n25cb76ff5855bd527da6c4d7(record); }
+    public virtual bool ApplyLightBlade(LevelRecord record) { return __n767f78d25cd347a12414c571(record); }
+    public virtual bool ApplyScratch(LevelRecord record) { return __n395284ec9d40ceaaf4c14451(record); }
+    public virtual bool ApplyEtherShock(LevelRecord record) { return __nc8960949ae6c1bf0c7ea0169(record); }
+    public virtual bool ApplyLandBlast(LevelRecord record) { return __nfdf74674c6131c23281c9695(record); }
+    public virtual bool ApplyCrossSaw(LevelRecord record) { return __n247e3b4f918d6bcd62dfa44c(record); }
+    public virtual bool ApplyMirageSlash(LevelRecord record) { return __ne0becd3706345d84c1821480(record); }
+    public virtual bool ApplySpiral(LevelRecord record) { return __nc0ac810676b0244230124996(record); }
+    public virtual bool ApplyStreamShot(LevelRecord record) { return __nd02dc0947a73c94c6344d8e4(record); }
+    public virtual bool ApplyRockSolid(LevelRecord record) { return __nfd78aae56115844f57fb41cd(record); }
+    public virtual bool ApplyGuardUp(LevelRecord record) { return __n901f8cfd11d838bd844f2333(record); }
+    public virtual bool ApplyMagicUp(LevelRecord record) { return __ne811074d0a05d01f990fd3e4(record); }
+    public virtual bool ApplySupportSkill(LevelRecord record) { return __nd048e85c7b16853f51a76cc3(record); }
+    public virtual bool ApplyLanceSkill(LevelRecord record) { return __n490df6ab40792d35877d534b(record); }
+    public virtual bool ApplyBraceSkill(LevelRecord record) { return __nd648f8159170d5d659ff3e4e(record); }
+    public virtual bool ApplyBlessing(string skillId, LevelRecord record) { return __n4b6cac860231f7ee77d40945(skillId, record); }
+    public virtual bool ApplyBlessingVariant(string skillId, LevelRecord record) { return __na1e0e450bc9ad881a98b8173(skillId, record); }
+
     public virtual bool __nd91ca3a12d87849a64a6ac0a(LevelRecord record)
     {
         // Damage is computed even when no target is found, but it is only applied when one exists.
@@ -683,6 +711,11 @@ public partial class DFPartySkill : JObject
 
             auraEffects = null;
         }
+        if (arrowObject)
+        {
+            AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(arrowObject, cjs);
+            arrowObject = null;
+        }
     }
 
     /// <summary>
@@ -707,6 +740,11 @@ public partial class DFPartySkill : JObject
         {
             AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(glowEffect, cjs);
             glowEffect = null;
+        }
+        if (descriptionObject)
+        {
+            AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(descriptionObject, cjs);
+            descriptionObject = null;
         }
     }
 
@@ -733,5 +771,53 @@ public partial class DFPartySkill : JObject
         // As with the other effects, this returns a lazy enumerator that does nothing until it is
         // iterated.
         return new bdj(record, character, killshot, this).GetEnumerator();
+    }
+
+    /// <summary>
+    /// Shows the aura effect and its per-member copies on the character.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class bdf : SkillRoutine
+    {
+        public bdf(LevelRecord record, DFBoardCharacter character, bool killshot, DFPartySkill owner) : base(record, character, killshot, owner)
+        {
+        }
+
+        public override IEnumerator<Coroutine> GetEnumerator()
+        {
+            return owner.ShowEffectsOn(character, owner.Together(owner.auraEffect, owner.auraEffects)).GetEnumerator();
+        }
+    }
+
+    /// <summary>
+    /// Shows the glow effect on the character.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class bdh : SkillRoutine
+    {
+        public bdh(LevelRecord record, DFBoardCharacter character, bool killshot, DFPartySkill owner) : base(record, character, killshot, owner)
+        {
+        }
+
+        public override IEnumerator<Coroutine> GetEnumerator()
+        {
+            return owner.ShowEffectsOn(character, owner.glowEffect).GetEnumerator();
+        }
+    }
+
+    /// <summary>
+    /// Shows the ring effect and its per-member copies on the character.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class bdj : SkillRoutine
+    {
+        public bdj(LevelRecord record, DFBoardCharacter character, bool killshot, DFPartySkill owner) : base(record, character, killshot, owner)
+        {
+        }
+
+        public override IEnumerator<Coroutine> GetEnumerator()
+        {
+            return owner.ShowEffectsOn(character, owner.Together(owner.ringEffect, owner.ringEffects)).GetEnumerator();
+        }
     }
 }

@@ -1144,4 +1144,686 @@ public partial class DFPartySkill : JObject
 			this.rangeText = null;
 		}
 	}
+
+	/// <summary>
+	/// The objects a spawned effect is shown with are spawned and despawned under this object's own
+	/// transform, like the effects that pass cjs.
+	/// </summary>
+	private Transform instanceSessionId
+	{
+		get { return cjs; }
+	}
+
+	private GameObject frameBorder;
+
+	/// <summary>
+	/// Shows or hides the damage text layer that carries the skill's damage bubbles.
+	/// </summary>
+	private void EnableBubbles(bool enabled)
+	{
+		if (textRoot != null)
+		{
+			textRoot.SetVisible(enabled);
+		}
+	}
+
+	/// <summary>
+	/// The skill's own width and height, as its layout rect gives them.
+	/// </summary>
+	private Vector2 WidthHeight()
+	{
+		return GetRectDimensions();
+	}
+
+	/// <summary>
+	/// One run of a skill's effect: the given objects (those spawned so far) are moved onto the
+	/// character and shown, kept for one frame, then hidden again.
+	/// </summary>
+	private IEnumerable<Coroutine> ShowEffectsOn(DFBoardCharacter character, params GameObject[] effects)
+	{
+		foreach (GameObject effect in effects)
+		{
+			if (effect)
+			{
+				if (character != null)
+				{
+					effect.transform.localPosition = new Vector3(character.cjs.localPosition.x, character.cjs.localPosition.y, effect.transform.localPosition.z);
+				}
+				effect.SetActive(true);
+			}
+		}
+		yield return null;
+		foreach (GameObject effect in effects)
+		{
+			if (effect)
+			{
+				effect.SetActive(false);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Waits one frame, then puts every pooled sprite back to idle.
+	/// </summary>
+	private IEnumerable<Coroutine> SettleSprites()
+	{
+		yield return null;
+		ResetSprites();
+	}
+
+	/// <summary>
+	/// Hits one target with the skill's damage one frame later; the hit manager is told the hit's
+	/// index around it, as the skill handlers do.
+	/// </summary>
+	private IEnumerable<Coroutine> HitTarget(DFTarget target, string skillName, LevelRecord record, int index, bool isLast)
+	{
+		yield return null;
+		if (target == null || target.__n929f712bdbcee4ef549745c0())
+		{
+			yield break;
+		}
+		boardMaster.GetHitManager().__n4bcf3576ff5b7b3116d64c01(index);
+		target.__n9efced3a20ffc46303cf4c82(new int[] { ComputeDamage(record) }, RollChance(record), null, null, isLast, skillName);
+	}
+
+	/// <summary>
+	/// The arguments every skill effect routine of this class keeps: the skill record, the
+	/// character it plays on, whether that character cast it, and this skill object.
+	/// </summary>
+	[Serializable]
+	internal abstract class SkillRoutine : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal LevelRecord record;
+		internal DFBoardCharacter character;
+		internal bool isSkillCaster;
+		internal DFPartySkill owner;
+
+		protected SkillRoutine(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner)
+		{
+			this.record = record;
+			this.character = character;
+			this.isSkillCaster = isSkillCaster;
+			this.owner = owner;
+		}
+	}
+
+	/// <summary>
+	/// Shows the slot highlight pool on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class SkillCoroutine05 : SkillRoutine
+	{
+		public SkillCoroutine05(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.slotHighlights).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the two markers on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class SkillCoroutine06 : SkillRoutine
+	{
+		public SkillCoroutine06(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.iconObject, owner.castVisual).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the second pair of markers on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class SkillCoroutine07 : SkillRoutine
+	{
+		public SkillCoroutine07(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.frameObject, owner.frameBorder).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Plays no effect object; the pooled sprites are put back to idle after a frame.
+	/// </summary>
+	[Serializable]
+	internal sealed class SkillCoroutine10 : SkillRoutine
+	{
+		public SkillCoroutine10(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.SettleSprites().GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Plays no effect object; the pooled sprites are put back to idle after a frame.
+	/// </summary>
+	[Serializable]
+	internal sealed class SkillCoroutine11 : SkillRoutine
+	{
+		public SkillCoroutine11(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.SettleSprites().GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the target marker on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class SkillCoroutine12 : SkillRoutine
+	{
+		public SkillCoroutine12(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.markerObject).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the ring pool on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class SkillCoroutine13 : SkillRoutine
+	{
+		public SkillCoroutine13(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.highlightObjects).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the aura effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class SkillCoroutine14 : SkillRoutine
+	{
+		public SkillCoroutine14(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.panelObject).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the burst effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class SkillCoroutine15 : SkillRoutine
+	{
+		public SkillCoroutine15(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.buttonObject).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the flash effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class SkillCoroutine16 : SkillRoutine
+	{
+		public SkillCoroutine16(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.buttonBackground).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the glow effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class SkillCoroutine17 : SkillRoutine
+	{
+		public SkillCoroutine17(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.buttonLabel).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the spark pool on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class SkillCoroutine18 : SkillRoutine
+	{
+		public SkillCoroutine18(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.buttonObjects).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the shock effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class SkillCoroutine19 : SkillRoutine
+	{
+		public SkillCoroutine19(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.buttonFrame).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the halo effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class SkillCoroutine20 : SkillRoutine
+	{
+		public SkillCoroutine20(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.tooltipObject).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the trail effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class SkillCoroutine21 : SkillRoutine
+	{
+		public SkillCoroutine21(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.tooltipText).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the dust effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class SkillCoroutine22 : SkillRoutine
+	{
+		public SkillCoroutine22(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.buttonIcon).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the pulse effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class MoveCharacterGenerator : SkillRoutine
+	{
+		public MoveCharacterGenerator(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.statusObject).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the ripple effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class ApplyTargetsGenerator : SkillRoutine
+	{
+		public ApplyTargetsGenerator(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.statusIconObject).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the sparkle effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class HighlightGenerator : SkillRoutine
+	{
+		public HighlightGenerator(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.portraitFrame).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the beam pool on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class AnimateSpritesGenerator : SkillRoutine
+	{
+		public AnimateSpritesGenerator(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.portraitObjects).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the wave effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class PlayEffectGenerator : SkillRoutine
+	{
+		public PlayEffectGenerator(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.levelObject).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the burst pool on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class SpawnObjectsGenerator : SkillRoutine
+	{
+		public SpawnObjectsGenerator(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.levelObjects).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the core effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class ShowDamageGenerator : SkillRoutine
+	{
+		public ShowDamageGenerator(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.nameObject).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the orb pool on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class RemoveObjectsGenerator : SkillRoutine
+	{
+		public RemoveObjectsGenerator(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.nameObjects).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the charge effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class ResolveTargetsGenerator : SkillRoutine
+	{
+		public ResolveTargetsGenerator(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.hpBarObject).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the alert effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class WaitForAnimationGenerator : SkillRoutine
+	{
+		public WaitForAnimationGenerator(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.mpBarObject).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the guard effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class RepeatHitsGenerator : SkillRoutine
+	{
+		public RepeatHitsGenerator(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.portraitObject).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Ends the cast: the pooled sprites are put back to idle after a frame.
+	/// </summary>
+	[Serializable]
+	internal sealed class FinishSkillGenerator : SkillRoutine
+	{
+		public FinishSkillGenerator(LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.SettleSprites().GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Plays nothing for the skill; the pooled sprites are put back to idle after a frame.
+	/// </summary>
+	[Serializable]
+	internal sealed class SkillCoroutine08 : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal LevelRecord record;
+		internal DFPartySkill owner;
+
+		public SkillCoroutine08(LevelRecord record, DFPartySkill owner)
+		{
+			this.record = record;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.SettleSprites().GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Puts the pooled sprites back to idle after a frame, once the board characters were reset.
+	/// </summary>
+	[Serializable]
+	internal sealed class SkillCoroutine09 : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFPartySkill owner;
+
+		public SkillCoroutine09(DFPartySkill owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.SettleSprites().GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the random pool and the object loaded under the skill's name on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class LoadSkillGenerator : SkillRoutine
+	{
+		internal string skillName;
+
+		public LoadSkillGenerator(string skillName, LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+			this.skillName = skillName;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.NamedEffects(skillName, owner.rangeObjects)).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the curse effect and the object loaded under the skill's name on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class PlayLoadedSkillGenerator : SkillRoutine
+	{
+		internal string skillName;
+
+		public PlayLoadedSkillGenerator(string skillName, LevelRecord record, DFBoardCharacter character, bool isSkillCaster, DFPartySkill owner) : base(record, character, isSkillCaster, owner)
+		{
+			this.skillName = skillName;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.NamedEffects(skillName, owner.rangeText)).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Deals the skill's damage to one target, one frame after it starts.
+	/// </summary>
+	[Serializable]
+	internal sealed class ApplyDamageGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFTarget target;
+		internal string skillName;
+		internal LevelRecord record;
+		internal bool isSkillCaster;
+		internal int index;
+		internal bool isLast;
+		internal DFPartySkill owner;
+
+		public ApplyDamageGenerator(DFTarget target, string skillName, LevelRecord record, bool isSkillCaster, int index, bool isLast, DFPartySkill owner)
+		{
+			this.target = target;
+			this.skillName = skillName;
+			this.record = record;
+			this.isSkillCaster = isSkillCaster;
+			this.index = index;
+			this.isLast = isLast;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.HitTarget(target, skillName, record, index, isLast).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// A main effect object together with its pool, as one list to show.
+	/// </summary>
+	private GameObject[] Together(GameObject main, GameObject[] pool)
+	{
+		List<GameObject> list = new List<GameObject>(pool ?? new GameObject[0]);
+		list.Insert(0, main);
+		return list.ToArray();
+	}
+
+	/// <summary>
+	/// The given objects followed by the one cached under the name by LoadSpriteAssets, if any.
+	/// </summary>
+	private GameObject[] NamedEffects(string name, params GameObject[] effects)
+	{
+		List<GameObject> list = new List<GameObject>(effects ?? new GameObject[0]);
+		if (objectsByName != null && name != null && objectsByName.ContainsKey(name))
+		{
+			list.Add(objectsByName[name]);
+		}
+		return list.ToArray();
+	}
 }

@@ -151,15 +151,6 @@ public partial class DFPartySkill : JObject
 		return new bgj(actor, character, isAllied, this).GetEnumerator();
 	}
 
-	private void ReleaseAuraEffect_dup()
-	{
-		if (arrowObject)
-		{
-			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(arrowObject, cjs);
-			arrowObject = null;
-		}
-	}
-
 	public virtual IEnumerator RunTargetRoutine(DFTarget[] targets, int[] amounts, Dictionary<string, int> stats, List<bool> flags)
 	{
 		return new bgl(targets, amounts, stats, flags, this).GetEnumerator();
@@ -519,15 +510,6 @@ public partial class DFPartySkill : JObject
 		descriptionObject.SetActive(AssemblyLoader.ccv(168652) != 0);
 	}
 
-	public virtual void ReleaseGlowEffect_dup()
-	{
-		if (descriptionObject)
-		{
-			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(descriptionObject, cjs);
-			descriptionObject = null;
-		}
-	}
-
 	public virtual IEnumerator RunGlowRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
 		return new bhd(actor, character, isAllied, this).GetEnumerator();
@@ -634,9 +616,9 @@ public partial class DFPartySkill : JObject
 
 	internal void SetFlashVisible()
 	{
-		if (org)
+		if (flashObject)
 		{
-			org.SetActive(AssemblyLoader.ccv(168704) != 0);
+			flashObject.SetActive(AssemblyLoader.ccv(168704) != 0);
 		}
 	}
 
@@ -1094,6 +1076,392 @@ public partial class DFPartySkill : JObject
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
 			return new HitEnumerator(actor, character, isAllied, owner);
+		}
+	}
+
+	/// <summary>
+	/// Shows the cast effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class bfz : SkillRoutine
+	{
+		public bfz(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.castEffect).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the hit effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class bgb : SkillRoutine
+	{
+		public bgb(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.cooldownText).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the follow effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class bgd : SkillRoutine
+	{
+		public bgd(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.followEffect).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the guard effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class bgf : SkillRoutine
+	{
+		public bgf(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.flashObject).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the shield effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class bgh : SkillRoutine
+	{
+		public bgh(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.arrowFrame).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the aura effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class bgj : SkillRoutine
+	{
+		public bgj(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.arrowObject).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the burst effects on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class bgr : SkillRoutine
+	{
+		public bgr(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.burstEffects).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the spark effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class bgt : SkillRoutine
+	{
+		public bgt(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.overlayObject).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the trail effects on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class bgv : SkillRoutine
+	{
+		public bgv(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.overlayObjects).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Starts the five timed hit waves on the nearest target with the skill's damage.
+	/// </summary>
+	[Serializable]
+	internal sealed class bgx : SkillRoutine
+	{
+		public bgx(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ImpactNearest(record).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Ends the skill: the pooled sprites are put back to idle after a frame.
+	/// </summary>
+	[Serializable]
+	internal sealed class bgz : SkillRoutine
+	{
+		public bgz(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.SettleSprites().GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Ends the aftermath: the pooled sprites are put back to idle after a frame.
+	/// </summary>
+	[Serializable]
+	internal sealed class bhb : SkillRoutine
+	{
+		public bhb(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.SettleSprites().GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the glow effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class bhd : SkillRoutine
+	{
+		public bhd(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.descriptionObject).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the ring effects on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class bhf : SkillRoutine
+	{
+		public bhf(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.Together(owner.descriptionText, owner.descriptionObjects)).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Shows the halo effect on the character.
+	/// </summary>
+	[Serializable]
+	internal sealed class bhh : SkillRoutine
+	{
+		public bhh(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		{
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.ShowEffectsOn(character, owner.haloEffect).GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Hits each given target in turn, one per frame, with the amounts and stat amounts; a flag of
+	/// true makes that target's hit critical. Targets that fail the skip check are passed over.
+	/// </summary>
+	[Serializable]
+	internal sealed class bgl : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFTarget[] targets;
+		internal int[] amounts;
+		internal Dictionary<string, int> stats;
+		internal List<bool> flags;
+		internal DFPartySkill owner;
+
+		public bgl(DFTarget[] targets, int[] amounts, Dictionary<string, int> stats, List<bool> flags, DFPartySkill owner)
+		{
+			this.targets = targets;
+			this.amounts = amounts;
+			this.stats = stats;
+			this.flags = flags;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return Run().GetEnumerator();
+		}
+
+		private IEnumerable<Coroutine> Run()
+		{
+			for (int i = 0; i < targets.Length; i++)
+			{
+				if (targets[i].__n929f712bdbcee4ef549745c0())
+				{
+					continue;
+				}
+				bool critical = flags != null && i < flags.Count && flags[i];
+				targets[i].__n9efced3a20ffc46303cf4c82(amounts, critical, null, stats, false);
+				yield return null;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Shows the damage sprite at the index for one frame, then hits the target with the amounts
+	/// (or the single amount when there are none) and hides the sprite.
+	/// </summary>
+	[Serializable]
+	internal sealed class bgn : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFTarget target;
+		internal int amount;
+		internal int index;
+		internal List<JAnimatedSprite> sprites;
+		internal int[] amounts;
+		internal Dictionary<string, int> stats;
+		internal bool flag;
+		internal DFPartySkill owner;
+
+		public bgn(DFTarget target, int amount, int index, List<JAnimatedSprite> sprites, int[] amounts, Dictionary<string, int> stats, bool flag, DFPartySkill owner)
+		{
+			this.target = target;
+			this.amount = amount;
+			this.index = index;
+			this.sprites = sprites;
+			this.amounts = amounts;
+			this.stats = stats;
+			this.flag = flag;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return Run().GetEnumerator();
+		}
+
+		private IEnumerable<Coroutine> Run()
+		{
+			JAnimatedSprite sprite = sprites != null && index >= 0 && index < sprites.Count ? sprites[index] : null;
+			if (sprite != null)
+			{
+				sprite.SetVisible(true);
+			}
+			yield return null;
+			target.__n9efced3a20ffc46303cf4c82(amounts ?? new int[] { amount }, flag, null, stats, false);
+			if (sprite != null)
+			{
+				sprite.SetVisible(false);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Ends the damage display: the pooled sprites are put back to idle after a frame.
+	/// </summary>
+	[Serializable]
+	internal sealed class bgp : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFPartySkill owner;
+
+		public bgp(DFPartySkill owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return owner.SettleSprites().GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// Starts the hit waves of StartHitSequence on the nearest target, if there is one.
+	/// </summary>
+	private IEnumerable<Coroutine> ImpactNearest(LevelRecord record)
+	{
+		DFTarget target = boardMaster.FindNearestTarget();
+		if (target != null)
+		{
+			StartHitSequence(target, ComputeDamage(record));
+		}
+		yield break;
+	}
+
+	internal sealed partial class HitGenerator
+	{
+		/// <summary>
+		/// One run of the shot: the shot and highlight effects are shown on the character for a
+		/// frame.
+		/// </summary>
+		[Serializable]
+		internal sealed class HitEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		{
+			private readonly IEnumerator<Coroutine> run;
+
+			public HitEnumerator(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner)
+			{
+				run = owner.ShowEffectsOn(character, owner.effectObject, owner.highlightObject).GetEnumerator();
+			}
+
+			public override bool MoveNext()
+			{
+				return run.MoveNext() && Yield(1, run.Current);
+			}
 		}
 	}
 }

@@ -645,4 +645,74 @@ public partial class DFPartySkill : JObject
         }
         return applied;
     }
+
+    /// <summary>
+    /// The release steps InitializeComponents runs in turn, one per effect group, in the order the
+    /// groups are declared in DFPartySkill.2.cs to .4.cs. Groups 28 to 33 are the six pools that
+    /// ReleaseAllPools hands back together, so after the first of them the others find nothing
+    /// left; groups 35 and 36 are the burst and overlay effects of DFPartySkill.4.cs.
+    /// </summary>
+    void ReleaseEffectGroup1() { ReleaseShotEffect(); }
+    void ReleaseEffectGroup2() { ReleaseFirstEffects(); }
+    void ReleaseEffectGroup3() { ReleaseEffectPool(); }
+    void ReleaseEffectGroup4() { HideTwoMarkers(); }
+    void ReleaseEffectGroup5() { HideSecondMarkers(); }
+    void ReleaseEffectGroup6() { HideTargetMarker(); }
+    void ReleaseEffectGroup7() { ReleaseRingPool(); }
+    void ReleaseEffectGroup8() { HideAuraEffect(); }
+    void ReleaseEffectGroup9() { HideBurstEffect(); }
+    void ReleaseEffectGroup10() { HideFlashEffect(); }
+    void ReleaseEffectGroup11() { HideGlowEffect(); }
+    void ReleaseEffectGroup12() { ReleaseSparkPool(); }
+    void ReleaseEffectGroup13() { HideShockEffect(); }
+    void ReleaseEffectGroup14() { HideHaloEffect(); }
+    void ReleaseEffectGroup15() { HideTrailEffect(); }
+    void ReleaseEffectGroup16() { HideDustEffect(); }
+    void ReleaseEffectGroup17() { HidePulseEffect(); }
+    void ReleaseEffectGroup18() { HideRippleEffect(); }
+    void ReleaseEffectGroup19() { HideSparkleEffect(); }
+    void ReleaseEffectGroup20() { ReleaseBeamPool(); }
+    void ReleaseEffectGroup21() { HideWaveEffect(); }
+    void ReleaseEffectGroup22() { ReleaseBurstPool(); }
+    void ReleaseEffectGroup23() { HideCoreEffect(); }
+    void ReleaseEffectGroup24() { ReleaseOrbPool(); }
+    void ReleaseEffectGroup25() { HideChargeEffect(); }
+    void ReleaseEffectGroup26() { HideAlertEffect(); }
+    void ReleaseEffectGroup27() { HideGuardEffect(); }
+    void ReleaseEffectGroup28() { ReleaseAllPools(); }
+    void ReleaseEffectGroup29() { ReleaseAllPools(); }
+    void ReleaseEffectGroup30() { ReleaseAllPools(); }
+    void ReleaseEffectGroup31() { ReleaseAllPools(); }
+    void ReleaseEffectGroup32() { ReleaseAllPools(); }
+    void ReleaseEffectGroup33() { ReleaseAllPools(); }
+    void ReleaseEffectGroup34() { ReleaseEffectObjects(); }
+    void ReleaseEffectGroup35() { __nebea7c872593edd5f4e08df6(); }
+    void ReleaseEffectGroup36() { __n58c53a112a5c1eded2980ad8(); }
+
+    /// <summary>
+    /// Turns the per-frame skill update on or off; UpdateAnimation runs UpdateSkill only while it
+    /// is on.
+    /// </summary>
+    void SetUpdating(bool updating) { isPlaying = updating; }
+
+    public override void UpdateAnimation(float dt)
+    {
+        base.UpdateAnimation(dt);
+        if (isPlaying) UpdateSkill(dt);
+    }
+
+    /// <summary>
+    /// While a target is pending, its marker bobs; it stays pending as long as the marker update
+    /// says so.
+    /// </summary>
+    bool UpdatePendingTarget(float deltaTime) { return UpdateBobbingMarker(deltaTime); }
+
+    /// <summary>
+    /// An active skill runs until every pooled animated sprite it claimed has been released.
+    /// </summary>
+    bool UpdateActiveSkill(float deltaTime)
+    {
+        elapsedTime += deltaTime;
+        return Array.IndexOf(animatedSpriteInUse, true) >= 0;
+    }
 }
