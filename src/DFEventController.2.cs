@@ -1,4 +1,6 @@
 using Core;
+using System.Collections.Generic;
+using UnityEngine;
 
 public partial class DFEventController : JObject
 {
@@ -470,5 +472,103 @@ public partial class DFEventController : JObject
 			result = AssemblyLoader.GetInt(74574);
 		}
 		return result != 0;
+	}
+
+	/// <summary>
+	/// Spawned event objects are created and handed back under this controller's own transform.
+	/// </summary>
+	private UnityEngine.Transform ownerObject
+	{
+		get { return cjs; }
+	}
+
+	/// <summary>
+	/// Whether the event belongs to a tutorial stage; tutorial stages skip the scripted assets.
+	/// </summary>
+	private bool is_tutorial_()
+	{
+		return State != null && State.IsTutorial();
+	}
+
+	/// <summary>
+	/// A character event names the character whose animation, collection and voice it loads.
+	/// </summary>
+	private bool is_character_event_()
+	{
+		return State != null && !string.IsNullOrEmpty(State.resource_name());
+	}
+
+	/// <summary>
+	/// While a skip is offered, board dragging is switched by this flag.
+	/// </summary>
+	private void setDrag(bool enabled)
+	{
+		Board.SetInputEnabled(enabled);
+	}
+
+	/// <summary>
+	/// The callback a tap on this controller calls; null removes it.
+	/// </summary>
+	private void setTapCallback(CompilerGenerated.VoidCallback callback)
+	{
+		__n92eba72bd612cf1d4846597b(callback);
+	}
+
+	/// <summary>
+	/// The event panel of its event type is the request sent to the server; its reply is handled
+	/// by OnEventResponse.
+	/// </summary>
+	public virtual void ShowEventPanel()
+	{
+		SendEventRequest();
+	}
+
+	[System.Serializable]
+	internal sealed class SkipEventState
+	{
+		internal DFBoardCharacter character;
+	}
+
+	[System.Serializable]
+	internal sealed class SkipEventHandler
+	{
+		internal SkipEventState state;
+
+		public SkipEventHandler(SkipEventState state)
+		{
+			this.state = state;
+		}
+
+		/// <summary>
+		/// A tap skips the character's event: it is put back to its resting state.
+		/// </summary>
+		public void Invoke()
+		{
+			state.character.ResetState();
+		}
+	}
+
+	/// <summary>
+	/// The event sequence: the start and run steps of the event, then the wait while a sequence it started is running.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class EnumerateIterator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFEventController owner;
+
+		public EnumerateIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			yield return owner.StartCoroutine(owner.StartEventRoutine());
+			yield return owner.StartCoroutine(owner.RunEventRoutine());
+			while (owner.IsSequenceRunning())
+			{
+				yield return null;
+			}
+		}
 	}
 }

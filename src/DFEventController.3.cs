@@ -446,4 +446,343 @@ public partial class DFEventController : JObject
 		this.AnimatedSprites [a].ClearTweens ();
 		this.AnimatedSprites [a].RunTween (new FadeTween (AssemblyLoader.GetInt (75706), AssemblyLoader.GetInt (75710), AssemblyLoader.GetFloat (75714)), AssemblyLoader.GetFloat (75718), AssemblyLoader.GetInt (75722) != 0);
 	}
+
+	/// <summary>
+	/// Whether one of this controller's sequences is still running.
+	/// </summary>
+	public virtual bool IsSequenceRunning ()
+	{
+		return this.IsRunning;
+	}
+
+	/// <summary>
+	/// The hashed name ResetAll sets the running state through.
+	/// </summary>
+	public void __n58e19a2d939dc4bbd0cebf51 (bool running)
+	{
+		this.IsRunning = running;
+	}
+
+	/// <summary>
+	/// The stage's own animation is laid out with the effect sprites when it names one and no
+	/// sequence is running.
+	/// </summary>
+	public virtual bool ShouldShowSprites ()
+	{
+		return !this.IsSequenceRunning () && !string.IsNullOrEmpty (this.State.GetAnimationName ());
+	}
+
+	/// <summary>
+	/// Marks a sequence as running and starts its routine; the routine clears the mark at its end.
+	/// </summary>
+	private void StartSequence (IEnumerator routine)
+	{
+		this.__n58e19a2d939dc4bbd0cebf51 (true);
+		StartCoroutine (routine);
+	}
+
+	private void StartIntroEvent ()
+	{
+		StartSequence (this.IntroCoroutine ());
+	}
+
+	private void StartFirstSlotEvent ()
+	{
+		StartSequence (this.ScriptCoroutine ());
+	}
+
+	private void StartSecondSlotEvent ()
+	{
+		StartSequence (this.ScriptCoroutine ());
+	}
+
+	private void StartSecondSequence ()
+	{
+		StartSequence (this.ShowCoroutine ());
+	}
+
+	private void StartThirdSequence ()
+	{
+		StartSequence (this.ShowCoroutine ());
+	}
+
+	private void StartFourthSequence ()
+	{
+		StartSequence (this.ShowCoroutine ());
+	}
+
+	private void StartFifthSequence ()
+	{
+		StartSequence (this.ShowCoroutine ());
+	}
+
+	private void StartFinalSequence ()
+	{
+		StartSequence (this.HideCoroutine ());
+	}
+
+	/// <summary>
+	/// The choice in the boss event closes the balloon that asked for it.
+	/// </summary>
+	public virtual void OnEventChoice (int choice)
+	{
+		DFOverlay.GetInstance ().HideRightBaloon ();
+	}
+
+	/// <summary>
+	/// Once the monster line is laid out, the sprite routine follows.
+	/// </summary>
+	private void OnLayoutFinished ()
+	{
+		StartCoroutine (this.SpriteCoroutine ());
+	}
+
+	/// <summary>
+	/// Once the sprite layout has played, the stage animation is shown.
+	/// </summary>
+	private void OnSpriteLayoutFinished ()
+	{
+		StartCoroutine (this.ShowCoroutine ());
+	}
+
+	[System.Serializable]
+	internal sealed class LayoutState
+	{
+		internal DFMonster Monster;
+		internal DFBoardCharacter Character;
+	}
+
+	[System.Serializable]
+	internal sealed class MonsterCallback
+	{
+		internal LayoutState state;
+
+		public MonsterCallback (LayoutState state)
+		{
+			this.state = state;
+		}
+
+		/// <summary>
+		/// When the lead monster has finished, the enemy character placed beside it leaves.
+		/// </summary>
+		public void Run ()
+		{
+			state.Character.SetVisible (false);
+		}
+	}
+
+	/// <summary>
+	/// Runs the event step of the stage one frame after it starts.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class EventEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFEventController owner;
+
+		public EventEnumerator (DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator ()
+		{
+			yield return null;
+			owner.ProcessEvent ();
+		}
+	}
+
+	/// <summary>
+	/// Runs the stage's alternate event step one frame after it starts, then ends the sequence.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class ScriptEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFEventController owner;
+
+		public ScriptEnumerator (DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator ()
+		{
+			yield return null;
+			owner.ProcessAlternateEvent ();
+			owner.__n58e19a2d939dc4bbd0cebf51 (false);
+		}
+	}
+
+	/// <summary>
+	/// Gives the board back after an event: unfrozen, event flag off, scene running.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class RecoverEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFEventController owner;
+
+		public RecoverEnumerator (DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator ()
+		{
+			yield return null;
+			owner.Board.SetFrozen (false);
+			owner.Board.SetEventActive (false);
+			owner.Board.GetScene ().SetPaused (false);
+		}
+	}
+
+	/// <summary>
+	/// Waits while a sequence is running.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class WaitEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFEventController owner;
+
+		public WaitEnumerator (DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator ()
+		{
+			while (owner.IsSequenceRunning ())
+			{
+				yield return null;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Waits until the monster is defeated, then the character leaves and the combat ends.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class CombatEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFBoardCharacter character;
+		internal DFMonster monster;
+		internal DFEventController owner;
+
+		public CombatEnumerator (DFBoardCharacter character, DFMonster monster, DFEventController owner)
+		{
+			this.character = character;
+			this.monster = monster;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator ()
+		{
+			while (!monster.IsDefeated ())
+			{
+				yield return null;
+			}
+			character.SetVisible (false);
+			owner.HasStarted = false;
+		}
+	}
+
+	/// <summary>
+	/// The intro lays out the monster line one frame after it starts.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class IntroEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFEventController owner;
+
+		public IntroEnumerator (DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator ()
+		{
+			yield return null;
+			owner.LayoutMonsterLine ();
+		}
+	}
+
+	/// <summary>
+	/// Lays out the stage animation and its effect sprites one frame after it starts.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class SpriteEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFEventController owner;
+
+		public SpriteEnumerator (DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator ()
+		{
+			yield return null;
+			owner.SetupSpriteLayout ();
+		}
+	}
+
+	/// <summary>
+	/// Pauses the scene for one frame.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class PauseEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFEventController owner;
+
+		public PauseEnumerator (DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator ()
+		{
+			owner.Board.GetScene ().SetPaused (true);
+			yield return null;
+			owner.Board.GetScene ().SetPaused (false);
+		}
+	}
+
+	/// <summary>
+	/// Shows the main animated sprite and ends the sequence one frame later.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class ShowEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFEventController owner;
+
+		public ShowEnumerator (DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator ()
+		{
+			owner.MainAnimatedSprite.SetVisible (true);
+			yield return null;
+			owner.__n58e19a2d939dc4bbd0cebf51 (false);
+		}
+	}
+
+	/// <summary>
+	/// Clears every sprite of the event one frame after it starts, which also ends the sequence.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class HideEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFEventController owner;
+
+		public HideEnumerator (DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator ()
+		{
+			yield return null;
+			owner.ResetAll ();
+		}
+	}
 }

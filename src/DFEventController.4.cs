@@ -512,4 +512,500 @@ public partial class DFEventController : JObject
 	{
 		return new TimedIterator(value, this).GetEnumerator();
 	}
+
+	private int RunId;
+
+	/// <summary>
+	/// Starts a new tutorial run and returns its id; an earlier run's id is cancelled from then on.
+	/// </summary>
+	private int GetRunId()
+	{
+		RunId += 1;
+		return RunId;
+	}
+
+	private bool IsRunCancelled(int runId)
+	{
+		return runId != RunId;
+	}
+
+	/// <summary>
+	/// Waits the seconds, then calls the callback once.
+	/// </summary>
+	private IEnumerator WaitAndCall(float seconds, CompilerGenerated.VoidCallback callback)
+	{
+		return DelayedCall(seconds, callback);
+	}
+
+	private void OnSetupFinished()
+	{
+		StartCoroutine_Auto(IntroRoutine());
+	}
+
+	private void OnCombatPhaseDelay()
+	{
+		StartCoroutine_Auto(RunPlayerTurn());
+	}
+
+	/// <summary>
+	/// After the tutorial messages the player may act on the board again.
+	/// </summary>
+	private void OnTutorialDelay()
+	{
+		Board.SetInputEnabled(true);
+	}
+
+	/// <summary>
+	/// Keeps the event request's reply; NetworkRoutine goes on once it is here.
+	/// </summary>
+	private void OnEventResponse(object error, int status, Dictionary<string, object> data)
+	{
+		Parameters = data;
+	}
+
+	/// <summary>
+	/// Keeps the summary request's reply and marks the summary complete for SummaryRoutine.
+	/// </summary>
+	private void OnSummaryResponse(object error, int status, Dictionary<string, object> data)
+	{
+		Arguments = data;
+		IsCompleted = true;
+	}
+
+	/// <summary>
+	/// The scripted action that loads a prefab spawns it at the given key.
+	/// </summary>
+	public virtual void SpawnPrefab(string prefabName, int key)
+	{
+		InstantiateEventPrefab(prefabName, key);
+	}
+
+	/// <summary>
+	/// Switches the spawned object at the key (field 1) on or off (field 2).
+	/// </summary>
+	public virtual void ActivateGameObject(string[] splitActions, List<tk2dSpriteCollectionData> collections, List<tk2dSpriteAnimation> animations, List<UnityEngine.AudioClip> clips)
+	{
+		UnityEngine.GameObject spawned = GetSpawnedObject(NullSettings.ParseInt(splitActions[1]));
+		if (spawned)
+		{
+			spawned.SetActive(NullSettings.ParseBool(splitActions[2]));
+		}
+	}
+
+	/// <summary>
+	/// The element at a dotted path (names joined by '.') from the top of this controller's tree.
+	/// </summary>
+	public virtual JObject FindObject(string path)
+	{
+		JObject root = this;
+		while (root.cParent != null)
+		{
+			root = root.cParent;
+		}
+		return root.FindChild(path.Replace('.', '/'));
+	}
+
+	/// <summary>
+	/// The hashed names the dungeon master calls: set up for a stage, whether the event is active,
+	/// whether it needs its scenario, and the routine that starts it.
+	/// </summary>
+	public void __ne16f1596201850fd4a63680b(StageData info)
+	{
+		Initialize(info);
+	}
+
+	public bool __n39ba007e4f3123afdea23f20()
+	{
+		return IsEventActive();
+	}
+
+	public bool __n8bac5e2264527776efce144e()
+	{
+		return needScenario();
+	}
+
+	public IEnumerator __n433b4a8a8f6146424ec91f28()
+	{
+		return StartEventRoutine();
+	}
+
+	/// <summary>
+	/// Marks the sequence running, then starts the combat phase one frame later.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class IntroIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public IntroIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			owner.__n58e19a2d939dc4bbd0cebf51(true);
+			yield return null;
+			owner.StartCombatPhase();
+		}
+	}
+
+	/// <summary>
+	/// Clears the event one frame after it starts, which also ends the sequence.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class OutroIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public OutroIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.ResetAll();
+		}
+	}
+
+	/// <summary>
+	/// Plays the turn sound and gives the turn one frame.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class TurnIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public TurnIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			owner.PlayTurnSound();
+			yield return null;
+		}
+	}
+
+	/// <summary>
+	/// Leaves only the looked-up monster on show one frame after it starts.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class ShowTurnIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public ShowTurnIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.HideOtherMonsters();
+		}
+	}
+
+	/// <summary>
+	/// Sends the event request one frame after it starts.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class MonsterTurnIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public MonsterTurnIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.SendEventRequest();
+		}
+	}
+
+	/// <summary>
+	/// Waits for the event request's reply, then sets the monsters' visibility.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class NetworkIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public NetworkIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			while (owner.Parameters == null)
+			{
+				yield return null;
+			}
+			owner.ResetMonsterStates();
+		}
+	}
+
+	/// <summary>
+	/// Leaves the event one frame after it starts: the pending stage resumes or the scene reloads.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class ExitIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public ExitIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.ResumeOrStart();
+		}
+	}
+
+	/// <summary>
+	/// Shows the result panel one frame after it starts.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class ExitSequenceIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public ExitSequenceIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.ShowResultPanel();
+		}
+	}
+
+	/// <summary>
+	/// Sets the monsters' visibility for the result one frame after it starts.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class ResultIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public ResultIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.ClearMonsterFlags();
+		}
+	}
+
+	/// <summary>
+	/// Runs the tutorial step of the stage; a cancelled run gives nothing to wait for.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class FinishIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public FinishIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			yield return null;
+			IEnumerator tutorial = owner.HandleTutorialRoutine();
+			if (tutorial != null)
+			{
+				yield return owner.StartCoroutine_Auto(tutorial);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Waits for the summary request's reply, then sets the monsters' visibility.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class SummaryIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public SummaryIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			while (!owner.IsCompleted)
+			{
+				yield return null;
+			}
+			owner.ResetMonsterActions();
+		}
+	}
+
+	/// <summary>
+	/// Removes the skip tap handler, then clears the event one frame later.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class SkipIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public SkipIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			owner.ClearCallback();
+			yield return null;
+			owner.ResetAll();
+		}
+	}
+
+	/// <summary>
+	/// Hands the event's spawned objects back one frame after it starts.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class CleanupIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public CleanupIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.ReleaseObjects();
+		}
+	}
+
+	/// <summary>
+	/// Ends the board's wait one frame after the choice set it.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class DelayIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public DelayIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.Board.SetWaiting(false);
+		}
+	}
+
+	/// <summary>
+	/// Sets the monsters' visibility for the final panel one frame after it starts.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class FinalIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public FinalIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.ClearMonsterActions();
+		}
+	}
+
+	/// <summary>
+	/// Leaves the scene one frame after it starts: the pending stage resumes or the scene reloads.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class ExitSceneIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public ExitSceneIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.ResumeOrStartNew();
+		}
+	}
+
+	/// <summary>
+	/// Waits while a sequence is running, then unfreezes the board.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class ScoreIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public ScoreIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			while (owner.IsSequenceRunning())
+			{
+				yield return null;
+			}
+			owner.Board.SetFrozen(false);
+		}
+	}
+
+	/// <summary>
+	/// Waits the given number of frames, then ends the sequence.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class TimedIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal int value;
+		internal DFEventController owner;
+
+		public TimedIterator(int value, DFEventController owner)
+		{
+			this.value = value;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			for (int i = 0; i < value; i++)
+			{
+				yield return null;
+			}
+			owner.__n58e19a2d939dc4bbd0cebf51(false);
+		}
+	}
 }

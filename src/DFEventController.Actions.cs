@@ -597,4 +597,27 @@ public class DFEventControllerActions : JObject
 	internal void PlayDefaultMusic() {
 		DFAudioPlayer.GetInstance ().SetMusicVolume (1f);
 	}
+
+	/// <summary>
+	/// Loads what one action variant needs (its commands' collections, animations and clips);
+	/// with reload set, the actions are read again first.
+	/// </summary>
+	public virtual System.Collections.IEnumerator loadNecessaryLive2DData(int local, string actionKey, string externalKey, bool reload) {
+		return RunCommands (local, actionKey, externalKey, reload);
+	}
+
+	/// <summary>
+	/// Runs the commands of one action variant, one frame after it starts.
+	/// </summary>
+	public virtual System.Collections.IEnumerator RunAction(int local, string actionKey, string externalKey, bool reload) {
+		return RunCommands (local, actionKey, externalKey, reload);
+	}
+
+	private System.Collections.IEnumerator RunCommands(int local, string actionKey, string externalKey, bool reload) {
+		if (eventControllerActions == null || reload)
+			LoadActions ();
+		yield return null;
+		if (HasActionVariant (local, actionKey, externalKey))
+			ProcessCommands (eventControllerActions [local][actionKey][externalKey], new List<tk2dSpriteCollectionData> (), new List<tk2dSpriteAnimation> (), new List<AudioClip> ());
+	}
 }
