@@ -76,6 +76,46 @@ public partial class DFLobbyMaster
     }
 
     /// <summary>
+    /// The names other panels use for PushHandlers: a page that opens hands its close handler and
+    /// its close-at-once list callback to the lobby's stacks.
+    /// </summary>
+    public virtual void __n4ff41ff56dd37f40c7b22378(Boo.Lang.ICallable a, Boo.Lang.ICallable b) { PushHandlers(a, b); }
+    public virtual void SetBackHandlers(Boo.Lang.ICallable a, Boo.Lang.ICallable b) { PushHandlers(a, b); }
+    public virtual void PagePush(Boo.Lang.ICallable a, Boo.Lang.ICallable b) { PushHandlers(a, b); }
+    public virtual void OnLoadComplete(Boo.Lang.ICallable a, Boo.Lang.ICallable b) { PushHandlers(a, b); }
+    public virtual void Suspend(Boo.Lang.ICallable a, Boo.Lang.ICallable b) { PushHandlers(a, b); }
+    private void PushBackHandler(Boo.Lang.ICallable a, Boo.Lang.ICallable b) { PushHandlers(a, b); }
+    private void LoadAssets(Boo.Lang.ICallable a, Boo.Lang.ICallable b) { PushHandlers(a, b); }
+    public virtual void __n2b01fda9fa15ad948fe9ea1d(string a, Boo.Lang.ICallable b, Boo.Lang.ICallable d) { PushHandlersWithText(a, b, d); }
+
+    /// <summary>
+    /// Closes the top page: its handlers are popped and its close handler runs. With nothing
+    /// stacked only PopHandler's warning is logged.
+    /// </summary>
+    public virtual void GoBack() {
+        Boo.Lang.ICallable handler = PopHandler();
+        if(handler != null)
+            handler.Call(new object[0]);
+    }
+    public virtual void __nd10c8375d0a88efd1bb0fa1a() { GoBack(); }
+    public virtual void Resume() { GoBack(); }
+    public virtual void PopPage() { GoBack(); }
+
+    /// <summary>
+    /// Drops the top page's handlers without running them, for a page that has closed itself.
+    /// </summary>
+    public virtual void __n167fa3bd837a7c1db48f1fdd() { PopHandler(); }
+    public virtual void PopCallback() { PopHandler(); }
+    public virtual void __nb81e891b59d623f0d364dc15() { ClearStacks(); }
+
+    /// <summary>
+    /// While a page waits on the server the lobby counts as busy, so closing the last page does not
+    /// rebuild the layout under it; a failed request clears it again.
+    /// </summary>
+    public virtual void BeginRequest() { isBusy = true; }
+    public virtual void CancelRequest() { isBusy = false; }
+
+    /// <summary>
     /// The chat box's resting offset depends on CanOpenTutorial. RefreshPanels and the return tween
     /// both add their shifts to this value, so changing it moves both ends of the slide.
     /// </summary>
