@@ -392,6 +392,18 @@ public partial class DFLobbyMaster : JObject
 	{
 		StartCoroutine_Auto(game.__ncba92ea7a343d28b3b27c89c(stage, action, args));
 	}
+	/// <summary>
+	/// The names other panels use for StartActionCoroutine: a stage is entered with its action and
+	/// party.
+	/// </summary>
+	public virtual void __nbe6554d953b60391e44550af(StageData stage, string action, List<string> args)
+	{
+		StartActionCoroutine(stage, action, args);
+	}
+	public virtual void StartBattle(StageData stage, string action, List<string> args)
+	{
+		StartActionCoroutine(stage, action, args);
+	}
 	public virtual void StartMenuCoroutine(TimedOffer offer)
 	{
 		StartCoroutine_Auto(game.__n0809816b19008b1bb002bf1b(offer));
@@ -402,6 +414,14 @@ public partial class DFLobbyMaster : JObject
 		// current value.
 		if (accountSession != null) isRetrying = AssemblyLoader.ccv(134115) != 0;
 		StartCoroutine_Auto(game.__n84b3b1124371f1d3d34703bb(stats, names));
+	}
+	public virtual void StartPvpMatch(PlayerStats stats, List<string> names)
+	{
+		StartLoadCoroutine(stats, names);
+	}
+	public virtual void __nd388221116240aed3ee378a5(PlayerStats stats, string name)
+	{
+		StartNamedCoroutine(stats, name);
 	}
 	public virtual void StartNamedCoroutine(PlayerStats stats, string name)
 	{
@@ -418,6 +438,23 @@ public partial class DFLobbyMaster : JObject
 		// Runs after the started routine has reached its first yield, because StartCoroutine_Auto
 		// runs it that far before returning.
 		DFGA.ijd().__n2f0fd1e89b8de1d57292742e();
+	}
+	/// <summary>
+	/// Starts the special battle of this id through the pending routine.
+	/// </summary>
+	public virtual void StartSpecialBattle(string battleId)
+	{
+		pendingLabel = battleId;
+		StartPendingCoroutine();
+	}
+	/// <summary>
+	/// Back on the main lobby after a special battle: the page stacks are emptied and the lobby is
+	/// laid out again with its panels sliding in.
+	/// </summary>
+	public virtual void ReturnToMain()
+	{
+		ClearStacks();
+		RefreshLayout(false);
 	}
 	/// <summary>
 	/// Each call pops one close handler and one header. closeHandlers and panelStack are popped

@@ -242,7 +242,7 @@ public partial class DFLobbyMaster : JObject
             accountBar.SetArea( accountBarOffset + new Vector4( (float)AssemblyLoader.GetInt( 135256 ), (float)AssemblyLoader.GetInt( 135260 ), (float)AssemblyLoader.GetInt( 135264 ), (float)AssemblyLoader.GetInt( 135268 ) ) );
             accountBar.ThrowSystemAction( new TintTween( accountBarOffset, AssemblyLoader.GetFloat( 135272 ) ) );
             //
-            ProgressSlider.ThrowSystemAction( new FadeTween( ProgressSlider.GetColor(), AssemblyLoader.GetInt( 135276 ), AssemblyLoader.GetFloat( 135280 ) ), (float)AssemblyLoader.GetInt( 135284 ), AssemblyLoader.GetInt( 135288 ) != 0 );
+            ProgressSlider.ThrowSystemAction( new FadeTween( ProgressSlider.GetColor().a, AssemblyLoader.GetInt( 135276 ), AssemblyLoader.GetFloat( 135280 ) ), (float)AssemblyLoader.GetInt( 135284 ), AssemblyLoader.GetInt( 135288 ) != 0 );
         }
         else
         {
@@ -309,6 +309,11 @@ public partial class DFLobbyMaster : JObject
         BoardCharacters[AssemblyLoader.GetInt( 135348 )].SetActive( _bNew );
     }
 
+    public virtual void __n61a4be89b037bea171806718( bool _bNew )
+    {
+        SetBoardActive( _bNew );
+    }
+
     public virtual void UpdateBoardCharacter()
     {
         if( BoardCharacters[AssemblyLoader.GetInt( 135352 )].IsShowing() )
@@ -365,6 +370,19 @@ public partial class DFLobbyMaster : JObject
         PushHandlers( new VoidCallback( RunRefreshFriends ), new ListCallback( RefreshStatus ) );
 
         statusPanel.Open( _zOrder );
+    }
+
+    public virtual void __n85f9939add16376680d73ff4( LevelRecord _bp )
+    {
+        ShowStatus( _bp );
+    }
+
+    /// <summary>
+    /// A hero picked on the lobby board opens its status.
+    /// </summary>
+    public virtual void SelectEntry( LevelRecord _bp )
+    {
+        ShowStatus( _bp );
     }
 
     public virtual void ShowStatusDetails( LevelRecord _bp )
@@ -476,6 +494,11 @@ public partial class DFLobbyMaster : JObject
     private IEnumerator ShowShopRoutine( LevelRecord _bp )
     {
         return new PlayEntryGenerator( _bp, this ).GetEnumerator();
+    }
+
+    public virtual void __n4a35ad75f928b2364bae7003( string header_set, string message_set )
+    {
+        ShowChat( header_set, message_set );
     }
 
     public virtual void ShowChat( string header_set, string message_set )

@@ -43,6 +43,28 @@ public partial class DFLobbyMaster : JObject {
         previewPanel.ShowRecord(character);
     }
     /// <summary>
+    /// Dresses the board's preview character in this look; a costume picked on the preview panel
+    /// comes here too.
+    /// </summary>
+    private void ApplyAppearance(string name, int skinId) {
+        BoardCharacters[AssemblyLoader.GetInt(135444)].SetSkin(name);
+    }
+    public virtual void __n9121e263e00250c9ea36a82f(string name, int skinId) {
+        ApplyAppearance(name, skinId);
+    }
+    /// <summary>
+    /// The item's character is shown on the board with the preview panel.
+    /// </summary>
+    public virtual void ShowItem(LevelRecord character) {
+        PlaceCharacterOnBoard(character);
+    }
+    public virtual void ApplyReward(LevelRecord character) {
+        StartCoroutine_Auto(ApplyUnitRoutine(character));
+    }
+    public virtual void SubmitNamedItem(string name, LevelRecord character) {
+        EnterDungeon(name, character);
+    }
+    /// <summary>
     /// The public unit callbacks only start coroutines. The work happens in the iterator objects,
     /// so each callback returns before that work finishes.
     /// </summary>
@@ -458,6 +480,7 @@ public partial class DFLobbyMaster : JObject {
         lastRefresh = DateTime.Now;
     }
     public virtual void SetSuspended(bool toggle) { isSuspended = toggle; }
+    public virtual void __n8698e368cbabe386561902bb(bool toggle) { SetSuspended(toggle); }
     public virtual void StartRefresh() { DFNetwork.GetInstance().RequestRefresh(DFNetwork.EXCEPTION_CB, new ResultCallback(HandleHeaderResponse)); }
     private void UpdateAlertSprite() {
         // Alerts and pending items are added together, so either kind alone can turn on the badge.

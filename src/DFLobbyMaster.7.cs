@@ -728,6 +728,34 @@ public partial class DFLobbyMaster : JObject
 		UpdateBannerVisibility();
 	}
 
+	/// <summary>
+	/// The bottom buttons and the list close handlers start the page routine they stand for.
+	/// </summary>
+	private void ReconnectNetwork()
+	{
+		StartRefreshLobby();
+	}
+
+	private void LoadLobbyAssets()
+	{
+		StartTeamRoutine();
+	}
+
+	private void LoadBattleAssets()
+	{
+		StartMailboxRoutine();
+	}
+
+	private void LoadDungeonAssets()
+	{
+		StartDungeonRoutine();
+	}
+
+	private void LoadSpecialBattleAssets()
+	{
+		StartSpecialBattleRoutine();
+	}
+
 	internal void OnNetworkReconnect()
 	{
 		ReconnectNetwork();

@@ -8,6 +8,64 @@ using UnityEngine;
 public partial class DFLobbyMaster : JObject
 {
     /// <summary>
+    /// Close handlers the open pages push (see the PushHandlers calls): each hands the page back
+    /// with the lobby's out-code.
+    /// </summary>
+    internal void RefreshFriends()
+    {
+        ResetStatus();
+    }
+
+    internal void ResetIdleStatus()
+    {
+        ResetStatus();
+    }
+
+    internal void ResetIdleMail()
+    {
+        ResetMainPanel();
+    }
+
+    internal void RefreshStatus()
+    {
+        ResetTeamHeroes();
+    }
+
+    internal void OpenStore()
+    {
+        fusionPanel.Refresh(ScriptLoader.cda(20955));
+    }
+
+    internal void ResetIdleFusion()
+    {
+        fusionPanel.Refresh(ScriptLoader.cda(20955));
+    }
+
+    internal void RefreshGuildBattle()
+    {
+        ShowGuildBattleStatus();
+    }
+
+    /// <summary>
+    /// The board is laid out again from the session's heroes, on its default page.
+    /// </summary>
+    internal void ResetIdleBoard()
+    {
+        BuildEntryList();
+        if (entries != null)
+            LayoutCharacters(false, false, false, false);
+    }
+
+    /// <summary>
+    /// These run the sprite-loaded callback of the same name with no lists.
+    /// </summary>
+    internal void OpenGuild() { OpenGuild(null, null); }
+    internal void OpenTeamHeroes() { OpenTeamHeroes(null, null); }
+    internal void OpenFusion() { OpenFusion(null, null); }
+    internal void PlayFusionFireworks() { PlayFusionFireworks(null, null); }
+    internal void OnSpecialBattleSpritesLoadedB() { OnSpecialBattleSpritesLoadedB(null, null); }
+
+    /// <summary>
     /// Sprite-loading callbacks such as this one take the loaded collections and animations but
     /// ignore them unless they pass them on, as the status panel callbacks do.
     /// </summary>

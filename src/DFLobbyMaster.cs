@@ -74,6 +74,7 @@ public partial class DFLobbyMaster : JObject {
     JObject FireworksRoot;
     JSprite emblemSprite;
     bool isOpen;
+    bool isOpeningUnit;
     JObject rosterPanel;
     DFAccountStatsPanel accountStatsPanel;
     DFVipPanel vipPanel;
@@ -402,6 +403,10 @@ public partial class DFLobbyMaster : JObject {
     public virtual DFVipPanel GetVipPanel() => vipPanel;
     public virtual DFPackagesPanel GetPackagesPanel() => packagesPanel;
     public virtual DFMissionPanel GetMissionPanel() => missionPanel;
+    public virtual DFMiniPartyPanel __n67df21b268fabeed13b2f2e4() => GetMiniPartyPanel();
+    public virtual DFPartySelectionPanel __n7ca19a2994e0f667ba5e504e() => GetPartySelectionPanel();
+    public virtual DFRewardTierPanel __n2fa1b377bf67309f65e5e7bc() => GetRewardTierPanel();
+    public virtual DFGame __n4c989e7b0bdd8d9c81d6e18d() => GetGame();
 
     public virtual void RefreshIfDue() {
         // ProcessNextCall runs only when strictly more than RefreshThrottle seconds of real time

@@ -1,4 +1,6 @@
 using System;
+using Core;
+using CompilerGenerated;
 
 /// <summary>
 /// The quest page of the lobby. It opens to a named section and leaves the same way; the lobby
@@ -8,23 +10,32 @@ using System;
 public class DFQuestPanel : JObject
 {
 	/// <summary>
-	/// Shows the panel with the named section in front.
+	/// Shows the panel. Opened with the lobby's in-code it plays its intro section; any other code,
+	/// null included, shows it at once (as DFFusionPanel.Refresh reads the same codes).
 	/// </summary>
 	public virtual void Open(string section)
 	{
+		StopAnimation();
 		SetActive(true);
-		ShowSection(section);
-		Refresh();
+		if (section == ScriptLoader.cda(115941))
+			PlayAnimation(new Message(ScriptLoader.cda(5326)));
 	}
 
 	/// <summary>
-	/// Leaves the panel: the named section is brought in front and the panel is hidden; without a
-	/// section it is just hidden.
+	/// Leaves the panel. With the lobby's out-code it plays its exit section and hides when that
+	/// ends; any other code, null included, hides it at once.
 	/// </summary>
 	public virtual void HandleViewChange(string section)
 	{
-		if (section != null)
-			ShowSection(section);
+		StopAnimation();
+		if (section == ScriptLoader.cda(20955))
+			__ncde0a477c1bd5d1169068fae(new Message(ScriptLoader.cda(5309)), 0f, true, new VoidCallback(HideSelf));
+		else
+			SetActive(false);
+	}
+
+	internal void HideSelf()
+	{
 		SetActive(false);
 	}
 }

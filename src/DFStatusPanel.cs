@@ -1,5 +1,6 @@
 using System;
 using Core;
+using CompilerGenerated;
 
 /// <summary>
 /// The hero status page of the lobby: it shows the record it is given, opens to a named section
@@ -24,11 +25,16 @@ public class DFStatusPanel : JObject
 		Refresh();
 	}
 
+	/// <summary>
+	/// Shows the panel. Opened with the lobby's in-code it plays its intro section; any other code,
+	/// null included, shows it at once (as DFFusionPanel.Refresh reads the same codes).
+	/// </summary>
 	public virtual void Open(string section)
 	{
+		StopAnimation();
 		SetActive(true);
-		ShowSection(section);
-		Refresh();
+		if (section == ScriptLoader.cda(115941))
+			PlayAnimation(new Message(ScriptLoader.cda(5326)));
 	}
 
 	/// <summary>
@@ -41,14 +47,12 @@ public class DFStatusPanel : JObject
 
 	public virtual void Show(string section)
 	{
-		SetActive(true);
-		ShowSection(section);
+		Open(section);
 	}
 
 	public virtual void Hide(string section)
 	{
-		ShowSection(section);
-		SetActive(false);
+		HandleViewChange(section);
 	}
 
 	/// <summary>
@@ -60,10 +64,21 @@ public class DFStatusPanel : JObject
 		UpdateLayout();
 	}
 
+	/// <summary>
+	/// Leaves the panel. With the lobby's out-code it plays its exit section and hides when that
+	/// ends; any other code, null included, hides it at once.
+	/// </summary>
 	public virtual void HandleViewChange(string section)
 	{
-		if (section != null)
-			ShowSection(section);
+		StopAnimation();
+		if (section == ScriptLoader.cda(20955))
+			__ncde0a477c1bd5d1169068fae(new Message(ScriptLoader.cda(5309)), 0f, true, new VoidCallback(HideSelf));
+		else
+			SetActive(false);
+	}
+
+	internal void HideSelf()
+	{
 		SetActive(false);
 	}
 }

@@ -1,4 +1,6 @@
 using System;
+using Core;
+using CompilerGenerated;
 
 /// <summary>
 /// The team heroes page of the lobby. It opens to a named section, steps aside while a hero's
@@ -7,29 +9,26 @@ using System;
 [Serializable]
 public class DFTeamHeroesPanel : JObject
 {
+	/// <summary>
+	/// Shows the panel. Opened with the lobby's in-code it plays its intro section; any other code,
+	/// null included, shows it at once (as DFFusionPanel.Refresh reads the same codes).
+	/// </summary>
 	public virtual void Open(string section)
 	{
+		StopAnimation();
 		SetActive(true);
-		ShowSection(section);
-		Refresh();
+		if (section == ScriptLoader.cda(115941))
+			PlayAnimation(new Message(ScriptLoader.cda(5326)));
 	}
 
-	/// <summary>
-	/// Brings the panel back with the named section in front, keeping what it showed.
-	/// </summary>
 	public virtual void Show(string section)
 	{
-		SetActive(true);
-		ShowSection(section);
+		Open(section);
 	}
 
-	/// <summary>
-	/// Hides the panel, leaving the named section in front for when it comes back.
-	/// </summary>
 	public virtual void Hide(string section)
 	{
-		ShowSection(section);
-		SetActive(false);
+		HandleViewChange(section);
 	}
 
 	/// <summary>
@@ -41,10 +40,21 @@ public class DFTeamHeroesPanel : JObject
 		Refresh();
 	}
 
+	/// <summary>
+	/// Leaves the panel. With the lobby's out-code it plays its exit section and hides when that
+	/// ends; any other code, null included, hides it at once.
+	/// </summary>
 	public virtual void HandleViewChange(string section)
 	{
-		if (section != null)
-			ShowSection(section);
+		StopAnimation();
+		if (section == ScriptLoader.cda(20955))
+			__ncde0a477c1bd5d1169068fae(new Message(ScriptLoader.cda(5309)), 0f, true, new VoidCallback(HideSelf));
+		else
+			SetActive(false);
+	}
+
+	internal void HideSelf()
+	{
 		SetActive(false);
 	}
 }
