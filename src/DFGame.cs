@@ -1,0 +1,266 @@
+using System.Collections;
+using System.Collections.Generic;
+using Core;
+using UnityEngine;
+
+/// <summary>
+/// The game's controller across scenes. The screens hold it (SetGame) and run its steps as their
+/// own coroutines: each step keeps what the screen hands on for the next scene and loads that
+/// scene, with the loading overlay up meanwhile. A step given no scene name goes to the lobby. The
+/// new-asset screen of the current scene shows bought offers and dispatched units. Scenes load
+/// through Application.LoadLevel; the scene names come with the object in its scene.
+/// </summary>
+public class DFGame : MonoBehaviour
+{
+	public string lobbyScene;
+	private LoadingOverlay loadingOverlay = new LoadingOverlay();
+	private Handover handover = new Handover();
+	private QuestProgress questProgress = new QuestProgress();
+	private StageData stage;
+	private string stageAction;
+	private List<string> stageArgs;
+	private LevelRecord level;
+	private DataMarker levelMarker;
+	private PlayerStats stats;
+	private List<string> statNames;
+
+	public virtual LoadingOverlay GetLoadingOverlay()
+	{
+		return loadingOverlay;
+	}
+
+	/// <summary>
+	/// Replies a scene hands on to the next one.
+	/// </summary>
+	public virtual Handover __n6a94b0ff28c31a5657c26454()
+	{
+		return handover;
+	}
+
+	public virtual QuestProgress __ne95c1453fdd9f6e5a90ab8c3()
+	{
+		return questProgress;
+	}
+
+	/// <summary>
+	/// Shows the loading overlay, loads the scene (the lobby for null) on the next frame and hides
+	/// the overlay again.
+	/// </summary>
+	public virtual IEnumerator ChangeScene(string sceneName)
+	{
+		loadingOverlay.Show();
+		yield return null;
+		Application.LoadLevel(sceneName != null ? sceneName : lobbyScene);
+		loadingOverlay.Hide();
+	}
+
+	public virtual IEnumerator __nc28013376a1c6957dee88028(string sceneName)
+	{
+		return ChangeScene(sceneName);
+	}
+
+	public virtual IEnumerator ReturnToLobby()
+	{
+		return ChangeScene(lobbyScene);
+	}
+
+	/// <summary>
+	/// Starts the game over from the title scene (scene 0), where it signs in again.
+	/// </summary>
+	public virtual IEnumerator Restart()
+	{
+		loadingOverlay.Show();
+		yield return null;
+		Application.LoadLevel(0);
+		loadingOverlay.Hide();
+	}
+
+	public virtual IEnumerator __n2ddedf015e6c0e0dd7763db9()
+	{
+		return Restart();
+	}
+
+	public virtual IEnumerator __n6a4e7d531af0e70baca4811e(StageData data, string sceneName)
+	{
+		stage = data;
+		return ChangeScene(sceneName);
+	}
+
+	/// <summary>
+	/// Enters the stage's scene named by action, keeping the stage and its arguments.
+	/// </summary>
+	public virtual IEnumerator __ncba92ea7a343d28b3b27c89c(StageData data, string action, List<string> args)
+	{
+		stage = data;
+		stageAction = action;
+		stageArgs = args;
+		return ChangeScene(action);
+	}
+
+	public virtual IEnumerator __n8cc9ce257862fcf6e3697359(LevelRecord record, string destination)
+	{
+		level = record;
+		return ChangeScene(destination);
+	}
+
+	public virtual IEnumerator __n84b3b1124371f1d3d34703bb(PlayerStats value, List<string> names)
+	{
+		stats = value;
+		statNames = names;
+		return ChangeScene(null);
+	}
+
+	public virtual IEnumerator __ndae7a39abaccc4e57c44986b(PlayerStats value, string sceneName)
+	{
+		stats = value;
+		return ChangeScene(sceneName);
+	}
+
+	public virtual IEnumerator __n1d3ca788db08546310207f0e(string sceneName)
+	{
+		return ChangeScene(sceneName);
+	}
+
+	/// <summary>
+	/// Goes back to the lobby to show the level there.
+	/// </summary>
+	public virtual IEnumerator ShowLevel(DataMarker marker)
+	{
+		levelMarker = marker;
+		return ChangeScene(null);
+	}
+
+	/// <summary>
+	/// Shows the offer on the new-asset screen of this scene; without one there is nothing to show.
+	/// </summary>
+	public virtual IEnumerator ShowPurchaseResult(TimedOffer offer)
+	{
+		DFNewAssetMaster master = Object.FindObjectOfType<DFNewAssetMaster>();
+		if (master == null)
+		{
+			yield break;
+		}
+		master.SetGame(this);
+		yield return master.StartCoroutine(master.ShowEncounter(offer));
+	}
+
+	public virtual IEnumerator __n0809816b19008b1bb002bf1b(TimedOffer offer)
+	{
+		return ShowPurchaseResult(offer);
+	}
+
+	/// <summary>
+	/// Shows the units on the new-asset screen of this scene, which then goes on to nextScene (or
+	/// back to the lobby).
+	/// </summary>
+	public virtual IEnumerator DispatchUnits(LevelRecord[] units, int count, bool isRepeat, string nextScene)
+	{
+		DFNewAssetMaster master = Object.FindObjectOfType<DFNewAssetMaster>();
+		if (master == null)
+		{
+			yield break;
+		}
+		int[] ids = new int[units.Length];
+		for (int i = 0; i < units.Length; i++)
+		{
+			ids[i] = units[i].GetId();
+		}
+		master.SetGame(this);
+		master.SetReturnToLobby(nextScene == null);
+		yield return master.StartCoroutine(master.ShowPartyLoad(ids, isRepeat, nextScene));
+	}
+
+	/// <summary>
+	/// Shown while a scene loads; a blocking one also stands for the screens taking no input.
+	/// </summary>
+	public sealed class LoadingOverlay
+	{
+		public bool blocking;
+		public bool shown;
+
+		public void SetBlocking(bool value)
+		{
+			blocking = value;
+		}
+
+		public void Show()
+		{
+			shown = true;
+		}
+
+		public void Hide()
+		{
+			shown = false;
+			blocking = false;
+		}
+	}
+
+	/// <summary>
+	/// One reply kept for the next scene, replaced by the next one given.
+	/// </summary>
+	public sealed class HandoverSlot
+	{
+		public Dictionary<string, object> data;
+
+		public void __nc086d62aecdc7277f649cf91(Dictionary<string, object> value)
+		{
+			data = value;
+		}
+	}
+
+	/// <summary>
+	/// The replies a finished dungeon hands on: its record, its title, its confirmation and fresh
+	/// player data, one slot each.
+	/// </summary>
+	public sealed class Handover
+	{
+		private HandoverSlot record = new HandoverSlot();
+		private HandoverSlot title = new HandoverSlot();
+		private HandoverSlot confirm = new HandoverSlot();
+		private HandoverSlot fresh = new HandoverSlot();
+
+		public HandoverSlot __nee3747da99ef96634d147b4b()
+		{
+			return record;
+		}
+
+		public HandoverSlot __n9fb9d223021739797a567e44()
+		{
+			return title;
+		}
+
+		public HandoverSlot __n39d286a801db89a2f9790778()
+		{
+			return confirm;
+		}
+
+		public HandoverSlot __ned84881810218c8698a054fd()
+		{
+			return fresh;
+		}
+	}
+
+	/// <summary>
+	/// The quest stage being played and the quests a reply reported; null names clear the list.
+	/// </summary>
+	public sealed class QuestProgress
+	{
+		public StageConfig stage;
+		public List<string> names = new List<string>();
+
+		public void __n218dce40be32f613cff79013(StageConfig config)
+		{
+			stage = config;
+		}
+
+		public void __ne4c4dc8820db4972223043f6(List<string> value)
+		{
+			if (value == null)
+			{
+				names.Clear();
+				return;
+			}
+			names.AddRange(value);
+		}
+	}
+}
