@@ -167,6 +167,13 @@ public class DFOverlay : JObject
 			this.ShowLoadingDialog(funcName, data, callback);
 		}
 	}
+	/// <summary>
+	/// The ids under the id-list key are shown in the scrollable list to pick from.
+	/// </summary>
+	public virtual void ShowItemSelector(Dictionary<string, object> data, string funcName, ICallable callback)
+	{
+		this.ShowLoadingRequest(data, funcName, callback);
+	}
 	private void ShowLoadingDialog(string funcName, Dictionary<string, object> data, ICallable callback)
 	{
 		if (this._show_none_gui_view)
@@ -898,6 +905,14 @@ public class DFOverlay : JObject
 	public virtual void ShowConfirmMessage(string content, string[] args, ICallable yesCallback, ICallable noCallback)
 	{
 		this.ShowConfirmMessage(content, args, AssemblyLoader.ccv(159900) != 0, yesCallback, noCallback);
+	}
+	public virtual void ShowConfirm(string content, string[] args, ICallable yesCallback, ICallable noCallback)
+	{
+		this.ShowConfirmMessage(content, args, yesCallback, noCallback);
+	}
+	public virtual void __n68bb2b3aada0988d8fa83885(string content, string[] args, ICallable yesCallback, ICallable noCallback)
+	{
+		this.ShowConfirmMessage(content, args, yesCallback, noCallback);
 	}
 	/// <summary>
 	/// swapButtons only swaps where the yes and no buttons sit; the callbacks stay attached to the
@@ -2181,6 +2196,10 @@ public class DFOverlay : JObject
 		this._inputField = null;
 		this.inputFieldCallback = null;
 		this.inputField_lastStr = string.Empty;
+	}
+	public virtual void __n76fef58f3bfead89cc12ea2f()
+	{
+		this.CloseKeyboard();
 	}
 	internal void OnFirstHint()
 	{

@@ -6,13 +6,14 @@ namespace UnityEngine
 		public string text;
 		public bool active;
 		public bool done;
+		public bool wasCanceled;
 
 		public static bool isSupported
 		{
 			get { return false; }
 		}
 
-		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType, bool autocorrection)
+		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType, bool autocorrection = true, bool multiline = false)
 		{
 			return new TouchScreenKeyboard { text = text, active = true };
 		}
