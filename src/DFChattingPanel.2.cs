@@ -45,7 +45,7 @@ public partial class DFChattingPanel : JObject
             // flags are false, and it has just set its own flag to true.
             if (!channelOneEnabled && !channelTwoEnabled)
             {
-                channelTwoCallback();
+                channelTwoCallback.Call(new object[0]);
             }
         });
         allTabButton = (DFButton2)chatRoot.__n25537ca1b3e6d7e7066c7690("Private Chatting Checkbox Button");
@@ -60,7 +60,7 @@ public partial class DFChattingPanel : JObject
             PlayerPrefs.SetInt(ScriptLoader.cda(22116), channelTwoEnabled ? 1 : 0);
             if (!channelOneEnabled && !channelTwoEnabled)
             {
-                channelOneCallback();
+                channelOneCallback.Call(new object[0]);
             }
         });
         channelTwoToggle = (DFButton2)chatRoot.__n25537ca1b3e6d7e7066c7690("Guild Chatting Checkbox Button");
@@ -430,6 +430,17 @@ public partial class DFChattingPanel : JObject
         if (hide) __nd1bcdeacc49f8a09eef56ce1(); else __n6498f16afeed27de162e5591(text);
     }
     /// <summary>
+    /// Sends the typed text through the server and clears the input. Empty input sends nothing.
+    /// </summary>
+    public virtual void __nd1bcdeacc49f8a09eef56ce1()
+    {
+        if (!string.IsNullOrEmpty(lastInput))
+        {
+            DFNetwork.ngo().SendCommand(lastInput);
+        }
+        __n6498f16afeed27de162e5591(string.Empty);
+    }
+    /// <summary>
     /// Shows the placeholder when the text is null or empty. Otherwise the label is widened by how
     /// far the measured text plus padding exceeds the available width.
     /// </summary>
@@ -503,6 +514,10 @@ public partial class DFChattingPanel : JObject
         chatRoot.__ncde0a477c1bd5d1169068fae(new TintTween(new Vector4(0, -86, 65.0f, 0), 0.1f), AssemblyLoader.ccv(32301), true, new VoidCallback(OnHideComplete));
         DFOverlay.GetInstance().__n76fef58f3bfead89cc12ea2f();
         __n6498f16afeed27de162e5591(string.Empty);
+    }
+    public override void Close()
+    {
+        __n32d601c70a69e1bafea7da46();
     }
     public override void ResetState()
     {

@@ -85,6 +85,11 @@ public class DFMissionItem : JObject
         ((JObject)iconSprite).SetActive(true);
     }
 
+    public virtual void __nbabbe814463230d8abf59ea5(DFMissionPanel missionPanel, int index)
+    {
+        BindMission(missionPanel, index);
+    }
+
     /// <summary>
     /// This binds the item to one mission of the panel and builds the whole layout from the
     /// mission's display data. The entry must contain "history" and "receipt_ids"; if receipt_ids

@@ -481,6 +481,50 @@ public partial class DFMissionPanel : JObject
 	}
 
 	/// <summary>
+	/// Makes the picture at path the sprite of spriteKey and shows the list again with it. A
+	/// replaced sprite is first taken off the slots still showing it, then destroyed. A cached copy
+	/// (fromCache) is only taken while no sprite is there yet.
+	/// </summary>
+	private IEnumerator LoadLocalThumbnail(string spriteKey, string path, bool fromCache)
+	{
+		if (fromCache && spriteTable.ContainsKey(spriteKey))
+		{
+			yield break;
+		}
+		WWW www = new WWW(path);
+		yield return www;
+		Texture2D texture = www.texture;
+		Sprite sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f), 100.0f);
+		if (spriteTable.ContainsKey(spriteKey))
+		{
+			SpriteHolder holder = new SpriteHolder();
+			holder.Thumbnail = spriteTable[spriteKey];
+			missionPool.__n96a3248e333f607d15a6dfef(new bzm(new SpriteReleaser(holder).ReleaseSprite));
+			UnityEngine.Object.Destroy(holder.Thumbnail.texture);
+			UnityEngine.Object.Destroy(holder.Thumbnail);
+		}
+		spriteTable[spriteKey] = sprite;
+		ShowMissions(null);
+	}
+
+	/// <summary>
+	/// Downloads the picture of spriteKey (its address) into the cache, once at a time per key.
+	/// When the cached copy was already shown, a failed download does not load it again.
+	/// </summary>
+	private IEnumerator LoadRemoteThumbnail(string spriteKey, bool forceRefresh)
+	{
+		if (awaitingImages.Contains(spriteKey))
+		{
+			yield break;
+		}
+		awaitingImages.Add(spriteKey);
+		MissionState state = new MissionState();
+		state.MissionKey = spriteKey;
+		state.IsSkipped = !forceRefresh && File.Exists(CacheCleaner.cpk(spriteKey, false));
+		yield return StartCoroutine(CacheCleaner.Get(spriteKey, !forceRefresh, 0f, new DownloadCallable(new LoadCallbackHandler(state, this).OnLoadFinished)));
+	}
+
+	/// <summary>
 	/// The pool slots are emptied before the sprites are destroyed so no renderer keeps pointing at
 	/// a destroyed sprite.
 	/// </summary>
