@@ -1139,6 +1139,64 @@ public partial class DFNewAssetMaster : JObject
 		}));
 	}
 
+	/// <summary>
+	/// Signs the platform's account in on this game's server; the reply goes on in
+	/// HandleGameLogin. The platform callbacks are dropped first, so one sign-in starts one login.
+	/// </summary>
+	private	System.Collections.IEnumerator	LoginRoutine(string	uid, string	platformServer)
+	{
+		HiveBinder.login_cb -= new HiveBinder.HiveLoginCallBack(StartLoginFlow);
+		HiveBinder.login_select_cb -= new HiveBinder.HiveLoginSelectCallBack(StartSelectLogin);
+		HiveBinder.transfer_cb -= new HiveBinder.HiveTransferCallBack(StartTransfer);
+		HiveBinder.cancel_hive_window -= new HiveBinder.HiveInitCallBack(CancelHiveWindow);
+		yield return DFNetwork.GetInstance().__nc12e4186f7d657a96bedc0d0(Language.ServerName, uid, platformServer, DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(HandleGameLogin));
+	}
+
+	/// <summary>
+	/// The account chosen in the platform's window signs in as a new sign-in does.
+	/// </summary>
+	private	System.Collections.IEnumerator	SyncRoutine(string	uid, string	platformServer)
+	{
+		return LoginRoutine(uid, platformServer);
+	}
+
+	/// <summary>
+	/// Another server chosen in the list is saved and reconnected (ChangeSceneLobby); on the same
+	/// server the platform's account signs in, and HandleGameLogin asks for a platform sign-in when
+	/// there is none.
+	/// </summary>
+	private	System.Collections.IEnumerator	ServerLoginRoutine()
+	{
+		serverChanged = selectedServerName != Language.ServerName;
+		if (serverChanged)
+		{
+			ChangeSceneLobby();
+			yield break;
+		}
+		DFOverlay.GetInstance().IncreaseCountdown();
+		yield return DFNetwork.GetInstance().__nc12e4186f7d657a96bedc0d0(Language.ServerName, HiveBinder.instance().hive_uid, HiveBinder.instance().server_name, DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(HandleGameLogin));
+	}
+
+	/// <summary>
+	/// Turns the ring once for each unclaimed reward, waiting for each turn to end, then leaves
+	/// the screen.
+	/// </summary>
+	private	System.Collections.IEnumerator	PlayRewardSequence(int	count)
+	{
+		int	i;
+		for (i = 0; i < count; i += 1)
+		{
+			RotateForward();
+			while (isRotating)
+			{
+				yield return null;
+			}
+		}
+		pendingRewards = 0;
+		okButton.SetInteractable(true);
+		LeaveScreen();
+	}
+
 	public	virtual	void	CancelHiveWindow()
 	{
 		ChangeSceneLobby();

@@ -639,6 +639,54 @@ public partial class DFTitleScreen : JObject
         HiveBinder.sns_logout();
     }
 
+    /// <summary>
+    /// The title's start: the backgrounds fade in and the platform's sign-in callbacks are
+    /// registered. No patch is fetched here, so the title intro follows on the next frame.
+    /// </summary>
+    private System.Collections.IEnumerator RunStartupSequence()
+    {
+        fadingIn = true;
+        fadeTime = 0f;
+        HiveBinder.login_cb += new HiveBinder.HiveLoginCallBack(StartLoginCoroutine);
+        HiveBinder.initialize_fail_cb += new HiveBinder.HiveInitCallBack(ShowRetryDialog);
+        HiveBinder.hive_login_fail_cb += new HiveBinder.HiveInitCallBack(ShowLoginFailDialog);
+        yield return null;
+        patchEnabled = true;
+        updateChecked = true;
+        ShowTitleIntro();
+    }
+
+    /// <summary>
+    /// After a second on the title, a tap signs in through the platform.
+    /// </summary>
+    private System.Collections.IEnumerator RunIdleTimer()
+    {
+        yield return new WaitForSeconds(1f);
+        this.__n92eba72bd612cf1d4846597b(new CompilerGenerated.VoidCallback(ReloginIfPatched));
+    }
+
+    /// <summary>
+    /// Signs the platform's account in on the server it names (this game's server when it names
+    /// none); LoginCallbackHandler goes on with the reply.
+    /// </summary>
+    private System.Collections.IEnumerator LoginRequestSequence(string uuid, string server_name)
+    {
+        ServerLoginData data = new ServerLoginData();
+        new LoginDataCapture(data).Capture(string.IsNullOrEmpty(server_name) ? Language.ServerName : server_name, null);
+        yield return DFNetwork.ngo().__nc12e4186f7d657a96bedc0d0(data.ServerName, uuid, server_name, DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(new LoginCallbackHandler(data, this).OnLoginResult));
+    }
+
+    /// <summary>
+    /// Keeps the account's ids and signs the user in as the platform's sign-in does.
+    /// </summary>
+    private System.Collections.IEnumerator FetchAccountSequence(string facebook_id, string user_id)
+    {
+        AccountData data = new AccountData();
+        new AccountDataSetter(data).SetAccount(facebook_id, null);
+        new AccountMetaSetter(data).SetDevice(user_id, null);
+        return LoginRequestSequence(data.DeviceId, null);
+    }
+
     [Serializable]
     internal sealed class UrlHolder
     {
