@@ -1753,6 +1753,15 @@ public partial class DFChampionRoadPanel : JObject
         StartCoroutine(RefreshRoutine(data));
     }
 
+    /// <summary>
+    /// Redraws the road from a server reply; a null reply redraws from the payload held.
+    /// </summary>
+    private System.Collections.IEnumerator RefreshRoutine(Dictionary<string, object> data)
+    {
+        ApplyPayload(data);
+        yield break;
+    }
+
     internal void OnProgressHidden()
     {
         shopPanel.__n7f5465b4bea12e7c94f8ff2e();

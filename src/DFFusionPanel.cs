@@ -769,6 +769,25 @@ public partial class DFFusionPanel : JObject
 		return Core.AssemblyLoader.ccv(110513) != 0;
 	}
 	
+	/// <summary>
+	/// Evolve partners: never the hero itself, only a hero of the same kind and the same tier (the
+	/// kind and tier the empty partner slot shows).
+	/// </summary>
+	bool ulr( Core.LevelRecord poolHero )
+	{
+		if ( poolHero.__nbeead77994cf573341ec17b5() == dragHero.__nbeead77994cf573341ec17b5() ) return false;
+		if ( poolHero.__n70c756aca20fa6fa9a13a080().__nbeead77994cf573341ec17b5() != dragHero.__n70c756aca20fa6fa9a13a080().__nbeead77994cf573341ec17b5() ) return false;
+		return poolHero.__n8f11b05da785e43e713d0377() == dragHero.__n8f11b05da785e43e713d0377();
+	}
+	
+	/// <summary>
+	/// Tributes: any hero but the one being fed.
+	/// </summary>
+	bool ulp( Core.LevelRecord poolHero )
+	{
+		return poolHero.__nbeead77994cf573341ec17b5() != dragHero.__nbeead77994cf573341ec17b5();
+	}
+	
 	void cycleElement()
 	{
 		// Advances to the next element and wraps past the end of the table.

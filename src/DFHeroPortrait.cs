@@ -603,6 +603,14 @@ public class DFHeroPortrait : DFButton2
 			this.__n0ce3940bebf2b22a5d2108ec((((Vector4)(new Vector4(((float)(AssemblyLoader.ccv(125802))),((float)(AssemblyLoader.ccv(125806))),((float)(AssemblyLoader.ccv(125810))),((float)(AssemblyLoader.ccv(125814))))))*(new_scale)));
 		}
 		
+		/// <summary>
+		/// Gives the portrait button this fixed size; its parts keep the scale they were laid out with.
+		/// </summary>
+		public virtual void SetDimensions(Vector2 dimensions)
+		{
+			this.SetSize(new Vector4(0f, 0f, dimensions.x, dimensions.y));
+		}
+		
 		public virtual void SetAnimated(bool @value)
 		{
 			if (sprite_selected_)

@@ -756,6 +756,8 @@ public partial class DFPartyPanel : JObject
         if (!singleParty) lobby.OnTeamUnitRemoved(hero);
     }
 
+    private bool uou() => CanBuySlot();
+
     /// <summary>
     /// Edited or external party data can never buy. Otherwise buying is allowed only when an unlock
     /// is owned and the party count is within that unlock's limit. The three unlocks are checked in

@@ -185,6 +185,10 @@ public class DFPartyStat : JObject{
       SpawnTable table = new SpawnTable(records, (Dictionary<string, int>)null, AssemblyLoader.ccv(179860));
       this.__n1b99f1d60eb3c0cfb874e0ca(values, (Dictionary<string, float>)null, table, (SpawnTable)null, AssemblyLoader.ccv(179864) != 0, AssemblyLoader.ccv(179868) != 0);
    }
+   public virtual void ShowRecord (LevelRecord record){
+      this.__n1b99f1d60eb3c0cfb874e0ca(record);
+   }
+
    /// <summary>
    /// Each delta is the stat at level + levels minus the stat at the current level. For example, a
    /// stat of 50 at level 10 that reaches 58 at level 12 previews +8 for levels = 2. With levels =

@@ -152,6 +152,18 @@ public partial class DFPreviewPanel : JObject
         heroPanel.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(189644) != 0);
     }
 
+    public virtual void ShowRecord(LevelRecord unit) => ShowItem(unit);
+
+    /// <summary>
+    /// Forgets the unit shown, back to no single hero, and hides the hero offer.
+    /// </summary>
+    public virtual void Clear()
+    {
+        unitId = AssemblyLoader.ccv(189296);
+        currentUnit = null;
+        heroPanel.__naa885d1d2fc9879a4af1d726(false);
+    }
+
     /// <summary>
     /// This is the costume view for a unit. It rebuilds the slot list and previews the costume that
     /// fits best.
@@ -700,4 +712,33 @@ public partial class DFPreviewPanel : JObject
     internal void SetCostumeDisabled(DFCostumeItem item) => item.__naf6e7a8f6997348343d9e0e7(AssemblyLoader.ccv(190076) != 0);
 
     internal void SetCostumeBlocked(DFCostumeItem item) => item.__naf6e7a8f6997348343d9e0e7(AssemblyLoader.ccv(190080) != 0);
+
+    /// <summary>
+    /// The level-up sequence after a purchase: the lobby's VIP panel steps from the old level to
+    /// the new one.
+    /// </summary>
+    [Serializable]
+    internal sealed class ItemsCoroutine : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal int fromLevel;
+        internal int toLevel;
+        internal DFPreviewPanel owner;
+
+        public ItemsCoroutine(int fromLevel, int toLevel, DFPreviewPanel owner)
+        {
+            this.fromLevel = fromLevel;
+            this.toLevel = toLevel;
+            this.owner = owner;
+        }
+
+        public override IEnumerator<Coroutine> GetEnumerator()
+        {
+            return Run().GetEnumerator();
+        }
+
+        private IEnumerable<Coroutine> Run()
+        {
+            yield return owner.StartCoroutine(owner.lobby.GetVipPanel().GenerateCoroutines(fromLevel, toLevel));
+        }
+    }
 }

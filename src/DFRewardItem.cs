@@ -83,6 +83,8 @@ public class DFRewardItem : JObject {
   }
  }
 
+ public void __nd219416fecc60285212eb11f(float size_scale_) => this.SetSizeScale(size_scale_);
+
  /// <summary>
  /// The first two calls switch card and icon to the default collection. The name-only call below
  /// then resolves the card sprite in that collection rather than in whatever collection the card
@@ -252,6 +254,10 @@ public class DFRewardItem : JObject {
  /// </summary>
  public override void Populate(Dictionary<string, object> data) => this.Populate(data, null);
 
+ public void __nbabbe814463230d8abf59ea5(Dictionary<string, object> data) => this.Populate(data);
+
+ public virtual void SetData(Dictionary<string, object> data) => this.Populate(data);
+
  /// <summary>
  /// Picks the card art from the first key in data that maps to a card name, then reads the amount
  /// from that same key's value. Later keys are ignored, so with several reward keys the result
@@ -403,6 +409,8 @@ public class DFRewardItem : JObject {
    ((JObject)this.amountLabel).SetVisible(AssemblyLoader.GetInt(196349) != 0);
   }
  }
+
+ public void __n69c0a7b036db48a1cedce877(string item_type, int item_id, bool is_jacket) => this.ShowTypedCard(item_type, item_id, is_jacket);
 
  /// <summary>
  /// Like ShowTypedCard but with no extra scale factor and no jacket icon.
@@ -558,6 +566,8 @@ public class DFRewardItem : JObject {
  /// Only stored. It takes effect on the next press.
  /// </summary>
  public virtual void SetDim(float dim) => this.dimAmount = dim;
+
+ public void __n49957fada918166c031f8011(float dim) => this.SetDim(dim);
 
  /// <summary>
  /// Enables or disables hit testing and press and release handlers. The bounds width and height

@@ -45,7 +45,7 @@ public class DFRewardTierPanel : JObject
 		for ( int i=0 ; i < indexes_.Length ; ++i )
 		indexes_[i] = (JDynamicText) pool_.__n25537ca1b3e6d7e7066c7690("pool_index" + (i + 1));
 		claim_btn_ = (DFButton2) __n25537ca1b3e6d7e7066c7690("reward");
-		claim_btn_.__n92eba72bd612cf1d4846597b( new CompilerGenerated.VoidCallback( set_cancel_label ) );
+		claim_btn_.__n92eba72bd612cf1d4846597b( new CompilerGenerated.VoidCallback( OnCloseRequested ) );
 		cancel_btn_ = (DFButton2) __n25537ca1b3e6d7e7066c7690("cancel");
 		cancel_label_ = (JDynamicText) cancel_btn_.__nf2b7ac36c085b4414e994c3a("timer");
 	}

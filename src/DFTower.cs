@@ -257,6 +257,20 @@ public class DFTower : JObject {
   }
 
   /// <summary>
+  /// A part of the tower view, found by name anywhere below it.
+  /// </summary>
+  JObject GetComponentFromChildren(string name) {
+    return this.FindDescendant(name);
+  }
+
+  /// <summary>
+  /// The size of the visible tower view, which the floor rows scroll behind.
+  /// </summary>
+  Vector2 validSize() {
+    return this.GetSize();
+  }
+
+  /// <summary>
   /// This gives the pixel distance that brings the row for floor index near the view centre. Rows
   /// run in reverse floor order, so the offset grows as index shrinks.
   /// </summary>

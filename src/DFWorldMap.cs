@@ -1501,6 +1501,17 @@ public partial class DFWorldMap : JObject
         collections.Add(mapContents.GetCollection());
     }
 
+    /// <summary>
+    /// Leaving town or travelling: the map sound plays and, a frame later, the map opens again in
+    /// the mode the button leads to, with the same selection callback.
+    /// </summary>
+    private System.Collections.IEnumerator RunCallbackSequence(Boo.Lang.ICallable onSelect, int mode)
+    {
+        PlayMapSound();
+        yield return null;
+        OpenMap(onSelect, mode);
+    }
+
     internal void PlayMapSound()
     {
         DFAudioPlayer.czt().__nf299791cddd3d6664f667084(ScriptLoader.cda(5962));
