@@ -11,10 +11,47 @@ namespace Core
 
 		private int[] levelValues;
 
+		private string effectName;
+
+		private string effectPath;
+
 		public CampaignDefinition(string name, int[] levelValues)
 		{
 			this.name = name;
 			this.levelValues = levelValues;
+		}
+
+		/// <summary>
+		/// With the effect the monster plays and where it is loaded from.
+		/// </summary>
+		public CampaignDefinition(string name, int[] levelValues, string effectName, string effectPath)
+			: this(name, levelValues)
+		{
+			this.effectName = effectName;
+			this.effectPath = effectPath;
+		}
+
+		/// <summary>
+		/// The monster's animations and icon are kept under its name.
+		/// </summary>
+		public string __nbeead77994cf573341ec17b5()
+		{
+			return name;
+		}
+
+		public string GetIconName()
+		{
+			return name;
+		}
+
+		public string __ndbc1b4c900ffe48d575b5da5()
+		{
+			return effectName;
+		}
+
+		public string __ne7cf46a078fed4fafd0b5e3a()
+		{
+			return effectPath;
 		}
 
 		/// <summary>

@@ -10,10 +10,44 @@ namespace Core
 
 		private string type;
 
+		private int count;
+
 		public ItemData(int id, string type)
 		{
 			this.id = id;
 			this.type = type;
+		}
+
+		/// <summary>
+		/// An item the player holds, with how many of it.
+		/// </summary>
+		public ItemData(int id, string type, int count)
+			: this(id, type)
+		{
+			this.count = count;
+		}
+
+		public int GetCount()
+		{
+			return count;
+		}
+
+		public int GetIconId()
+		{
+			return id;
+		}
+
+		public string GetCategory()
+		{
+			return type;
+		}
+
+		/// <summary>
+		/// The item's name key, which is its type.
+		/// </summary>
+		public string __n8f11b05da785e43e713d0377()
+		{
+			return GetCategory();
 		}
 
 		public int GetId()

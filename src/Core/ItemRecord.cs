@@ -62,6 +62,11 @@ public sealed class ItemRecord : BaseRecord
 		baseValue = currentValue;
 		this.quantity = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)quantity;
 	}
+
+	public void SetOffset(UnityEngine.Vector2 offset)
+	{
+		position = offset;
+	}
 }
 
 }

@@ -59,6 +59,7 @@ namespace Core
 		private int state_;
 		private int phase_ = 0;
 		private float last_value_ = 0;
+		private float damping_ = 0;
 		
 		public MotionModel(float velocity, float acceleration, float height)
 		{
@@ -119,6 +120,58 @@ namespace Core
 			callback_ = callback;
 		}
 
+		public void __nef6cbd2161eaea7943ce8693(ICallable callback)
+		{
+			SetCallback(callback);
+		}
+
+		/// <summary>
+		/// How fast the height dies out: each second takes this share of it away (0 keeps it).
+		/// </summary>
+		public void SetDamping(float damping)
+		{
+			damping_ = damping;
+		}
+
+		public void __nab897fbdedfa502b2d839b6a(float damping)
+		{
+			SetDamping(damping);
+		}
+
+		/// <summary>
+		/// Starts the motion from another height.
+		/// </summary>
+		public void __ne52d9c508c502347344d8c07(float height)
+		{
+			start_height_ = height;
+			current_height_ = height;
+		}
+
+		public float GetDuration()
+		{
+			return duration_;
+		}
+
+		public float __n8f11b05da785e43e713d0377()
+		{
+			return GetDuration();
+		}
+
+		public void __n68aa2e2ee5dff96e3355e6c7(float dt)
+		{
+			Update(dt);
+		}
+
+		public float __n4d7b3ef7300acf70c892d832()
+		{
+			return GetHeight();
+		}
+
+		public bool __n2f0fd1e89b8de1d57292742e()
+		{
+			return IsFinished();
+		}
+
 		/// <summary>
 		/// Moves the motion on by dt seconds (the delay first). A throw flies up and falls back to 0;
 		/// the rising form speeds up from rest to its height. At the end it holds its end height
@@ -144,6 +197,8 @@ namespace Core
 				current_height_ = acceleration_ * t * t / 2;
 			else
 				current_height_ = start_height_ + start_velocity_ * t - acceleration_ * t * t / 2;
+			if (damping_ > 0)
+				current_height_ *= Mathf.Max(0f, 1f - damping_ * t);
 			if (!(t < duration_))
 			{
 				current_height_ = end_height_;
@@ -182,6 +237,87 @@ namespace Core
 		public static int cqo(object value)
 		{
 			return ToInt(value);
+		}
+
+		/// <summary>
+		/// A server value as an int, or the fallback when there is none.
+		/// </summary>
+		public static int cqp(object value, int fallback)
+		{
+			return value == null ? fallback : ToInt(value);
+		}
+
+		public static long ToLong(object value)
+		{
+			return Convert.ToInt64(value, System.Globalization.CultureInfo.InvariantCulture);
+		}
+
+		public static int ParseInt(string text)
+		{
+			return ToInt(text.Trim());
+		}
+
+		public static float ParseFloat(string text)
+		{
+			return ToFloat(text.Trim());
+		}
+
+		public static bool ParseBool(string text)
+		{
+			return ToBool(text.Trim());
+		}
+
+		public static bool ujh(object value)
+		{
+			return ToBool(value);
+		}
+
+		/// <summary>
+		/// Whether a server flag is there and set.
+		/// </summary>
+		public static bool IsSet(object value)
+		{
+			return value != null && ToBool(value);
+		}
+
+		public static int[] uji(object value)
+		{
+			return ToIntArray(value);
+		}
+
+		/// <summary>
+		/// The screen the player is on, as the game last named it; null when it was left.
+		/// </summary>
+		public static string CurrentScreen { get; private set; }
+
+		public static void LogScreen(string name)
+		{
+			CurrentScreen = name;
+			if (name != null)
+				Debug.Log("screen " + name);
+		}
+
+		public static void Apply(string name)
+		{
+			LogScreen(name);
+		}
+
+		public static void ujc(string name)
+		{
+			LogScreen(name);
+		}
+
+		/// <summary>
+		/// Leaves the named screen.
+		/// </summary>
+		public static void cqp()
+		{
+			LogScreen(null);
+		}
+
+		public static void cqo()
+		{
+			LogScreen(null);
 		}
 
 		public static float ToFloat(object value)

@@ -324,6 +324,14 @@ int attackCount ;
 int claimCount ;
 Dictionary<string ,object> reward;
 	
+public string GetKind()
+{
+	return this.rewardType;
+}
+public string __nef6cbd2161eaea7943ce8693()
+{
+	return this.module;
+}
 }
 		
 [System.Serializable]
@@ -362,6 +370,14 @@ public ScoreLayout(string name , List<string> labels , List<int> first, List<int
 	    for (; n < second.Count; n += 1)
 	        this.secondValues.Add((CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)second[n]);
 	}
+}
+public int __n1f18d650d205d71d934c3646()
+{
+	return this.counter;
+}
+public List<IndexedEntry[]> __nbeead77994cf573341ec17b5()
+{
+	return this.entries;
 }
 }
 [System.Serializable]
@@ -454,6 +470,41 @@ public CurveData(string name  , int id, List<float> xs , List<float> ys,Dictiona
 	}
 	this.extra = extra;
 }
+public string GetId()
+{
+	return this.name;
+}
+public string __nef6cbd2161eaea7943ce8693()
+{
+	return GetId();
+}
+public int __nab897fbdedfa502b2d839b6a()
+{
+	return this.id;
+}
+public int GetIconId()
+{
+	return this.id;
+}
+public Dictionary<string, object> __ne52d9c508c502347344d8c07()
+{
+	return this.extra;
+}
+/// <summary>
+/// The rate at a level (from 1; past the end the last value holds) on the first curve (0) or the
+/// second (any other number); 0 when that curve is missing or empty.
+/// </summary>
+public float GetRate(int level, int curve)
+{
+	List<CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat> values = curve == 0 ? this.xValues : this.yValues;
+	if (values == null || values.Count == 0)
+	    return 0f;
+	return values[Mathf.Clamp(level - 1, 0, values.Count - 1)];
+}
+public float __n084fed08b978af4d7d196a74(int level, int curve)
+{
+	return GetRate(level, curve);
+}
 }
 		
 [System.Serializable]
@@ -541,6 +592,30 @@ public CampaignEvent(string kind)
 	    this.level = 1;
 	}
 	
+}
+public int __nab897fbdedfa502b2d839b6a()
+{
+	return this.id;
+}
+public bool __ne77b9a9ae9e30b0dbdb6f510()
+{
+	return this.enabled;
+}
+public string __ne52d9c508c502347344d8c07()
+{
+	return this.category;
+}
+public string __nca358758f6d27e6cf4527293()
+{
+	return this.title;
+}
+public float __n58f7b0780592032e4d8602a3()
+{
+	return this.value;
+}
+public Dictionary<string, object> __nf299791cddd3d6664f667084()
+{
+	return this.data;
 }
 }
 		
@@ -876,6 +951,10 @@ public virtual int GetId()
     return duration_;
   }
   
+  public virtual DateTime GetEndDate()
+  {
+    return GetExpireDate();
+  }
 }
 
 [System.Serializable]

@@ -35,6 +35,50 @@ public sealed class ScriptState
 
 	private bool isRunning;
 
+	/// <summary>
+	/// Store prices by product key, as the store last gave them.
+	/// </summary>
+	private System.Collections.Generic.Dictionary<string, float> prices = new System.Collections.Generic.Dictionary<string, float>();
+
+	public static ScriptState kgw()
+	{
+		if (instance == null)
+			instance = new ScriptState();
+		return instance;
+	}
+
+	/// <summary>
+	/// A product's price (0 while the store has not given one).
+	/// </summary>
+	public float __ne52d9c508c502347344d8c07(object productKey)
+	{
+		float price;
+		return prices.TryGetValue(System.Convert.ToString(productKey), out price) ? price : 0f;
+	}
+
+	/// <summary>
+	/// A product's price as text; the key itself while the store has not given one.
+	/// </summary>
+	public string __n084fed08b978af4d7d196a74(string productKey)
+	{
+		float price;
+		return productKey != null && prices.TryGetValue(productKey, out price) ? price.ToString() : productKey;
+	}
+
+	/// <summary>
+	/// Buying goes through the platform store, which does not run here: the purchase is answered
+	/// unpaid.
+	/// </summary>
+	public void __n2f0fd1e89b8de1d57292742e(object productId, string productKey, Boo.Lang.ICallable onResult)
+	{
+		onResult.Call(new object[] { "unpaid", 0, null });
+	}
+
+	public void __nbeead77994cf573341ec17b5(object itemId, string productKey, Boo.Lang.ICallable onResult)
+	{
+		__n2f0fd1e89b8de1d57292742e(itemId, productKey, onResult);
+	}
+
 	public ScriptState()
 	{
 		// The timings array is created at a fixed length and filled before being assigned, so it
