@@ -379,6 +379,10 @@ public List<IndexedEntry[]> __nbeead77994cf573341ec17b5()
 {
 	return this.entries;
 }
+public string GetName()
+{
+	return this.name;
+}
 }
 [System.Serializable]
 public sealed class IndexedEntry

@@ -29,6 +29,31 @@ public sealed class RewardOption
 		this.rewardType = rewardType;
 		this.isFeatured = isFeatured;
 	}
+
+	public string GetTitle()
+	{
+		return title;
+	}
+
+	public int GetAmount()
+	{
+		return amount;
+	}
+
+	public int GetCost()
+	{
+		return cost;
+	}
+
+	public int GetRewardType()
+	{
+		return rewardType;
+	}
+
+	public bool IsFeatured()
+	{
+		return isFeatured;
+	}
 }
 
 }

@@ -22,6 +22,12 @@ public sealed partial class WaveRecord
 
 	private bool isSetup;
 
+	private int boostLevel;
+
+	private int step;
+
+	private long cooldown;
+
 	/// <summary>
 	/// The first two constructors leave delay and priority at their defaults unless the caller
 	/// passes them.
@@ -132,6 +138,127 @@ public sealed partial class WaveRecord
 	{
 		return order;
 	}
+	public int __ne7cf46a078fed4fafd0b5e3a()
+	{
+		return GetOrder();
+	}
+
+	public int GetSerial()
+	{
+		return GetOrder();
+	}
+
+	public int GetId()
+	{
+		return item != null ? item.GetId() : 0;
+	}
+
+	/// <summary>
+	/// The name key of the wave's item.
+	/// </summary>
+	public string GetName()
+	{
+		return item != null ? item.GetCategory() : null;
+	}
+
+	public string __ne52d9c508c502347344d8c07()
+	{
+		return GetName();
+	}
+
+	public string GetSkillCode()
+	{
+		return GetName();
+	}
+
+	public int GetLevel()
+	{
+		return amount;
+	}
+
+	public void SetLevel(int level)
+	{
+		amount = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)level;
+	}
+
+	public int GetNextLevel()
+	{
+		return GetLevel() + 1;
+	}
+
+	public int GetRarity()
+	{
+		return priority;
+	}
+
+	public float GetPower()
+	{
+		return delay;
+	}
+
+	/// <summary>
+	/// A record can be boosted once per rarity step.
+	/// </summary>
+	public int GetMaxBoostLevel()
+	{
+		return GetRarity();
+	}
+
+	public int GetBoostLevel()
+	{
+		return boostLevel;
+	}
+
+	public void SetBoostLevel(int level)
+	{
+		boostLevel = level;
+	}
+
+	public void IncrementBoostLevel()
+	{
+		boostLevel += 1;
+	}
+
+	/// <summary>
+	/// The first boost costs the record's level; each later one costs the rate times the one
+	/// before (the rate is the item's modifier in percent, 100 when it has none).
+	/// </summary>
+	public int GetBaseBoostCost()
+	{
+		return GetLevel();
+	}
+
+	public double GetBoostCostRate()
+	{
+		int percent;
+		if (modifiers != null && GetName() != null && modifiers.TryGetValue(GetName(), out percent))
+			return percent / 100.0;
+		return 1.0;
+	}
+
+	public int GetPrice()
+	{
+		return (int)(GetBaseBoostCost() * System.Math.Pow(GetBoostCostRate(), boostLevel));
+	}
+
+	public void SetStep(int step)
+	{
+		this.step = step;
+	}
+
+	/// <summary>
+	/// A record that has passed its first step is awakened.
+	/// </summary>
+	public bool IsAwakened()
+	{
+		return step > 0;
+	}
+
+	public void SetCooldown(long cooldown)
+	{
+		this.cooldown = cooldown;
+	}
 }
+
 
 }
