@@ -142,6 +142,85 @@ public sealed partial class SpawnTable
 		maxWeight = (CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat)max;
 		averageWeight = (CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat)(weightsByKey.Count > 0 ? total / weightsByKey.Count : 0f);
 	}
+
+	/// <summary>
+	/// The summed weight of one key (0 when the table has none for it).
+	/// </summary>
+	public float __n4d7b3ef7300acf70c892d832(string key)
+	{
+		CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat weight;
+		if (weightsByKey != null && weightsByKey.TryGetValue(key, out weight))
+			return weight;
+		return 0f;
+	}
+
+	/// <summary>
+	/// The weight kept for a level number (levels' requirements are keyed by their number).
+	/// </summary>
+	public float __n01ba4719c80b6fe911b091a7(int level)
+	{
+		return __n4d7b3ef7300acf70c892d832(level.ToString());
+	}
+
+	public CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat[] __nf299791cddd3d6664f667084()
+	{
+		return normalizedWeights;
+	}
+
+	public float __nef6cbd2161eaea7943ce8693()
+	{
+		return totalWeight;
+	}
+
+	public float __n084fed08b978af4d7d196a74()
+	{
+		return minWeight;
+	}
+
+	public float __nab897fbdedfa502b2d839b6a()
+	{
+		return maxWeight;
+	}
+
+	public float __ne52d9c508c502347344d8c07()
+	{
+		return averageWeight;
+	}
+
+	public float __n1f18d650d205d71d934c3646()
+	{
+		return baseRate;
+	}
+
+	public float __nffe679bb831c95b67dc17819()
+	{
+		return bonusRate;
+	}
+
+	public float __n2f0fd1e89b8de1d57292742e()
+	{
+		return extraRate;
+	}
+
+	public float __nbeead77994cf573341ec17b5()
+	{
+		return lowThreshold;
+	}
+
+	public float __n8f11b05da785e43e713d0377()
+	{
+		return highThreshold;
+	}
+
+	public float __n68aa2e2ee5dff96e3355e6c7()
+	{
+		return scale;
+	}
+
+	public float __ne7cf46a078fed4fafd0b5e3a()
+	{
+		return offset;
+	}
 }
 
 }
