@@ -138,6 +138,99 @@ int[] wheelIndices ;
 Dictionary<string ,object> extraData ;
 string extraText ;
 	
+
+public string GetId()
+{
+	return this.name;
+}
+public string __n084fed08b978af4d7d196a74()
+{
+	return GetId();
+}
+public string __n2f0fd1e89b8de1d57292742e()
+{
+	return this.stageType;
+}
+public int __nef6cbd2161eaea7943ce8693()
+{
+	return this.index;
+}
+public int __nab897fbdedfa502b2d839b6a()
+{
+	return this.coinToCrown;
+}
+/// <summary>
+/// The slots of one mode (none when the stage has no such mode).
+/// </summary>
+SlotInfo[] Slots(string mode)
+{
+	SlotInfo[] slots;
+	if (this.slotsByKey != null && this.slotsByKey.TryGetValue(mode, out slots))
+	    return slots;
+	return new SlotInfo[0];
+}
+public int __nca358758f6d27e6cf4527293(string mode)
+{
+	return Slots(mode).Length;
+}
+public int GetStageId(int slot, string mode)
+{
+	return Slots(mode)[slot].GetId();
+}
+public int __n7cb7c4547cf2653590d7a9ac(int slot, string mode)
+{
+	return GetStageId(slot, mode);
+}
+/// <summary>
+/// What entering a slot costs: its level.
+/// </summary>
+public int __ne52d9c508c502347344d8c07(int slot, string mode)
+{
+	return Slots(mode)[slot].GetLevel();
+}
+public string[] GetPrizeImages(int slot, string mode)
+{
+	return Slots(mode)[slot].GetTags();
+}
+public string[] __n01ba4719c80b6fe911b091a7(int slot, string mode)
+{
+	return GetPrizeImages(slot, mode);
+}
+public Dictionary<string, object>[] GetRewards(int slot, string mode)
+{
+	return Slots(mode)[slot].GetExtras();
+}
+public Dictionary<string, object>[] __n452ba1ddef80246c48be7690(int slot, string mode)
+{
+	return GetRewards(slot, mode);
+}
+/// <summary>
+/// How many slots of a mode are cleared; the three modes give the stage's three stars.
+/// </summary>
+int Cleared(string mode)
+{
+	int count = 0;
+	foreach (SlotInfo slot in Slots(mode))
+	    if (slot.IsCleared())
+	        count += 1;
+	return count;
+}
+public int __nbd4fc42a21f1f860a1030e6e()
+{
+	return Cleared(ScriptLoader.cda(7514));
+}
+public int __ndbc1b4c900ffe48d575b5da5()
+{
+	return Cleared(ScriptLoader.cda(101801));
+}
+public int __n8655173af1ec080de2dae0c6()
+{
+	return Cleared(ScriptLoader.cda(101820));
+}
+public int __nf5ced90fd1be73a76a863237()
+{
+	return __nbd4fc42a21f1f860a1030e6e() + __ndbc1b4c900ffe48d575b5da5() + __n8655173af1ec080de2dae0c6();
+}
 }
 [System.Serializable]
 public sealed class ItemReward
@@ -424,6 +517,37 @@ public SlotInfo( int id , int level , UnityEngine.Vector2 position  , int kind, 
 	this.note = null;
 }
 		
+public int GetId()
+{
+	return this.id;
+}
+public int GetLevel()
+{
+	return this.level;
+}
+public string[] GetTags()
+{
+	return this.tags;
+}
+public Dictionary<string ,object>[] GetExtras()
+{
+	return this.extras;
+}
+/// <summary>
+/// The rewards the slot hands out, as the server lists them.
+/// </summary>
+public void SetExtras(Dictionary<string ,object>[] extras)
+{
+	this.extras = extras;
+}
+public bool IsCleared()
+{
+	return this.state != 0;
+}
+public void SetCleared(bool cleared)
+{
+	this.state = cleared ? 1 : 0;
+}
 }
 		
 [System.Serializable]
