@@ -261,14 +261,14 @@ public sealed partial class LevelRecord : BaseRecord
 		return 0;
 	}
 
-	public float GetStatRate(string key)
+	private float GetStatRate(string key)
 	{
 		if (data.ContainsKey(key))
 			return NullSettings.uje(data[key]);
 		return 0f;
 	}
 
-	public string GetText(string key)
+	private string GetText(string key)
 	{
 		if (data.ContainsKey(key))
 			return data[key] as string;

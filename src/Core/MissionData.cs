@@ -533,20 +533,9 @@ public Dictionary<string ,object>[] GetExtras()
 {
 	return this.extras;
 }
-/// <summary>
-/// The rewards the slot hands out, as the server lists them.
-/// </summary>
-public void SetExtras(Dictionary<string ,object>[] extras)
-{
-	this.extras = extras;
-}
 public bool IsCleared()
 {
 	return this.state != 0;
-}
-public void SetCleared(bool cleared)
-{
-	this.state = cleared ? 1 : 0;
 }
 }
 		
