@@ -138,6 +138,99 @@ int[] wheelIndices ;
 Dictionary<string ,object> extraData ;
 string extraText ;
 	
+
+public string GetId()
+{
+	return this.name;
+}
+public string __n084fed08b978af4d7d196a74()
+{
+	return GetId();
+}
+public string __n2f0fd1e89b8de1d57292742e()
+{
+	return this.stageType;
+}
+public int __nef6cbd2161eaea7943ce8693()
+{
+	return this.index;
+}
+public int __nab897fbdedfa502b2d839b6a()
+{
+	return this.coinToCrown;
+}
+/// <summary>
+/// The slots of one mode (none when the stage has no such mode).
+/// </summary>
+SlotInfo[] Slots(string mode)
+{
+	SlotInfo[] slots;
+	if (this.slotsByKey != null && this.slotsByKey.TryGetValue(mode, out slots))
+	    return slots;
+	return new SlotInfo[0];
+}
+public int __nca358758f6d27e6cf4527293(string mode)
+{
+	return Slots(mode).Length;
+}
+public int GetStageId(int slot, string mode)
+{
+	return Slots(mode)[slot].GetId();
+}
+public int __n7cb7c4547cf2653590d7a9ac(int slot, string mode)
+{
+	return GetStageId(slot, mode);
+}
+/// <summary>
+/// What entering a slot costs: its level.
+/// </summary>
+public int __ne52d9c508c502347344d8c07(int slot, string mode)
+{
+	return Slots(mode)[slot].GetLevel();
+}
+public string[] GetPrizeImages(int slot, string mode)
+{
+	return Slots(mode)[slot].GetTags();
+}
+public string[] __n01ba4719c80b6fe911b091a7(int slot, string mode)
+{
+	return GetPrizeImages(slot, mode);
+}
+public Dictionary<string, object>[] GetRewards(int slot, string mode)
+{
+	return Slots(mode)[slot].GetExtras();
+}
+public Dictionary<string, object>[] __n452ba1ddef80246c48be7690(int slot, string mode)
+{
+	return GetRewards(slot, mode);
+}
+/// <summary>
+/// How many slots of a mode are cleared; the three modes give the stage's three stars.
+/// </summary>
+int Cleared(string mode)
+{
+	int count = 0;
+	foreach (SlotInfo slot in Slots(mode))
+	    if (slot.IsCleared())
+	        count += 1;
+	return count;
+}
+public int __nbd4fc42a21f1f860a1030e6e()
+{
+	return Cleared(ScriptLoader.cda(7514));
+}
+public int __ndbc1b4c900ffe48d575b5da5()
+{
+	return Cleared(ScriptLoader.cda(101801));
+}
+public int __n8655173af1ec080de2dae0c6()
+{
+	return Cleared(ScriptLoader.cda(101820));
+}
+public int __nf5ced90fd1be73a76a863237()
+{
+	return __nbd4fc42a21f1f860a1030e6e() + __ndbc1b4c900ffe48d575b5da5() + __n8655173af1ec080de2dae0c6();
+}
 }
 [System.Serializable]
 public sealed class ItemReward
@@ -324,6 +417,14 @@ int attackCount ;
 int claimCount ;
 Dictionary<string ,object> reward;
 	
+public string GetKind()
+{
+	return this.rewardType;
+}
+public string __nef6cbd2161eaea7943ce8693()
+{
+	return this.module;
+}
 }
 		
 [System.Serializable]
@@ -362,6 +463,18 @@ public ScoreLayout(string name , List<string> labels , List<int> first, List<int
 	    for (; n < second.Count; n += 1)
 	        this.secondValues.Add((CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)second[n]);
 	}
+}
+public int __n1f18d650d205d71d934c3646()
+{
+	return this.counter;
+}
+public List<IndexedEntry[]> __nbeead77994cf573341ec17b5()
+{
+	return this.entries;
+}
+public string GetName()
+{
+	return this.name;
 }
 }
 [System.Serializable]
@@ -404,6 +517,26 @@ public SlotInfo( int id , int level , UnityEngine.Vector2 position  , int kind, 
 	this.note = null;
 }
 		
+public int GetId()
+{
+	return this.id;
+}
+public int GetLevel()
+{
+	return this.level;
+}
+public string[] GetTags()
+{
+	return this.tags;
+}
+public Dictionary<string ,object>[] GetExtras()
+{
+	return this.extras;
+}
+public bool IsCleared()
+{
+	return this.state != 0;
+}
 }
 		
 [System.Serializable]
@@ -453,6 +586,41 @@ public CurveData(string name  , int id, List<float> xs , List<float> ys,Dictiona
 	        this.yValues.Add((CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat)ys[n]);
 	}
 	this.extra = extra;
+}
+public string GetId()
+{
+	return this.name;
+}
+public string __nef6cbd2161eaea7943ce8693()
+{
+	return GetId();
+}
+public int __nab897fbdedfa502b2d839b6a()
+{
+	return this.id;
+}
+public int GetIconId()
+{
+	return this.id;
+}
+public Dictionary<string, object> __ne52d9c508c502347344d8c07()
+{
+	return this.extra;
+}
+/// <summary>
+/// The rate at a level (from 1; past the end the last value holds) on the first curve (0) or the
+/// second (any other number); 0 when that curve is missing or empty.
+/// </summary>
+public float GetRate(int level, int curve)
+{
+	List<CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat> values = curve == 0 ? this.xValues : this.yValues;
+	if (values == null || values.Count == 0)
+	    return 0f;
+	return values[Mathf.Clamp(level - 1, 0, values.Count - 1)];
+}
+public float __n084fed08b978af4d7d196a74(int level, int curve)
+{
+	return GetRate(level, curve);
 }
 }
 		
@@ -541,6 +709,30 @@ public CampaignEvent(string kind)
 	    this.level = 1;
 	}
 	
+}
+public int __nab897fbdedfa502b2d839b6a()
+{
+	return this.id;
+}
+public bool __ne77b9a9ae9e30b0dbdb6f510()
+{
+	return this.enabled;
+}
+public string __ne52d9c508c502347344d8c07()
+{
+	return this.category;
+}
+public string __nca358758f6d27e6cf4527293()
+{
+	return this.title;
+}
+public float __n58f7b0780592032e4d8602a3()
+{
+	return this.value;
+}
+public Dictionary<string, object> __nf299791cddd3d6664f667084()
+{
+	return this.data;
 }
 }
 		
@@ -876,6 +1068,10 @@ public virtual int GetId()
     return duration_;
   }
   
+  public virtual DateTime GetEndDate()
+  {
+    return GetExpireDate();
+  }
 }
 
 [System.Serializable]
