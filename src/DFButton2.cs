@@ -11,13 +11,24 @@ public class DFButton2 : JObject
 	private bool enabled_ = true;
 	private ICallable press_callable_;
 	private ICallable release_callable_;
+	private JObject label_;
+	private bool selected_;
+	private bool highlighted_;
 
 	/// <summary>
 	/// The child that shows the button's text, or null.
 	/// </summary>
-	public virtual JObject GetLabel()
+	public new virtual JObject GetLabel()
 	{
-		return FindChild("label");
+		return label_ != null ? label_ : FindChild("label");
+	}
+
+	/// <summary>
+	/// Keeps the button's parts at hand; subclasses with more parts add theirs.
+	/// </summary>
+	public virtual void CacheChildSprites()
+	{
+		label_ = FindChild("label");
 	}
 
 	public JObject __n6f8e3f8a2ed1bae0b2916b0d()
@@ -32,9 +43,19 @@ public class DFButton2 : JObject
 			GetLabel().SetText(text);
 	}
 
-	public virtual void SetEnabled(bool value)
+	public override void SetEnabled(bool value)
 	{
 		enabled_ = value;
+	}
+
+	public void SetInteractable(bool value)
+	{
+		SetEnabled(value);
+	}
+
+	public bool IsInteractable()
+	{
+		return IsButtonEnabled();
 	}
 
 	public void __n8aabab9ba98811ca008e8883(bool value)
@@ -47,7 +68,12 @@ public class DFButton2 : JObject
 		return enabled_;
 	}
 
-	public virtual void SetClickHandler(ICallable callable)
+	public override void SetClickHandler(ICallable callable)
+	{
+		SetOnClick(callable);
+	}
+
+	public void AddActionHandler(ICallable callable)
 	{
 		SetOnClick(callable);
 	}
@@ -108,5 +134,53 @@ public class DFButton2 : JObject
 	public virtual void SimulateClick()
 	{
 		OnClick();
+	}
+
+	/// <summary>
+	/// A selected button shows at full colour and an unselected one dimmed.
+	/// </summary>
+	public virtual void SetSelected(bool value)
+	{
+		selected_ = value;
+		ApplyState();
+	}
+
+	/// <summary>
+	/// A highlighted button shows at full colour, as a selected one does.
+	/// </summary>
+	public virtual void SetHighlighted(bool value)
+	{
+		highlighted_ = value;
+		ApplyState();
+	}
+
+	public void __nf4419dbf1274a2c4edf174d1(bool value)
+	{
+		SetHighlighted(value);
+	}
+
+	/// <summary>
+	/// Clears selection and highlight, so the button shows at full colour again.
+	/// </summary>
+	public override void ResetState()
+	{
+		selected_ = false;
+		highlighted_ = false;
+		SetColor(Color.white);
+	}
+
+	public void __n1e41fa5a397c649fafed65ef()
+	{
+		ResetState();
+	}
+
+	public void __n25dfd29c09617dcc9852281c(float scale)
+	{
+		resize(scale);
+	}
+
+	private void ApplyState()
+	{
+		SetColor(selected_ || highlighted_ ? Color.white : new Color(0.5f, 0.5f, 0.5f, 1f));
 	}
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using System.Collections.Generic;
 using Boo.Lang;
 using Core;
@@ -49,6 +50,16 @@ public partial class JObject : MonoBehaviour
 	private JApplication application_;
 	private readonly List<AnimationBase> animations_ = new List<AnimationBase>();
 	private ICallable click_callable_;
+	private ICallable long_press_callable_;
+	private Vector2 pivot_ = Vector2.zero;
+	private bool touch_enabled_ = true;
+	private bool updating_;
+	/// <summary>
+	/// With bounding_box_clickable_ set and a size (z, w) given, presses count in this box instead
+	/// of the rect: x and y move it from the object's origin.
+	/// </summary>
+	[System.NonSerialized]
+	public Vector4 bounding_box_origin_ = Vector4.zero;
 
 	public virtual void Awake()
 	{
@@ -148,6 +159,8 @@ public partial class JObject : MonoBehaviour
 		UpdateAnimation(dt);
 		if (visible_)
 			UpdateCountdown(dt);
+		if (updating_)
+			Tick(dt);
 	}
 
 	/// <summary>
@@ -219,6 +232,52 @@ public partial class JObject : MonoBehaviour
 		return j != null ? j.FindDescendant(name) : null;
 	}
 
+	public JObject FindComponent(string name)
+	{
+		return FindDescendant(name);
+	}
+
+	public JObject FindDFComponment(string name)
+	{
+		return FindDescendant(name);
+	}
+
+	public JObject GetComponentFromChildren(string name)
+	{
+		return FindDescendant(name);
+	}
+
+	/// <summary>
+	/// The object at this dot-separated path of child names, or null.
+	/// </summary>
+	public JObject FindObject(string path)
+	{
+		return FindChild(path.Replace('.', '/'));
+	}
+
+	/// <summary>
+	/// The JObject this one belongs to, or null for the root.
+	/// </summary>
+	public JObject GetParentObject()
+	{
+		return cParent;
+	}
+
+	public Transform cachedTransform
+	{
+		get { return transform; }
+	}
+
+	public Transform CachedTransform
+	{
+		get { return transform; }
+	}
+
+	public Transform Cache
+	{
+		get { return transform; }
+	}
+
 	#endregion
 
 	#region Layout
@@ -262,8 +321,8 @@ public partial class JObject : MonoBehaviour
 	private void PlaceAtRect()
 	{
 		Vector3 position = transform.localPosition;
-		position.x = rect_.x + offset_.x;
-		position.y = rect_.y + offset_.y;
+		position.x = rect_.x + offset_.x - pivot_.x * rect_.z;
+		position.y = rect_.y + offset_.y - pivot_.y * rect_.w;
 		transform.localPosition = position;
 	}
 
@@ -303,6 +362,76 @@ public partial class JObject : MonoBehaviour
 		SetSize(size);
 	}
 
+	public void SetRect(Vector4 size)
+	{
+		SetSize(size);
+	}
+
+	public void SetBounds(Vector4 size)
+	{
+		SetSize(size);
+	}
+
+	public void SetClipRect(Vector4 size)
+	{
+		SetSize(size);
+	}
+
+	/// <summary>
+	/// Gives the object this fixed width and height.
+	/// </summary>
+	public void Size(Vector2 size)
+	{
+		SetSize(new Vector4(0f, 0f, size.x, size.y));
+	}
+
+	/// <summary>
+	/// The size SetSize sets: x and y the shares of the parent's size, z and w the fixed amounts
+	/// added to them.
+	/// </summary>
+	public virtual Vector4 GetRect()
+	{
+		return new Vector4(anchor_.z, anchor_.w, margin_.z, margin_.w);
+	}
+
+	public Vector4 __n91f2c23bfd965fd6fbf8c7b3()
+	{
+		return GetRect();
+	}
+
+	public void SetArea(Vector4 position)
+	{
+		SetPosition(position);
+	}
+
+	public void SetPlacement(Vector4 position)
+	{
+		SetPosition(position);
+	}
+
+	public void SetLayout(Vector4 position)
+	{
+		SetPosition(position);
+	}
+
+	public void SetAnchorUI(Vector4 position)
+	{
+		SetPosition(position);
+	}
+
+	public void Transparency(Vector4 position)
+	{
+		SetPosition(position);
+	}
+
+	/// <summary>
+	/// Places the object where a TintTween would move it to.
+	/// </summary>
+	public void SetTint(Vector4 position)
+	{
+		SetPosition(position);
+	}
+
 	/// <summary>
 	/// Gives the object the fixed size (z, w), moved by (x, y) from where it stands.
 	/// </summary>
@@ -328,9 +457,50 @@ public partial class JObject : MonoBehaviour
 	/// <summary>
 	/// Moves the object by this offset from where its rect puts it; a new offset replaces the old.
 	/// </summary>
-	public void __n05565904fe65aa6c49626e54(Vector2 offset)
+	public virtual void SetOffset(Vector2 offset)
 	{
 		offset_ = offset;
+		PlaceAtRect();
+	}
+
+	public void __n05565904fe65aa6c49626e54(Vector2 offset)
+	{
+		SetOffset(offset);
+	}
+
+	public void SetPointXY(Vector2 offset)
+	{
+		SetOffset(offset);
+	}
+
+	public void SetLocalPosition(Vector2 offset)
+	{
+		SetOffset(offset);
+	}
+
+	/// <summary>
+	/// The offset the object is moved by from where its rect puts it.
+	/// </summary>
+	public Vector2 PointXY
+	{
+		get { return offset_; }
+	}
+
+	/// <summary>
+	/// Moves the object sideways to this offset from where its rect puts it.
+	/// </summary>
+	public void MoveX(float x)
+	{
+		SetOffset(new Vector2(x, offset_.y));
+	}
+
+	/// <summary>
+	/// The point of the rect, as shares of its size, that its position places: (0, 0) the corner
+	/// the rect starts at, (0.5, 0.5) its middle.
+	/// </summary>
+	public virtual void SetPivot(Vector2 pivot)
+	{
+		pivot_ = pivot;
 		PlaceAtRect();
 	}
 
@@ -340,6 +510,14 @@ public partial class JObject : MonoBehaviour
 	public virtual void UpdateLayout()
 	{
 		UpdateRect();
+	}
+
+	/// <summary>
+	/// Fits the object to its layout again after its size or content changed.
+	/// </summary>
+	public virtual void resetDFResizeComponment()
+	{
+		UpdateLayout();
 	}
 
 	/// <summary>
@@ -412,6 +590,24 @@ public partial class JObject : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Sets the local depth: a smaller one is drawn in front and hit first.
+	/// </summary>
+	public virtual void SetDepth(float depth)
+	{
+		Vector3 position = transform.localPosition;
+		position.z = depth;
+		transform.localPosition = position;
+	}
+
+	/// <summary>
+	/// Turns the object in the screen plane to this angle in degrees.
+	/// </summary>
+	public virtual void SetRotation(float angle)
+	{
+		transform.localRotation = Quaternion.Euler(0f, 0f, angle);
+	}
+
+	/// <summary>
 	/// Whether a point in screen space lies in the rect, edges included; a rect smaller than the
 	/// least tap size is tested at that size.
 	/// </summary>
@@ -423,9 +619,39 @@ public partial class JObject : MonoBehaviour
 		return p.x >= origin.x && p.x <= origin.x + w && p.y >= origin.y && p.y <= origin.y + h;
 	}
 
+	/// <summary>
+	/// Whether a press at this point is for this object: it and the objects above it take presses,
+	/// and the point lies in its rect (or its bounding box, where one is set).
+	/// </summary>
 	public virtual bool HitTest(Vector3 p)
 	{
+		for (JObject o = this; o != null; o = o.cParent)
+			if (!o.touch_enabled_)
+				return false;
+		if (bounding_box_clickable_ && bounding_box_origin_.z > 0f && bounding_box_origin_.w > 0f)
+		{
+			Vector3 origin = transform.position;
+			float x = origin.x + bounding_box_origin_.x;
+			float y = origin.y + bounding_box_origin_.y;
+			return p.x >= x && p.x <= x + bounding_box_origin_.z && p.y >= y && p.y <= y + bounding_box_origin_.w;
+		}
 		return ContainsPoint(p);
+	}
+
+	/// <summary>
+	/// Lets the object and the objects below it take presses, or not.
+	/// </summary>
+	public virtual void SetTouchEnabled(bool value)
+	{
+		touch_enabled_ = value;
+	}
+
+	/// <summary>
+	/// A locked object takes no presses.
+	/// </summary>
+	public void SetLock(bool locked)
+	{
+		SetTouchEnabled(!locked);
 	}
 
 	#endregion
@@ -468,6 +694,44 @@ public partial class JObject : MonoBehaviour
 		SetActive(active);
 	}
 
+	public void SetShown(bool active)
+	{
+		SetActive(active);
+	}
+
+	public void ShowObject(bool active)
+	{
+		SetActive(active);
+	}
+
+	public void setActive(bool active)
+	{
+		SetActive(active);
+	}
+
+	public bool IsShown()
+	{
+		return IsVisible();
+	}
+
+	public bool IsDisplayed()
+	{
+		return IsVisible();
+	}
+
+	public bool IsActive()
+	{
+		return IsVisible();
+	}
+
+	/// <summary>
+	/// Switches the object's component on or off; IsEnabled tells which.
+	/// </summary>
+	public virtual void SetEnabled(bool value)
+	{
+		enabled = value;
+	}
+
 	/// <summary>
 	/// Shows or hides what the element draws while it stays active.
 	/// </summary>
@@ -489,6 +753,11 @@ public partial class JObject : MonoBehaviour
 		return alpha_;
 	}
 
+	public float __nc3cc23dd4a7202e19f344b6a()
+	{
+		return GetAlpha();
+	}
+
 	/// <summary>
 	/// The alpha shown: the object's own times what it inherits.
 	/// </summary>
@@ -504,6 +773,11 @@ public partial class JObject : MonoBehaviour
 	{
 		alpha_ = value;
 		ApplyAlpha();
+	}
+
+	public void __na5d1bfc41f7c667e3904d7c6(float value)
+	{
+		SetAlpha(value);
 	}
 
 	protected void ApplyAlpha()
@@ -563,6 +837,11 @@ public partial class JObject : MonoBehaviour
 	public void resize(float scale)
 	{
 		transform.localScale = new Vector3(scale, scale, 1f);
+	}
+
+	public virtual void __nf4078feff3099697b696ac32(float scale)
+	{
+		resize(scale);
 	}
 
 	#endregion
@@ -675,6 +954,128 @@ public partial class JObject : MonoBehaviour
 		return animations_.Count > 0;
 	}
 
+	public void __ncde0a477c1bd5d1169068fae(AnimationBase animation)
+	{
+		PlayAnimation(animation);
+	}
+
+	public void __ncde0a477c1bd5d1169068fae(AnimationBase animation, float delay, bool exclusive)
+	{
+		PlayAnimation(animation, delay, exclusive);
+	}
+
+	public void AddAction(AnimationBase animation, float delay = 0f, bool exclusive = false)
+	{
+		PlayAnimation(animation, delay, exclusive);
+	}
+
+	public void ThrowSystemAction(AnimationBase animation, float delay = 0f, bool exclusive = false)
+	{
+		PlayAnimation(animation, delay, exclusive);
+	}
+
+	public void PlayTween(AnimationBase animation, float delay = 0f, bool exclusive = false)
+	{
+		PlayAnimation(animation, delay, exclusive);
+	}
+
+	public void RunAnimation(AnimationBase animation, float delay = 0f, bool exclusive = false)
+	{
+		PlayAnimation(animation, delay, exclusive);
+	}
+
+	public void RunTween(AnimationBase animation, float delay = 0f, bool exclusive = false)
+	{
+		PlayAnimation(animation, delay, exclusive);
+	}
+
+	public void __n7f5465b4bea12e7c94f8ff2e()
+	{
+		StopAnimation();
+	}
+
+	public void ResetAnimation()
+	{
+		StopAnimation();
+	}
+
+	public void StopTweens()
+	{
+		StopAnimation();
+	}
+
+	public void RemoveAllActions()
+	{
+		StopAnimation();
+	}
+
+	public void CancelAreaCommand()
+	{
+		StopAnimation();
+	}
+
+	public void ClearTweens()
+	{
+		StopAnimation();
+	}
+
+	public void StopAnimations()
+	{
+		StopAnimation();
+	}
+
+	public void ClearAnimations()
+	{
+		StopAnimation();
+	}
+
+	public void __n65d0cdc55364cc2d9439ebcf()
+	{
+		StopAnimation();
+	}
+
+	/// <summary>
+	/// A coroutine body that waits this many seconds, then calls the callable.
+	/// </summary>
+	public IEnumerator DelayedCall(float seconds, ICallable callable)
+	{
+		yield return new WaitForSeconds(seconds);
+		callable.Call(new object[0]);
+	}
+
+	public IEnumerator __n6e61200f6320e9f257233a7b(float seconds, ICallable callable)
+	{
+		return DelayedCall(seconds, callable);
+	}
+
+	public Coroutine RunCoroutine(IEnumerator routine)
+	{
+		return StartCoroutine(routine);
+	}
+
+	public Coroutine __nbfce63de1d968e6fe96eeff1(IEnumerator routine)
+	{
+		return RunCoroutine(routine);
+	}
+
+	/// <summary>
+	/// While updating, the object's Tick runs each frame with the frame time.
+	/// </summary>
+	public void SetUpdating(bool value)
+	{
+		updating_ = value;
+	}
+
+	public void SetTicking(bool value)
+	{
+		SetUpdating(value);
+	}
+
+	public void __nee9040f65c341855e070ff43(bool value)
+	{
+		SetUpdating(value);
+	}
+
 	#endregion
 
 	#region Pointer
@@ -692,7 +1093,23 @@ public partial class JObject : MonoBehaviour
 	/// </summary>
 	public virtual bool OnLongPress()
 	{
-		return false;
+		if (long_press_callable_ == null)
+			return false;
+		long_press_callable_.Call(new object[0]);
+		return true;
+	}
+
+	/// <summary>
+	/// Sets the callable that a long press calls; the press then ends there.
+	/// </summary>
+	public virtual void SetLongPressHandler(ICallable callable)
+	{
+		long_press_callable_ = callable;
+	}
+
+	public void __nab34c342b3b99152861b162b(ICallable callable)
+	{
+		SetLongPressHandler(callable);
 	}
 
 	public virtual void OnRelease()
@@ -718,6 +1135,50 @@ public partial class JObject : MonoBehaviour
 		SetOnClick(callable);
 	}
 
+	public virtual void SetClickHandler(ICallable callable)
+	{
+		SetOnClick(callable);
+	}
+
+	public void __na7f9045547466ec8dd4ae6db()
+	{
+		OnClick();
+	}
+
+	/// <summary>
+	/// Drops the callables set for clicks and long presses.
+	/// </summary>
+	public void ClearHandlers()
+	{
+		click_callable_ = null;
+		long_press_callable_ = null;
+	}
+
+	public void __n17fe3a39eabb7d60ae4c9e76()
+	{
+		ClearHandlers();
+	}
+
+	/// <summary>
+	/// Stops the animations and drops the handlers of every object below this one.
+	/// </summary>
+	public void ReleaseChildren()
+	{
+		if (cChildren == null)
+			return;
+		foreach (JObject child in cChildren)
+		{
+			child.ClearAnimations();
+			child.ClearHandlers();
+			child.ReleaseChildren();
+		}
+	}
+
+	public void __nf0f639189843668f480629df()
+	{
+		ReleaseChildren();
+	}
+
 	#endregion
 
 	#region Tween targets
@@ -731,6 +1192,16 @@ public partial class JObject : MonoBehaviour
 		return new Vector4(anchor_.x, anchor_.y, margin_.x, margin_.y);
 	}
 
+	public Vector4 __n37421fb83261f3ac6e20752a()
+	{
+		return GetLayoutPosition();
+	}
+
+	public Vector4 GetPlacement()
+	{
+		return GetLayoutPosition();
+	}
+
 	/// <summary>
 	/// Shows the child with this name and hides the other children; a Message plays it.
 	/// </summary>
@@ -739,6 +1210,183 @@ public partial class JObject : MonoBehaviour
 		if (cChildren != null)
 			foreach (JObject child in cChildren)
 				child.SetActive(child.name == section);
+	}
+
+	#endregion
+
+	#region Hooks
+
+	/// <summary>
+	/// Binds the element's children; panels that have some override it.
+	/// </summary>
+	public virtual void BindChildren()
+	{
+	}
+
+	/// <summary>
+	/// Binds the element's buttons and lists; panels that have some override it.
+	/// </summary>
+	public virtual void BindControls()
+	{
+	}
+
+	/// <summary>
+	/// Readies the sprites the element draws; elements that have some override it.
+	/// </summary>
+	public virtual void InitializeSprites()
+	{
+	}
+
+	/// <summary>
+	/// Readies the element's views; panels that have some override it.
+	/// </summary>
+	public virtual void InitializeViews()
+	{
+	}
+
+	/// <summary>
+	/// Builds the element's layout; a plain element lays itself out again.
+	/// </summary>
+	public virtual void BuildLayout()
+	{
+		UpdateLayout();
+	}
+
+	public virtual void ApplyLayout()
+	{
+		UpdateLayout();
+	}
+
+	/// <summary>
+	/// Fills the element from a record; elements that show one override it.
+	/// </summary>
+	public virtual void Populate(Dictionary<string, object> data)
+	{
+	}
+
+	/// <summary>
+	/// Brings the element up to date for a mode; a plain element only refits what it draws.
+	/// </summary>
+	public virtual void Refresh(string mode)
+	{
+		Refresh();
+	}
+
+	/// <summary>
+	/// Handles a command given to the element; panels that take some override it.
+	/// </summary>
+	public virtual void HandleAction(string action)
+	{
+	}
+
+	public virtual void Show()
+	{
+		SetActive(true);
+	}
+
+	public virtual void Close()
+	{
+		SetActive(false);
+	}
+
+	public virtual bool IsOpen()
+	{
+		return IsVisible();
+	}
+
+	/// <summary>
+	/// The element's label: for a plain element, its text.
+	/// </summary>
+	public virtual string GetLabel()
+	{
+		return GetText();
+	}
+
+	/// <summary>
+	/// Puts the element back to its state before a run or a room; elements with state override it.
+	/// </summary>
+	public virtual void ResetState()
+	{
+	}
+
+	public virtual void ResetAll()
+	{
+	}
+
+	/// <summary>
+	/// Lets go of what the element loaded; elements that load something override it.
+	/// </summary>
+	public virtual void ReleaseResources()
+	{
+	}
+
+	/// <summary>
+	/// Shows the element as locked or not; elements with a lock mark override it.
+	/// </summary>
+	public virtual void SetLocked(bool locked)
+	{
+	}
+
+	/// <summary>
+	/// Shows or hides an overlay on the element; elements with one override it.
+	/// </summary>
+	public virtual void SetOverlayVisible(bool visible)
+	{
+	}
+
+	/// <summary>
+	/// The element's work for one step; elements with one override it.
+	/// </summary>
+	public virtual void Tick()
+	{
+	}
+
+	/// <summary>
+	/// Runs each frame with the frame time while the element is updating (SetUpdating).
+	/// </summary>
+	public virtual void Tick(float deltaTime)
+	{
+	}
+
+	/// <summary>
+	/// Hands the battle's board master to an element of the battle; those that use it override it.
+	/// </summary>
+	public virtual void SetBoardMaster(DFBoardMaster master)
+	{
+	}
+
+	/// <summary>
+	/// Hands the lobby to one of its panels; those that use it override it.
+	/// </summary>
+	public virtual void SetLobby(DFLobbyMaster lobby)
+	{
+	}
+
+	public virtual void SetLobbyMaster(DFLobbyMaster master)
+	{
+	}
+
+	/// <summary>
+	/// Hands the game to a screen; screens that use it override it.
+	/// </summary>
+	public virtual void SetGame(DFGame game)
+	{
+	}
+
+	/// <summary>
+	/// The game the element belongs to: the one its parent belongs to.
+	/// </summary>
+	public virtual DFGame GetGame()
+	{
+		return cParent != null ? cParent.GetGame() : null;
+	}
+
+	/// <summary>
+	/// The battle's cut scenes: those its parent reaches.
+	/// </summary>
+	public virtual DFCutScenes GetCutScenes()
+	{
+		return cParent != null ? cParent.GetCutScenes() : null;
 	}
 
 	#endregion

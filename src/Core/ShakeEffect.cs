@@ -101,7 +101,7 @@ namespace Core
 		}
 
 		[NonSerialized]
-		private static readonly Random jitter = new Random();
+		private static readonly System.Random jitter = new System.Random();
 
 		/// <summary>
 		/// The shake starts from where the owner is placed now.

@@ -1,0 +1,25 @@
+using System;
+using Boo.Lang;
+
+namespace CompilerGenerated
+{
+	/// <summary>
+	/// Wraps a method that fills a pool's costume item (data index, item), so that it can be handed on as an ICallable and called back.
+	/// </summary>
+	[Serializable]
+	public sealed class cbi : ICallable
+	{
+		private readonly Action<int, DFCostumeItem> method_;
+
+		public cbi(Action<int, DFCostumeItem> method)
+		{
+			method_ = method;
+		}
+
+		public object Call(object[] args)
+		{
+			method_(Convert.ToInt32(args[0]), (DFCostumeItem)args[1]);
+			return null;
+		}
+	}
+}

@@ -1,2 +1,0 @@
-// TRIAL SCAFFOLD ONLY (never merged to main): an empty stand-in so that the other files' errors show. Delete this file when the real type is written.
-namespace CompilerGenerated { public class SkillStartCallback {} public class ProgressCallback {} public class HitCallback {} }
