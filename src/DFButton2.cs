@@ -164,6 +164,7 @@ public class DFButton2 : JObject
 	/// </summary>
 	public override void ResetState()
 	{
+		base.ResetState();
 		selected_ = false;
 		highlighted_ = false;
 		SetColor(Color.white);

@@ -260,6 +260,11 @@ public class DFObjectPool : JObject
 		}
 	}
 
+	public void __n96a3248e333f607d15a6dfef(ICallable action)
+	{
+		ForEachItem(action);
+	}
+
 	public virtual void ResetScroll()
 	{
 		_num_item_current = -1f;

@@ -148,6 +148,19 @@ public class JAnimatedSprite : JObject
 		}
 	}
 
+	/// <summary>
+	/// Binds the sprite component again, as when the object started.
+	/// </summary>
+	public void InstantiateObjects()
+	{
+		Initialize();
+	}
+
+	public void Sprite(string animaNm, tk2dSpriteAnimation lib, bool queue)
+	{
+		PlayClip(animaNm, lib, queue);
+	}
+
 	public virtual void Play()
 	{
 		sprite.Play();

@@ -105,6 +105,32 @@ public class JDynamicText : JObject
         SetText(text_str_);
     }
 
+    public void __nf25a3ecbac0116fdbb747757()
+    {
+        RefreshText();
+    }
+
+    /// <summary>
+    /// Gives the text this fixed width, the width it wraps and fits to.
+    /// </summary>
+    public virtual void SetWidth(float width)
+    {
+        Vector4 size = GetRect();
+        size.x = 0f;
+        size.z = width;
+        SetSize(size);
+    }
+
+    public void __n19d2caac5b173e21e7f0e6a7(int width)
+    {
+        SetWidth(width);
+    }
+
+    public JObject __n6f8e3f8a2ed1bae0b2916b0d()
+    {
+        return GetParentObject();
+    }
+
     private void updateSizeFunTapWidth()
     {
         setSizeFromTransparentButton(new Vector2(text_main_.fontSize * caret_to_word_ratio_.x, text_main_.fontSize * caret_to_word_ratio_.y));

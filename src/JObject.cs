@@ -219,6 +219,19 @@ public partial class JObject : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Where the object stands in its parent: x and y of its local position.
+	/// </summary>
+	public Vector2 GetLocalPosition()
+	{
+		return new Vector2(transform.localPosition.x, transform.localPosition.y);
+	}
+
+	public Vector2 __na7c8b8d447cd4c99415c906a()
+	{
+		return GetLocalPosition();
+	}
+
+	/// <summary>
 	/// The object's transform, kept at hand.
 	/// </summary>
 	public Transform cjs
@@ -839,6 +852,11 @@ public partial class JObject : MonoBehaviour
 		transform.localScale = new Vector3(scale, scale, 1f);
 	}
 
+	public void SetScale(float scale)
+	{
+		resize(scale);
+	}
+
 	public virtual void __nf4078feff3099697b696ac32(float scale)
 	{
 		resize(scale);
@@ -954,12 +972,7 @@ public partial class JObject : MonoBehaviour
 		return animations_.Count > 0;
 	}
 
-	public void __ncde0a477c1bd5d1169068fae(AnimationBase animation)
-	{
-		PlayAnimation(animation);
-	}
-
-	public void __ncde0a477c1bd5d1169068fae(AnimationBase animation, float delay, bool exclusive)
+	public void __ncde0a477c1bd5d1169068fae(AnimationBase animation, float delay = 0f, bool exclusive = false)
 	{
 		PlayAnimation(animation, delay, exclusive);
 	}
@@ -1303,10 +1316,15 @@ public partial class JObject : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Puts the element back to its state before a run or a room; elements with state override it.
+	/// Puts the element back to its state before use: no animation, full alpha, no offset and
+	/// the scale it was given; elements with more state add theirs.
 	/// </summary>
 	public virtual void ResetState()
 	{
+		StopAnimation();
+		SetAlpha(1f);
+		SetOffset(Vector2.zero);
+		RestoreScale();
 	}
 
 	public virtual void ResetAll()
@@ -1355,6 +1373,11 @@ public partial class JObject : MonoBehaviour
 	{
 	}
 
+	public virtual void __nfaed07d98482fa52db5fdef1(DFBoardMaster master)
+	{
+		SetBoardMaster(master);
+	}
+
 	/// <summary>
 	/// Hands the lobby to one of its panels; those that use it override it.
 	/// </summary>
@@ -1364,6 +1387,11 @@ public partial class JObject : MonoBehaviour
 
 	public virtual void SetLobbyMaster(DFLobbyMaster master)
 	{
+	}
+
+	public virtual void __n845865ec5b63c2631b312794(DFLobbyMaster master)
+	{
+		SetLobbyMaster(master);
 	}
 
 	/// <summary>

@@ -105,6 +105,10 @@ public class JSprite : JObject {
 		return (the_sprite == null) ? new Vector2 (0f, 0f) : (Vector2)(the_sprite.GetBounds ().extents * 2f);
 	}
 
+	public Vector2 __nbeead77994cf573341ec17b5() {
+		return GetSize ();
+	}
+
 	public override Vector2 GetUntrimmedSize() {
 		// Same as GetSize but includes the area trimmed off the sprite.
 		return (the_sprite == null) ? new Vector2 (0f, 0f) : (Vector2)(the_sprite.GetUntrimmedBounds ().extents * 2f);

@@ -32,6 +32,19 @@ public class JTimer : JDynamicText {
 		finished_callback_ = ic;
 	}
 	
+	public void SetOnFinished(ICallable ic)
+	{
+		SetCallback(ic);
+	}
+
+	/// <summary>
+	/// Hides the timer, so it counts no more and calls back no more.
+	/// </summary>
+	public virtual void StopTimer()
+	{
+		set_visible(false);
+	}
+
 	public override void UpdateCountdown(float dt)
 	{
 		System.TimeSpan timer = end_time_ - System.DateTime.Now;

@@ -44,6 +44,19 @@ public class JUIScrollableArea : JObject {
 		EnableSwipeScrolling();
 	}
 	
+	public void ResumeSwipeScrolling()
+	{
+		EnableSwipeScrolling();
+	}
+
+	/// <summary>
+	/// Works the scroll range out again from the children now shown.
+	/// </summary>
+	public void FilterScrollableComponentsInRange()
+	{
+		UpdateLayout();
+	}
+
 	public virtual void StopSwipeScrolling()
 	{
 		sc_.DisableSwipe();

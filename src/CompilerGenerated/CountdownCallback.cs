@@ -16,6 +16,14 @@ namespace CompilerGenerated
 			method_ = method;
 		}
 
+		/// <summary>
+		/// Wraps a method that takes none of what the countdown reports.
+		/// </summary>
+		public CountdownCallback(Action method)
+		{
+			method_ = delegate(float time, bool finished) { method(); };
+		}
+
 		public object Call(object[] args)
 		{
 			method_(Convert.ToSingle(args[0]), Convert.ToBoolean(args[1]));
