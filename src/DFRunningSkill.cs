@@ -133,7 +133,7 @@ public partial class DFRunningSkill : JObject {
     }
     public virtual void OnHit(DFBoardCharacter target) {
         if (hitHandler != null) {
-            hitHandler.Call(new object[] { target });
+            hitHandler(target);
         }
     }
     public virtual bool IsFlipped() {
@@ -148,7 +148,7 @@ public partial class DFRunningSkill : JObject {
     }
     public virtual void OnProgress(float pitch) {
         if (progressHandler != null) {
-            progressHandler.Call(new object[] { pitch });
+            progressHandler(pitch);
         }
     }
     /// <summary>

@@ -1,27 +1,10 @@
-using System;
 using System.Collections;
-using Boo.Lang;
 using UnityEngine;
 
 namespace CompilerGenerated
 {
 	/// <summary>
-	/// Wraps a method that starts a running skill's effect (target cells, bonus types, delay, pitch)
-	/// and returns its routine, so that it can be handed on as an ICallable and called back.
+	/// A running skill's start for one style: the coroutine body that plays it at the targets.
 	/// </summary>
-	[Serializable]
-	public sealed class SkillStartCallback : ICallable
-	{
-		private readonly Func<Vector2[], string[], float, float, IEnumerator> method_;
-
-		public SkillStartCallback(Func<Vector2[], string[], float, float, IEnumerator> method)
-		{
-			method_ = method;
-		}
-
-		public object Call(object[] args)
-		{
-			return method_((Vector2[])args[0], (string[])args[1], Convert.ToSingle(args[2]), Convert.ToSingle(args[3]));
-		}
-	}
+	public delegate IEnumerator SkillStartCallback(Vector2[] target_a, string[] bonus_type, float delay_time, float pitch);
 }
