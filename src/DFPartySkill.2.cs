@@ -33,6 +33,62 @@ public partial class DFPartySkill : JObject
     public virtual bool ApplyBlessing(string skillId, LevelRecord record) { return __n4b6cac860231f7ee77d40945(skillId, record); }
     public virtual bool ApplyBlessingVariant(string skillId, LevelRecord record) { return __na1e0e450bc9ad881a98b8173(skillId, record); }
 
+    /// <summary>
+    /// The effect loaders DFDungeonMaster calls by skill kind while it preloads a stage; each one
+    /// is the readable loader that spawns the effects of the keys that branch preloads (the two
+    /// with nothing to spawn keep their empty loaders, and the last takes the kinds no branch names).
+    /// ResetSprites is the reset the dungeon master runs when it resets the stage.
+    /// </summary>
+    public virtual void __n736869cc72bbe6cca3cbc346() { PrepareEffectPool(); }
+    public virtual void __nbf7549c772035998011f3be3() { ShowTwoMarkers(); }
+    public virtual void __n89608f282038306a3504871e() { ResetIdleState(); }
+    public virtual void __n4bbe3dd48387187c5ccf1591() { NoOpStart(); }
+    public virtual void __n7f971a562ef8c0bb1915c72d() { ShowTargetMarker(); }
+    public virtual void __n66c1df6141663e17c6d7d556() { PrepareRingPool(); }
+    public virtual void __nb6aad21ef38e7515298a058f() { ShowAuraEffect(); }
+    public virtual void __na7b366ee9f5c37b2ba164ef1() { ResetBoardCharacters(); }
+    public virtual void __n7ed1b33c10c52740020bd65c() { ShowPulseEffect(); }
+    public virtual void __n33df0b30d0ac919d7db0dd6f() { ShowRippleEffect(); }
+    public virtual void __n928cf35f55cdc1c3fbbff084() { ShowSparkleEffect(); }
+    public virtual void __na931d129b821068d95acda08() { PrepareBeamPool(); }
+    public virtual void __n9ecd1e9b0157eeeddf8f98a9() { ShowWaveEffect(); }
+    public virtual void __n2fda2690c3ebb1dc124d2c5b() { PrepareBurstPool(); }
+    public virtual void __n0724763235ea51d75211f508() { ShowCoreEffect(); }
+    public virtual void __n1f08d63f5d84e008bc8cb3fe() { PrepareOrbPool(); }
+    public virtual void __n26b5f1e408462cccbd57d344() { ShowChargeEffect(); }
+    public virtual void __n599abfefd80a19e86fe80553() { ShowAlertEffect(); }
+    public virtual void __n2d40f6fe3fbdbee7eb623eb8() { ShowGuardEffect(); }
+    public virtual void __n1b1b4f02ebee684a1dedaf6f() { PrepareStatusPool(); }
+    public virtual void __ncf58abe0e289fd47ea42ea54() { PrepareImpactPool(); }
+    public virtual void __ne80c4bcbbde4b48dd09e5048() { PrepareCurePool(); }
+    public virtual void __n2f1b886978424b79d08dc56c() { PrepareHealPool(); }
+    public virtual void __n5a29869c8b71261d6d119f42() { ShowCounterEffect(); }
+    public virtual void __n06ba418a9d68fc66eb5a4cda() { ShowSummonEffect(); }
+    public virtual void __n31626d66395c69a1f9cdd6c3() { ShowCurseEffect(); }
+    public virtual void __n244c802f6abef59fcd83216c() { ShowRangeEffect(); }
+    public virtual void __n4f694416be900265f029bcc7() { PrepareCastEffect(); }
+    public virtual void __n28e6ac5d1510cc6fce0709ba() { PrepareHitEffect(); }
+    public virtual void __n855ea6378a2833b97ab2e326() { ShowGlowEffect(); }
+    public virtual void __n063f37ac9f10f12eee2478dc() { ShowHaloEffect(); }
+    public virtual void __n15cb5504e103b5d10a5b2768() { PrepareSparkPool(); }
+    public virtual void __n5cd737d31d54d0c1d0d12376() { ShowShockEffect(); }
+    public virtual void __n511cc4d085413824292bf146() { ShowBurstEffect(); }
+    public virtual void __n4559ad09b755e29651755b4f() { ShowFlashEffect(); }
+    public virtual void __n7596ebc6ac75f5164e2e1fae() { ShowDustEffect(); }
+    public virtual void __n110e44229185e9ad4e7f321a() { PrepareAuraEffect(); }
+    public virtual void __n063f84c4a51510f04baaa5b4() { PrepareShieldEffect(); }
+    public virtual void __ncc915ceb93037493636e0eee() { PrepareGuardEffect(); }
+    public virtual void __n7585832a91c37c315ee23276() { ShowSecondMarkers(); }
+    public virtual void __neb5bcb4a72761b1a09887baa() { PrepareShieldPool(); }
+    public virtual void __nd85a499f1133501fae055914() { ShowTrailEffect(); }
+    public virtual void __nea1ebf56d18766fb9aad8b59() { PrepareRandomPool(); }
+    public virtual void __nbda786a578491f1447d445e0() { PrepareSparkEffect(); }
+    public virtual void __nf7b539980ffcbc74949e42f9() { PrepareTrailEffects(); }
+    public virtual void __n4b2374f9964b3865d1aab132() { PrepareRingEffects(); }
+    public virtual void __n68685f305d16c5c340ca2913() { PrepareHaloEffect(); }
+    public virtual void __n55f0c62e00420399f434fb4e(string kind, List<tk2dSpriteCollectionData> collections, List<tk2dSpriteAnimation> animations, List<AudioClip> clips) { LoadSpriteAssets(kind, collections, animations, clips); }
+    public virtual void __ne8fbc046b37b15f6f6b27470() { ResetSprites(); }
+
     public virtual bool __nd91ca3a12d87849a64a6ac0a(LevelRecord record)
     {
         // Damage is computed even when no target is found, but it is only applied when one exists.
