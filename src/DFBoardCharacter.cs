@@ -177,12 +177,12 @@ public class DFBoardCharacter : JObject
 	/// <summary>
 	/// Lifts the character by height above where its rect puts it.
 	/// </summary>
-	public virtual void SetMotionHeight(int height)
+	public virtual void SetMotionHeight(float height)
 	{
 		__n05565904fe65aa6c49626e54(new Vector2(0f, height));
 	}
 
-	public void __n98b725727c05e2017c618fcf(int height)
+	public void __n98b725727c05e2017c618fcf(float height)
 	{
 		SetMotionHeight(height);
 	}
@@ -193,7 +193,7 @@ public class DFBoardCharacter : JObject
 		if (motion != null)
 		{
 			motion.__n68aa2e2ee5dff96e3355e6c7(Time.deltaTime * motionSpeed);
-			SetMotionHeight((int)motion.__n4d7b3ef7300acf70c892d832());
+			SetMotionHeight(motion.__n4d7b3ef7300acf70c892d832());
 		}
 	}
 

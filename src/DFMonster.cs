@@ -1,4 +1,5 @@
 using UnityEngine;
+using Boo.Lang;
 using Core;
 
 /// <summary>
@@ -17,6 +18,7 @@ public class DFMonster : DFTarget
 	private tk2dSpriteCollectionData atlas;
 	private tk2dSpriteAnimation animations;
 	private JAnimatedSprite bossSprite;
+	private ICallable onFinished;
 
 	public virtual void SetBoardMaster(DFBoardMaster master)
 	{
@@ -64,6 +66,22 @@ public class DFMonster : DFTarget
 	{
 		SetItem(record, record != null);
 		SetItemManager(manager);
+	}
+
+	/// <summary>
+	/// What to call back once the monster falls.
+	/// </summary>
+	public virtual void SetOnFinished(ICallable callable)
+	{
+		onFinished = callable;
+	}
+
+	protected override void TakeDamage(int amount, string effect, string kind)
+	{
+		bool wasDead = IsDead();
+		base.TakeDamage(amount, effect, kind);
+		if (!wasDead && IsDead() && onFinished != null)
+			onFinished.Call(new object[0]);
 	}
 
 	public virtual bool HasItem()
