@@ -54,9 +54,14 @@ public class DFGame : MonoBehaviour
 		loadingOverlay.Hide();
 	}
 
-	public virtual IEnumerator __nc28013376a1c6957dee88028(string sceneName)
+	public virtual IEnumerator LoadScene(string sceneName)
 	{
 		return ChangeScene(sceneName);
+	}
+
+	public virtual IEnumerator __nc28013376a1c6957dee88028(string sceneName)
+	{
+		return LoadScene(sceneName);
 	}
 
 	public virtual IEnumerator ReturnToLobby()
@@ -80,10 +85,18 @@ public class DFGame : MonoBehaviour
 		return Restart();
 	}
 
-	public virtual IEnumerator __n6a4e7d531af0e70baca4811e(StageData data, string sceneName)
+	/// <summary>
+	/// Goes back into the scene of a stage left unfinished, keeping the stage.
+	/// </summary>
+	public virtual IEnumerator ResumeStage(StageData data, string sceneName)
 	{
 		stage = data;
 		return ChangeScene(sceneName);
+	}
+
+	public virtual IEnumerator __n6a4e7d531af0e70baca4811e(StageData data, string sceneName)
+	{
+		return ResumeStage(data, sceneName);
 	}
 
 	/// <summary>
