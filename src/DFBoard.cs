@@ -25,11 +25,6 @@ public class DFBoard : JObject
 		boardMaster = master;
 	}
 
-	public void __nfaed07d98482fa52db5fdef1(DFBoardMaster master)
-	{
-		SetBoardMaster(master);
-	}
-
 	public virtual void SetInputHandlers(ICallable press, ICallable drag, ICallable release, ICallable click)
 	{
 		pressCallable = press;

@@ -35,11 +35,6 @@ public class DFBottom : JObject
 		boardMaster = master;
 	}
 
-	public void __nfaed07d98482fa52db5fdef1(DFBoardMaster master)
-	{
-		SetBoardMaster(master);
-	}
-
 	/// <summary>
 	/// Back to the state of a new run: tweens stop, skills take no input, autoplay is off.
 	/// </summary>

@@ -12,11 +12,6 @@ public class DFField : JObject
 		boardMaster = master;
 	}
 
-	public void __nfaed07d98482fa52db5fdef1(DFBoardMaster master)
-	{
-		SetBoardMaster(master);
-	}
-
 	public virtual void removeBackGroundForBoss()
 	{
 		SetActive(false);

@@ -12,11 +12,6 @@ public class DFFieldMapEffects : JObject
 		boardMaster = master;
 	}
 
-	public void __nfaed07d98482fa52db5fdef1(DFBoardMaster master)
-	{
-		SetBoardMaster(master);
-	}
-
 	/// <summary>
 	/// Stops the effects playing on the layer and its children.
 	/// </summary>

@@ -20,14 +20,9 @@ public class DFMonster : DFTarget
 	private JAnimatedSprite bossSprite;
 	private ICallable onFinished;
 
-	public virtual void SetBoardMaster(DFBoardMaster master)
+	public override void SetBoardMaster(DFBoardMaster master)
 	{
 		boardMaster = master;
-	}
-
-	public void __nfaed07d98482fa52db5fdef1(DFBoardMaster master)
-	{
-		SetBoardMaster(master);
 	}
 
 	public virtual void SetHitManager(DFHitManager manager)

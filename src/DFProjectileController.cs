@@ -17,11 +17,6 @@ public class DFProjectileController : JObject
 		boardMaster = master;
 	}
 
-	public void __nfaed07d98482fa52db5fdef1(DFBoardMaster master)
-	{
-		SetBoardMaster(master);
-	}
-
 	/// <summary>
 	/// Sends the next projectile from start to the target after delay seconds, flying flightTime
 	/// seconds, and returns the time from now until it lands.

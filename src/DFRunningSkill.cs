@@ -40,7 +40,7 @@ public partial class DFRunningSkill : JObject {
         level = AssemblyLoader.ccv(199489);
         speed = AssemblyLoader.ccv(199493);
     }
-    public virtual void __nfaed07d98482fa52db5fdef1(DFBoardMaster DFMaster) {
+    public override void __nfaed07d98482fa52db5fdef1(DFBoardMaster DFMaster) {
         this.DFMaster = DFMaster;
     }
     public virtual void Initialize(PlayerStats source_battle, int target_battle_n) {
