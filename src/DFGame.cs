@@ -15,7 +15,7 @@ public class DFGame : MonoBehaviour
 	public string lobbyScene;
 	private LoadingOverlay loadingOverlay = new LoadingOverlay();
 	private Handover handover = new Handover();
-	private QuestProgress questProgress = new QuestProgress();
+	public DFDungeonQuestPanel questPanel;
 	private StageData stage;
 	private string stageAction;
 	private List<string> stageArgs;
@@ -37,9 +37,17 @@ public class DFGame : MonoBehaviour
 		return handover;
 	}
 
-	public virtual QuestProgress __ne95c1453fdd9f6e5a90ab8c3()
+	/// <summary>
+	/// The quest sheet, which goes with the game from scene to scene; one is made on the game's
+	/// object when its scene gives none.
+	/// </summary>
+	public virtual DFDungeonQuestPanel __ne95c1453fdd9f6e5a90ab8c3()
 	{
-		return questProgress;
+		if (questPanel == null)
+		{
+			questPanel = gameObject.AddComponent<DFDungeonQuestPanel>();
+		}
+		return questPanel;
 	}
 
 	/// <summary>
@@ -237,30 +245,6 @@ public class DFGame : MonoBehaviour
 		public HandoverSlot __ned84881810218c8698a054fd()
 		{
 			return fresh;
-		}
-	}
-
-	/// <summary>
-	/// The quest stage being played and the quests a reply reported; null names clear the list.
-	/// </summary>
-	public sealed class QuestProgress
-	{
-		public StageConfig stage;
-		public List<string> names = new List<string>();
-
-		public void __n218dce40be32f613cff79013(StageConfig config)
-		{
-			stage = config;
-		}
-
-		public void __ne4c4dc8820db4972223043f6(List<string> value)
-		{
-			if (value == null)
-			{
-				names.Clear();
-				return;
-			}
-			names.AddRange(value);
 		}
 	}
 }

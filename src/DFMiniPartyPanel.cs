@@ -123,6 +123,24 @@ public class DFMiniPartyPanel : JObject
 		return current_index_;
 	}
 
+	public int __n730cf5cef8fe9097fe1f450c()
+	{
+		return GetCurrentIndex();
+	}
+
+	/// <summary>
+	/// Picks the squad of this index again once its run is over.
+	/// </summary>
+	public void __n09320d54661bf27727577dd2(int squadIndex)
+	{
+		current_index_ = squadIndex;
+	}
+
+	public void __nf622c8e6c553a3bb0d8dde86()
+	{
+		Refresh();
+	}
+
 	/// <summary>
 	/// The text of a squad's tab: its number, counted from one.
 	/// </summary>
