@@ -20,7 +20,6 @@ public class DFGame : MonoBehaviour
 	private string stageAction;
 	private List<string> stageArgs;
 	private LevelRecord level;
-	private DataMarker levelMarker;
 	private PlayerStats stats;
 	private List<string> statNames;
 
@@ -132,9 +131,9 @@ public class DFGame : MonoBehaviour
 	/// <summary>
 	/// Goes back to the lobby to show the level there.
 	/// </summary>
-	public virtual IEnumerator ShowLevel(DataMarker marker)
+	public virtual IEnumerator ShowLevel(StageData data)
 	{
-		levelMarker = marker;
+		stage = data;
 		return ChangeScene(null);
 	}
 

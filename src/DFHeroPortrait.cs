@@ -554,7 +554,7 @@ public class DFHeroPortrait : DFButton2
 		/// factor from its own base values. In compact mode the class badge uses a different layout
 		/// rect.
 		/// </summary>
-		public virtual void __nf4078feff3099697b696ac32(float new_scale)
+		public override void __nf4078feff3099697b696ac32(float new_scale)
 		{
 			this.portrait_scale_ = new_scale;
 			sprite_avatar_.SetScale((((Vector3)(new Vector3(((float)(AssemblyLoader.ccv(125578))),((float)(AssemblyLoader.ccv(125582))),((float)(AssemblyLoader.ccv(125586))))))*(new_scale)));

@@ -43,14 +43,16 @@ public partial class DFLobbyMaster : JObject {
         previewPanel.ShowRecord(character);
     }
     /// <summary>
-    /// Dresses the board's preview character in this look; a costume picked on the preview panel
-    /// comes here too.
+    /// Dresses the board's preview character in this look.
     /// </summary>
     private void ApplyAppearance(string name, int skinId) {
         BoardCharacters[AssemblyLoader.GetInt(135444)].SetSkin(name);
     }
-    public virtual void __n9121e263e00250c9ea36a82f(string name, int skinId) {
-        ApplyAppearance(name, skinId);
+    /// <summary>
+    /// The costume picked on the preview panel: its look goes on the board's preview character.
+    /// </summary>
+    public virtual void __n9121e263e00250c9ea36a82f(string name, string animation) {
+        BoardCharacters[AssemblyLoader.GetInt(135444)].SetSkin(name);
     }
     /// <summary>
     /// The item's character is shown on the board with the preview panel.

@@ -127,15 +127,21 @@ public class DFNetwork : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Asks the player whether to send the failed request again or to reset the game; the answer
-	/// comes through AnswerPrompt. The overlay's yes/no message joins here once it is built; until
-	/// then the prompt is logged and kept in promptMessage.
+	/// Asks the player, on the overlay's yes/no message, whether to send the failed request again
+	/// or to reset the game; the answer comes through AnswerPrompt. Without an overlay the prompt
+	/// is logged and kept in promptMessage.
 	/// </summary>
 	private void ShowResetPrompt(PendingRequest request, string message)
 	{
-		Debug.LogError("Request " + request.Command + " failed: " + message);
 		prompt_request_ = request;
 		promptMessage = message;
+		DFOverlay overlay = DFOverlay.GetInstance();
+		if (overlay == null)
+		{
+			Debug.LogError("Request " + request.Command + " failed: " + message);
+			return;
+		}
+		overlay.ShowConfirmMessage(message, new string[0], new CompilerGenerated.VoidCallback(() => { overlay.CloseMessage(); AnswerPrompt(true); }), new CompilerGenerated.VoidCallback(() => { overlay.CloseMessage(); AnswerPrompt(false); }));
 	}
 
 	/// <summary>

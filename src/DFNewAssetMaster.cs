@@ -683,7 +683,7 @@ public partial class DFNewAssetMaster : JObject
 
 	public	virtual	System.Collections.IEnumerator	ShowEncounterDetails()
 	{
-		GetDepthIndex();
+		ResetView();
 		DFChattingPanel.GetInstance().SetActive(Core.AssemblyLoader.GetInt(156432) != 0);
 		int	cost = offer.GetCost();
 		JTimer	timer = (JTimer)itemBackground.FindChild(Core.ScriptLoader.GetString(198305)).FindChild(Core.ScriptLoader.GetString(142372));
