@@ -10,7 +10,7 @@ using UnityEngine;
 /// new-asset screen of the current scene shows bought offers and dispatched units. Scenes load
 /// through Application.LoadLevel; the scene names come with the object in its scene.
 /// </summary>
-public class DFGame : MonoBehaviour
+public class DFGame : JObject
 {
 	public string lobbyScene;
 	private LoadingOverlay loadingOverlay = new LoadingOverlay();
