@@ -28,6 +28,11 @@ public class DFGame : JObject
 		return loadingOverlay;
 	}
 
+	public virtual LoadingOverlay __n3fdcec7127c292721142649c()
+	{
+		return GetLoadingOverlay();
+	}
+
 	/// <summary>
 	/// Replies a scene hands on to the next one.
 	/// </summary>
@@ -190,9 +195,19 @@ public class DFGame : JObject
 			blocking = value;
 		}
 
+		public void __n9427d19d6d0843d72c516cc2(bool value)
+		{
+			SetBlocking(value);
+		}
+
 		public void Show()
 		{
 			shown = true;
+		}
+
+		public void __n3ddef33d0729aa4cfb413619()
+		{
+			Show();
 		}
 
 		public void Hide()
