@@ -10,23 +10,27 @@ using UnityEngine;
 /// new-asset screen of the current scene shows bought offers and dispatched units. Scenes load
 /// through Application.LoadLevel; the scene names come with the object in its scene.
 /// </summary>
-public class DFGame : MonoBehaviour
+public class DFGame : JObject
 {
 	public string lobbyScene;
 	private LoadingOverlay loadingOverlay = new LoadingOverlay();
 	private Handover handover = new Handover();
-	private QuestProgress questProgress = new QuestProgress();
+	public DFDungeonQuestPanel questPanel;
 	private StageData stage;
 	private string stageAction;
 	private List<string> stageArgs;
 	private LevelRecord level;
-	private DataMarker levelMarker;
 	private PlayerStats stats;
 	private List<string> statNames;
 
 	public virtual LoadingOverlay GetLoadingOverlay()
 	{
 		return loadingOverlay;
+	}
+
+	public virtual LoadingOverlay __n3fdcec7127c292721142649c()
+	{
+		return GetLoadingOverlay();
 	}
 
 	/// <summary>
@@ -37,9 +41,17 @@ public class DFGame : MonoBehaviour
 		return handover;
 	}
 
-	public virtual QuestProgress __ne95c1453fdd9f6e5a90ab8c3()
+	/// <summary>
+	/// The quest sheet, which goes with the game from scene to scene; one is made on the game's
+	/// object when its scene gives none.
+	/// </summary>
+	public virtual DFDungeonQuestPanel __ne95c1453fdd9f6e5a90ab8c3()
 	{
-		return questProgress;
+		if (questPanel == null)
+		{
+			questPanel = gameObject.AddComponent<DFDungeonQuestPanel>();
+		}
+		return questPanel;
 	}
 
 	/// <summary>
@@ -137,9 +149,9 @@ public class DFGame : MonoBehaviour
 	/// <summary>
 	/// Goes back to the lobby to show the level there.
 	/// </summary>
-	public virtual IEnumerator ShowLevel(DataMarker marker)
+	public virtual IEnumerator ShowLevel(StageData data)
 	{
-		levelMarker = marker;
+		stage = data;
 		return ChangeScene(null);
 	}
 
@@ -196,9 +208,19 @@ public class DFGame : MonoBehaviour
 			blocking = value;
 		}
 
+		public void __n9427d19d6d0843d72c516cc2(bool value)
+		{
+			SetBlocking(value);
+		}
+
 		public void Show()
 		{
 			shown = true;
+		}
+
+		public void __n3ddef33d0729aa4cfb413619()
+		{
+			Show();
 		}
 
 		public void Hide()
@@ -250,30 +272,6 @@ public class DFGame : MonoBehaviour
 		public HandoverSlot __ned84881810218c8698a054fd()
 		{
 			return fresh;
-		}
-	}
-
-	/// <summary>
-	/// The quest stage being played and the quests a reply reported; null names clear the list.
-	/// </summary>
-	public sealed class QuestProgress
-	{
-		public StageConfig stage;
-		public List<string> names = new List<string>();
-
-		public void __n218dce40be32f613cff79013(StageConfig config)
-		{
-			stage = config;
-		}
-
-		public void __ne4c4dc8820db4972223043f6(List<string> value)
-		{
-			if (value == null)
-			{
-				names.Clear();
-				return;
-			}
-			names.AddRange(value);
 		}
 	}
 }
