@@ -306,4 +306,288 @@ public partial class DFLobbyMaster : JObject
 	{
 		return new ScreenAssetsGenerator(screen, collections, animations, this).GetEnumerator();
 	}
+
+	/// <summary>
+	/// Enters a lobby mode: its screen is loaded, the lobby laid out, then what it was handed is
+	/// opened: a hero's status, a timed offer's menu; the event panel slides in when asked.
+	/// </summary>
+	[Serializable]
+	internal sealed class CoroutineGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal string mode;
+		internal bool flag;
+		internal Core.LevelRecord record;
+		internal Core.TimedOffer offer;
+		internal bool secondFlag;
+		internal DFLobbyMaster owner;
+
+		public CoroutineGenerator(string mode, bool flag, Core.LevelRecord record, Core.TimedOffer offer, bool secondFlag, DFLobbyMaster owner)
+		{
+			this.mode = mode;
+			this.flag = flag;
+			this.record = record;
+			this.offer = offer;
+			this.secondFlag = secondFlag;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			owner.pendingAction = mode;
+			yield return owner.StartCoroutine(owner.LoadScreenAssets(mode));
+			owner.RefreshLayout(flag);
+			if (record != null)
+				owner.ShowStatus(record);
+			if (offer != null)
+				owner.StartMenuCoroutine(offer);
+			owner.ShowEventPanel(secondFlag);
+		}
+	}
+
+	/// <summary>
+	/// Takes the account session and mode, loads the mode's screen and lays the board out again.
+	/// </summary>
+	[Serializable]
+	internal sealed class LoadRoutineGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal Core.PlayerStats stats;
+		internal string mode;
+		internal DFLobbyMaster owner;
+
+		public LoadRoutineGenerator(Core.PlayerStats stats, string mode, DFLobbyMaster owner)
+		{
+			this.stats = stats;
+			this.mode = mode;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			owner.accountSession = stats;
+			owner.pendingAction = mode;
+			yield return owner.StartCoroutine(owner.LoadScreenAssets(mode));
+			owner.ResetIdleBoard();
+			owner.RefreshLayout(false);
+		}
+	}
+
+	/// <summary>
+	/// Keeps the animations not yet held by the lobby; with the flag set the loading overlay
+	/// blocks the screens for the frame the load takes.
+	/// </summary>
+	[Serializable]
+	internal sealed class SpriteLoadGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal List<tk2dSpriteCollectionData> collections;
+		internal List<tk2dSpriteAnimation> animations;
+		internal bool flag;
+		internal DFLobbyMaster owner;
+
+		public SpriteLoadGenerator(List<tk2dSpriteCollectionData> collections, List<tk2dSpriteAnimation> animations, bool flag, DFLobbyMaster owner)
+		{
+			this.collections = collections;
+			this.animations = animations;
+			this.flag = flag;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			if (flag)
+			{
+				owner.game.GetLoadingOverlay().SetBlocking(true);
+				owner.game.GetLoadingOverlay().Show();
+			}
+			if (owner.spriteAnimations == null)
+				owner.spriteAnimations = new List<tk2dSpriteAnimation>();
+			foreach (tk2dSpriteAnimation animation in animations)
+			{
+				if (animation != null && !owner.spriteAnimations.Contains(animation))
+					owner.spriteAnimations.Add(animation);
+			}
+			yield return null;
+			if (flag)
+				owner.game.GetLoadingOverlay().Hide();
+		}
+	}
+
+	/// <summary>
+	/// Lays the board out from the session's heroes, shows the header values and starts the lobby
+	/// music before the panels slide in.
+	/// </summary>
+	[Serializable]
+	internal sealed class EntryRoutineGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFLobbyMaster owner;
+
+		public EntryRoutineGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			owner.ResetIdleBoard();
+			owner.RefreshDisplay();
+			yield return owner.StartCoroutine(owner.PlayLobbyMusic());
+			owner.RefreshLayout(false);
+		}
+	}
+
+	/// <summary>
+	/// One frame after the attendance day shows, the session takes the attendance data and the
+	/// header is shown again.
+	/// </summary>
+	[Serializable]
+	internal sealed class ServerDataGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal Dictionary<string, object> data;
+		internal DFLobbyMaster owner;
+
+		public ServerDataGenerator(Dictionary<string, object> data, DFLobbyMaster owner)
+		{
+			this.data = data;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			yield return null;
+			Core.GameSession.nct().__nf038decc242e73ab95e6a7bc(data);
+			owner.RefreshDisplay();
+		}
+	}
+
+	/// <summary>
+	/// Runs the entry, then the intro, and marks the lobby loaded.
+	/// </summary>
+	[Serializable]
+	internal sealed class StartupSequenceGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFLobbyMaster owner;
+
+		public StartupSequenceGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			yield return owner.StartCoroutine(owner.RunEntryRoutine());
+			yield return owner.StartCoroutine(owner.ShowIntro());
+			owner.isLoaded = true;
+		}
+	}
+
+	/// <summary>
+	/// Slides the panels in, then after the transition shows the account session's notice, if any.
+	/// </summary>
+	[Serializable]
+	internal sealed class IntroGenerator : Boo.Lang.GenericGenerator<object>
+	{
+		internal DFLobbyMaster owner;
+
+		public IntroGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<object> GetEnumerator()
+		{
+			owner.RefreshLayout(false);
+			yield return new WaitForSeconds(TransitionDuration);
+			owner.ShowBatteryNotice();
+		}
+	}
+
+	/// <summary>
+	/// Tints the lobby with the colour and gives it a frame.
+	/// </summary>
+	[Serializable]
+	internal sealed class ColorApplyGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal Color color;
+		internal DFLobbyMaster owner;
+
+		public ColorApplyGenerator(Color color, DFLobbyMaster owner)
+		{
+			this.color = color;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			owner.SetColor(color);
+			yield return null;
+		}
+	}
+
+	/// <summary>
+	/// Slides the panels out and waits for the transition to end.
+	/// </summary>
+	[Serializable]
+	internal sealed class HideAnimationGenerator : Boo.Lang.GenericGenerator<object>
+	{
+		internal DFLobbyMaster owner;
+
+		public HideAnimationGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<object> GetEnumerator()
+		{
+			owner.RefreshPanels();
+			yield return new WaitForSeconds(TransitionDuration);
+		}
+	}
+
+	/// <summary>
+	/// Loads a screen that needs no sprites of its own.
+	/// </summary>
+	[Serializable]
+	internal sealed class ScreenGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal string screen;
+		internal DFLobbyMaster owner;
+
+		public ScreenGenerator(string screen, DFLobbyMaster owner)
+		{
+			this.screen = screen;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			yield return owner.StartCoroutine(owner.LoadScreenAssets(screen, new List<tk2dSpriteCollectionData>(), new List<tk2dSpriteAnimation>()));
+		}
+	}
+
+	/// <summary>
+	/// Makes the screen the current tab, loads its sprites behind the loading overlay and lays the
+	/// lobby out at once.
+	/// </summary>
+	[Serializable]
+	internal sealed class ScreenAssetsGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal string screen;
+		internal List<tk2dSpriteCollectionData> collections;
+		internal List<tk2dSpriteAnimation> animations;
+		internal DFLobbyMaster owner;
+
+		public ScreenAssetsGenerator(string screen, List<tk2dSpriteCollectionData> collections, List<tk2dSpriteAnimation> animations, DFLobbyMaster owner)
+		{
+			this.screen = screen;
+			this.collections = collections;
+			this.animations = animations;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			owner.currentTab = screen;
+			yield return owner.StartCoroutine(owner.LoadSpriteAssets(collections, animations, true));
+			owner.RefreshLayout(true);
+		}
+	}
 }

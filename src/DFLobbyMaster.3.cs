@@ -496,4 +496,31 @@ public partial class DFLobbyMaster : JObject
 			DFNetwork.ngo().__nab897fbdedfa502b2d839b6a(ScriptLoader.cda(170883));
 		}
 	}
+
+	/// <summary>
+	/// Gathers the animations of the heroes on the board and loads them without the loading
+	/// overlay.
+	/// </summary>
+	[Serializable]
+	internal sealed class CollectSpritesGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFLobbyMaster owner;
+
+		public CollectSpritesGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			owner.BuildEntryList();
+			var animations = new List<tk2dSpriteAnimation>();
+			if (owner.entries != null)
+			{
+				foreach (LevelRecord entry in owner.entries)
+					animations.Add(AnimationLibrary.GetInstance().GetAnimation(entry.GetAnimationName()));
+			}
+			yield return owner.StartCoroutine(owner.LoadSpriteAssets(new List<tk2dSpriteCollectionData>(), animations, false));
+		}
+	}
 }

@@ -762,4 +762,440 @@ public partial class DFLobbyMaster : JObject
     {
         return new QuestEnumerator( this ).GetEnumerator();
     }
+
+    /// <summary>
+    /// Holds the lobby for a frame while the header data is asked for again, then shows the header.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class PauseLobbyGenerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal DFLobbyMaster owner;
+
+        public PauseLobbyGenerator( DFLobbyMaster owner )
+        {
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            owner.isSuspended = true;
+            owner.StartRefresh();
+            yield return null;
+            owner.RefreshDisplay();
+            owner.isSuspended = false;
+        }
+    }
+
+    /// <summary>
+    /// One frame later the hero picked for the entrance goes to the fusion page.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class EnterDungeonEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal string entrance;
+        internal LevelRecord bp;
+        internal DFLobbyMaster owner;
+
+        public EnterDungeonEnumerator( string entrance, LevelRecord bp, DFLobbyMaster owner )
+        {
+            this.entrance = entrance;
+            this.bp = bp;
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            owner.ShowFusion( entrance, bp, null );
+        }
+    }
+
+    /// <summary>
+    /// Opens the team page on the hero; going back hands the team page back.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class ApplyEntryGenerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal LevelRecord bp;
+        internal DFLobbyMaster owner;
+
+        public ApplyEntryGenerator( LevelRecord bp, DFLobbyMaster owner )
+        {
+            this.bp = bp;
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            owner.statusPanel.SetRecord( bp );
+            owner.teamHeroesPanel.Open( ScriptLoader.GetString( 115941 ) );
+            owner.PushHandlers( new VoidCallback( owner.RunRefreshStatus ), new ListCallback( owner.OpenTeamHeroes ) );
+            yield return null;
+        }
+    }
+
+    /// <summary>
+    /// Opens the quest page, playing its intro only for a new quest.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class ShowQuestEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal LevelRecord bp;
+        internal bool bNew;
+        internal DFLobbyMaster owner;
+
+        public ShowQuestEnumerator( LevelRecord bp, bool bNew, DFLobbyMaster owner )
+        {
+            this.bp = bp;
+            this.bNew = bNew;
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            owner.PushHandlers( new VoidCallback( owner.RunResetIdleMail ), new ListCallback( owner.OpenQuests ) );
+            owner.questPanel.Open( bNew ? ScriptLoader.GetString( 115941 ) : null );
+            yield return null;
+        }
+    }
+
+    /// <summary>
+    /// Opens the mail page one frame later.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class RemoveEntryGenerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal LevelRecord bp;
+        internal DFLobbyMaster owner;
+
+        public RemoveEntryGenerator( LevelRecord bp, DFLobbyMaster owner )
+        {
+            this.bp = bp;
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            owner.ShowMailPanel();
+        }
+    }
+
+    /// <summary>
+    /// Opens the hero's detailed status one frame later.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class SelectEntryGenerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal LevelRecord bp;
+        internal DFLobbyMaster owner;
+
+        public SelectEntryGenerator( LevelRecord bp, DFLobbyMaster owner )
+        {
+            this.bp = bp;
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            owner.ShowStatusDetails( bp );
+        }
+    }
+
+    /// <summary>
+    /// Opens the store page; going back lays the board out again.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class PlayEntryGenerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal LevelRecord bp;
+        internal DFLobbyMaster owner;
+
+        public PlayEntryGenerator( LevelRecord bp, DFLobbyMaster owner )
+        {
+            this.bp = bp;
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            owner.storePanel.Open();
+            owner.PushHandlers( new VoidCallback( owner.RunOpenQuests ), new ListCallback( owner.OpenStore ) );
+            yield return null;
+        }
+    }
+
+    /// <summary>
+    /// Shows the chat message under its header one frame later.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class ConnectGenerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal string header_set;
+        internal string message_set;
+        internal DFLobbyMaster owner;
+
+        public ConnectGenerator( string header_set, string message_set, DFLobbyMaster owner )
+        {
+            this.header_set = header_set;
+            this.message_set = message_set;
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            DFOverlay.GetInstance().ShowInfoMessage( header_set, new string[] { message_set }, null );
+        }
+    }
+
+    /// <summary>
+    /// Lays the board out again one frame later.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class BoardEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal DFLobbyMaster owner;
+
+        public BoardEnumerator( DFLobbyMaster owner )
+        {
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            owner.ResetIdleBoard();
+        }
+    }
+
+    /// <summary>
+    /// Opens the team heroes page one frame later.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class RefreshStatusGenerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal DFLobbyMaster owner;
+
+        public RefreshStatusGenerator( DFLobbyMaster owner )
+        {
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            owner.ShowTeamHeroes2();
+        }
+    }
+
+    /// <summary>
+    /// Drops every open page, lays the lobby out again and opens the entrance's dungeon, if one is given.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class JoinRoomGenerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal string _entrance;
+        internal DFLobbyMaster owner;
+
+        public JoinRoomGenerator( string _entrance, DFLobbyMaster owner )
+        {
+            this._entrance = _entrance;
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            owner.ClearStacks();
+            yield return null;
+            owner.ResetIdleBoard();
+            owner.RefreshDisplay();
+            owner.RefreshLayout( false );
+            if( _entrance != null ) owner.OpenDungeon( _entrance );
+        }
+    }
+
+    /// <summary>
+    /// Opens the dungeon list page; going back hands the dungeon panel back.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class LeaveRoomGenerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal DFLobbyMaster owner;
+
+        public LeaveRoomGenerator( DFLobbyMaster owner )
+        {
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            owner.dungeonPanel.SetActive( true );
+            owner.PushHandlers( new VoidCallback( owner.ResetDungeonPanel ), new ListCallback( owner.OpenDungeonList ) );
+            yield return null;
+        }
+    }
+
+    /// <summary>
+    /// Shows the first running event notice one frame later.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class NoticeEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal DFLobbyMaster owner;
+
+        public NoticeEnumerator( DFLobbyMaster owner )
+        {
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            owner.ShowEventOverlay( 0 );
+        }
+    }
+
+    /// <summary>
+    /// Shows the notice text one frame later.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class FindPlayerGenerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal string _txt;
+        internal DFLobbyMaster owner;
+
+        public FindPlayerGenerator( string _txt, DFLobbyMaster owner )
+        {
+            this._txt = _txt;
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            DFOverlay.GetInstance().ShowInfoMessage( _txt, new string[0], null );
+        }
+    }
+
+    /// <summary>
+    /// Opens the guild page; going back closes it at once.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class CancelLobbyGenerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal DFLobbyMaster owner;
+
+        public CancelLobbyGenerator( DFLobbyMaster owner )
+        {
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            owner.guildPanel.SetActive( true );
+            owner.PushHandlers( new VoidCallback( owner.RunOpenGuild ), new ListCallback( owner.ResetIdleStatus ) );
+            yield return null;
+        }
+    }
+
+    /// <summary>
+    /// Opens the mailbox one frame later.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class MailboxListEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal DFLobbyMaster owner;
+
+        public MailboxListEnumerator( DFLobbyMaster owner )
+        {
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            owner.ShowMailPanel();
+        }
+    }
+
+    /// <summary>
+    /// Runs the event map page.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class EventEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal DFLobbyMaster owner;
+
+        public EventEnumerator( DFLobbyMaster owner )
+        {
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return owner.StartCoroutine( owner.EventRoutine() );
+        }
+    }
+
+    /// <summary>
+    /// Builds the event banners again one frame later.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class EventsEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal DFLobbyMaster owner;
+
+        public EventsEnumerator( DFLobbyMaster owner )
+        {
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            owner.RefreshEventButtons();
+        }
+    }
+
+    /// <summary>
+    /// Asks for the arena one frame later; its reply opens the page.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class ArenaEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal DFLobbyMaster owner;
+
+        public ArenaEnumerator( DFLobbyMaster owner )
+        {
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            owner.OpenPvpOverlay();
+        }
+    }
+
+    /// <summary>
+    /// Opens the main quest page one frame later.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class QuestEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal DFLobbyMaster owner;
+
+        public QuestEnumerator( DFLobbyMaster owner )
+        {
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            owner.ShowMainPanel();
+        }
+    }
 }
