@@ -603,4 +603,706 @@ public partial class DFLobbyMaster : JObject {
         eventPanel.SetClickHandler((ICallable)null);
         eventPanel.SetShown(AssemblyLoader.GetInt(135724) != 0);
     }
+    /// <summary>
+    /// Loads the hero's animations and its equipment's, then shows the hero on the board.
+    /// </summary>
+    [Serializable]
+    internal sealed class SetupBoardRoutine : GenericGenerator<Coroutine> {
+        internal LevelRecord character;
+        internal DFLobbyMaster owner;
+        public SetupBoardRoutine(LevelRecord character, DFLobbyMaster owner) {
+            this.character = character;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            var item = new ItemData();
+            item.Record = character;
+            var collections = new List<tk2dSpriteCollectionData>();
+            var animations = new List<tk2dSpriteAnimation>();
+            new ItemSpriteCollector(owner, item).CollectItemSprites(collections, animations);
+            yield return owner.StartCoroutine(owner.LoadSpriteAssets(collections, animations, true));
+            new ItemRefresher(owner, item).RefreshItem();
+        }
+    }
+    /// <summary>
+    /// Opens the missions page; going back runs the friends routine.
+    /// </summary>
+    [Serializable]
+    internal sealed class MissionRoutineIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public MissionRoutineIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.missionPanel.ShowPanel();
+            owner.PushHandlers(new VoidCallback(owner.RunOpenStoreList), new ListCallback(owner.OpenMissions));
+            yield return null;
+        }
+    }
+    /// <summary>
+    /// Loads the hero's own animation, then shows the hero on the board.
+    /// </summary>
+    [Serializable]
+    internal sealed class PlayerCardGenerator : GenericGenerator<Coroutine> {
+        internal LevelRecord character;
+        internal DFLobbyMaster owner;
+        public PlayerCardGenerator(LevelRecord character, DFLobbyMaster owner) {
+            this.character = character;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            var entry = new EntryData();
+            entry.Record = character;
+            var collections = new List<tk2dSpriteCollectionData>();
+            var animations = new List<tk2dSpriteAnimation>();
+            new EntrySpriteCollector(owner, entry).CollectEntrySprites(collections, animations);
+            yield return owner.StartCoroutine(owner.LoadSpriteAssets(collections, animations, true));
+            owner.ShowItem(character);
+        }
+    }
+    /// <summary>
+    /// Forgets the heroes seen so far and lays the board out again one frame later.
+    /// </summary>
+    [Serializable]
+    internal sealed class ClearListGenerator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public ClearListGenerator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.uniqueKeys = null;
+            yield return null;
+            owner.ResetIdleBoard();
+        }
+    }
+    /// <summary>
+    /// Loads the equipment's animations with the preview cleared, then runs the hero's preview.
+    /// </summary>
+    [Serializable]
+    internal sealed class MoveUnitIterator : GenericGenerator<Coroutine> {
+        internal LevelRecord character;
+        internal DFLobbyMaster owner;
+        public MoveUnitIterator(LevelRecord character, DFLobbyMaster owner) {
+            this.character = character;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            var holder = new ItemHolder();
+            holder.Record = character;
+            var collections = new List<tk2dSpriteCollectionData>();
+            var animations = new List<tk2dSpriteAnimation>();
+            new LoadedSpriteCollector(holder, owner).CollectLoadedSprites(collections, animations);
+            yield return owner.StartCoroutine(owner.LoadSpriteAssets(collections, animations, true));
+            yield return new LoadStarter(holder, owner).StartLoad();
+        }
+    }
+    /// <summary>
+    /// Shows the hero on the preview panel one frame later.
+    /// </summary>
+    [Serializable]
+    internal sealed class PartyRefreshGenerator : GenericGenerator<Coroutine> {
+        internal LevelRecord character;
+        internal DFLobbyMaster owner;
+        public PartyRefreshGenerator(LevelRecord character, DFLobbyMaster owner) {
+            this.character = character;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return null;
+            owner.previewPanel.ShowRecord(character);
+        }
+    }
+    /// <summary>
+    /// Loads the hero's animations with the preview cleared, then refreshes the hero.
+    /// </summary>
+    [Serializable]
+    internal sealed class PartyStatGenerator : GenericGenerator<Coroutine> {
+        internal LevelRecord character;
+        internal DFLobbyMaster owner;
+        public PartyStatGenerator(LevelRecord character, DFLobbyMaster owner) {
+            this.character = character;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            var request = new LoadRequest();
+            request.Record = character;
+            var collections = new List<tk2dSpriteCollectionData>();
+            var animations = new List<tk2dSpriteAnimation>();
+            new LoadSpriteCollector(owner, request).CollectLoadSprites(collections, animations);
+            yield return owner.StartCoroutine(owner.LoadSpriteAssets(collections, animations, true));
+            new SelectedItemLoader(owner, request).LoadSelection();
+        }
+    }
+    /// <summary>
+    /// Places the hero on the board one frame later.
+    /// </summary>
+    [Serializable]
+    internal sealed class HeroPanelGenerator : GenericGenerator<Coroutine> {
+        internal LevelRecord character;
+        internal DFLobbyMaster owner;
+        public HeroPanelGenerator(LevelRecord character, DFLobbyMaster owner) {
+            this.character = character;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return null;
+            owner.PlaceCharacterOnBoard(character);
+        }
+    }
+    /// <summary>
+    /// Loads the hero's animations with the preview cleared, then runs its new look.
+    /// </summary>
+    [Serializable]
+    internal sealed class ButtonStateGenerator : GenericGenerator<Coroutine> {
+        internal LevelRecord character;
+        internal DFLobbyMaster owner;
+        public ButtonStateGenerator(LevelRecord character, DFLobbyMaster owner) {
+            this.character = character;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            var view = new ButtonView();
+            view.Record = character;
+            var collections = new List<tk2dSpriteCollectionData>();
+            var animations = new List<tk2dSpriteAnimation>();
+            new RefreshSpriteCollector(owner, view).CollectRefreshSprites(collections, animations);
+            yield return owner.StartCoroutine(owner.LoadSpriteAssets(collections, animations, true));
+            yield return new RefreshStarter(owner, view).StartRefresh();
+        }
+    }
+    /// <summary>
+    /// Dresses the board's preview character and shows the hero on the preview panel.
+    /// </summary>
+    [Serializable]
+    internal sealed class AnimatedPanelGenerator : GenericGenerator<Coroutine> {
+        internal LevelRecord character;
+        internal DFLobbyMaster owner;
+        public AnimatedPanelGenerator(LevelRecord character, DFLobbyMaster owner) {
+            this.character = character;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return null;
+            owner.ApplyAppearance(character.GetPortrait(), character.GetOwner().GetSkinId());
+            owner.previewPanel.ShowRecord(character);
+        }
+    }
+    /// <summary>
+    /// Closes the store and lays the board out again.
+    /// </summary>
+    [Serializable]
+    internal sealed class ReloadBoardIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public ReloadBoardIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.storePanel.Close();
+            yield return null;
+            owner.ResetIdleBoard();
+        }
+    }
+    /// <summary>
+    /// Marks the lobby open and runs its entry.
+    /// </summary>
+    [Serializable]
+    internal sealed class HideLobbyGenerator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public HideLobbyGenerator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.isOpen = true;
+            yield return owner.StartCoroutine(owner.RunEntryRoutine());
+        }
+    }
+    /// <summary>
+    /// Closes the magic lab and shows the header with what was claimed.
+    /// </summary>
+    [Serializable]
+    internal sealed class ClaimRewardIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public ClaimRewardIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.magicLabPanel.SetActive(false);
+            yield return null;
+            owner.RefreshDisplay();
+        }
+    }
+    /// <summary>
+    /// Updates the alert badge and runs the missions page.
+    /// </summary>
+    [Serializable]
+    internal sealed class CheckStatusIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public CheckStatusIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.UpdateAlertSprite();
+            yield return owner.StartCoroutine(owner.MissionRoutine());
+        }
+    }
+    /// <summary>
+    /// Closes the magic lab page.
+    /// </summary>
+    [Serializable]
+    internal sealed class ConfirmIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public ConfirmIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.magicLabPanel.SetActive(false);
+            yield return null;
+        }
+    }
+    /// <summary>
+    /// Feeds the loaded list reply to the session, then shows the header and board again.
+    /// </summary>
+    [Serializable]
+    internal sealed class DictionaryRefreshGenerator : GenericGenerator<Coroutine> {
+        internal Dictionary<string, object>[] entries;
+        internal int code;
+        internal Dictionary<string, object> data;
+        internal DFLobbyMaster owner;
+        public DictionaryRefreshGenerator(Dictionary<string, object>[] entries, int code, Dictionary<string, object> data, DFLobbyMaster owner) {
+            this.entries = entries;
+            this.code = code;
+            this.data = data;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return null;
+            if (data != null) GameSession.nct().__nf038decc242e73ab95e6a7bc(data);
+            owner.RefreshDisplay();
+            owner.ResetIdleBoard();
+        }
+    }
+    /// <summary>
+    /// Asks for the header data again and shows the header a frame later.
+    /// </summary>
+    [Serializable]
+    internal sealed class RefreshIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public RefreshIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.StartRefresh();
+            yield return null;
+            owner.RefreshDisplay();
+        }
+    }
+    /// <summary>
+    /// Feeds the reply to the session and opens the store on the free sale; going back lays the board out again.
+    /// </summary>
+    [Serializable]
+    internal sealed class DictionaryEntryGenerator : GenericGenerator<Coroutine> {
+        internal Dictionary<string, object> data;
+        internal DFLobbyMaster owner;
+        public DictionaryEntryGenerator(Dictionary<string, object> data, DFLobbyMaster owner) {
+            this.data = data;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            GameSession.nct().__nf038decc242e73ab95e6a7bc(data);
+            owner.storePanel.Open();
+            owner.PushHandlers(new VoidCallback(owner.RunOpenQuestsOnShow), new ListCallback(owner.OpenStoreList));
+            yield return null;
+        }
+    }
+    /// <summary>
+    /// Closes the missions page.
+    /// </summary>
+    [Serializable]
+    internal sealed class CloseLobbyGenerator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public CloseLobbyGenerator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.missionPanel.SetActive(false);
+            yield return null;
+        }
+    }
+    /// <summary>
+    /// Sends the heroes through the game's dispatch.
+    /// </summary>
+    [Serializable]
+    internal sealed class SendUnitsIterator : GenericGenerator<Coroutine> {
+        internal LevelRecord[] units;
+        internal bool solo;
+        internal int limit;
+        internal DFLobbyMaster owner;
+        public SendUnitsIterator(LevelRecord[] units, bool solo, int limit, DFLobbyMaster owner) {
+            this.units = units;
+            this.solo = solo;
+            this.limit = limit;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return owner.StartCoroutine(owner.game.DispatchUnits(units, limit, solo, (string)null));
+        }
+    }
+    /// <summary>
+    /// After the tributes moved into the hero: fireworks on success, else the fusion panel refreshed; the header shows the new values.
+    /// </summary>
+    [Serializable]
+    internal sealed class MoveUnitsIterator : GenericGenerator<Coroutine> {
+        internal LevelRecord leader;
+        internal LevelRecord[] units;
+        internal int limit;
+        internal bool solo;
+        internal float spawnIn;
+        internal GameObject go;
+        internal GameObject titleLabel;
+        internal DFLobbyMaster owner;
+        public MoveUnitsIterator(LevelRecord leader, LevelRecord[] units, int limit, bool solo, float spawnIn, GameObject go, GameObject titleLabel, DFLobbyMaster owner) {
+            this.leader = leader;
+            this.units = units;
+            this.limit = limit;
+            this.solo = solo;
+            this.spawnIn = spawnIn;
+            this.go = go;
+            this.titleLabel = titleLabel;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return null;
+            if (solo) owner.PlayFusionFireworks(null, null);
+            else owner.fusionPanel.Refresh();
+            owner.RefreshDisplay();
+        }
+    }
+    /// <summary>
+    /// After the delay the fusion ends: fireworks on success, else the fusion panel refreshed.
+    /// </summary>
+    [Serializable]
+    internal sealed class BattleIterator : GenericGenerator<object> {
+        internal LevelRecord attacker;
+        internal LevelRecord defender;
+        internal bool spawnIn;
+        internal bool solo;
+        internal float delay;
+        internal DFLobbyMaster owner;
+        public BattleIterator(LevelRecord attacker, LevelRecord defender, bool spawnIn, bool solo, float delay, DFLobbyMaster owner) {
+            this.attacker = attacker;
+            this.defender = defender;
+            this.spawnIn = spawnIn;
+            this.solo = solo;
+            this.delay = delay;
+            this.owner = owner;
+        }
+        public override IEnumerator<object> GetEnumerator() {
+            yield return new WaitForSeconds(delay);
+            if (solo) owner.PlayFusionFireworks(null, null);
+            else owner.fusionPanel.Refresh();
+            owner.RefreshDisplay();
+        }
+    }
+    /// <summary>
+    /// Opens the hero's status; the badge goes off once it shows.
+    /// </summary>
+    [Serializable]
+    internal sealed class OpenUnitIterator : GenericGenerator<Coroutine> {
+        internal LevelRecord character;
+        internal GameObject listener;
+        internal GameObject failureListener;
+        internal DFLobbyMaster owner;
+        public OpenUnitIterator(LevelRecord character, GameObject listener, GameObject failureListener, DFLobbyMaster owner) {
+            this.character = character;
+            this.listener = listener;
+            this.failureListener = failureListener;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.isOpeningUnit = true;
+            yield return null;
+            owner.ShowStatus(character);
+            if (failureListener != null) failureListener.SetActive(false);
+            owner.isOpeningUnit = false;
+        }
+    }
+    /// <summary>
+    /// Shows the header and the hero's status with its new values one frame later.
+    /// </summary>
+    [Serializable]
+    internal sealed class ApplyUnitIterator : GenericGenerator<Coroutine> {
+        internal LevelRecord character;
+        internal DFLobbyMaster owner;
+        public ApplyUnitIterator(LevelRecord character, DFLobbyMaster owner) {
+            this.character = character;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return null;
+            owner.RefreshDisplay();
+            owner.statusPanel.RefreshUI(character);
+        }
+    }
+    /// <summary>
+    /// Shows the popup linked to the screen one frame later.
+    /// </summary>
+    [Serializable]
+    internal sealed class MessageGenerator : GenericGenerator<Coroutine> {
+        internal string screen;
+        internal DFLobbyMaster owner;
+        public MessageGenerator(string screen, DFLobbyMaster owner) {
+            this.screen = screen;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return null;
+            DFOverlay.GetInstance().ShowPopupByName(screen);
+        }
+    }
+    /// <summary>
+    /// Loads the board heroes' animations and lays the board out again.
+    /// </summary>
+    [Serializable]
+    internal sealed class LoadIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public LoadIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return owner.StartCoroutine(owner.GetRoutine());
+            owner.ResetIdleBoard();
+        }
+    }
+    /// <summary>
+    /// Opens the skill tree page on the hero; going back sets the board and runs the missions page.
+    /// </summary>
+    [Serializable]
+    internal sealed class DetailIterator : GenericGenerator<Coroutine> {
+        internal LevelRecord character;
+        internal DFLobbyMaster owner;
+        public DetailIterator(LevelRecord character, DFLobbyMaster owner) {
+            this.character = character;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.statusPanel.SetRecord(character);
+            owner.skillTreePanel.SetActive(true);
+            owner.PushHandlers(new VoidCallback(owner.ShowBoardsThenDungeon), new ListCallback(owner.OpenSkillTreeList));
+            yield return null;
+        }
+    }
+    /// <summary>
+    /// Sets the lobby's colour back to white.
+    /// </summary>
+    [Serializable]
+    internal sealed class ColorResetGenerator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public ColorResetGenerator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return owner.StartCoroutine(owner.ShopRoutine(Color.white));
+        }
+    }
+    /// <summary>
+    /// Tints the lobby with the colour and gives it a frame.
+    /// </summary>
+    [Serializable]
+    internal sealed class ColorFadeGenerator : GenericGenerator<Coroutine> {
+        internal Color color;
+        internal DFLobbyMaster owner;
+        public ColorFadeGenerator(Color color, DFLobbyMaster owner) {
+            this.color = color;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.SetColor(color);
+            yield return null;
+        }
+    }
+    /// <summary>
+    /// Asks for the shop data; its reply shows it.
+    /// </summary>
+    [Serializable]
+    internal sealed class ShopCoroutineIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public ShopCoroutineIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.ShowShopOverlay();
+            yield return null;
+        }
+    }
+    /// <summary>
+    /// After a purchase the header and the fusion panel show the new values.
+    /// </summary>
+    [Serializable]
+    internal sealed class PurchaseIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public PurchaseIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return null;
+            owner.RefreshDisplay();
+            owner.fusionPanel.Refresh();
+        }
+    }
+    /// <summary>
+    /// Makes the tab current and lays the lobby out at once.
+    /// </summary>
+    [Serializable]
+    internal sealed class OpenTabIterator : GenericGenerator<Coroutine> {
+        internal string tab;
+        internal DFLobbyMaster owner;
+        public OpenTabIterator(string tab, DFLobbyMaster owner) {
+            this.tab = tab;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.currentTab = tab;
+            yield return null;
+            owner.RefreshLayout(true);
+        }
+    }
+    /// <summary>
+    /// Holds the reward as the pending message for a frame, so the lobby keeps its panels back, then lays it out again.
+    /// </summary>
+    [Serializable]
+    internal sealed class MessageIterator : GenericGenerator<Coroutine> {
+        internal RewardDescriptor reward;
+        internal DFLobbyMaster owner;
+        public MessageIterator(RewardDescriptor reward, DFLobbyMaster owner) {
+            this.reward = reward;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.pendingMessage = reward;
+            yield return null;
+            owner.pendingMessage = null;
+            owner.RefreshLayout(false);
+        }
+    }
+    /// <summary>
+    /// Shows the reward in the chat panel, when there is one.
+    /// </summary>
+    [Serializable]
+    internal sealed class ChatIterator : GenericGenerator<Coroutine> {
+        internal RewardDescriptor reward;
+        internal DFLobbyMaster owner;
+        public ChatIterator(RewardDescriptor reward, DFLobbyMaster owner) {
+            this.reward = reward;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return null;
+            if (DFChattingPanel.GetInstance()) DFChattingPanel.GetInstance().SetActive(true);
+            owner.RefreshDisplay();
+        }
+    }
+    /// <summary>
+    /// Shows the header and the alert badge with the reward counted.
+    /// </summary>
+    [Serializable]
+    internal sealed class NotifyIterator : GenericGenerator<Coroutine> {
+        internal RewardDescriptor reward;
+        internal DFLobbyMaster owner;
+        public NotifyIterator(RewardDescriptor reward, DFLobbyMaster owner) {
+            this.reward = reward;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return null;
+            owner.RefreshDisplay();
+            owner.UpdateAlertSprite();
+        }
+    }
+    /// <summary>
+    /// Lays the lobby out again one frame after the dialog closed.
+    /// </summary>
+    [Serializable]
+    internal sealed class DialogIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public DialogIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return null;
+            owner.RefreshLayout(false);
+        }
+    }
+    /// <summary>
+    /// Opens the guild battle page; going back asks for the shop.
+    /// </summary>
+    [Serializable]
+    internal sealed class GuildBattleStatusIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public GuildBattleStatusIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.guildBattlePanel.Reload();
+            owner.PushHandlers(new VoidCallback(owner.RunResetIdleQuest), new ListCallback(owner.RefreshGuildBattle));
+            yield return null;
+        }
+    }
+    /// <summary>
+    /// Asks for the server time; its reply opens the room.
+    /// </summary>
+    [Serializable]
+    internal sealed class RoomIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public RoomIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.ConnectRoom();
+            yield return null;
+        }
+    }
+    /// <summary>
+    /// Opens the account stats page; going back opens the guild battle page.
+    /// </summary>
+    [Serializable]
+    internal sealed class RoomStatusIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public RoomStatusIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.accountStatsPanel.SetActive(true);
+            owner.PushHandlers(new VoidCallback(owner.RunRefreshStatusFull), new ListCallback(owner.OpenAccountStats));
+            yield return null;
+        }
+    }
+    /// <summary>
+    /// Opens the account stats details; going back opens the account stats page.
+    /// </summary>
+    [Serializable]
+    internal sealed class ShutdownIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public ShutdownIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.accountStatsPanel.SetActive(true);
+            owner.PushHandlers(new VoidCallback(owner.RunOpenStoreOverview), new ListCallback(owner.OpenAccountStatsDetail));
+            yield return null;
+        }
+    }
+    /// <summary>
+    /// Closes the event map.
+    /// </summary>
+    [Serializable]
+    internal sealed class EventListIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public EventListIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.eventMap.SetActive(false);
+            yield return null;
+        }
+    }
 }

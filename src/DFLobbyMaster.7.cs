@@ -222,6 +222,16 @@ public partial class DFLobbyMaster : JObject
 		}
 	}
 
+	/// <summary>
+	/// The free sale banner's offer: one while the lobby's event head info holds a "FREE" entry,
+	/// none otherwise, so the banner is only read when it exists.
+	/// </summary>
+	private Core.ItemData GetFreeSaleInfo()
+	{
+		Dictionary<string, object>	json_list	= GameDataCache.GetInstance().GetEventHeadInfo()["LOBBY"] as Dictionary<string, object>;
+		return new Core.ItemData(0, "FREE", (json_list != null && json_list.ContainsKey("FREE")) ? 1 : 0);
+	}
+
 	private void BindButtonWithArgs(DFButton2 btn, string img_path, string[] parameters)
 	{
 		MessageDialogData	data	= new MessageDialogData();
@@ -898,5 +908,540 @@ public partial class DFLobbyMaster : JObject
 	internal void RefreshPvpList()
 	{
 		HideFriendsPanel();
+	}
+
+	/// <summary>
+	/// Ends the wait, takes the reply and opens the arena page; going back opens the dungeon page.
+	/// </summary>
+	[Serializable]
+	internal sealed class EventListRoutineGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal Dictionary<string, object> json_data;
+		internal DFLobbyMaster owner;
+
+		public EventListRoutineGenerator(Dictionary<string, object> json_data, DFLobbyMaster owner)
+		{
+			this.json_data = json_data;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			DFOverlay.GetInstance().TickCountdown();
+			if (json_data != null)
+				GameSession.nct().__nf038decc242e73ab95e6a7bc(json_data);
+			owner.pvpPanel.ShowPanel();
+			owner.PushHandlers(new VoidCallback(owner.RunOpenEventMap), new ListCallback(owner.OpenPvpPanel));
+			yield return null;
+		}
+	}
+
+	/// <summary>
+	/// Opens the dungeon page; going back hands the dungeon panel back.
+	/// </summary>
+	[Serializable]
+	internal sealed class DungeonRoutineGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFLobbyMaster owner;
+
+		public DungeonRoutineGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.dungeonPanel.SetActive(true);
+			owner.PushHandlers(new VoidCallback(owner.ResetDungeonPanel), new ListCallback(owner.OnDungeonSpritesLoaded));
+		}
+	}
+
+	/// <summary>
+	/// Ends the wait and opens the packages on the reply; going back opens the magic lab.
+	/// </summary>
+	[Serializable]
+	internal sealed class MagiclabRoutineGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal Dictionary<string, object> json_data;
+		internal DFLobbyMaster owner;
+
+		public MagiclabRoutineGenerator(Dictionary<string, object> json_data, DFLobbyMaster owner)
+		{
+			this.json_data = json_data;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			DFOverlay.GetInstance().TickCountdown();
+			owner.packagesPanel.ShowPackages(json_data, true);
+			owner.PushHandlers(new VoidCallback(owner.RunOpenPvpPanel), new ListCallback(owner.OpenPackages));
+			yield return null;
+		}
+	}
+
+	/// <summary>
+	/// Opens the magic lab page; going back closes it.
+	/// </summary>
+	[Serializable]
+	internal sealed class MagiclabBodyGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFLobbyMaster owner;
+
+		public MagiclabBodyGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.magicLabPanel.SetActive(true);
+			owner.PushHandlers(new VoidCallback(owner.RefreshMagiclabList), new ListCallback(owner.OnMagiclabSpritesLoaded));
+		}
+	}
+
+	/// <summary>
+	/// Ends the wait and opens the packages on the reply; going back opens the arena page.
+	/// </summary>
+	[Serializable]
+	internal sealed class PvpRoutineGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal Dictionary<string, object> json_data;
+		internal DFLobbyMaster owner;
+
+		public PvpRoutineGenerator(Dictionary<string, object> json_data, DFLobbyMaster owner)
+		{
+			this.json_data = json_data;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			DFOverlay.GetInstance().TickCountdown();
+			owner.packagesPanel.ShowPackages(json_data, true);
+			owner.PushHandlers(new VoidCallback(owner.RunOpenPvpPanelReset), new ListCallback(owner.OpenPackagesList));
+			yield return null;
+		}
+	}
+
+	/// <summary>
+	/// Opens the arena page; going back opens the dungeon page.
+	/// </summary>
+	[Serializable]
+	internal sealed class PvpBodyGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFLobbyMaster owner;
+
+		public PvpBodyGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.pvpPanel.ShowPanel();
+			owner.PushHandlers(new VoidCallback(owner.StartDungeonRefresh), new ListCallback(owner.OnSpriteDataLoaded));
+		}
+	}
+
+	/// <summary>
+	/// Ends the wait and opens the guild page on the reply, which may be missing; going back opens the special battle page.
+	/// </summary>
+	[Serializable]
+	internal sealed class PvpEntryGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal Dictionary<string, object> json_data;
+		internal DFLobbyMaster owner;
+
+		public PvpEntryGenerator(Dictionary<string, object> json_data, DFLobbyMaster owner)
+		{
+			this.json_data = json_data;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			DFOverlay.GetInstance().TickCountdown();
+			if (json_data != null)
+				GameSession.nct().__nf038decc242e73ab95e6a7bc(json_data);
+			owner.guildPanel.SetActive(true);
+			owner.PushHandlers(new VoidCallback(owner.RunOpenVipAndClearOverlay), new ListCallback(owner.ReloadGuildAndProgress));
+			yield return null;
+		}
+	}
+
+	/// <summary>
+	/// Opens the special battle page; going back closes it.
+	/// </summary>
+	[Serializable]
+	internal sealed class SpecialBattleRoutineGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFLobbyMaster owner;
+
+		public SpecialBattleRoutineGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.specialBattlePanel.SetActive(true);
+			owner.PushHandlers(new VoidCallback(owner.specialBattlePanel.Close), new ListCallback(owner.OnSpecialBattleSpritesLoaded));
+		}
+	}
+
+	/// <summary>
+	/// Ends the wait, takes the reply and opens the special battle; going back opens the guild page.
+	/// </summary>
+	[Serializable]
+	internal sealed class SpecialBattleEntryGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal Dictionary<string, object> json_data;
+		internal DFLobbyMaster owner;
+
+		public SpecialBattleEntryGenerator(Dictionary<string, object> json_data, DFLobbyMaster owner)
+		{
+			this.json_data = json_data;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			DFOverlay.GetInstance().TickCountdown();
+			if (json_data != null)
+				GameSession.nct().__nf038decc242e73ab95e6a7bc(json_data);
+			owner.specialBattlePanel.SetActive(true);
+			owner.PushHandlers(new VoidCallback(owner.RunReloadGuildAndProgress), new ListCallback(owner.ResetIdleGuild));
+			yield return null;
+		}
+	}
+
+	/// <summary>
+	/// Ends the wait, takes the reply and opens the special battle again; going back opens the dungeon event page.
+	/// </summary>
+	[Serializable]
+	internal sealed class SpecialBattleRetryGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal Dictionary<string, object> json_data;
+		internal DFLobbyMaster owner;
+
+		public SpecialBattleRetryGenerator(Dictionary<string, object> json_data, DFLobbyMaster owner)
+		{
+			this.json_data = json_data;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			DFOverlay.GetInstance().TickCountdown();
+			if (json_data != null)
+				GameSession.nct().__nf038decc242e73ab95e6a7bc(json_data);
+			owner.specialBattlePanel.SetActive(true);
+			owner.PushHandlers(new VoidCallback(owner.RunOpenPackages), new ListCallback(owner.ResetIdleQuest));
+			yield return null;
+		}
+	}
+
+	/// <summary>
+	/// Opens the dungeon event page; going back opens the special battle page.
+	/// </summary>
+	[Serializable]
+	internal sealed class DungeonEventGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFLobbyMaster owner;
+
+		public DungeonEventGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.dungeonPanel.SetActive(true);
+			owner.PushHandlers(new VoidCallback(owner.RefreshSpecialBattleListB), new ListCallback(owner.OnSpecialBattleSpritesLoadedB));
+		}
+	}
+
+	/// <summary>
+	/// Opens the arena page with the saved slots; going back opens the special battle page.
+	/// </summary>
+	[Serializable]
+	internal sealed class PvpRankGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFLobbyMaster owner;
+
+		public PvpRankGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.pvpPanel.ShowPanel();
+			owner.PushHandlers(new VoidCallback(owner.RefreshSpecialBattleListC), new ListCallback(owner.OnSpecialBattleSpritesLoadedC));
+		}
+	}
+
+	/// <summary>
+	/// Opens the guild page; going back opens the special battle page.
+	/// </summary>
+	[Serializable]
+	internal sealed class GuildRoutineGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFLobbyMaster owner;
+
+		public GuildRoutineGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.guildPanel.SetActive(true);
+			owner.PushHandlers(new VoidCallback(owner.RunOpenVip), new ListCallback(owner.OpenGuild));
+		}
+	}
+
+	/// <summary>
+	/// Opens the leaderboard; going back closes it.
+	/// </summary>
+	[Serializable]
+	internal sealed class RankingRoutineGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFLobbyMaster owner;
+
+		public RankingRoutineGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.leaderboardPanel.Show(ScriptLoader.GetString(115941));
+			owner.PushHandlers(new VoidCallback(owner.RunOpenTeamHeroesDetail), new ListCallback(owner.RefreshLeaderboard));
+		}
+	}
+
+	/// <summary>
+	/// Asks for the leaderboard; its reply opens the page.
+	/// </summary>
+	[Serializable]
+	internal sealed class RankingPanelGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFLobbyMaster owner;
+
+		public RankingPanelGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			owner.ConnectLobby();
+			yield return null;
+		}
+	}
+
+	/// <summary>
+	/// Asks for the shop data; its reply shows it.
+	/// </summary>
+	[Serializable]
+	internal sealed class ShopRoutineGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFLobbyMaster owner;
+
+		public ShopRoutineGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			owner.ShowShopOverlay();
+			yield return null;
+		}
+	}
+
+	/// <summary>
+	/// Ends the wait, takes the reply and opens the special battle; going back opens the event map.
+	/// </summary>
+	[Serializable]
+	internal sealed class RefreshSpecialBattleGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal Dictionary<string, object> json_data;
+		internal DFLobbyMaster owner;
+
+		public RefreshSpecialBattleGenerator(Dictionary<string, object> json_data, DFLobbyMaster owner)
+		{
+			this.json_data = json_data;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			DFOverlay.GetInstance().TickCountdown();
+			if (json_data != null)
+				GameSession.nct().__nf038decc242e73ab95e6a7bc(json_data);
+			owner.specialBattlePanel.SetActive(true);
+			owner.PushHandlers(new VoidCallback(owner.RunResetIdlePackages), new ListCallback(owner.ResetIdlePackages));
+			yield return null;
+		}
+	}
+
+	/// <summary>
+	/// Opens the event map; going back closes it through the event list.
+	/// </summary>
+	[Serializable]
+	internal sealed class EventRoutineGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFLobbyMaster owner;
+
+		public EventRoutineGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.eventMap.SetActive(true);
+			owner.PushHandlers(new VoidCallback(owner.RunOpenTeamHeroesOverviewNow), new ListCallback(owner.OpenEventMap));
+		}
+	}
+
+	/// <summary>
+	/// Opens the mail page one frame later.
+	/// </summary>
+	[Serializable]
+	internal sealed class InboxRoutineGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFLobbyMaster owner;
+
+		public InboxRoutineGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.ShowMailPanel();
+		}
+	}
+
+	/// <summary>
+	/// Opens the inbox; going back opens the mail page.
+	/// </summary>
+	[Serializable]
+	internal sealed class OpenInboxGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFLobbyMaster owner;
+
+		public OpenInboxGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.mailPanel.Open();
+			owner.PushHandlers(new VoidCallback(owner.RunResetIdleBoardSlotsOnShow), new ListCallback(owner.ResetIdleAccount));
+		}
+	}
+
+	/// <summary>
+	/// Opens the mail page one frame later.
+	/// </summary>
+	[Serializable]
+	internal sealed class MailRoutineGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFLobbyMaster owner;
+
+		public MailRoutineGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.ShowMailPanel();
+		}
+	}
+
+	/// <summary>
+	/// Opens the mail; going back opens the mail page.
+	/// </summary>
+	[Serializable]
+	internal sealed class LobbyTickGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFLobbyMaster owner;
+
+		public LobbyTickGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.mailPanel.Open();
+			owner.PushHandlers(new VoidCallback(owner.RunOpenTeamHeroesSummary), new ListCallback(owner.ResetIdleBoardSlots));
+		}
+	}
+
+	/// <summary>
+	/// Asks for the user status; its reply opens the notice page.
+	/// </summary>
+	[Serializable]
+	internal sealed class LobbyRefreshGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFLobbyMaster owner;
+
+		public LobbyRefreshGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			owner.RefreshUserStatus();
+			yield return null;
+		}
+	}
+
+	/// <summary>
+	/// Ends the wait, takes the reply and opens the team overview; going back hands the team page back.
+	/// </summary>
+	[Serializable]
+	internal sealed class LobbyDataGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal Dictionary<string, object> json_data;
+		internal DFLobbyMaster owner;
+
+		public LobbyDataGenerator(Dictionary<string, object> json_data, DFLobbyMaster owner)
+		{
+			this.json_data = json_data;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			DFOverlay.GetInstance().TickCountdown();
+			if (json_data != null)
+				GameSession.nct().__nf038decc242e73ab95e6a7bc(json_data);
+			owner.teamHeroesPanel.Open(ScriptLoader.GetString(115941));
+			owner.PushHandlers(new VoidCallback(owner.RunRefreshStatusOnLoad), new ListCallback(owner.OpenTeamHeroesOverview));
+			yield return null;
+		}
 	}
 }

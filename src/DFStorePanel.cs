@@ -6,4 +6,17 @@ using System;
 [Serializable]
 public class DFStorePanel : JObject
 {
+	/// <summary>
+	/// The lobby opens the store as a page and pushes its back handlers; closing only hides it.
+	/// </summary>
+	public virtual void Open()
+	{
+		SetActive(true);
+		Refresh();
+	}
+
+	public override void Close()
+	{
+		SetActive(false);
+	}
 }
