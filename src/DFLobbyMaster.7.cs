@@ -927,9 +927,12 @@ public partial class DFLobbyMaster : JObject
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			DFOverlay.GetInstance().TickCountdown();
+			// The tutorial path starts this with no request made, so only a reply ends a wait.
 			if (json_data != null)
+			{
+				DFOverlay.GetInstance().TickCountdown();
 				GameSession.nct().__nf038decc242e73ab95e6a7bc(json_data);
+			}
 			owner.pvpPanel.ShowPanel();
 			owner.PushHandlers(new VoidCallback(owner.RunOpenEventMap), new ListCallback(owner.OpenPvpPanel));
 			yield return null;
