@@ -9,8 +9,6 @@ using Boo.Lang;
 public class DFButton2 : JObject
 {
 	private bool enabled_ = true;
-	private ICallable press_callable_;
-	private ICallable release_callable_;
 	private JObject label_;
 	private bool selected_;
 	private bool highlighted_;
@@ -93,26 +91,16 @@ public class DFButton2 : JObject
 		SetOnClick(callable);
 	}
 
-	public virtual void SetPressHandler(ICallable callable)
-	{
-		press_callable_ = callable;
-	}
-
-	public virtual void SetReleaseHandler(ICallable callable)
-	{
-		release_callable_ = callable;
-	}
-
 	public override void OnPress()
 	{
-		if (enabled_ && press_callable_ != null)
-			press_callable_.Call(new object[0]);
+		if (enabled_)
+			base.OnPress();
 	}
 
 	public override void OnRelease()
 	{
-		if (enabled_ && release_callable_ != null)
-			release_callable_.Call(new object[0]);
+		if (enabled_)
+			base.OnRelease();
 	}
 
 	public override void OnClick()

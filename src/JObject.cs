@@ -51,6 +51,8 @@ public partial class JObject : MonoBehaviour
 	private readonly List<AnimationBase> animations_ = new List<AnimationBase>();
 	private ICallable click_callable_;
 	private ICallable long_press_callable_;
+	private ICallable press_callable_;
+	private ICallable release_callable_;
 	private Vector2 pivot_ = Vector2.zero;
 	private bool touch_enabled_ = true;
 	private bool updating_;
@@ -548,6 +550,11 @@ public partial class JObject : MonoBehaviour
 	{
 	}
 
+	public void __nccbc7e295b64b8522d1a9776()
+	{
+		Refresh();
+	}
+
 	/// <summary>
 	/// The rect relative to the parent: x, y, width and height.
 	/// </summary>
@@ -960,6 +967,15 @@ public partial class JObject : MonoBehaviour
 		animation.Begin(this, delay);
 	}
 
+	/// <summary>
+	/// Starts an animation as above; when it ends, it calls the callable.
+	/// </summary>
+	public virtual void PlayAnimation(AnimationBase animation, float delay, bool exclusive, ICallable onComplete)
+	{
+		animation.SetCallback(onComplete);
+		PlayAnimation(animation, delay, exclusive);
+	}
+
 	public virtual void StopAnimation()
 	{
 		foreach (AnimationBase animation in animations_)
@@ -975,6 +991,11 @@ public partial class JObject : MonoBehaviour
 	public void __ncde0a477c1bd5d1169068fae(AnimationBase animation, float delay = 0f, bool exclusive = false)
 	{
 		PlayAnimation(animation, delay, exclusive);
+	}
+
+	public void __ncde0a477c1bd5d1169068fae(AnimationBase animation, float delay, bool exclusive, ICallable onComplete)
+	{
+		PlayAnimation(animation, delay, exclusive, onComplete);
 	}
 
 	public void AddAction(AnimationBase animation, float delay = 0f, bool exclusive = false)
@@ -1093,8 +1114,23 @@ public partial class JObject : MonoBehaviour
 
 	#region Pointer
 
+	/// <summary>
+	/// Calls the press callable, if one was set.
+	/// </summary>
 	public virtual void OnPress()
 	{
+		if (press_callable_ != null)
+			press_callable_.Call(new object[0]);
+	}
+
+	public virtual void SetPressHandler(ICallable callable)
+	{
+		press_callable_ = callable;
+	}
+
+	public virtual void SetReleaseHandler(ICallable callable)
+	{
+		release_callable_ = callable;
 	}
 
 	public virtual void OnDrag(Vector3 delta)
@@ -1125,8 +1161,13 @@ public partial class JObject : MonoBehaviour
 		SetLongPressHandler(callable);
 	}
 
+	/// <summary>
+	/// Calls the release callable, if one was set.
+	/// </summary>
 	public virtual void OnRelease()
 	{
+		if (release_callable_ != null)
+			release_callable_.Call(new object[0]);
 	}
 
 	/// <summary>
@@ -1300,6 +1341,25 @@ public partial class JObject : MonoBehaviour
 	public virtual void Close()
 	{
 		SetActive(false);
+	}
+
+	/// <summary>
+	/// A lobby page's close-at-once callback: the page closes with no exit section, whatever code
+	/// it was left with and whatever lists a load brought.
+	/// </summary>
+	public void __n5ef358b2b0d9ec7733f53e68(string section = null)
+	{
+		Close();
+	}
+
+	public void __n90f8f3799c4afcc3418d9c26()
+	{
+		Close();
+	}
+
+	public void __n90f8f3799c4afcc3418d9c26(List<tk2dSpriteCollectionData> collections, List<tk2dSpriteAnimation> animations)
+	{
+		Close();
 	}
 
 	public virtual bool IsOpen()
