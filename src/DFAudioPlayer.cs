@@ -29,6 +29,11 @@ public class DFAudioPlayer
 	/// </summary>
 	private const string CUE_SOUND = "cue";
 
+	/// <summary>
+	/// The channel the stage music plays on.
+	/// </summary>
+	private const int BGM_CHANNEL = 0;
+
 	public static DFAudioPlayer czt()
 	{
 		if (instance_ == null)
@@ -95,6 +100,23 @@ public class DFAudioPlayer
 	public void __n4d7b3ef7300acf70c892d832(string name, int channel, float volume, bool loop)
 	{
 		PlaySound(name, channel, volume, loop);
+	}
+
+	/// <summary>
+	/// Plays music on the first channel, looping; music already playing there by that name goes
+	/// on without starting again.
+	/// </summary>
+	public void CachedPlayBgm(string name)
+	{
+		string playing;
+		if (Playing.TryGetValue("channel " + BGM_CHANNEL, out playing) && playing == name)
+			return;
+		PlaySound(name, BGM_CHANNEL, 1f, true);
+	}
+
+	public void PlayTrack(string name)
+	{
+		CachedPlayBgm(name);
 	}
 
 	public void PlayOnceAudioEffect(string name)

@@ -5,14 +5,23 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 
+		public float volume = 1f;
+
+		public bool loop;
+
 		public bool isPlaying { get; private set; }
 
 		/// <summary>
 		/// Starts the clip after a delay given in samples; here it is only marked as playing.
 		/// </summary>
-		public void Play(ulong delay)
+		public void Play(ulong delay = 0)
 		{
 			isPlaying = true;
+		}
+
+		public void Stop()
+		{
+			isPlaying = false;
 		}
 	}
 }
