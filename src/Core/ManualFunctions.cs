@@ -217,6 +217,14 @@ namespace Core
 		{
 			return state_ != 0;
 		}
+
+		/// <summary>
+		/// The height the motion ends at.
+		/// </summary>
+		public float GetEndHeight()
+		{
+			return end_height_;
+		}
 	}
 	
 	[Serializable]

@@ -1609,6 +1609,18 @@ public static void fox(StageConfig config, int index, string key, List<ItemRecor
 }
 
 /// <summary>
+/// A champion road's stage to play: the road's stage at this index, read from the record of the
+/// group picked for it; null when the road has no such stage or the group has no record.
+/// </summary>
+public static StageData fox(int road, int stage, int group, Dictionary<string, object>[] groups)
+{
+	StageConfig[] configs = GameDataCache.GetInstance().GetStageConfigs(road.ToString());
+	if (stage < 0 || stage >= configs.Length || groups == null || group < 0 || group >= groups.Length || groups[group] == null)
+		return null;
+	return new StageData(configs[stage], configs[stage].GetId(), stage, null, groups[group]);
+}
+
+/// <summary>
 /// A stage made ready on the client, not asked of the server: the cached stage of the key with no record data.
 /// </summary>
 private static StageData Prepared(string key)

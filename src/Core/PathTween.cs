@@ -34,11 +34,24 @@ namespace Core
 
 		private float lastTime;
 
+		private bool reversed;
+
+		private float startHeight;
+
+		/// <summary>
+		/// Runs the path backwards: the owner goes from the motion's end height back to its start.
+		/// </summary>
+		public void Reverse()
+		{
+			reversed = true;
+		}
+
 		public override void Begin(JObject owner, float delay)
 		{
 			base.Begin(owner, delay);
 			basePosition = owner.GetLayoutPosition();
 			lastTime = 0f;
+			startHeight = motion.GetHeight();
 		}
 
 		/// <summary>
@@ -57,7 +70,8 @@ namespace Core
 		{
 			motion.Update(GetElapsedTime() - lastTime);
 			lastTime = GetElapsedTime();
-			owner.SetPosition(basePosition + new Vector4(0f, 0f, 0f, motion.GetHeight()));
+			float height = reversed ? startHeight + motion.GetEndHeight() - motion.GetHeight() : motion.GetHeight();
+			owner.SetPosition(basePosition + new Vector4(0f, 0f, 0f, height));
 			landed = motion.IsFinished();
 			if (landed)
 				Finish();
