@@ -45,6 +45,11 @@ public class JMeter : JObject
 		Refresh();
 	}
 
+	public void SetValue(float value)
+	{
+		SetValue(value, 0f);
+	}
+
 	public void __ne707bb0255363ce4af4d59c8(float value, float duration)
 	{
 		SetValue(value, duration);

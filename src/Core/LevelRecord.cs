@@ -742,18 +742,18 @@ public sealed partial class LevelRecord : BaseRecord
 	}
 
 	/// <summary>
-	/// The ids of the items the record carries (its waves' items).
+	/// The names of the definitions the record wears: its costume, when one is loaded.
 	/// </summary>
-	public System.Collections.Generic.List<int> GetEquipment()
+	public System.Collections.Generic.List<string> GetEquipment()
 	{
-		System.Collections.Generic.List<int> ids = new System.Collections.Generic.List<int>();
-		foreach (WaveRecord wave in waves)
-			if (wave.GetItem() != null)
-				ids.Add(wave.GetItem().GetId());
-		return ids;
+		System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
+		ItemRecord2 costume = costumeId != 0 ? GameDataCache.GetInstance().GetRecord(costumeId) : null;
+		if (costume != null)
+			names.Add(costume.GetName());
+		return names;
 	}
 
-	public System.Collections.Generic.List<int> __n25537ca1b3e6d7e7066c7690()
+	public System.Collections.Generic.List<string> __n25537ca1b3e6d7e7066c7690()
 	{
 		return GetEquipment();
 	}

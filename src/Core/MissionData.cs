@@ -746,6 +746,20 @@ public EntryGroup( string name,List< Dictionary<string,object>[] > groups)
 	this.name = name;
 	this.groups = groups;
 }
+
+/// <summary>
+/// The position in the group of the first board with an entry that holds this id under the
+/// marker; -1 when there is none.
+/// </summary>
+public int GetLocalIndex(int id, string marker)
+{
+	for (int i = 0; groups != null && i < groups.Count; i++)
+		if (groups[i] != null)
+			foreach (Dictionary<string, object> entry in groups[i])
+				if (entry != null && entry.ContainsKey(marker) && NullSettings.ToInt(entry[marker]) == id)
+					return i;
+	return -1;
+}
 }
 }
 [System.Serializable]
@@ -1630,12 +1644,18 @@ private static StageData Prepared(string key)
 
 public static StageData fpa()
 {
-	return Prepared("tutorial_first");
+	return Tutorial(Prepared("tutorial_first"));
 }
 
 public static StageData foz()
 {
-	return Prepared("tutorial_second");
+	return Tutorial(Prepared("tutorial_second"));
+}
+
+private static StageData Tutorial(StageData stage)
+{
+	stage.SetTutorial(true);
+	return stage;
 }
 
 public static StageData GetDefault()

@@ -56,6 +56,8 @@ public sealed class StageData
 
 	private int bonus;
 
+	private bool tutorial;
+
 	public StageData(StageConfig config, string stageKey, int stageIndex, string title, System.Collections.Generic.Dictionary<string, object> data)
 	{
 		timeLimit = AssemblyLoader.ccv(127983);
@@ -141,6 +143,19 @@ public sealed class StageData
 	public int __ndc0e9c3658a1a3ed1ec94274()
 	{
 		return config.__nca358758f6d27e6cf4527293(stageKey);
+	}
+
+	/// <summary>
+	/// Whether the stage is one of the tutorial's, made ready on the client (DataMarker).
+	/// </summary>
+	public bool IsTutorial()
+	{
+		return tutorial;
+	}
+
+	public void SetTutorial(bool value)
+	{
+		tutorial = value;
 	}
 
 	public int __n4bf5122f344554c53bde2ebb()
