@@ -462,6 +462,15 @@ namespace Core
 			LoadPrefab(name);
 		}
 
+		/// <summary>
+		/// Readies a character: its prefab by name and its animation by id.
+		/// </summary>
+		public void Preload(string name, string animationId)
+		{
+			Preload(name);
+			LoadCharacterAnimation(animationId);
+		}
+
 		public void __n742ef2bb209e9ea73760a276(string name)
 		{
 			LoadPrefab(name);

@@ -333,6 +333,14 @@ namespace Core
 			return Convert.ToSingle(value, System.Globalization.CultureInfo.InvariantCulture);
 		}
 
+		/// <summary>
+		/// A server value as a float, or the fallback when there is none.
+		/// </summary>
+		public static float cqo(object value, float fallback)
+		{
+			return value == null ? fallback : ToFloat(value);
+		}
+
 		public static float uje(object value)
 		{
 			return ToFloat(value);

@@ -487,6 +487,26 @@ public IndexedEntry(Dictionary<string ,object> data ,int index)
 	this.data = data;
 	this.index = index;
 }
+
+public Dictionary<string, object> GetData()
+{
+	return data;
+}
+
+public Dictionary<string, object> __nef6cbd2161eaea7943ce8693()
+{
+	return GetData();
+}
+
+public int GetIndex()
+{
+	return index;
+}
+
+public int __n084fed08b978af4d7d196a74()
+{
+	return GetIndex();
+}
 }
 		
 [System.Serializable]

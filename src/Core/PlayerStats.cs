@@ -137,9 +137,14 @@ public sealed class PlayerStats
 	// The roster and its parties: levelGroups holds each party's hero ids, unlockedLevels the party
 	// being played, activeLevels that party's records.
 
-	public System.Collections.Generic.List<LevelRecord> __ne7cf46a078fed4fafd0b5e3a()
+	public System.Collections.Generic.List<LevelRecord> GetLevels()
 	{
 		return levels;
+	}
+
+	public System.Collections.Generic.List<LevelRecord> __ne7cf46a078fed4fafd0b5e3a()
+	{
+		return GetLevels();
 	}
 
 	public LevelRecord __n9652595f37edd08c51dfa265(int id)
@@ -321,9 +326,52 @@ public sealed class PlayerStats
 	/// <summary>
 	/// A slot that has no record (or an emptied one) is out.
 	/// </summary>
+	public bool IsMemberMissing(int slot)
+	{
+		LevelRecord[] records = __n37421fb83261f3ac6e20752a();
+		return slot >= records.Length || records[slot] == null;
+	}
+
 	public bool __n19d2caac5b173e21e7f0e6a7(int slot)
 	{
-		return __n37421fb83261f3ac6e20752a()[slot] == null;
+		return IsMemberMissing(slot);
+	}
+
+	/// <summary>
+	/// The first slot of the played party that holds a record (-1 when none does).
+	/// </summary>
+	public int GetLeaderIndex()
+	{
+		LevelRecord[] records = __n37421fb83261f3ac6e20752a();
+		for (int i = 0; i < records.Length; i++)
+			if (records[i] != null)
+				return i;
+		return -1;
+	}
+
+	/// <summary>
+	/// The animation the member in this slot is shown with.
+	/// </summary>
+	public string GetMemberAppearance(int slot)
+	{
+		return __n37421fb83261f3ac6e20752a()[slot].GetAnimationName();
+	}
+
+	/// <summary>
+	/// An event's effect on the member in a slot: with counting on, each named effect counts once
+	/// more in the key counts. Returns how many named effects were counted.
+	/// </summary>
+	public int ApplyEffect(int[] parties, System.Collections.Generic.Dictionary<string, int> effects, bool show, int slot, bool global, bool count)
+	{
+		if (effects == null || !count)
+			return 0;
+		foreach (string key in effects.Keys)
+		{
+			int counted;
+			keyCounts.TryGetValue(key, out counted);
+			keyCounts[key] = counted + 1;
+		}
+		return effects.Count;
 	}
 
 	/// <summary>
