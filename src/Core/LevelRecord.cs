@@ -742,20 +742,27 @@ public sealed partial class LevelRecord : BaseRecord
 	}
 
 	/// <summary>
-	/// The names of the definitions the record wears: its costume, when one is loaded.
+	/// The names of the record's equipment that is loaded (GameDataCache.GetItem finds them by name).
 	/// </summary>
 	public System.Collections.Generic.List<string> GetEquipment()
 	{
 		System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
-		ItemRecord2 costume = costumeId != 0 ? GameDataCache.GetInstance().GetRecord(costumeId) : null;
-		if (costume != null)
-			names.Add(costume.GetName());
+		foreach (int id in __n25537ca1b3e6d7e7066c7690())
+			if (GameDataCache.GetInstance().GetRecord(id) != null)
+				names.Add(GameDataCache.GetInstance().GetRecord(id).GetName());
 		return names;
 	}
 
-	public System.Collections.Generic.List<string> __n25537ca1b3e6d7e7066c7690()
+	/// <summary>
+	/// The ids of the items the record carries (its waves' items).
+	/// </summary>
+	public System.Collections.Generic.List<int> __n25537ca1b3e6d7e7066c7690()
 	{
-		return GetEquipment();
+		System.Collections.Generic.List<int> ids = new System.Collections.Generic.List<int>();
+		foreach (WaveRecord wave in waves)
+			if (wave.GetItem() != null)
+				ids.Add(wave.GetItem().GetId());
+		return ids;
 	}
 }
 
