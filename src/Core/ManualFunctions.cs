@@ -217,6 +217,14 @@ namespace Core
 		{
 			return state_ != 0;
 		}
+
+		/// <summary>
+		/// The height the motion ends at.
+		/// </summary>
+		public float GetEndHeight()
+		{
+			return end_height_;
+		}
 	}
 	
 	[Serializable]
@@ -323,6 +331,14 @@ namespace Core
 		public static float ToFloat(object value)
 		{
 			return Convert.ToSingle(value, System.Globalization.CultureInfo.InvariantCulture);
+		}
+
+		/// <summary>
+		/// A server value as a float, or the fallback when there is none.
+		/// </summary>
+		public static float cqo(object value, float fallback)
+		{
+			return value == null ? fallback : ToFloat(value);
 		}
 
 		public static float uje(object value)

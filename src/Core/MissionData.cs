@@ -487,6 +487,26 @@ public IndexedEntry(Dictionary<string ,object> data ,int index)
 	this.data = data;
 	this.index = index;
 }
+
+public Dictionary<string, object> GetData()
+{
+	return data;
+}
+
+public Dictionary<string, object> __nef6cbd2161eaea7943ce8693()
+{
+	return GetData();
+}
+
+public int GetIndex()
+{
+	return index;
+}
+
+public int __n084fed08b978af4d7d196a74()
+{
+	return GetIndex();
+}
 }
 		
 [System.Serializable]
@@ -745,6 +765,20 @@ public EntryGroup( string name,List< Dictionary<string,object>[] > groups)
 {
 	this.name = name;
 	this.groups = groups;
+}
+
+/// <summary>
+/// The position in the group of the first board with an entry that holds this id under the
+/// marker; -1 when there is none.
+/// </summary>
+public int GetLocalIndex(int id, string marker)
+{
+	for (int i = 0; groups != null && i < groups.Count; i++)
+		if (groups[i] != null)
+			foreach (Dictionary<string, object> entry in groups[i])
+				if (entry != null && entry.ContainsKey(marker) && NullSettings.ToInt(entry[marker]) == id)
+					return i;
+	return -1;
 }
 }
 }
@@ -1609,6 +1643,18 @@ public static void fox(StageConfig config, int index, string key, List<ItemRecor
 }
 
 /// <summary>
+/// A champion road's stage to play: the road's stage at this index, read from the record of the
+/// group picked for it; null when the road has no such stage or the group has no record.
+/// </summary>
+public static StageData fox(int road, int stage, int group, Dictionary<string, object>[] groups)
+{
+	StageConfig[] configs = GameDataCache.GetInstance().GetStageConfigs(road.ToString());
+	if (stage < 0 || stage >= configs.Length || groups == null || group < 0 || group >= groups.Length || groups[group] == null)
+		return null;
+	return new StageData(configs[stage], configs[stage].GetId(), stage, null, groups[group]);
+}
+
+/// <summary>
 /// A stage made ready on the client, not asked of the server: the cached stage of the key with no record data.
 /// </summary>
 private static StageData Prepared(string key)
@@ -1618,12 +1664,18 @@ private static StageData Prepared(string key)
 
 public static StageData fpa()
 {
-	return Prepared("tutorial_first");
+	return Tutorial(Prepared("tutorial_first"));
 }
 
 public static StageData foz()
 {
-	return Prepared("tutorial_second");
+	return Tutorial(Prepared("tutorial_second"));
+}
+
+private static StageData Tutorial(StageData stage)
+{
+	stage.SetTutorial(true);
+	return stage;
 }
 
 public static StageData GetDefault()
