@@ -165,6 +165,14 @@ public class DFBoardCharacter : JObject
 	}
 
 	/// <summary>
+	/// The even scale a character is shown at (it is set with one number).
+	/// </summary>
+	public new float GetScale()
+	{
+		return base.GetScale().x;
+	}
+
+	/// <summary>
 	/// Starts a bobbing motion: each frame the model advances by speed times the frame time and its
 	/// height lifts the character.
 	/// </summary>

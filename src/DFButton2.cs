@@ -61,6 +61,15 @@ public class DFButton2 : JObject
 		SetEnabled(value);
 	}
 
+	/// <summary>
+	/// Enables or disables the button; the second flag also sets whether it takes touches.
+	/// </summary>
+	public void __n8aabab9ba98811ca008e8883(bool value, bool touchable)
+	{
+		SetEnabled(value);
+		SetTouchEnabled(touchable);
+	}
+
 	public virtual bool IsButtonEnabled()
 	{
 		return enabled_;

@@ -1319,7 +1319,7 @@ public partial class DFNewAssetMaster : JObject
 	{
 		Core.TimerQueue.GetInstance().Schedule(Core.AssemblyLoader.GetFloat(156908), "core.reward.message", Core.AssemblyLoader.GetInt(156912) != 0);
 		TouchInput.FadeOut(Core.AssemblyLoader.GetFloat(156916), new Color((float)Core.AssemblyLoader.GetInt(156920), (float)Core.AssemblyLoader.GetInt(156924), (float)Core.AssemblyLoader.GetInt(156928)));
-		board.PlayAnimation(new Core.VectorTween(board.GetPosition(), Core.AssemblyLoader.GetInt(156932), Core.AssemblyLoader.GetFloat(156936), Core.AssemblyLoader.GetInt(156940) != 0));
+		board.PlayAnimation(new Core.VectorTween(board.GetScale().x, Core.AssemblyLoader.GetInt(156932), Core.AssemblyLoader.GetFloat(156936), Core.AssemblyLoader.GetInt(156940) != 0));
 	}
 
 	internal	void	OnRetreatConfirmed()

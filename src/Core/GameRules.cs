@@ -196,9 +196,9 @@ namespace Core
 		/// <summary>
 		/// The rate of an element, kept in hundredths.
 		/// </summary>
-		public float GetMagicElementRate(int element)
+		public float GetMagicElementRate(string element)
 		{
-			return FloatAt("element_rate", element);
+			return Float("element_rate_" + element);
 		}
 
 		public float GetLeagueDiscount(int league)

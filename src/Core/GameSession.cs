@@ -938,26 +938,26 @@ namespace Core
 			lobby = lobbyMaster;
 		}
 
-		// ---- lobby characters: the skin each lobby character shows ----
+		// ---- lobby characters: the time each lobby character is ready ----
 
-		public string __n1d862ab0c2c6246bdfa5a7e5()
+		public DateTime __n1d862ab0c2c6246bdfa5a7e5()
 		{
-			return __nccbc7e295b64b8522d1a9776("guide_skin");
+			return Date("guide_ready");
 		}
 
-		public string __ncde0a477c1bd5d1169068fae()
+		public DateTime __ncde0a477c1bd5d1169068fae()
 		{
-			return __nccbc7e295b64b8522d1a9776("merchant_skin");
+			return Date("merchant_ready");
 		}
 
-		public string __n7f5465b4bea12e7c94f8ff2e()
+		public DateTime __n7f5465b4bea12e7c94f8ff2e()
 		{
-			return __nccbc7e295b64b8522d1a9776("tertiary_skin");
+			return Date("tertiary_ready");
 		}
 
-		public string __n65d0cdc55364cc2d9439ebcf()
+		public DateTime __n65d0cdc55364cc2d9439ebcf()
 		{
-			return __nccbc7e295b64b8522d1a9776("quaternary_skin");
+			return Date("quaternary_ready");
 		}
 	}
 }

@@ -1513,17 +1513,21 @@ public int __nb4cc09a903fa62a167ff8ad0(int level)
 	return SettingInt("road_cost_" + level);
 }
 
-public string __n0f6cb7d0e44b643c213ddd9c()
+/// <summary>
+/// When the event of the lobby's event character ends (the earliest time when none is set).
+/// </summary>
+public DateTime __n0f6cb7d0e44b643c213ddd9c()
 {
-	return Setting("event_npc") as string;
+	object end = Setting("event_npc_end");
+	return end is DateTime ? (DateTime)end : end is string ? Convert.ToDateTime((string)end) : DateTime.MinValue;
 }
 
 /// <summary>
 /// The chat messages a reply holds, or null.
 /// </summary>
-public object __nab897fbdedfa502b2d839b6a(Dictionary<string, object> reply)
+public string __nab897fbdedfa502b2d839b6a(Dictionary<string, object> reply)
 {
-	return reply == null ? null : reply.GetValueOrDefault("messages");
+	return reply == null ? null : reply.GetValueOrDefault("messages") as string;
 }
 
 public bool IsLoaded()

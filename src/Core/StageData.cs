@@ -298,9 +298,12 @@ public sealed class StageData
 		return stars;
 	}
 
-	public int __nab897fbdedfa502b2d839b6a()
+	/// <summary>
+	/// The party the stage is entered with, as __nee9040f65c341855e070ff43.
+	/// </summary>
+	public PlayerStats __nab897fbdedfa502b2d839b6a()
 	{
-		return score;
+		return __nee9040f65c341855e070ff43();
 	}
 
 	public float __n83891d7fe85c33e52c8b4e58()

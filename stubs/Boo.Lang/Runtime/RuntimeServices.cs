@@ -92,6 +92,16 @@ namespace Boo.Lang.Runtime
 			return lhs + rhs;
 		}
 
+		public static string op_Addition(object lhs, string rhs)
+		{
+			return lhs + rhs;
+		}
+
+		public static string op_Addition(string lhs, string rhs)
+		{
+			return lhs + rhs;
+		}
+
 		private static bool IsNumber(object value)
 		{
 			TypeCode code = Type.GetTypeCode(value.GetType());
