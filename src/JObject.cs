@@ -17,7 +17,7 @@ using Core;
 /// readies text, and StartDisplay shows the first content once Initialize has run.
 /// </summary>
 [System.Serializable]
-public partial class JObject : MonoBehaviour
+public class JObject : MonoBehaviour
 {
 	public float time_scaler_ = 1f;
 	[System.NonSerialized]
