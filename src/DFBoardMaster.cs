@@ -118,7 +118,7 @@ public partial class DFBoardMaster: JObject{
 	/// before ResetState, ReleaseResources or any getter, since those dereference the fields set
 	/// here without null checks.
 	/// </summary>
-	public override void BindSceneObjects(){
+	public virtual void BindSceneObjects(){
 		root=__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(9702));
 		field=root.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(9715))as DFField;
 		field.__nfaed07d98482fa52db5fdef1(this);
@@ -313,19 +313,19 @@ public partial class DFBoardMaster: JObject{
 		__nf4078feff3099697b696ac32(AssemblyLoader.ccv(15949));
 		__ne6ee04203ed8830f5f46564c(AssemblyLoader.ccv(15953));
 	}
-	public override int GetTurn(){return turn;}
-	public override int GetRound(){return round;}
-	public override void SetSkipEnabled(bool value){skipEnabled=value;}
-	public override void SetAutoplay(bool value){autoplay=value;}
-	public override void SetFrozen(bool value){frozen=value;}
-	public override void SetEventActive(bool value){eventActive=value;}
-	public override void SetSelectedTiles(int[] value){selectedTiles=value;}
-	public override void SetHintEnabled(bool value){hintEnabled=value;}
-	public override void SetReserveActions(int value){reserveActions=value;}
-	public override void SetDefaultCount(int value){defaultCount=value;}
-	public override void SetMaxStock(int value){maxStock=value;}
-	public override void SetTurnCallback(Boo.Lang.ICallable value){turnCallback=value;}
-	public override void SetWaiting(bool value){waiting=value;}
+	public virtual int GetTurn(){return turn;}
+	public virtual int GetRound(){return round;}
+	public virtual void SetSkipEnabled(bool value){skipEnabled=value;}
+	public virtual void SetAutoplay(bool value){autoplay=value;}
+	public virtual void SetFrozen(bool value){frozen=value;}
+	public virtual void SetEventActive(bool value){eventActive=value;}
+	public virtual void SetSelectedTiles(int[] value){selectedTiles=value;}
+	public virtual void SetHintEnabled(bool value){hintEnabled=value;}
+	public virtual void SetReserveActions(int value){reserveActions=value;}
+	public virtual void SetDefaultCount(int value){defaultCount=value;}
+	public virtual void SetMaxStock(int value){maxStock=value;}
+	public virtual void SetTurnCallback(Boo.Lang.ICallable value){turnCallback=value;}
+	public virtual void SetWaiting(bool value){waiting=value;}
 	/// <summary>
 	/// Returns pooled effect objects to their parents and tears down per-battle effects. After this
 	/// call the guard and spell lists are null, so a second call skips them.
@@ -360,24 +360,24 @@ public partial class DFBoardMaster: JObject{
 		bombController.DestroyAll();
 		mapEffects.__n4674d5929bf80d90d5d455d3();
 	}
-	public override void AttachDungeon(DFDungeonMaster dungeon){
+	public virtual void AttachDungeon(DFDungeonMaster dungeon){
 		dungeonMaster=dungeon;
 		// The item manager gets the dungeon's top panel. The dungeon must not be null.
 		itemManager.__n445e0909b6677030f4ba1cdb(dungeon.GetTopPanel());
 	}
-	public override DFDungeonMaster GetDungeonMaster(){return dungeonMaster;}
-	public override DFHitManager GetHitManager(){return hitManager;}
-	public override DFBoardItemManager GetItemManager(){return itemManager;}
-	public override DFProjectileController GetProjectileController(){return projectileController;}
-	public override DFBombController GetBombController(){return bombController;}
-	public override DFBoard GetBoard(){return board;}
-	public override DFEventController GetEventController(){return eventController;}
-	public override DFPerfectController GetPerfectController(){return perfectController;}
+	public virtual DFDungeonMaster GetDungeonMaster(){return dungeonMaster;}
+	public virtual DFHitManager GetHitManager(){return hitManager;}
+	public virtual DFBoardItemManager GetItemManager(){return itemManager;}
+	public virtual DFProjectileController GetProjectileController(){return projectileController;}
+	public virtual DFBombController GetBombController(){return bombController;}
+	public virtual DFBoard GetBoard(){return board;}
+	public virtual DFEventController GetEventController(){return eventController;}
+	public virtual DFPerfectController GetPerfectController(){return perfectController;}
 	/// <summary>
 	/// Returns the fallback vector when characters is null or the index is too large. A negative
 	/// index is not caught and throws.
 	/// </summary>
-	public override Vector2 GetCharacterTilePosition(int index){
+	public virtual Vector2 GetCharacterTilePosition(int index){
 		if(characters==null||characters.Length<=index)return new Vector2(AssemblyLoader.ccv(16013),AssemblyLoader.ccv(16017));
 		Vector2 result=characters[index].__na7c8b8d447cd4c99415c906a();
 		// The board's bounds offset (z, w) is subtracted first, so the board converts a position
@@ -389,16 +389,16 @@ public partial class DFBoardMaster: JObject{
 	/// Walks the layout's entries and picks characters by the same index. characters must therefore
 	/// be non-null and at least as long as the layout; otherwise this throws.
 	/// </summary>
-	public override DFBoardCharacter[]GetActiveCharacters(){
+	public virtual DFBoardCharacter[]GetActiveCharacters(){
 		List<DFBoardCharacter>active=new List<DFBoardCharacter>();
 		for(int index=AssemblyLoader.ccv(16021);index<GetActiveLayout().__n37421fb83261f3ac6e20752a().Length;index+=AssemblyLoader.ccv(16025))
 			if(!GetActiveLayout().__n19d2caac5b173e21e7f0e6a7(index))active.Add(characters[index]);
 		return active.ToArray();
 	}
-	public override DFBoardCharacter GetCharacter(int index){return characters[index];}
-	public override DFBoardCharacter[]GetAllCharacters(){return characters;}
-	public override int[,]GetTileGrid(){return tileGrid;}
-	public override int GetTileIndex(Vector2 position){
+	public virtual DFBoardCharacter GetCharacter(int index){return characters[index];}
+	public virtual DFBoardCharacter[]GetAllCharacters(){return characters;}
+	public virtual int[,]GetTileGrid(){return tileGrid;}
+	public virtual int GetTileIndex(Vector2 position){
 		// Positions outside the square tile tables give the fallback value before any array
 		// access. The fractional parts are truncated by the int cast.
 		if(position.x<AssemblyLoader.ccv(16029)||position.y<AssemblyLoader.ccv(16033)||position.x>=MAX_NUM_TILES||!(position.y<MAX_NUM_TILES))return AssemblyLoader.ccv(16037);
@@ -417,16 +417,17 @@ public partial class DFBoardMaster: JObject{
 		if(open&&tileEnabled[index]||!open&&!tileEnabled[index])return index;
 		return AssemblyLoader.ccv(16065);
 	}
-	public override JObject GetDustRoot(){return dustRoot;}
-	public override DFTarget[]GetTargets(){return targets;}
-	public override DFBoardCharacter GetEnemyCharacter(int index){return enemyCharacters[index];}
-	public override DFMonster GetMonster(int index){return monsters[index];}
-	public override JObject GetEntityRoot(){return entityRoot;}
-	public override JObject GetCharacterRoot(){return characterRoot;}
-	public override DFPartySkill GetPartySkill(){return partySkill;}
-	public override DFField GetField(){return field;}
+	public virtual JObject GetDustRoot(){return dustRoot;}
+	public virtual DFTarget[]GetTargets(){return targets;}
+	public virtual DFBoardCharacter GetEnemyCharacter(int index){return enemyCharacters[index];}
+	public virtual DFMonster GetMonster(int index){return monsters[index];}
+	public virtual JObject GetEntityRoot(){return entityRoot;}
+	public virtual JObject GetCharacterRoot(){return characterRoot;}
+	public virtual DFPartySkill GetPartySkill(){return partySkill;}
+	public virtual DFField GetField(){return field;}
+	public DFPartySkill __na278fcf5fb0aa30f8eaff61b(){return GetPartySkill();}
 	public override DFCutScenes GetCutScenes(){return dungeonMaster.GetCutScenes();}
-	public override PlayerStats GetActiveLayout(){
+	public virtual PlayerStats GetActiveLayout(){
 		// Custom stats are used only when they are set and useCustomStats is on. Otherwise the
 		// session's layout is returned.
 		if(RuntimeServices.EqualityOperator(customStats,null)||!useCustomStats)return GameSession.nct().__ne52d9c508c502347344d8c07();
@@ -436,7 +437,7 @@ public partial class DFBoardMaster: JObject{
 	/// Hands out balloons round-robin. When all are in use, the oldest one is reused. With an empty
 	/// balloon array, the modulo by zero throws DivideByZeroException.
 	/// </summary>
-	public override DFTextBaloon NextTextBalloon(){
+	public virtual DFTextBaloon NextTextBalloon(){
 		int index=nextBalloonIndex;
 		nextBalloonIndex+=AssemblyLoader.ccv(16069);
 		nextBalloonIndex%=textBalloons.Length;
@@ -447,7 +448,7 @@ public partial class DFBoardMaster: JObject{
 	/// targets the smallest value wins, and ties keep the earlier one because the comparison is
 	/// strict.
 	/// </summary>
-	public override DFTarget FindNearestTarget(){
+	public virtual DFTarget FindNearestTarget(){
 		if(targets==null)return null;
 		DFTarget target=null;
 		int nearest=AssemblyLoader.ccv(16073);
@@ -473,7 +474,7 @@ public partial class DFBoardMaster: JObject{
 	/// nearestIndex holds that target's value, so the two names are swapped compared with their
 	/// contents.
 	/// </summary>
-	public override int FindNearestTargetIndex(){
+	public virtual int FindNearestTargetIndex(){
 		if(targets==null)return AssemblyLoader.ccv(16085);
 		int nearest=AssemblyLoader.ccv(16089);
 		int nearestIndex=AssemblyLoader.ccv(16093);
@@ -494,5 +495,157 @@ public partial class DFBoardMaster: JObject{
 			}
 		}
 		return nearest;
+	}
+	/// <summary>
+	/// The most effect slots a board can hold at once: one for each tile.
+	/// </summary>
+	[System.NonSerialized]
+	public static int MAX_COUNT=MAX_NUM_TILES*MAX_NUM_TILES;
+	bool inputEnabled;
+	float comboPower;
+	/// <summary>
+	/// Readies the party and the targets for a battle on the given stage.
+	/// </summary>
+	public virtual void SetStage(StageData data){
+		stageData=data;
+		useCustomStats=false;
+		PrepareBattle();
+	}
+	public void __ne16f1596201850fd4a63680b(StageData data){SetStage(data);}
+	/// <summary>
+	/// Readies a battle for a timed offer.
+	/// </summary>
+	public virtual void SetTimedOffer(TimedOffer offer){
+		timedOffer=offer;
+		PrepareBattle();
+	}
+	public void __n3e60aa79a49adc360cb6fd1b(TimedOffer offer){SetTimedOffer(offer);}
+	/// <summary>
+	/// Readies a challenge battle: the challenge's stats are used in place of the session's layout.
+	/// </summary>
+	public virtual void SetCustomStats(PlayerStats stats){
+		customStats=stats;
+		useCustomStats=true;
+		PrepareBattle();
+	}
+	public void __nbe626255b985e345f5d5e023(PlayerStats stats){SetCustomStats(stats);}
+	void PrepareBattle(){
+		characters=partyCharacters;
+		targets=monsters;
+		inputEnabled=true;
+		if(damageInstances==null)damageInstances=new List<DFDamageInstance>();
+		if(supportInstances==null)supportInstances=new List<DFSupportInstance>();
+	}
+	public void __n17fe3a39eabb7d60ae4c9e76(){ResetState();}
+	public virtual void SetTurn(int value){turn=value;}
+	public void __ne6ee04203ed8830f5f46564c(int value){SetTurn(value);}
+	public virtual DFBoardCharacter[]GetCharacters(){return GetAllCharacters();}
+	public virtual DFBoardCharacter[]GetPartyCharacters(){return partyCharacters;}
+	public DFBoardCharacter[]__n0d95dedc99951bc847fe9999(){return GetPartyCharacters();}
+	public virtual DFBoardCharacter GetPartyMember(int index){return partyCharacters[index];}
+	public virtual DFBoardCharacter[]getGuildMembers(){return allyCharacters;}
+	/// <summary>
+	/// The party's first character.
+	/// </summary>
+	public virtual JObject GetLeader(){return characters[0];}
+	public DFBoardCharacter __n1e663005acad0bb6b5e951ce(int index){return GetCharacter(index);}
+	public virtual DFMonster[]GetMonsters(){return monsters;}
+	public DFMonster[]getMonsters(){return GetMonsters();}
+	public DFMonster[]__n3583fc672f8bba139cdb6f8a(){return GetMonsters();}
+	public virtual JObject GetUiRoot(){return root;}
+	public JObject __nbea0b72e71bfe7f15a88c253(){return GetUiRoot();}
+	/// <summary>
+	/// The dungeon this board plays in; it is the scene, its manager and the holder of the globals.
+	/// </summary>
+	public virtual DFDungeonMaster GetScene(){return dungeonMaster;}
+	public virtual DFDungeonMaster GetSceneManager(){return dungeonMaster;}
+	public virtual DFDungeonMaster GetGlobals(){return dungeonMaster;}
+	public virtual bool IsAutoplay(){return autoplay;}
+	public bool __n34ea94b308fcf29ba95c68fb(){return IsAutoplay();}
+	public virtual bool IsSkipEnabled(){return skipEnabled;}
+	public bool __n9e82bb955651b8b2f97e1afc(){return IsSkipEnabled();}
+	public void __nfe1c811e922813a94675d5a8(bool value){SetAutoplay(value);}
+	public virtual void SetInputEnabled(bool value){inputEnabled=value;}
+	public virtual void AddComboPower(float power){comboPower+=power;}
+	public void __nf16950782cd9b28c9a3e86ea(float power){AddComboPower(power);}
+	/// <summary>
+	/// Heals every active party character by the amount, one character a frame.
+	/// </summary>
+	public virtual System.Collections.IEnumerator HealPartyRoutine(int amount){
+		DFBoardCharacter[]party=GetActiveCharacters();
+		for(int index=0;index<party.Length;index++){
+			party[index].Heal(amount);
+			yield return null;
+		}
+	}
+	public System.Collections.IEnumerator __n6f7ede00fead96f7cefe77e6(int amount){return HealPartyRoutine(amount);}
+	/// <summary>
+	/// Heals the party count times over, each round after the previous one has finished.
+	/// </summary>
+	public virtual System.Collections.IEnumerator HealPartyRepeatedRoutine(int amount,int count){
+		for(int index=0;index<count;index++)yield return StartCoroutine(HealPartyRoutine(amount));
+	}
+	public System.Collections.IEnumerator __n6456cfef01e1298d66c83f01(int amount,int count){return HealPartyRepeatedRoutine(amount,count);}
+	/// <summary>
+	/// Heals the character in the slot by the amount and returns the hit points it gained (0 for an
+	/// empty slot).
+	/// </summary>
+	public virtual float HealCharacter(int amount,int turns,int index,string effect,bool showNumber,bool playSound){
+		if(characters==null||index<0||index>=characters.Length)return 0f;
+		return characters[index].Heal(amount);
+	}
+	public float __n1d2df808ddc5f9f6b7c02a15(int amount,int turns,int index,string effect,bool showNumber,bool playSound){return HealCharacter(amount,turns,index,effect,showNumber,playSound);}
+	/// <summary>
+	/// Queues damage for target index, dealt after delay seconds. ResetState cancels what is still
+	/// queued.
+	/// </summary>
+	public virtual void QueueDamage(string name,int[] damages,Dictionary<string,int> modifiers,bool critical,float power,int index,float delay){
+		DFDamageInstance instance=new DFDamageInstance(name,damages,modifiers,critical,index);
+		if(damageInstances==null)damageInstances=new List<DFDamageInstance>();
+		damageInstances.Add(instance);
+		StartCoroutine(DealDamageRoutine(instance,delay));
+	}
+	public void __n216aad30ea7f64d1050f8268(string name,int[] damages,Dictionary<string,int> modifiers,bool critical,float power,int index,float delay){QueueDamage(name,damages,modifiers,critical,power,index,delay);}
+	System.Collections.IEnumerator DealDamageRoutine(DFDamageInstance instance,float delay){
+		if(delay>0f)yield return new WaitForSeconds(delay);
+		if(damageInstances==null||!damageInstances.Remove(instance))yield break;
+		if(targets==null||instance.target<0||instance.target>=targets.Length)yield break;
+		targets[instance.target].ReceiveDamage(instance.damages,instance.critical,instance.name,instance.modifiers);
+	}
+	/// <summary>
+	/// Puts count support effects of the given name on the board at the offset.
+	/// </summary>
+	public virtual void AddSupport(string name,int count,Vector2 offset){
+		if(supportInstances==null)supportInstances=new List<DFSupportInstance>();
+		for(int index=0;index<count;index++)supportInstances.Add(new DFSupportInstance(name,offset));
+	}
+	public void __n75a11da44c802486bc6f6564(string name,int count,Vector2 offset){AddSupport(name,count,offset);}
+	/// <summary>
+	/// Ends the battle on the board: input stops and the pooled effects are released.
+	/// </summary>
+	public virtual System.Collections.IEnumerator FinishBattleRoutine(){
+		isFinished=true;
+		inputEnabled=false;
+		ReleaseResources();
+		yield break;
+	}
+	public System.Collections.IEnumerator __n64ced9c7bf3d2b9c785e38ab(){return FinishBattleRoutine();}
+	/// <summary>
+	/// Board input, registered on the board: press, drag, release and click. Input counts only while
+	/// it is enabled and the board is not frozen, locked or busy.
+	/// </summary>
+	void ujx(){
+		isHolding=inputEnabled&&!frozen&&!isLocked&&!isBusy;
+		isDragging=false;
+	}
+	void dpq(){
+		if(isHolding)isDragging=true;
+	}
+	void dps(){
+		isHolding=false;
+	}
+	void dpt(){
+		isHolding=false;
+		isDragging=false;
 	}
 }

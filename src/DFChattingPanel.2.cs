@@ -45,7 +45,7 @@ public partial class DFChattingPanel : JObject
             // flags are false, and it has just set its own flag to true.
             if (!channelOneEnabled && !channelTwoEnabled)
             {
-                channelTwoCallback();
+                channelTwoCallback.Call(new object[0]);
             }
         });
         allTabButton = (DFButton2)chatRoot.__n25537ca1b3e6d7e7066c7690("Private Chatting Checkbox Button");
@@ -60,7 +60,7 @@ public partial class DFChattingPanel : JObject
             PlayerPrefs.SetInt(ScriptLoader.cda(22116), channelTwoEnabled ? 1 : 0);
             if (!channelOneEnabled && !channelTwoEnabled)
             {
-                channelOneCallback();
+                channelOneCallback.Call(new object[0]);
             }
         });
         channelTwoToggle = (DFButton2)chatRoot.__n25537ca1b3e6d7e7066c7690("Guild Chatting Checkbox Button");
@@ -118,7 +118,7 @@ public partial class DFChattingPanel : JObject
     /// messageSenders and messageKinds, which AddMessage always appends to together. Kinds 0 and -1
     /// get no click handler, so those rows are display-only.
     /// </summary>
-    public override void BindMessageRow(int index, JDynamicText text)
+    public virtual void BindMessageRow(int index, JDynamicText text)
     {
         text.SetText(messageTexts[index]);
         if (messageKinds[index] == 0 || messageKinds[index] == (-1)) return;
@@ -173,7 +173,7 @@ public partial class DFChattingPanel : JObject
         messagePool.Populate(messageTexts.Count, new RowBinder(BindMessageRow), messageHeights);
         messagePool.SetScrollPosition(scrollPosition);
     }
-    public override void RegisterMiniPanel(DFChattingMiniPanel miniPanel)
+    public virtual void RegisterMiniPanel(DFChattingMiniPanel miniPanel)
     {
         if (miniPanels == null) miniPanels = new List<DFChattingMiniPanel>();
         if (miniPanels.Contains(miniPanel))
@@ -189,7 +189,7 @@ public partial class DFChattingPanel : JObject
     /// Dispatches on the message type. kindText is parsed once up front and stored as each row's
     /// kind, which decides whether that row becomes clickable.
     /// </summary>
-    public override void OnChatMessage(string type, string sender, string kindText, string body)
+    public virtual void OnChatMessage(string type, string sender, string kindText, string body)
     {
         DFChattingPanel panel = this;
         string message = null;
@@ -425,15 +425,26 @@ public partial class DFChattingPanel : JObject
         }
         return count;
     }
-    public override void __n6498f16afeed27de162e5591(string text, bool hide)
+    public virtual void __n6498f16afeed27de162e5591(string text, bool hide)
     {
         if (hide) __nd1bcdeacc49f8a09eef56ce1(); else __n6498f16afeed27de162e5591(text);
+    }
+    /// <summary>
+    /// Sends the typed text through the server and clears the input. Empty input sends nothing.
+    /// </summary>
+    public virtual void __nd1bcdeacc49f8a09eef56ce1()
+    {
+        if (!string.IsNullOrEmpty(lastInput))
+        {
+            DFNetwork.ngo().SendCommand(lastInput);
+        }
+        __n6498f16afeed27de162e5591(string.Empty);
     }
     /// <summary>
     /// Shows the placeholder when the text is null or empty. Otherwise the label is widened by how
     /// far the measured text plus padding exceeds the available width.
     /// </summary>
-    public override void __n6498f16afeed27de162e5591(string text)
+    public virtual void __n6498f16afeed27de162e5591(string text)
     {
         lastInput = text;
         float left = 40.0f;
@@ -458,7 +469,7 @@ public partial class DFChattingPanel : JObject
             inputText.__n9883f0e5243f679c63323ba7(vector + new Vector4(0.0f, 0.0f, vb.x - va.x, 0.0f));
         }
     }
-    public override void __n5cbce9f3c747dbf42c733cf4(string targetChannel, Boo.Lang.ICallable onOpen, Boo.Lang.ICallable onClose)
+    public virtual void __n5cbce9f3c747dbf42c733cf4(string targetChannel, Boo.Lang.ICallable onOpen, Boo.Lang.ICallable onClose)
     {
         DFChattingPanel panel = this;
         // channel and closeCallback are updated even when the panel is already open, so a repeated
@@ -488,7 +499,7 @@ public partial class DFChattingPanel : JObject
         panel.OpenInputDialog();
         ((JObject)this).__naa885d1d2fc9879a4af1d726(true);
     }
-    public override void __n32d601c70a69e1bafea7da46()
+    public virtual void __n32d601c70a69e1bafea7da46()
     {
         if (isOpen == false)
         {
@@ -504,16 +515,20 @@ public partial class DFChattingPanel : JObject
         DFOverlay.GetInstance().__n76fef58f3bfead89cc12ea2f();
         __n6498f16afeed27de162e5591(string.Empty);
     }
+    public override void Close()
+    {
+        __n32d601c70a69e1bafea7da46();
+    }
     public override void ResetState()
     {
         ((JObject)this).__naa885d1d2fc9879a4af1d726(true);
         isOpen = false;
     }
-    public override void ApplyInputText(string text)
+    public virtual void ApplyInputText(string text)
     {
         __n6498f16afeed27de162e5591(text);
     }
-    public override bool IsShown()
+    public virtual bool IsShown()
     {
         return isOpen;
     }

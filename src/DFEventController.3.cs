@@ -9,7 +9,7 @@ public partial class DFEventController : JObject
 	/// <summary>
 	/// Tells the caller whether this stage still has an action waiting.
 	/// </summary>
-	public override bool HasPendingAction ()
+	public virtual bool HasPendingAction ()
 	{
 		StageData stage = this.State;
 		// Each event type is tested in turn and the first match decides the result. The two slot
@@ -18,7 +18,7 @@ public partial class DFEventController : JObject
 		return (stage.GetEventType () == ScriptLoader.GetString (12715) ? AssemblyLoader.GetInt (74578) : stage.GetEventType () == ScriptLoader.GetString (106676) ? AssemblyLoader.GetInt (74582) : stage.GetEventType () == ScriptLoader.GetString (106734) ? AssemblyLoader.GetInt (74586) : stage.GetEventType () == ScriptLoader.GetString (106814) ? AssemblyLoader.GetInt (74590) : this.CheckSlotCondition (AssemblyLoader.GetInt (74594)) || this.CheckSlotCondition (AssemblyLoader.GetInt (74598)) ? AssemblyLoader.GetInt (74602) : AssemblyLoader.GetInt (74606)) != 0;
 	}
 
-	public override void ProcessEvent ()
+	public virtual void ProcessEvent ()
 	{
 		StageData stage = this.State;
 		// This runs only on the matching step and phase while no sequence is running. The early
@@ -79,21 +79,21 @@ public partial class DFEventController : JObject
 		}
 	}
 
-	public override IEnumerator EventCoroutine ()
+	public virtual IEnumerator EventCoroutine ()
 	{
 		return new DFEventController.EventEnumerator (this).GetEnumerator ();
 	}
 
-	public override void OnStateExit ()
+	public virtual void OnStateExit ()
 	{
 	}
 
-	public override IEnumerator ScriptCoroutine ()
+	public virtual IEnumerator ScriptCoroutine ()
 	{
 		return new DFEventController.ScriptEnumerator (this).GetEnumerator ();
 	}
 
-	public override void ProcessAlternateEvent ()
+	public virtual void ProcessAlternateEvent ()
 	{
 		StageData stage = this.State;
 		// This has the same gate as the monster line layout in ProcessEvent, but on its own step.
@@ -108,12 +108,12 @@ public partial class DFEventController : JObject
 		}
 	}
 
-	public override IEnumerator RecoverCoroutine ()
+	public virtual IEnumerator RecoverCoroutine ()
 	{
 		return new DFEventController.RecoverEnumerator (this).GetEnumerator ();
 	}
 
-	public override IEnumerator WaitCoroutine ()
+	public virtual IEnumerator WaitCoroutine ()
 	{
 		return new DFEventController.WaitEnumerator (this).GetEnumerator ();
 	}
@@ -122,14 +122,14 @@ public partial class DFEventController : JObject
 	/// Tells the caller whether a sequence may start. A stage with no state gets the loaded
 	/// default.
 	/// </summary>
-	public override bool CanStartSequence ()
+	public virtual bool CanStartSequence ()
 	{
 		// State is tested for null before GetEventType is called. Keep this test first, or a
 		// missing state would throw instead of returning the loaded default.
 		return (RuntimeServices.EqualityOperator (this.State, null) ? AssemblyLoader.GetInt (74674) : this.State.GetEventType () == ScriptLoader.GetString (106418) ? AssemblyLoader.GetInt (74678) : this.State.GetEventType () == ScriptLoader.GetString (106676) ? AssemblyLoader.GetInt (74682) : this.State.GetEventType () == ScriptLoader.GetString (106734) ? AssemblyLoader.GetInt (74686) : AssemblyLoader.GetInt (74690)) != 0;
 	}
 
-	public override void DispatchStep (int a)
+	public virtual void DispatchStep (int a)
 	{
 		StageData stage = this.State;
 		// Event types not listed here are ignored, and the choice index is dropped.
@@ -139,7 +139,7 @@ public partial class DFEventController : JObject
 	/// <summary>
 	/// Tells the caller whether play may continue. A stage with no state gets the loaded default.
 	/// </summary>
-	public override bool CanContinue ()
+	public virtual bool CanContinue ()
 	{
 		// The null test on State comes first for the same reason as in CanStartSequence, and the
 		// event types that are not listed all share the final loaded value.
@@ -150,7 +150,7 @@ public partial class DFEventController : JObject
 	/// Clears the board, shows the enemy character and the first chosen monster carrying a fresh
 	/// item, and then hands both to the combat coroutine.
 	/// </summary>
-	public override void SpawnCombatants ()
+	public virtual void SpawnCombatants ()
 	{
 		// The board is reset first so that nothing left from an earlier event stays visible beside
 		// the new placement.
@@ -179,7 +179,7 @@ public partial class DFEventController : JObject
 		return new DFEventController.CombatEnumerator (a, b, this).GetEnumerator ();
 	}
 
-	public override IEnumerator IntroCoroutine ()
+	public virtual IEnumerator IntroCoroutine ()
 	{
 		return new DFEventController.IntroEnumerator (this).GetEnumerator ();
 	}
@@ -187,7 +187,7 @@ public partial class DFEventController : JObject
 	/// <summary>
 	/// Places the lead monster and the enemy character, then spreads the live monsters in a row.
 	/// </summary>
-	public override void LayoutMonsterLine ()
+	public virtual void LayoutMonsterLine ()
 	{
 		DFEventController.LayoutState state = new DFEventController.LayoutState ();
 		// The delayed finish callback is scheduled before anything is placed. It fires after the
@@ -246,12 +246,12 @@ public partial class DFEventController : JObject
 		state.Monster.SetOnFinished (new CompilerGenerated.VoidCallback (new DFEventController.MonsterCallback (state).Run));
 	}
 
-	public override IEnumerator SpriteCoroutine ()
+	public virtual IEnumerator SpriteCoroutine ()
 	{
 		return new DFEventController.SpriteEnumerator (this).GetEnumerator ();
 	}
 
-	public override IEnumerator PauseCoroutine ()
+	public virtual IEnumerator PauseCoroutine ()
 	{
 		return new DFEventController.PauseEnumerator (this).GetEnumerator ();
 	}
@@ -260,7 +260,7 @@ public partial class DFEventController : JObject
 	/// Shows the stage animation and a fixed set of effect sprites, each placed, scaled and pushed
 	/// to its own depth.
 	/// </summary>
-	public override void SetupSpriteLayout ()
+	public virtual void SetupSpriteLayout ()
 	{
 		this.ResetAll ();
 		StartCoroutine (this.DelayedCall (AssemblyLoader.GetFloat (74894), new CompilerGenerated.VoidCallback (OnSpriteLayoutFinished)));
@@ -376,12 +376,12 @@ public partial class DFEventController : JObject
 		};
 	}
 
-	public override IEnumerator ShowCoroutine ()
+	public virtual IEnumerator ShowCoroutine ()
 	{
 		return new DFEventController.ShowEnumerator (this).GetEnumerator ();
 	}
 
-	public override IEnumerator HideCoroutine ()
+	public virtual IEnumerator HideCoroutine ()
 	{
 		return new DFEventController.HideEnumerator (this).GetEnumerator ();
 	}
@@ -445,5 +445,344 @@ public partial class DFEventController : JObject
 		this.AnimatedSprites [a].SetVisible (AssemblyLoader.GetInt (75702) != 0);
 		this.AnimatedSprites [a].ClearTweens ();
 		this.AnimatedSprites [a].RunTween (new FadeTween (AssemblyLoader.GetInt (75706), AssemblyLoader.GetInt (75710), AssemblyLoader.GetFloat (75714)), AssemblyLoader.GetFloat (75718), AssemblyLoader.GetInt (75722) != 0);
+	}
+
+	/// <summary>
+	/// Whether one of this controller's sequences is still running.
+	/// </summary>
+	public virtual bool IsSequenceRunning ()
+	{
+		return this.IsRunning;
+	}
+
+	/// <summary>
+	/// The hashed name ResetAll sets the running state through.
+	/// </summary>
+	public void __n58e19a2d939dc4bbd0cebf51 (bool running)
+	{
+		this.IsRunning = running;
+	}
+
+	/// <summary>
+	/// The stage's own animation is laid out with the effect sprites when it names one and no
+	/// sequence is running.
+	/// </summary>
+	public virtual bool ShouldShowSprites ()
+	{
+		return !this.IsSequenceRunning () && !string.IsNullOrEmpty (this.State.GetAnimationName ());
+	}
+
+	/// <summary>
+	/// Marks a sequence as running and starts its routine; the routine clears the mark at its end.
+	/// </summary>
+	private void StartSequence (IEnumerator routine)
+	{
+		this.__n58e19a2d939dc4bbd0cebf51 (true);
+		StartCoroutine (routine);
+	}
+
+	private void StartIntroEvent ()
+	{
+		StartSequence (this.IntroCoroutine ());
+	}
+
+	private void StartFirstSlotEvent ()
+	{
+		StartSequence (this.ScriptCoroutine ());
+	}
+
+	private void StartSecondSlotEvent ()
+	{
+		StartSequence (this.ScriptCoroutine ());
+	}
+
+	private void StartSecondSequence ()
+	{
+		StartSequence (this.ShowCoroutine ());
+	}
+
+	private void StartThirdSequence ()
+	{
+		StartSequence (this.ShowCoroutine ());
+	}
+
+	private void StartFourthSequence ()
+	{
+		StartSequence (this.ShowCoroutine ());
+	}
+
+	private void StartFifthSequence ()
+	{
+		StartSequence (this.ShowCoroutine ());
+	}
+
+	private void StartFinalSequence ()
+	{
+		StartSequence (this.HideCoroutine ());
+	}
+
+	/// <summary>
+	/// The choice in the boss event closes the balloon that asked for it.
+	/// </summary>
+	public virtual void OnEventChoice (int choice)
+	{
+		DFOverlay.GetInstance ().HideRightBaloon ();
+	}
+
+	/// <summary>
+	/// Once the monster line is laid out, the sprite routine follows.
+	/// </summary>
+	private void OnLayoutFinished ()
+	{
+		StartCoroutine (this.SpriteCoroutine ());
+	}
+
+	/// <summary>
+	/// Once the sprite layout has played, the stage animation is shown.
+	/// </summary>
+	private void OnSpriteLayoutFinished ()
+	{
+		StartCoroutine (this.ShowCoroutine ());
+	}
+
+	[System.Serializable]
+	internal sealed class LayoutState
+	{
+		internal DFMonster Monster;
+		internal DFBoardCharacter Character;
+	}
+
+	[System.Serializable]
+	internal sealed class MonsterCallback
+	{
+		internal LayoutState state;
+
+		public MonsterCallback (LayoutState state)
+		{
+			this.state = state;
+		}
+
+		/// <summary>
+		/// When the lead monster has finished, the enemy character placed beside it leaves.
+		/// </summary>
+		public void Run ()
+		{
+			state.Character.SetVisible (false);
+		}
+	}
+
+	/// <summary>
+	/// Runs the event step of the stage one frame after it starts.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class EventEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFEventController owner;
+
+		public EventEnumerator (DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator ()
+		{
+			yield return null;
+			owner.ProcessEvent ();
+		}
+	}
+
+	/// <summary>
+	/// Runs the stage's alternate event step one frame after it starts, then ends the sequence.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class ScriptEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFEventController owner;
+
+		public ScriptEnumerator (DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator ()
+		{
+			yield return null;
+			owner.ProcessAlternateEvent ();
+			owner.__n58e19a2d939dc4bbd0cebf51 (false);
+		}
+	}
+
+	/// <summary>
+	/// Gives the board back after an event: unfrozen, event flag off, scene running.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class RecoverEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFEventController owner;
+
+		public RecoverEnumerator (DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator ()
+		{
+			yield return null;
+			owner.Board.SetFrozen (false);
+			owner.Board.SetEventActive (false);
+			owner.Board.GetScene ().SetPaused (false);
+		}
+	}
+
+	/// <summary>
+	/// Waits while a sequence is running.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class WaitEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFEventController owner;
+
+		public WaitEnumerator (DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator ()
+		{
+			while (owner.IsSequenceRunning ())
+			{
+				yield return null;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Waits until the monster is defeated, then the character leaves and the combat ends.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class CombatEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFBoardCharacter character;
+		internal DFMonster monster;
+		internal DFEventController owner;
+
+		public CombatEnumerator (DFBoardCharacter character, DFMonster monster, DFEventController owner)
+		{
+			this.character = character;
+			this.monster = monster;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator ()
+		{
+			while (!monster.IsDefeated ())
+			{
+				yield return null;
+			}
+			character.SetVisible (false);
+			owner.HasStarted = false;
+		}
+	}
+
+	/// <summary>
+	/// The intro lays out the monster line one frame after it starts.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class IntroEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFEventController owner;
+
+		public IntroEnumerator (DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator ()
+		{
+			yield return null;
+			owner.LayoutMonsterLine ();
+		}
+	}
+
+	/// <summary>
+	/// Lays out the stage animation and its effect sprites one frame after it starts.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class SpriteEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFEventController owner;
+
+		public SpriteEnumerator (DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator ()
+		{
+			yield return null;
+			owner.SetupSpriteLayout ();
+		}
+	}
+
+	/// <summary>
+	/// Pauses the scene for one frame.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class PauseEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFEventController owner;
+
+		public PauseEnumerator (DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator ()
+		{
+			owner.Board.GetScene ().SetPaused (true);
+			yield return null;
+			owner.Board.GetScene ().SetPaused (false);
+		}
+	}
+
+	/// <summary>
+	/// Shows the main animated sprite and ends the sequence one frame later.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class ShowEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFEventController owner;
+
+		public ShowEnumerator (DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator ()
+		{
+			owner.MainAnimatedSprite.SetVisible (true);
+			yield return null;
+			owner.__n58e19a2d939dc4bbd0cebf51 (false);
+		}
+	}
+
+	/// <summary>
+	/// Clears every sprite of the event one frame after it starts, which also ends the sequence.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class HideEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFEventController owner;
+
+		public HideEnumerator (DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator ()
+		{
+			yield return null;
+			owner.ResetAll ();
+		}
 	}
 }

@@ -119,7 +119,7 @@ public partial class DFEventController : JObject
 	/// The delay coroutine starts before layout, so OnCombatPhaseDelay is timed from the call and
 	/// not from the end of placement.
 	/// </summary>
-	public override void StartCombatPhase()
+	public virtual void StartCombatPhase()
 	{
 		StartCoroutine_Auto(WaitAndCall(AssemblyLoader.GetFloat(76406), new CompilerGenerated.VoidCallback(OnCombatPhaseDelay)));
 		DFMonster[] monsters = Board.GetMonsters();
@@ -154,12 +154,12 @@ public partial class DFEventController : JObject
 		}
 	}
 	
-	public override IEnumerator RunPlayerTurn()
+	public virtual IEnumerator RunPlayerTurn()
 	{
 		return new TurnIterator(this).GetEnumerator();
 	}
 	
-	public override void PlayTurnSound()
+	public virtual void PlayTurnSound()
 	{
 		// The sound plays before the board's event flag changes, so it starts on the call even if
 		// the flag change has side effects.
@@ -167,12 +167,12 @@ public partial class DFEventController : JObject
 		Board.SetEventActive(AssemblyLoader.GetInt(76506) != 0);
 	}
 	
-	public override IEnumerator ShowTurnRoutine()
+	public virtual IEnumerator ShowTurnRoutine()
 	{
 		return new ShowTurnIterator(this).GetEnumerator();
 	}
 	
-	public override void HideOtherMonsters()
+	public virtual void HideOtherMonsters()
 	{
 		DFMonster[] monsters = Board.GetMonsters();
 		// The monster at the looked-up slot is shown through Appear. The loop below then sets
@@ -185,7 +185,7 @@ public partial class DFEventController : JObject
 		}
 	}
 	
-	public override IEnumerator MonsterTurnRoutine()
+	public virtual IEnumerator MonsterTurnRoutine()
 	{
 		return new MonsterTurnIterator(this).GetEnumerator();
 	}
@@ -194,7 +194,7 @@ public partial class DFEventController : JObject
 	/// The board is frozen, the scene paused and the menu closed before the request, so no input
 	/// reaches the board while the server reply is pending.
 	/// </summary>
-	public override void SendEventRequest()
+	public virtual void SendEventRequest()
 	{
 		DFAudioPlayer.GetInstance().PlaySound(ScriptLoader.GetString(6452), AssemblyLoader.GetInt(76526), AssemblyLoader.GetFloat(76530), AssemblyLoader.GetInt(76534) != 0);
 		Board.SetFrozen(AssemblyLoader.GetInt(76538) != 0);
@@ -212,12 +212,12 @@ public partial class DFEventController : JObject
 		DFNetwork.GetInstance().Request(ScriptLoader.GetString(16837), AssemblyLoader.GetInt(76558), null, DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(OnEventResponse));
 	}
 	
-	public override IEnumerator NetworkRoutine()
+	public virtual IEnumerator NetworkRoutine()
 	{
 		return new NetworkIterator(this).GetEnumerator();
 	}
 	
-	public override void ResetMonsterStates()
+	public virtual void ResetMonsterStates()
 	{
 		DFMonster[] monsters = Board.GetMonsters();
 		// The start index, the step and the visibility flag all come from lookups, and dead
@@ -229,7 +229,7 @@ public partial class DFEventController : JObject
 		}
 	}
 	
-	public override IEnumerator ExitRoutine()
+	public virtual IEnumerator ExitRoutine()
 	{
 		return new ExitIterator(this).GetEnumerator();
 	}
@@ -253,7 +253,7 @@ public partial class DFEventController : JObject
 		StartCoroutine_Auto(Board.GetScene().GetStageLoader().LoadScene(ScriptLoader.GetString(107993)));
 	}
 	
-	public override IEnumerator ExitSequenceRoutine()
+	public virtual IEnumerator ExitSequenceRoutine()
 	{
 		return new ExitSequenceIterator(this).GetEnumerator();
 	}
@@ -262,7 +262,7 @@ public partial class DFEventController : JObject
 	/// Freezes the board, sets the event and input flags, pauses the scene and closes the menu.
 	/// There is no network call here, unlike SendEventRequest and ShowSummary.
 	/// </summary>
-	public override void ShowResultPanel()
+	public virtual void ShowResultPanel()
 	{
 		DFAudioPlayer.GetInstance().PlaySound(ScriptLoader.GetString(6452), AssemblyLoader.GetInt(76574), AssemblyLoader.GetFloat(76578), AssemblyLoader.GetInt(76582) != 0);
 		Board.SetFrozen(AssemblyLoader.GetInt(76586) != 0);
@@ -272,12 +272,12 @@ public partial class DFEventController : JObject
 		Board.GetScene().GetMenu().Close();
 	}
 	
-	public override IEnumerator ResultRoutine()
+	public virtual IEnumerator ResultRoutine()
 	{
 		return new ResultIterator(this).GetEnumerator();
 	}
 	
-	public override void ClearMonsterFlags()
+	public virtual void ClearMonsterFlags()
 	{
 		DFMonster[] monsters = Board.GetMonsters();
 		for (int i = AssemblyLoader.GetInt(76602); i < monsters.Length; i += AssemblyLoader.GetInt(76610))
@@ -287,7 +287,7 @@ public partial class DFEventController : JObject
 		}
 	}
 	
-	public override IEnumerator FinishRoutine()
+	public virtual IEnumerator FinishRoutine()
 	{
 		return new FinishIterator(this).GetEnumerator();
 	}
@@ -296,7 +296,7 @@ public partial class DFEventController : JObject
 	/// runId is read before any work, so that IsRunCancelled can tell whether a newer run started
 	/// while the tutorial was showing.
 	/// </summary>
-	public override IEnumerator HandleTutorialRoutine()
+	public virtual IEnumerator HandleTutorialRoutine()
 	{
 		int runId = GetRunId();
 		int step = State.GetStepIndex();
@@ -352,7 +352,7 @@ public partial class DFEventController : JObject
 	/// The right balloon is hidden on every path. Only the matching step selects a slot first, and
 	/// any other step only hides the balloon.
 	/// </summary>
-	public override void OnOverlayChoice(int choice)
+	public virtual void OnOverlayChoice(int choice)
 	{
 		if (State.GetStepIndex() == AssemblyLoader.GetInt(76738))
 		{
@@ -374,7 +374,7 @@ public partial class DFEventController : JObject
 		}
 	}
 	
-	public override void ShowSummary()
+	public virtual void ShowSummary()
 	{
 		DFAudioPlayer.GetInstance().PlaySound(ScriptLoader.GetString(6452), AssemblyLoader.GetInt(76754), AssemblyLoader.GetFloat(76758), AssemblyLoader.GetInt(76762) != 0);
 		Board.SetFrozen(AssemblyLoader.GetInt(76766) != 0);
@@ -393,12 +393,12 @@ public partial class DFEventController : JObject
 		DFNetwork.GetInstance().Request(ScriptLoader.GetString(11454), AssemblyLoader.GetInt(76790), null, DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(OnSummaryResponse));
 	}
 	
-	public override IEnumerator SummaryRoutine()
+	public virtual IEnumerator SummaryRoutine()
 	{
 		return new SummaryIterator(this).GetEnumerator();
 	}
 	
-	public override void ResetMonsterActions()
+	public virtual void ResetMonsterActions()
 	{
 		DFMonster[] monsters = Board.GetMonsters();
 		for (int i = AssemblyLoader.GetInt(76794); i < monsters.Length; i += AssemblyLoader.GetInt(76802))
@@ -408,12 +408,12 @@ public partial class DFEventController : JObject
 		}
 	}
 	
-	public override IEnumerator SkipRoutine()
+	public virtual IEnumerator SkipRoutine()
 	{
 		return new SkipIterator(this).GetEnumerator();
 	}
 	
-	public override IEnumerator CleanupRoutine()
+	public virtual IEnumerator CleanupRoutine()
 	{
 		return new CleanupIterator(this).GetEnumerator();
 	}
@@ -427,7 +427,7 @@ public partial class DFEventController : JObject
 	/// Only the looked-up step reacts. On that step, choices matching neither value are ignored,
 	/// and nothing happens on other steps.
 	/// </summary>
-	public override void OnChoiceSelected(int choice)
+	public virtual void OnChoiceSelected(int choice)
 	{
 		if (State.GetStepIndex() == AssemblyLoader.GetInt(76806))
 		{
@@ -473,7 +473,7 @@ public partial class DFEventController : JObject
 	/// Locks the board, sets the event and input flags, pauses the scene and closes the menu. There
 	/// is no network call here.
 	/// </summary>
-	public override void ShowFinalPanel()
+	public virtual void ShowFinalPanel()
 	{
 		DFAudioPlayer.GetInstance().PlaySound(ScriptLoader.GetString(6452), AssemblyLoader.GetInt(76846), AssemblyLoader.GetFloat(76850), AssemblyLoader.GetInt(76854) != 0);
 		Board.SetFrozen(AssemblyLoader.GetInt(76858) != 0);
@@ -483,17 +483,17 @@ public partial class DFEventController : JObject
 		Board.GetScene().GetMenu().Close();
 	}
 	
-	public override IEnumerator FinalRoutine()
+	public virtual IEnumerator FinalRoutine()
 	{
 		return new FinalIterator(this).GetEnumerator();
 	}
 	
-	public override IEnumerator ExitSceneRoutine()
+	public virtual IEnumerator ExitSceneRoutine()
 	{
 		return new ExitSceneIterator(this).GetEnumerator();
 	}
 	
-	public override void ClearMonsterActions()
+	public virtual void ClearMonsterActions()
 	{
 		DFMonster[] monsters = Board.GetMonsters();
 		for (int i = AssemblyLoader.GetInt(76874); i < monsters.Length; i += AssemblyLoader.GetInt(76882))
@@ -503,13 +503,509 @@ public partial class DFEventController : JObject
 		}
 	}
 	
-	public override IEnumerator ScoreRoutine()
+	public virtual IEnumerator ScoreRoutine()
 	{
 		return new ScoreIterator(this).GetEnumerator();
 	}
 	
-	public override IEnumerator TimedRoutine(int value)
+	public virtual IEnumerator TimedRoutine(int value)
 	{
 		return new TimedIterator(value, this).GetEnumerator();
+	}
+
+	private int RunId;
+
+	/// <summary>
+	/// Starts a new tutorial run and returns its id; an earlier run's id is cancelled from then on.
+	/// </summary>
+	private int GetRunId()
+	{
+		RunId += 1;
+		return RunId;
+	}
+
+	private bool IsRunCancelled(int runId)
+	{
+		return runId != RunId;
+	}
+
+	/// <summary>
+	/// Waits the seconds, then calls the callback once.
+	/// </summary>
+	private IEnumerator WaitAndCall(float seconds, CompilerGenerated.VoidCallback callback)
+	{
+		return DelayedCall(seconds, callback);
+	}
+
+	private void OnSetupFinished()
+	{
+		StartCoroutine_Auto(IntroRoutine());
+	}
+
+	private void OnCombatPhaseDelay()
+	{
+		StartCoroutine_Auto(RunPlayerTurn());
+	}
+
+	/// <summary>
+	/// After the tutorial messages the player may act on the board again.
+	/// </summary>
+	private void OnTutorialDelay()
+	{
+		Board.SetInputEnabled(true);
+	}
+
+	/// <summary>
+	/// Keeps the event request's reply; NetworkRoutine goes on once it is here.
+	/// </summary>
+	private void OnEventResponse(object error, int status, Dictionary<string, object> data)
+	{
+		Parameters = data;
+	}
+
+	/// <summary>
+	/// Keeps the summary request's reply and marks the summary complete for SummaryRoutine.
+	/// </summary>
+	private void OnSummaryResponse(object error, int status, Dictionary<string, object> data)
+	{
+		Arguments = data;
+		IsCompleted = true;
+	}
+
+	/// <summary>
+	/// The scripted action that loads a prefab spawns it at the given key.
+	/// </summary>
+	public virtual void SpawnPrefab(string prefabName, int key)
+	{
+		InstantiateEventPrefab(prefabName, key);
+	}
+
+	/// <summary>
+	/// Switches the spawned object at the key (field 1) on or off (field 2).
+	/// </summary>
+	public virtual void ActivateGameObject(string[] splitActions, List<tk2dSpriteCollectionData> collections, List<tk2dSpriteAnimation> animations, List<UnityEngine.AudioClip> clips)
+	{
+		UnityEngine.GameObject spawned = GetSpawnedObject(NullSettings.ParseInt(splitActions[1]));
+		if (spawned)
+		{
+			spawned.SetActive(NullSettings.ParseBool(splitActions[2]));
+		}
+	}
+
+	/// <summary>
+	/// The element at a dotted path (names joined by '.') from the top of this controller's tree.
+	/// </summary>
+	public virtual JObject FindObject(string path)
+	{
+		JObject root = this;
+		while (root.cParent != null)
+		{
+			root = root.cParent;
+		}
+		return root.FindChild(path.Replace('.', '/'));
+	}
+
+	/// <summary>
+	/// The hashed names the dungeon master calls: set up for a stage, whether the event is active,
+	/// whether it needs its scenario, and the routine that starts it.
+	/// </summary>
+	public void __ne16f1596201850fd4a63680b(StageData info)
+	{
+		Initialize(info);
+	}
+
+	public bool __n39ba007e4f3123afdea23f20()
+	{
+		return IsEventActive();
+	}
+
+	public bool __n8bac5e2264527776efce144e()
+	{
+		return needScenario();
+	}
+
+	public IEnumerator __n433b4a8a8f6146424ec91f28()
+	{
+		return StartEventRoutine();
+	}
+
+	/// <summary>
+	/// Marks the sequence running, then starts the combat phase one frame later.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class IntroIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public IntroIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			owner.__n58e19a2d939dc4bbd0cebf51(true);
+			yield return null;
+			owner.StartCombatPhase();
+		}
+	}
+
+	/// <summary>
+	/// Clears the event one frame after it starts, which also ends the sequence.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class OutroIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public OutroIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.ResetAll();
+		}
+	}
+
+	/// <summary>
+	/// Plays the turn sound and gives the turn one frame.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class TurnIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public TurnIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			owner.PlayTurnSound();
+			yield return null;
+		}
+	}
+
+	/// <summary>
+	/// Leaves only the looked-up monster on show one frame after it starts.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class ShowTurnIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public ShowTurnIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.HideOtherMonsters();
+		}
+	}
+
+	/// <summary>
+	/// Sends the event request one frame after it starts.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class MonsterTurnIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public MonsterTurnIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.SendEventRequest();
+		}
+	}
+
+	/// <summary>
+	/// Waits for the event request's reply, then sets the monsters' visibility.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class NetworkIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public NetworkIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			while (owner.Parameters == null)
+			{
+				yield return null;
+			}
+			owner.ResetMonsterStates();
+		}
+	}
+
+	/// <summary>
+	/// Leaves the event one frame after it starts: the pending stage resumes or the scene reloads.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class ExitIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public ExitIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.ResumeOrStart();
+		}
+	}
+
+	/// <summary>
+	/// Shows the result panel one frame after it starts.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class ExitSequenceIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public ExitSequenceIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.ShowResultPanel();
+		}
+	}
+
+	/// <summary>
+	/// Sets the monsters' visibility for the result one frame after it starts.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class ResultIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public ResultIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.ClearMonsterFlags();
+		}
+	}
+
+	/// <summary>
+	/// Runs the tutorial step of the stage; a cancelled run gives nothing to wait for.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class FinishIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public FinishIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			yield return null;
+			IEnumerator tutorial = owner.HandleTutorialRoutine();
+			if (tutorial != null)
+			{
+				yield return owner.StartCoroutine_Auto(tutorial);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Waits for the summary request's reply, then sets the monsters' visibility.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class SummaryIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public SummaryIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			while (!owner.IsCompleted)
+			{
+				yield return null;
+			}
+			owner.ResetMonsterActions();
+		}
+	}
+
+	/// <summary>
+	/// Removes the skip tap handler, then clears the event one frame later.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class SkipIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public SkipIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			owner.ClearCallback();
+			yield return null;
+			owner.ResetAll();
+		}
+	}
+
+	/// <summary>
+	/// Hands the event's spawned objects back one frame after it starts.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class CleanupIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public CleanupIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.ReleaseObjects();
+		}
+	}
+
+	/// <summary>
+	/// Ends the board's wait one frame after the choice set it.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class DelayIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public DelayIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.Board.SetWaiting(false);
+		}
+	}
+
+	/// <summary>
+	/// Sets the monsters' visibility for the final panel one frame after it starts.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class FinalIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public FinalIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.ClearMonsterActions();
+		}
+	}
+
+	/// <summary>
+	/// Leaves the scene one frame after it starts: the pending stage resumes or the scene reloads.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class ExitSceneIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public ExitSceneIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			yield return null;
+			owner.ResumeOrStartNew();
+		}
+	}
+
+	/// <summary>
+	/// Waits while a sequence is running, then unfreezes the board.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class ScoreIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal DFEventController owner;
+
+		public ScoreIterator(DFEventController owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			while (owner.IsSequenceRunning())
+			{
+				yield return null;
+			}
+			owner.Board.SetFrozen(false);
+		}
+	}
+
+	/// <summary>
+	/// Waits the given number of frames, then ends the sequence.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class TimedIterator : Boo.Lang.GenericGenerator<UnityEngine.Coroutine>
+	{
+		internal int value;
+		internal DFEventController owner;
+
+		public TimedIterator(int value, DFEventController owner)
+		{
+			this.value = value;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<UnityEngine.Coroutine> GetEnumerator()
+		{
+			for (int i = 0; i < value; i++)
+			{
+				yield return null;
+			}
+			owner.__n58e19a2d939dc4bbd0cebf51(false);
+		}
 	}
 }

@@ -49,12 +49,12 @@ public partial class DFLobbyMaster : JObject
 			DFChattingPanel.GetInstance().__naa885d1d2fc9879a4af1d726(Core.AssemblyLoader.ccv(132535) != 0);
 	}
 
-	public override IEnumerator RunSelectionRoutine(string mode, bool flag, Core.LevelRecord record, Core.TimedOffer offer, bool secondFlag)
+	public virtual IEnumerator RunSelectionRoutine(string mode, bool flag, Core.LevelRecord record, Core.TimedOffer offer, bool secondFlag)
 	{
 		return new CoroutineGenerator(mode, flag, record, offer, secondFlag, this).GetEnumerator();
 	}
 
-	public override IEnumerator RunLoadRoutine(Core.PlayerStats stats, string mode)
+	public virtual IEnumerator RunLoadRoutine(Core.PlayerStats stats, string mode)
 	{
 		return new LoadRoutineGenerator(stats, mode, this).GetEnumerator();
 	}
@@ -166,12 +166,12 @@ public partial class DFLobbyMaster : JObject
 		return first.__nba3f41a0f9a89d07b7bfb26e() < second.__nba3f41a0f9a89d07b7bfb26e() ? Core.AssemblyLoader.ccv(132619) : Core.AssemblyLoader.ccv(132623);
 	}
 
-	public override IEnumerator RunEntryRoutine()
+	public virtual IEnumerator RunEntryRoutine()
 	{
 		return new EntryRoutineGenerator(this).GetEnumerator();
 	}
 
-	public override IEnumerator PlayLobbyMusic()
+	public virtual IEnumerator PlayLobbyMusic()
 	{
 		DFAudioPlayer.czt().__n4d7b3ef7300acf70c892d832(Core.ScriptLoader.cda(107993), Core.AssemblyLoader.ccv(132627), Core.AssemblyLoader.uiy(132631), Core.AssemblyLoader.ccv(132635) != 0);
 
@@ -193,7 +193,7 @@ public partial class DFLobbyMaster : JObject
 	/// Rebuilds the level, rank, stamina and free-draw state from the session; also re-run when the
 	/// countdown finishes.
 	/// </summary>
-	public override void RefreshDisplay()
+	public virtual void RefreshDisplay()
 	{
 		var session = Core.GameSession.nct();
 		levelText.SetText(session.__nc555eab45d08845ae9f10d45().ToString());
@@ -268,7 +268,7 @@ public partial class DFLobbyMaster : JObject
 		(Core.GameSession.nct().__nb4cc09a903fa62a167ff8ad0() || Core.GameSession.nct().__n97593e9d571686f39790eeee()));
 	}
 
-	public override void SetLevel(int level)
+	public virtual void SetLevel(int level)
 	{
 		levelText.SetText(level.ToString());
 	}
@@ -297,13 +297,297 @@ public partial class DFLobbyMaster : JObject
 		return new HideAnimationGenerator(this).GetEnumerator();
 	}
 
-	public override IEnumerator LoadScreenAssets(string screen)
+	public virtual IEnumerator LoadScreenAssets(string screen)
 	{
 		return new ScreenGenerator(screen, this).GetEnumerator();
 	}
 
-	public override IEnumerator LoadScreenAssets(string screen, List<tk2dSpriteCollectionData> collections, List<tk2dSpriteAnimation> animations)
+	public virtual IEnumerator LoadScreenAssets(string screen, List<tk2dSpriteCollectionData> collections, List<tk2dSpriteAnimation> animations)
 	{
 		return new ScreenAssetsGenerator(screen, collections, animations, this).GetEnumerator();
+	}
+
+	/// <summary>
+	/// Enters a lobby mode: its screen is loaded, the lobby laid out, then what it was handed is
+	/// opened: a hero's status, a timed offer's menu; the event panel slides in when asked.
+	/// </summary>
+	[Serializable]
+	internal sealed class CoroutineGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal string mode;
+		internal bool flag;
+		internal Core.LevelRecord record;
+		internal Core.TimedOffer offer;
+		internal bool secondFlag;
+		internal DFLobbyMaster owner;
+
+		public CoroutineGenerator(string mode, bool flag, Core.LevelRecord record, Core.TimedOffer offer, bool secondFlag, DFLobbyMaster owner)
+		{
+			this.mode = mode;
+			this.flag = flag;
+			this.record = record;
+			this.offer = offer;
+			this.secondFlag = secondFlag;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			owner.pendingAction = mode;
+			yield return owner.StartCoroutine(owner.LoadScreenAssets(mode));
+			owner.RefreshLayout(flag);
+			if (record != null)
+				owner.ShowStatus(record);
+			if (offer != null)
+				owner.StartMenuCoroutine(offer);
+			owner.ShowEventPanel(secondFlag);
+		}
+	}
+
+	/// <summary>
+	/// Takes the account session and mode, loads the mode's screen and lays the board out again.
+	/// </summary>
+	[Serializable]
+	internal sealed class LoadRoutineGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal Core.PlayerStats stats;
+		internal string mode;
+		internal DFLobbyMaster owner;
+
+		public LoadRoutineGenerator(Core.PlayerStats stats, string mode, DFLobbyMaster owner)
+		{
+			this.stats = stats;
+			this.mode = mode;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			owner.accountSession = stats;
+			owner.pendingAction = mode;
+			yield return owner.StartCoroutine(owner.LoadScreenAssets(mode));
+			owner.ResetIdleBoard();
+			owner.RefreshLayout(false);
+		}
+	}
+
+	/// <summary>
+	/// Keeps the animations not yet held by the lobby; with the flag set the loading overlay
+	/// blocks the screens for the frame the load takes.
+	/// </summary>
+	[Serializable]
+	internal sealed class SpriteLoadGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal List<tk2dSpriteCollectionData> collections;
+		internal List<tk2dSpriteAnimation> animations;
+		internal bool flag;
+		internal DFLobbyMaster owner;
+
+		public SpriteLoadGenerator(List<tk2dSpriteCollectionData> collections, List<tk2dSpriteAnimation> animations, bool flag, DFLobbyMaster owner)
+		{
+			this.collections = collections;
+			this.animations = animations;
+			this.flag = flag;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			if (flag)
+			{
+				owner.game.GetLoadingOverlay().SetBlocking(true);
+				owner.game.GetLoadingOverlay().Show();
+			}
+			if (owner.spriteAnimations == null)
+				owner.spriteAnimations = new List<tk2dSpriteAnimation>();
+			foreach (tk2dSpriteAnimation animation in animations)
+			{
+				if (animation != null && !owner.spriteAnimations.Contains(animation))
+					owner.spriteAnimations.Add(animation);
+			}
+			yield return null;
+			if (flag)
+				owner.game.GetLoadingOverlay().Hide();
+		}
+	}
+
+	/// <summary>
+	/// Lays the board out from the session's heroes, shows the header values and starts the lobby
+	/// music before the panels slide in.
+	/// </summary>
+	[Serializable]
+	internal sealed class EntryRoutineGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFLobbyMaster owner;
+
+		public EntryRoutineGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			owner.ResetIdleBoard();
+			owner.RefreshDisplay();
+			yield return owner.StartCoroutine(owner.PlayLobbyMusic());
+			owner.RefreshLayout(false);
+		}
+	}
+
+	/// <summary>
+	/// One frame after the attendance day shows, the session takes the attendance data and the
+	/// header is shown again.
+	/// </summary>
+	[Serializable]
+	internal sealed class ServerDataGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal Dictionary<string, object> data;
+		internal DFLobbyMaster owner;
+
+		public ServerDataGenerator(Dictionary<string, object> data, DFLobbyMaster owner)
+		{
+			this.data = data;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			yield return null;
+			Core.GameSession.nct().__nf038decc242e73ab95e6a7bc(data);
+			owner.RefreshDisplay();
+		}
+	}
+
+	/// <summary>
+	/// Runs the entry, then the intro, and marks the lobby loaded.
+	/// </summary>
+	[Serializable]
+	internal sealed class StartupSequenceGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFLobbyMaster owner;
+
+		public StartupSequenceGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			yield return owner.StartCoroutine(owner.RunEntryRoutine());
+			yield return owner.StartCoroutine(owner.ShowIntro());
+			owner.isLoaded = true;
+		}
+	}
+
+	/// <summary>
+	/// Slides the panels in, then after the transition shows the account session's notice, if any.
+	/// </summary>
+	[Serializable]
+	internal sealed class IntroGenerator : Boo.Lang.GenericGenerator<object>
+	{
+		internal DFLobbyMaster owner;
+
+		public IntroGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<object> GetEnumerator()
+		{
+			owner.RefreshLayout(false);
+			yield return new WaitForSeconds(TransitionDuration);
+			owner.ShowBatteryNotice();
+		}
+	}
+
+	/// <summary>
+	/// Tints the lobby with the colour and gives it a frame.
+	/// </summary>
+	[Serializable]
+	internal sealed class ColorApplyGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal Color color;
+		internal DFLobbyMaster owner;
+
+		public ColorApplyGenerator(Color color, DFLobbyMaster owner)
+		{
+			this.color = color;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			owner.SetColor(color);
+			yield return null;
+		}
+	}
+
+	/// <summary>
+	/// Slides the panels out and waits for the transition to end.
+	/// </summary>
+	[Serializable]
+	internal sealed class HideAnimationGenerator : Boo.Lang.GenericGenerator<object>
+	{
+		internal DFLobbyMaster owner;
+
+		public HideAnimationGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<object> GetEnumerator()
+		{
+			owner.RefreshPanels();
+			yield return new WaitForSeconds(TransitionDuration);
+		}
+	}
+
+	/// <summary>
+	/// Loads a screen that needs no sprites of its own.
+	/// </summary>
+	[Serializable]
+	internal sealed class ScreenGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal string screen;
+		internal DFLobbyMaster owner;
+
+		public ScreenGenerator(string screen, DFLobbyMaster owner)
+		{
+			this.screen = screen;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			yield return owner.StartCoroutine(owner.LoadScreenAssets(screen, new List<tk2dSpriteCollectionData>(), new List<tk2dSpriteAnimation>()));
+		}
+	}
+
+	/// <summary>
+	/// Makes the screen the current tab, loads its sprites behind the loading overlay and lays the
+	/// lobby out at once.
+	/// </summary>
+	[Serializable]
+	internal sealed class ScreenAssetsGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal string screen;
+		internal List<tk2dSpriteCollectionData> collections;
+		internal List<tk2dSpriteAnimation> animations;
+		internal DFLobbyMaster owner;
+
+		public ScreenAssetsGenerator(string screen, List<tk2dSpriteCollectionData> collections, List<tk2dSpriteAnimation> animations, DFLobbyMaster owner)
+		{
+			this.screen = screen;
+			this.collections = collections;
+			this.animations = animations;
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			owner.currentTab = screen;
+			yield return owner.StartCoroutine(owner.LoadSpriteAssets(collections, animations, true));
+			owner.RefreshLayout(true);
+		}
 	}
 }

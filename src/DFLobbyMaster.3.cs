@@ -384,26 +384,46 @@ public partial class DFLobbyMaster : JObject
 	/// Each call builds a new CollectSpritesGenerator, so every enumerator starts from the
 	/// beginning.
 	/// </summary>
-	public override IEnumerator GetRoutine()
+	public virtual IEnumerator GetRoutine()
 	{
 		return new CollectSpritesGenerator(this).GetEnumerator();
 	}
-	public override void StartActionCoroutine(StageData stage, string action, List<string> args)
+	public virtual void StartActionCoroutine(StageData stage, string action, List<string> args)
 	{
 		StartCoroutine_Auto(game.__ncba92ea7a343d28b3b27c89c(stage, action, args));
 	}
-	public override void StartMenuCoroutine(TimedOffer offer)
+	/// <summary>
+	/// The names other panels use for StartActionCoroutine: a stage is entered with its action and
+	/// party.
+	/// </summary>
+	public virtual void __nbe6554d953b60391e44550af(StageData stage, string action, List<string> args)
+	{
+		StartActionCoroutine(stage, action, args);
+	}
+	public virtual void StartBattle(StageData stage, string action, List<string> args)
+	{
+		StartActionCoroutine(stage, action, args);
+	}
+	public virtual void StartMenuCoroutine(TimedOffer offer)
 	{
 		StartCoroutine_Auto(game.__n0809816b19008b1bb002bf1b(offer));
 	}
-	public override void StartLoadCoroutine(PlayerStats stats, List<string> names)
+	public virtual void StartLoadCoroutine(PlayerStats stats, List<string> names)
 	{
 		// isRetrying is only changed when an account session exists; otherwise it keeps its
 		// current value.
 		if (accountSession != null) isRetrying = AssemblyLoader.ccv(134115) != 0;
 		StartCoroutine_Auto(game.__n84b3b1124371f1d3d34703bb(stats, names));
 	}
-	public override void StartNamedCoroutine(PlayerStats stats, string name)
+	public virtual void StartPvpMatch(PlayerStats stats, List<string> names)
+	{
+		StartLoadCoroutine(stats, names);
+	}
+	public virtual void __nd388221116240aed3ee378a5(PlayerStats stats, string name)
+	{
+		StartNamedCoroutine(stats, name);
+	}
+	public virtual void StartNamedCoroutine(PlayerStats stats, string name)
 	{
 		// Unlike the load path, this sets isRetrying whatever accountSession holds.
 		isRetrying = AssemblyLoader.ccv(134119) != 0;
@@ -411,7 +431,7 @@ public partial class DFLobbyMaster : JObject
 		Debug.Log(ScriptLoader.cda(170716) + name);
 		StartCoroutine_Auto(game.__ndae7a39abaccc4e57c44986b(stats, name));
 	}
-	public override void StartPendingCoroutine()
+	public virtual void StartPendingCoroutine()
 	{
 		Debug.Log(ScriptLoader.cda(170741) + pendingLabel);
 		StartCoroutine_Auto(game.__n1d3ca788db08546310207f0e(pendingLabel));
@@ -420,10 +440,27 @@ public partial class DFLobbyMaster : JObject
 		DFGA.ijd().__n2f0fd1e89b8de1d57292742e();
 	}
 	/// <summary>
+	/// Starts the special battle of this id through the pending routine.
+	/// </summary>
+	public virtual void StartSpecialBattle(string battleId)
+	{
+		pendingLabel = battleId;
+		StartPendingCoroutine();
+	}
+	/// <summary>
+	/// Back on the main lobby after a special battle: the page stacks are emptied and the lobby is
+	/// laid out again with its panels sliding in.
+	/// </summary>
+	public virtual void ReturnToMain()
+	{
+		ClearStacks();
+		RefreshLayout(false);
+	}
+	/// <summary>
 	/// Each call pops one close handler and one header. closeHandlers and panelStack are popped
 	/// together, so they must be pushed in pairs.
 	/// </summary>
-	public override void ProcessNextCall()
+	public virtual void ProcessNextCall()
 	{
 		// With an account session and an empty queue, the pending routine starts, and the method
 		// then still logs the warning and returns below.
@@ -457,6 +494,33 @@ public partial class DFLobbyMaster : JObject
 		{
 			DFNetwork.ngo().__n067ed4c6df693296a14bf61f();
 			DFNetwork.ngo().__nab897fbdedfa502b2d839b6a(ScriptLoader.cda(170883));
+		}
+	}
+
+	/// <summary>
+	/// Gathers the animations of the heroes on the board and loads them without the loading
+	/// overlay.
+	/// </summary>
+	[Serializable]
+	internal sealed class CollectSpritesGenerator : Boo.Lang.GenericGenerator<Coroutine>
+	{
+		internal DFLobbyMaster owner;
+
+		public CollectSpritesGenerator(DFLobbyMaster owner)
+		{
+			this.owner = owner;
+		}
+
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			owner.BuildEntryList();
+			var animations = new List<tk2dSpriteAnimation>();
+			if (owner.entries != null)
+			{
+				foreach (LevelRecord entry in owner.entries)
+					animations.Add(AnimationLibrary.GetInstance().GetAnimation(entry.GetAnimationName()));
+			}
+			yield return owner.StartCoroutine(owner.LoadSpriteAssets(new List<tk2dSpriteCollectionData>(), animations, false));
 		}
 	}
 }

@@ -7,7 +7,7 @@ using CompilerGenerated;
 
 public partial class DFLobbyMaster : JObject
 {
-    public override void RefreshLayout( bool immediate )
+    public virtual void RefreshLayout( bool immediate )
     {
         // Each placed button reads slotOffsets[slot] as the third component of its area and then
         // advances slot, so the order of the blocks below is the on-screen order. The array
@@ -242,7 +242,7 @@ public partial class DFLobbyMaster : JObject
             accountBar.SetArea( accountBarOffset + new Vector4( (float)AssemblyLoader.GetInt( 135256 ), (float)AssemblyLoader.GetInt( 135260 ), (float)AssemblyLoader.GetInt( 135264 ), (float)AssemblyLoader.GetInt( 135268 ) ) );
             accountBar.ThrowSystemAction( new TintTween( accountBarOffset, AssemblyLoader.GetFloat( 135272 ) ) );
             //
-            ProgressSlider.ThrowSystemAction( new FadeTween( ProgressSlider.GetColor(), AssemblyLoader.GetInt( 135276 ), AssemblyLoader.GetFloat( 135280 ) ), (float)AssemblyLoader.GetInt( 135284 ), AssemblyLoader.GetInt( 135288 ) != 0 );
+            ProgressSlider.ThrowSystemAction( new FadeTween( ProgressSlider.GetColor().a, AssemblyLoader.GetInt( 135276 ), AssemblyLoader.GetFloat( 135280 ) ), (float)AssemblyLoader.GetInt( 135284 ), AssemblyLoader.GetInt( 135288 ) != 0 );
         }
         else
         {
@@ -304,12 +304,17 @@ public partial class DFLobbyMaster : JObject
         BoardCharacters[state.Count].SetClickHandler( new VoidCallback( new SelectionHandler( this, state ).ProcessSelection ) );
     }
 
-    public override void SetBoardActive( bool _bNew )
+    public virtual void SetBoardActive( bool _bNew )
     {
         BoardCharacters[AssemblyLoader.GetInt( 135348 )].SetActive( _bNew );
     }
 
-    public override void UpdateBoardCharacter()
+    public virtual void __n61a4be89b037bea171806718( bool _bNew )
+    {
+        SetBoardActive( _bNew );
+    }
+
+    public virtual void UpdateBoardCharacter()
     {
         if( BoardCharacters[AssemblyLoader.GetInt( 135352 )].IsShowing() )
         {
@@ -321,7 +326,7 @@ public partial class DFLobbyMaster : JObject
     /// The animation named by the argument is preloaded before any board character refreshes with
     /// it. Two characters refresh later, after a loaded delay and a loaded time.
     /// </summary>
-    public override void EnterLobby( string _gemExchangeAdd )
+    public virtual void EnterLobby( string _gemExchangeAdd )
     {
         AnimationLibrary.GetInstance().Preload( _gemExchangeAdd );
 
@@ -335,7 +340,7 @@ public partial class DFLobbyMaster : JObject
     /// A _forced of "friends_in" or "quest_in" forces that level on the loaded character. Any other
     /// value, including null, falls back to a plain RefreshExplore.
     /// </summary>
-    public override void EnterLobbyWithMode( string _gemExchangeAdd, string _forced )
+    public virtual void EnterLobbyWithMode( string _gemExchangeAdd, string _forced )
     {
         AnimationLibrary.GetInstance().Preload( _gemExchangeAdd );
 
@@ -350,14 +355,14 @@ public partial class DFLobbyMaster : JObject
     }
 
     // ------------------------
-    public override void ShowStatus( LevelRecord _bp )
+    public virtual void ShowStatus( LevelRecord _bp )
     {
         // This uses the same default z-order string as ShowStatusDetails, RefreshStatusAndFusion
         // and the quest panel.
         ShowStatusWithText( _bp, ScriptLoader.GetString( 115941 ) );
     }
 
-    public override void ShowStatusWithText( LevelRecord _bp, string _zOrder )
+    public virtual void ShowStatusWithText( LevelRecord _bp, string _zOrder )
     {
         statusPanel.RefreshUI( _bp );
         // The panel is refreshed with the record first. The handlers are pushed before Open, so
@@ -367,12 +372,25 @@ public partial class DFLobbyMaster : JObject
         statusPanel.Open( _zOrder );
     }
 
-    public override void ShowStatusDetails( LevelRecord _bp )
+    public virtual void __n85f9939add16376680d73ff4( LevelRecord _bp )
+    {
+        ShowStatus( _bp );
+    }
+
+    /// <summary>
+    /// A hero picked on the lobby board opens its status.
+    /// </summary>
+    public virtual void SelectEntry( LevelRecord _bp )
+    {
+        ShowStatus( _bp );
+    }
+
+    public virtual void ShowStatusDetails( LevelRecord _bp )
     {
         ShowStatusDetails( _bp, ScriptLoader.GetString( 115941 ) );
     }
 
-    public override void ShowStatusDetails( LevelRecord _bp, string _zOrder )
+    public virtual void ShowStatusDetails( LevelRecord _bp, string _zOrder )
     {
         statusPanel.RefreshUI( _bp );
         PushHandlers( new VoidCallback( RunRefreshFriendsOnShow ), new ListCallback( RefreshStatusDetails ) );
@@ -390,7 +408,7 @@ public partial class DFLobbyMaster : JObject
     }
     // ------------------------
 
-    public override void ShowFusion( string _category, LevelRecord _bp, string _from )
+    public virtual void ShowFusion( string _category, LevelRecord _bp, string _from )
     {
         // Handlers are pushed before the fusion panel opens, as with the status panel.
         PushHandlers( new VoidCallback( RunOpenStore ), new ListCallback( OpenFusion ) );
@@ -411,7 +429,7 @@ public partial class DFLobbyMaster : JObject
         return new PauseLobbyGenerator( this ).GetEnumerator();
     }
 
-    public override void EnterDungeon( string _entrance, LevelRecord _bp )
+    public virtual void EnterDungeon( string _entrance, LevelRecord _bp )
     {
         StartCoroutine_Auto( EnterDungeonRoutine( _entrance, _bp ) );
     }
@@ -421,14 +439,14 @@ public partial class DFLobbyMaster : JObject
         return new EnterDungeonEnumerator( _entrance, _bp, this ).GetEnumerator();
     }
 
-    public override void RefreshStatusAndFusion( string _entrance, LevelRecord _bp )
+    public virtual void RefreshStatusAndFusion( string _entrance, LevelRecord _bp )
     {
         statusPanel.RefreshUI( _bp );
         statusPanel.Open( ScriptLoader.GetString( 115941 ) );
         fusionPanel.Refresh( ScriptLoader.GetString( 115941 ) );
     }
 
-    public override void ShowTeam( string _entrance, LevelRecord _bp )
+    public virtual void ShowTeam( string _entrance, LevelRecord _bp )
     {
         StartCoroutine_Auto( ShowTeamRoutine( _entrance, _bp ) );
     }
@@ -438,7 +456,7 @@ public partial class DFLobbyMaster : JObject
         return new ApplyEntryGenerator( _bp, this ).GetEnumerator();
     }
 
-    public override void ShowQuest( LevelRecord _bp, bool _bNew )
+    public virtual void ShowQuest( LevelRecord _bp, bool _bNew )
     {
         StartCoroutine_Auto( ShowQuestRoutine( _bp, _bNew ) );
     }
@@ -448,7 +466,7 @@ public partial class DFLobbyMaster : JObject
         return new ShowQuestEnumerator( _bp, _bNew, this ).GetEnumerator();
     }
 
-    public override void ShowMail( LevelRecord _bp )
+    public virtual void ShowMail( LevelRecord _bp )
     {
         StartCoroutine_Auto( ShowMailRoutine( _bp ) );
     }
@@ -458,7 +476,7 @@ public partial class DFLobbyMaster : JObject
         return new RemoveEntryGenerator( _bp, this ).GetEnumerator();
     }
 
-    public override void ShowRank( LevelRecord _bp )
+    public virtual void ShowRank( LevelRecord _bp )
     {
         StartCoroutine_Auto( ShowRankRoutine( _bp ) );
     }
@@ -468,7 +486,7 @@ public partial class DFLobbyMaster : JObject
         return new SelectEntryGenerator( _bp, this ).GetEnumerator();
     }
 
-    public override void ShowShop( LevelRecord _bp )
+    public virtual void ShowShop( LevelRecord _bp )
     {
         StartCoroutine_Auto( ShowShopRoutine( _bp ) );
     }
@@ -478,7 +496,12 @@ public partial class DFLobbyMaster : JObject
         return new PlayEntryGenerator( _bp, this ).GetEnumerator();
     }
 
-    public override void ShowChat( string header_set, string message_set )
+    public virtual void __n4a35ad75f928b2364bae7003( string header_set, string message_set )
+    {
+        ShowChat( header_set, message_set );
+    }
+
+    public virtual void ShowChat( string header_set, string message_set )
     {
         StartCoroutine_Auto( ShowChatRoutine( header_set, message_set ) );
     }
@@ -540,13 +563,13 @@ public partial class DFLobbyMaster : JObject
         RefreshLayout( AssemblyLoader.GetInt( 135424 ) != 0 );
     }
 
-    public override void ReloadLobby()
+    public virtual void ReloadLobby()
     {
         // A null entrance is passed on to the reload routine.
         ReloadLobbyTo( null );
     }
 
-    public override void ReloadLobbyTo( string _entrance )
+    public virtual void ReloadLobbyTo( string _entrance )
     {
         StartCoroutine_Auto( ReloadLobbyRoutine( _entrance ) );
     }
@@ -603,7 +626,7 @@ public partial class DFLobbyMaster : JObject
         return new LeaveRoomGenerator( this ).GetEnumerator();
     }
 
-    public override void OpenDungeon( string _stageId )
+    public virtual void OpenDungeon( string _stageId )
     {
         StageConfig stage = GameDataCache.GetInstance().GetStage( _stageId );
         OpenDungeon( stage );
@@ -635,7 +658,7 @@ public partial class DFLobbyMaster : JObject
         dungeonPanel.ApplyDungeonData( _stage, mode, AssemblyLoader.GetInt( 135440 ), null );
     }
 
-    public override void ResetDungeonPanel()
+    public virtual void ResetDungeonPanel()
     {
         dungeonPanel.HandleViewChange( ScriptLoader.GetString( 20955 ) );
     }
@@ -650,7 +673,7 @@ public partial class DFLobbyMaster : JObject
         return new NoticeEnumerator( this ).GetEnumerator();
     }
 
-    public override void ShowNotice( string _txt )
+    public virtual void ShowNotice( string _txt )
     {
         StartCoroutine_Auto( ShowNoticeRoutine( _txt ) );
     }
@@ -698,7 +721,7 @@ public partial class DFLobbyMaster : JObject
         StartCoroutine_Auto( EventRoutine2() );
     }
 
-    public override void SetCreateBadgeVisible( bool _visible )
+    public virtual void SetCreateBadgeVisible( bool _visible )
     {
         // The badge child is looked up by name on every call, and its result is used without a
         // check.
@@ -710,7 +733,7 @@ public partial class DFLobbyMaster : JObject
         return new EventEnumerator( this ).GetEnumerator();
     }
 
-    public override void ShowEvents()
+    public virtual void ShowEvents()
     {
         StartCoroutine_Auto( EventsRoutine() );
     }
@@ -738,5 +761,441 @@ public partial class DFLobbyMaster : JObject
     private IEnumerator QuestRoutine()
     {
         return new QuestEnumerator( this ).GetEnumerator();
+    }
+
+    /// <summary>
+    /// Holds the lobby for a frame while the header data is asked for again, then shows the header.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class PauseLobbyGenerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal DFLobbyMaster owner;
+
+        public PauseLobbyGenerator( DFLobbyMaster owner )
+        {
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            owner.isSuspended = true;
+            owner.StartRefresh();
+            yield return null;
+            owner.RefreshDisplay();
+            owner.isSuspended = false;
+        }
+    }
+
+    /// <summary>
+    /// One frame later the hero picked for the entrance goes to the fusion page.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class EnterDungeonEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal string entrance;
+        internal LevelRecord bp;
+        internal DFLobbyMaster owner;
+
+        public EnterDungeonEnumerator( string entrance, LevelRecord bp, DFLobbyMaster owner )
+        {
+            this.entrance = entrance;
+            this.bp = bp;
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            owner.ShowFusion( entrance, bp, null );
+        }
+    }
+
+    /// <summary>
+    /// Opens the team page on the hero; going back hands the team page back.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class ApplyEntryGenerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal LevelRecord bp;
+        internal DFLobbyMaster owner;
+
+        public ApplyEntryGenerator( LevelRecord bp, DFLobbyMaster owner )
+        {
+            this.bp = bp;
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            owner.statusPanel.SetRecord( bp );
+            owner.teamHeroesPanel.Open( ScriptLoader.GetString( 115941 ) );
+            owner.PushHandlers( new VoidCallback( owner.RunRefreshStatus ), new ListCallback( owner.OpenTeamHeroes ) );
+            yield return null;
+        }
+    }
+
+    /// <summary>
+    /// Opens the quest page, playing its intro only for a new quest.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class ShowQuestEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal LevelRecord bp;
+        internal bool bNew;
+        internal DFLobbyMaster owner;
+
+        public ShowQuestEnumerator( LevelRecord bp, bool bNew, DFLobbyMaster owner )
+        {
+            this.bp = bp;
+            this.bNew = bNew;
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            owner.PushHandlers( new VoidCallback( owner.RunResetIdleMail ), new ListCallback( owner.OpenQuests ) );
+            owner.questPanel.Open( bNew ? ScriptLoader.GetString( 115941 ) : null );
+            yield return null;
+        }
+    }
+
+    /// <summary>
+    /// Opens the mail page one frame later.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class RemoveEntryGenerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal LevelRecord bp;
+        internal DFLobbyMaster owner;
+
+        public RemoveEntryGenerator( LevelRecord bp, DFLobbyMaster owner )
+        {
+            this.bp = bp;
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            owner.ShowMailPanel();
+        }
+    }
+
+    /// <summary>
+    /// Opens the hero's detailed status one frame later.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class SelectEntryGenerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal LevelRecord bp;
+        internal DFLobbyMaster owner;
+
+        public SelectEntryGenerator( LevelRecord bp, DFLobbyMaster owner )
+        {
+            this.bp = bp;
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            owner.ShowStatusDetails( bp );
+        }
+    }
+
+    /// <summary>
+    /// Opens the store page; going back lays the board out again.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class PlayEntryGenerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal LevelRecord bp;
+        internal DFLobbyMaster owner;
+
+        public PlayEntryGenerator( LevelRecord bp, DFLobbyMaster owner )
+        {
+            this.bp = bp;
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            owner.storePanel.Open();
+            owner.PushHandlers( new VoidCallback( owner.RunOpenQuests ), new ListCallback( owner.OpenStore ) );
+            yield return null;
+        }
+    }
+
+    /// <summary>
+    /// Shows the chat message under its header one frame later.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class ConnectGenerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal string header_set;
+        internal string message_set;
+        internal DFLobbyMaster owner;
+
+        public ConnectGenerator( string header_set, string message_set, DFLobbyMaster owner )
+        {
+            this.header_set = header_set;
+            this.message_set = message_set;
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            DFOverlay.GetInstance().ShowInfoMessage( header_set, new string[] { message_set }, null );
+        }
+    }
+
+    /// <summary>
+    /// Lays the board out again one frame later.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class BoardEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal DFLobbyMaster owner;
+
+        public BoardEnumerator( DFLobbyMaster owner )
+        {
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            owner.ResetIdleBoard();
+        }
+    }
+
+    /// <summary>
+    /// Opens the team heroes page one frame later.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class RefreshStatusGenerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal DFLobbyMaster owner;
+
+        public RefreshStatusGenerator( DFLobbyMaster owner )
+        {
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            owner.ShowTeamHeroes2();
+        }
+    }
+
+    /// <summary>
+    /// Drops every open page, lays the lobby out again and opens the entrance's dungeon, if one is given.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class JoinRoomGenerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal string _entrance;
+        internal DFLobbyMaster owner;
+
+        public JoinRoomGenerator( string _entrance, DFLobbyMaster owner )
+        {
+            this._entrance = _entrance;
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            owner.ClearStacks();
+            yield return null;
+            owner.ResetIdleBoard();
+            owner.RefreshDisplay();
+            owner.RefreshLayout( false );
+            if( _entrance != null ) owner.OpenDungeon( _entrance );
+        }
+    }
+
+    /// <summary>
+    /// Opens the dungeon list page; going back hands the dungeon panel back.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class LeaveRoomGenerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal DFLobbyMaster owner;
+
+        public LeaveRoomGenerator( DFLobbyMaster owner )
+        {
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            owner.dungeonPanel.SetActive( true );
+            owner.PushHandlers( new VoidCallback( owner.ResetDungeonPanel ), new ListCallback( owner.OpenDungeonList ) );
+            yield return null;
+        }
+    }
+
+    /// <summary>
+    /// Shows the first running event notice one frame later.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class NoticeEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal DFLobbyMaster owner;
+
+        public NoticeEnumerator( DFLobbyMaster owner )
+        {
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            owner.ShowEventOverlay( 0 );
+        }
+    }
+
+    /// <summary>
+    /// Shows the notice text one frame later.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class FindPlayerGenerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal string _txt;
+        internal DFLobbyMaster owner;
+
+        public FindPlayerGenerator( string _txt, DFLobbyMaster owner )
+        {
+            this._txt = _txt;
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            DFOverlay.GetInstance().ShowInfoMessage( _txt, new string[0], null );
+        }
+    }
+
+    /// <summary>
+    /// Opens the guild page; going back closes it at once.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class CancelLobbyGenerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal DFLobbyMaster owner;
+
+        public CancelLobbyGenerator( DFLobbyMaster owner )
+        {
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            owner.guildPanel.SetActive( true );
+            owner.PushHandlers( new VoidCallback( owner.RunOpenGuild ), new ListCallback( owner.ResetIdleStatus ) );
+            yield return null;
+        }
+    }
+
+    /// <summary>
+    /// Opens the mailbox one frame later.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class MailboxListEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal DFLobbyMaster owner;
+
+        public MailboxListEnumerator( DFLobbyMaster owner )
+        {
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            owner.ShowMailPanel();
+        }
+    }
+
+    /// <summary>
+    /// Runs the event map page.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class EventEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal DFLobbyMaster owner;
+
+        public EventEnumerator( DFLobbyMaster owner )
+        {
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return owner.StartCoroutine( owner.EventRoutine() );
+        }
+    }
+
+    /// <summary>
+    /// Builds the event banners again one frame later.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class EventsEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal DFLobbyMaster owner;
+
+        public EventsEnumerator( DFLobbyMaster owner )
+        {
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            owner.RefreshEventButtons();
+        }
+    }
+
+    /// <summary>
+    /// Asks for the arena one frame later; its reply opens the page.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class ArenaEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal DFLobbyMaster owner;
+
+        public ArenaEnumerator( DFLobbyMaster owner )
+        {
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            owner.OpenPvpOverlay();
+        }
+    }
+
+    /// <summary>
+    /// Opens the main quest page one frame later.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class QuestEnumerator : Boo.Lang.GenericGenerator<Coroutine>
+    {
+        internal DFLobbyMaster owner;
+
+        public QuestEnumerator( DFLobbyMaster owner )
+        {
+            this.owner = owner;
+        }
+
+        public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+        {
+            yield return null;
+            owner.ShowMainPanel();
+        }
     }
 }

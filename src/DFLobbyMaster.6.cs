@@ -43,10 +43,34 @@ public partial class DFLobbyMaster : JObject {
         previewPanel.ShowRecord(character);
     }
     /// <summary>
+    /// Dresses the board's preview character in this look.
+    /// </summary>
+    private void ApplyAppearance(string name, int skinId) {
+        BoardCharacters[AssemblyLoader.GetInt(135444)].SetSkin(name);
+    }
+    /// <summary>
+    /// The costume picked on the preview panel: its look goes on the board's preview character.
+    /// </summary>
+    public virtual void __n9121e263e00250c9ea36a82f(string name, string animation) {
+        BoardCharacters[AssemblyLoader.GetInt(135444)].SetSkin(name);
+    }
+    /// <summary>
+    /// The item's character is shown on the board with the preview panel.
+    /// </summary>
+    public virtual void ShowItem(LevelRecord character) {
+        PlaceCharacterOnBoard(character);
+    }
+    public virtual void ApplyReward(LevelRecord character) {
+        StartCoroutine_Auto(ApplyUnitRoutine(character));
+    }
+    public virtual void SubmitNamedItem(string name, LevelRecord character) {
+        EnterDungeon(name, character);
+    }
+    /// <summary>
     /// The public unit callbacks only start coroutines. The work happens in the iterator objects,
     /// so each callback returns before that work finishes.
     /// </summary>
-    public override void OnUnitSelected(LevelRecord character) {
+    public virtual void OnUnitSelected(LevelRecord character) {
         StartCoroutine_Auto(SelectUnitRoutine(character));
     }
     private IEnumerator SelectUnitRoutine(LevelRecord character) {
@@ -58,7 +82,7 @@ public partial class DFLobbyMaster : JObject {
     private IEnumerator MissionRoutine() {
         return new MissionRoutineIterator(this).GetEnumerator();
     }
-    public override void OnUnitRemoved(LevelRecord character) {
+    public virtual void OnUnitRemoved(LevelRecord character) {
         StartCoroutine_Auto(RemoveUnitRoutine(character));
     }
     private IEnumerator RemoveUnitRoutine(LevelRecord character) {
@@ -67,7 +91,7 @@ public partial class DFLobbyMaster : JObject {
     private IEnumerator ReloadRoutine() {
         return new ClearListGenerator(this).GetEnumerator();
     }
-    public override void OnUnitMoved(LevelRecord character) {
+    public virtual void OnUnitMoved(LevelRecord character) {
         StartCoroutine_Auto(MoveUnitRoutine(character));
     }
     private IEnumerator MoveUnitRoutine(LevelRecord character) {
@@ -76,7 +100,7 @@ public partial class DFLobbyMaster : JObject {
     private IEnumerator ShowUnitRoutine(LevelRecord character) {
         return new PartyRefreshGenerator(character, this).GetEnumerator();
     }
-    public override void OnUnitUpdated(LevelRecord character) {
+    public virtual void OnUnitUpdated(LevelRecord character) {
         StartCoroutine_Auto(UpdateUnitRoutine(character));
     }
     private IEnumerator UpdateUnitRoutine(LevelRecord character) {
@@ -88,7 +112,7 @@ public partial class DFLobbyMaster : JObject {
     private IEnumerator RefreshUnitRoutine(LevelRecord character) {
         return new HeroPanelGenerator(character, this).GetEnumerator();
     }
-    public override void OnUnitEquipped(LevelRecord character) {
+    public virtual void OnUnitEquipped(LevelRecord character) {
         StartCoroutine_Auto(EquipUnitRoutine(character));
     }
     private IEnumerator EquipUnitRoutine(LevelRecord character) {
@@ -103,7 +127,7 @@ public partial class DFLobbyMaster : JObject {
     private IEnumerator ReloadBoardRoutine() {
         return new ReloadBoardIterator(this).GetEnumerator();
     }
-    public override void OnLobbyEntered() {
+    public virtual void OnLobbyEntered() {
         StartCoroutine_Auto(LobbyEnterRoutine());
     }
     private IEnumerator LobbyEnterRoutine() {
@@ -127,13 +151,13 @@ public partial class DFLobbyMaster : JObject {
     private IEnumerator ConfirmRoutine() {
         return new ConfirmIterator(this).GetEnumerator();
     }
-    public override void OnListLoaded(Dictionary<string, object>[] entries, int code, Dictionary<string, object> data) {
+    public virtual void OnListLoaded(Dictionary<string, object>[] entries, int code, Dictionary<string, object> data) {
         StartCoroutine_Auto(LoadListRoutine(entries, code, data));
     }
     private IEnumerator LoadListRoutine(Dictionary<string, object>[] entries, int code, Dictionary<string, object> data) {
         return new DictionaryRefreshGenerator(entries, code, data, this).GetEnumerator();
     }
-    public override void OnRefreshRequested() {
+    public virtual void OnRefreshRequested() {
         StartCoroutine_Auto(RefreshRoutine());
     }
     private IEnumerator RefreshRoutine() {
@@ -195,14 +219,14 @@ public partial class DFLobbyMaster : JObject {
     /// The column offset is incremented here and decremented in OnStatusUpdated, so the two calls
     /// must stay paired.
     /// </summary>
-    public override void OnEventReceived(WaveRecord wave) {
+    public virtual void OnEventReceived(WaveRecord wave) {
         DFOverlay.GetInstance().IncrementColumnOffset();
         soulDetailPanel.ShowSoul(wave);
         soulDetailPanel.ResetView(ScriptLoader.GetString(115941));
         statusPanel.Hide(ScriptLoader.GetString(115941));
         PushBackHandler(new VoidCallback(RefreshAllPanels), new ListCallback(OpenSoulDetail));
     }
-    public override void OnStatusUpdated() {
+    public virtual void OnStatusUpdated() {
         DFOverlay.GetInstance().DecrementColumnOffset();
         statusPanel.Refresh();
         statusPanel.Restore();
@@ -212,7 +236,7 @@ public partial class DFLobbyMaster : JObject {
     /// The team panel is hidden, and a back handler is pushed, before the status panel is shown for
     /// this record.
     /// </summary>
-    public override void OnTeamUnitAdded(LevelRecord character) {
+    public virtual void OnTeamUnitAdded(LevelRecord character) {
         teamHeroesPanel.Hide(ScriptLoader.GetString(115941));
         PushBackHandler(new VoidCallback(RunRefreshSettings), new ListCallback(RefreshStatusSummary));
         statusPanel.SetRecord(character);
@@ -222,7 +246,7 @@ public partial class DFLobbyMaster : JObject {
         statusPanel.Hide(ScriptLoader.GetString(20955));
         teamHeroesPanel.Show(ScriptLoader.GetString(20955));
     }
-    public override void OnTeamUnitRemoved(LevelRecord character) {
+    public virtual void OnTeamUnitRemoved(LevelRecord character) {
         teamHeroesPanel.Hide(ScriptLoader.GetString(115941));
         PushBackHandler(new VoidCallback(RunRefreshMail), new ListCallback(RefreshStatusBadge));
         statusPanel.SetRecord(character);
@@ -232,7 +256,7 @@ public partial class DFLobbyMaster : JObject {
         statusPanel.Hide(ScriptLoader.GetString(20955));
         teamHeroesPanel.Reload();
     }
-    public override void OnGuildBattleUnitAdded(LevelRecord character) {
+    public virtual void OnGuildBattleUnitAdded(LevelRecord character) {
         guildBattlePanel.Hide();
         PushBackHandler(new VoidCallback(RunOpenSoulDetail), new ListCallback(RefreshStatusFull));
         statusPanel.SetRecord(character);
@@ -242,17 +266,17 @@ public partial class DFLobbyMaster : JObject {
         statusPanel.Hide(ScriptLoader.GetString(20955));
         guildBattlePanel.Reload();
     }
-    public override void SendUnit(LevelRecord character) {
+    public virtual void SendUnit(LevelRecord character) {
         // A single character is wrapped in an array so it can use the same dispatch path as
         // SendUnits.
         var units = new LevelRecord[AssemblyLoader.GetInt(135528)];
         units[AssemblyLoader.GetInt(135532)] = character;
         StartCoroutine_Auto(game.DispatchUnits(units, AssemblyLoader.GetInt(135536), AssemblyLoader.GetInt(135540) != 0, (string)null));
     }
-    public override void SendUnits(LevelRecord[] units) {
+    public virtual void SendUnits(LevelRecord[] units) {
         StartCoroutine_Auto(game.DispatchUnits(units, AssemblyLoader.GetInt(135544), AssemblyLoader.GetInt(135548) != 0, (string)null));
     }
-    public override void SendUnitIds(int[] ids) {
+    public virtual void SendUnitIds(int[] ids) {
         // A null or empty id list returns early, so no dispatch coroutine is started for nothing.
         if (ids == null || ids.Length == 0) return;
         var units = new LevelRecord[ids.Length];
@@ -263,17 +287,17 @@ public partial class DFLobbyMaster : JObject {
         }
         StartCoroutine_Auto(game.DispatchUnits(units, AssemblyLoader.GetInt(135568), AssemblyLoader.GetInt(135572) != 0, (string)null));
     }
-    public override IEnumerator SendUnitsRoutine(LevelRecord[] units, bool solo, int limit) {
+    public virtual IEnumerator SendUnitsRoutine(LevelRecord[] units, bool solo, int limit) {
         return new SendUnitsIterator(units, solo, limit, this).GetEnumerator();
     }
-    public override IEnumerator MoveUnitsRoutine(LevelRecord leader, LevelRecord[] units, int limit, bool solo, float spawnIn, GameObject go, GameObject titleLabel) {
+    public virtual IEnumerator MoveUnitsRoutine(LevelRecord leader, LevelRecord[] units, int limit, bool solo, float spawnIn, GameObject go, GameObject titleLabel) {
         return new MoveUnitsIterator(leader, units, limit, solo, spawnIn, go, titleLabel, this).GetEnumerator();
     }
     /// <summary>
     /// A true toggle also presses the cancel button found under FireworksRoot. A false toggle only
     /// swaps the sprite.
     /// </summary>
-    public override void SetAutoMode(bool toggle) {
+    public virtual void SetAutoMode(bool toggle) {
         JObject sideMenu = FireworksRoot.FindObject(ScriptLoader.GetString(171228));
         DFButton2 trainButton = (DFButton2)sideMenu.FindChild(ScriptLoader.GetString(14705));
         JSprite background = (JSprite)trainButton.FindChild(ScriptLoader.GetString(14728));
@@ -286,7 +310,7 @@ public partial class DFLobbyMaster : JObject {
             background.TrySetSprite(ScriptLoader.GetString(15117));
         }
     }
-    public override IEnumerator BattleRoutine(LevelRecord attacker, LevelRecord defender, bool spawnIn, bool solo, float delay) {
+    public virtual IEnumerator BattleRoutine(LevelRecord attacker, LevelRecord defender, bool spawnIn, bool solo, float delay) {
         return new BattleIterator(attacker, defender, spawnIn, solo, delay, this).GetEnumerator();
     }
     public override bool IsOpen() {
@@ -298,19 +322,19 @@ public partial class DFLobbyMaster : JObject {
     private IEnumerator OpenUnitRoutine(LevelRecord character, GameObject listener, GameObject failureListener) {
         return new OpenUnitIterator(character, listener, failureListener, this).GetEnumerator();
     }
-    public override IEnumerator ApplyUnitRoutine(LevelRecord character) {
+    public virtual IEnumerator ApplyUnitRoutine(LevelRecord character) {
         return new ApplyUnitIterator(character, this).GetEnumerator();
     }
     /// <summary>
     /// All three back-navigation stacks are cleared together so that they stay the same length. If
     /// only one were cleared, handlers would no longer match the panels they belong to.
     /// </summary>
-    public override void ClearStacks() {
+    public virtual void ClearStacks() {
         closeHandlers.Clear();
         panelStack.Clear();
         cancelHandlers.Clear();
     }
-    public override void OnUpdate(float dt) {
+    public virtual void OnUpdate(float dt) {
         var timerData = new RefreshTimerData();
         // Header data is refreshed after a fixed number of minutes. lastRefresh is reset before
         // the request is sent, so a failed request is not retried until the next interval.
@@ -413,34 +437,34 @@ public partial class DFLobbyMaster : JObject {
             DFOverlay.GetInstance().HandleBackPressed();
         }
     }
-    public override void OnScreenRequested(string screen) {
+    public virtual void OnScreenRequested(string screen) {
         StartCoroutine_Auto(OpenScreenRoutine(screen));
     }
     private IEnumerator OpenScreenRoutine(string screen) {
         return new MessageGenerator(screen, this).GetEnumerator();
     }
-    public override void OnLoadRequested() {
+    public virtual void OnLoadRequested() {
         StartCoroutine_Auto(LoadRoutine());
     }
     private IEnumerator LoadRoutine() {
         return new LoadIterator(this).GetEnumerator();
     }
-    public override void OnDetailRequested(LevelRecord character) {
+    public virtual void OnDetailRequested(LevelRecord character) {
         StartCoroutine_Auto(DetailRoutine(character));
     }
     private IEnumerator DetailRoutine(LevelRecord character) {
         return new DetailIterator(character, this).GetEnumerator();
     }
-    public override IEnumerator ShopRoutine() {
+    public virtual IEnumerator ShopRoutine() {
         return new ColorResetGenerator(this).GetEnumerator();
     }
-    public override IEnumerator ShopRoutine(Color color) {
+    public virtual IEnumerator ShopRoutine(Color color) {
         return new ColorFadeGenerator(color, this).GetEnumerator();
     }
-    public override IEnumerator ShopCoroutine() {
+    public virtual IEnumerator ShopCoroutine() {
         return new ShopCoroutineIterator(this).GetEnumerator();
     }
-    public override void OnPurchase() {
+    public virtual void OnPurchase() {
         StartCoroutine_Auto(PurchaseRoutine());
     }
     private IEnumerator PurchaseRoutine() {
@@ -453,12 +477,13 @@ public partial class DFLobbyMaster : JObject {
     /// Resetting lastRefresh postpones the next automatic header refresh in OnUpdate by a full
     /// interval.
     /// </summary>
-    public override void SetToggleButton(bool toggle) {
+    public virtual void SetToggleButton(bool toggle) {
         HeaderButton.FindChild(ScriptLoader.GetString(158006)).SetShown(toggle);
         lastRefresh = DateTime.Now;
     }
-    public override void SetSuspended(bool toggle) { isSuspended = toggle; }
-    public override void StartRefresh() { DFNetwork.GetInstance().RequestRefresh(DFNetwork.EXCEPTION_CB, new ResultCallback(HandleHeaderResponse)); }
+    public virtual void SetSuspended(bool toggle) { isSuspended = toggle; }
+    public virtual void __n8698e368cbabe386561902bb(bool toggle) { SetSuspended(toggle); }
+    public virtual void StartRefresh() { DFNetwork.GetInstance().RequestRefresh(DFNetwork.EXCEPTION_CB, new ResultCallback(HandleHeaderResponse)); }
     private void UpdateAlertSprite() {
         // Alerts and pending items are added together, so either kind alone can turn on the badge.
         if (GameSession.GetInstance().GetAlertCount() + GameSession.GetInstance().GetPendingCount() > AssemblyLoader.GetInt(135676)) {
@@ -471,7 +496,7 @@ public partial class DFLobbyMaster : JObject {
     /// A null reward is ignored. Any kind not matched by the first two checks falls through to the
     /// generic message routine.
     /// </summary>
-    public override void ShowReward(RewardDescriptor reward) {
+    public virtual void ShowReward(RewardDescriptor reward) {
         if (reward == null) return;
         if (reward.GetKind() == ScriptLoader.GetString(119064)) {
             StartCoroutine_Auto(ChatRoutine(reward));
@@ -513,7 +538,7 @@ public partial class DFLobbyMaster : JObject {
               new VoidCallback(new BatteryNoticeHandler(notice, this).ReportError),
               (ICallable)null);
     }
-    public override void OnDialogClosed() {
+    public virtual void OnDialogClosed() {
         StartCoroutine_Auto(DialogRoutine());
     }
     private IEnumerator DialogRoutine() {
@@ -525,7 +550,7 @@ public partial class DFLobbyMaster : JObject {
     private IEnumerator GuildBattleStatusRoutine() {
         return new GuildBattleStatusIterator(this).GetEnumerator();
     }
-    public override void OnRoomChanged() {
+    public virtual void OnRoomChanged() {
         StartCoroutine_Auto(RoomRoutine());
     }
     private IEnumerator RoomRoutine() {
@@ -537,7 +562,7 @@ public partial class DFLobbyMaster : JObject {
     private IEnumerator RoomStatusRoutine() {
         return new RoomStatusIterator(this).GetEnumerator();
     }
-    public override void OnShutdown() {
+    public virtual void OnShutdown() {
         StartCoroutine_Auto(ShutdownRoutine());
     }
     private IEnumerator ShutdownRoutine() {
@@ -579,5 +604,707 @@ public partial class DFLobbyMaster : JObject {
         }
         eventPanel.SetClickHandler((ICallable)null);
         eventPanel.SetShown(AssemblyLoader.GetInt(135724) != 0);
+    }
+    /// <summary>
+    /// Loads the hero's animations and its equipment's, then shows the hero on the board.
+    /// </summary>
+    [Serializable]
+    internal sealed class SetupBoardRoutine : GenericGenerator<Coroutine> {
+        internal LevelRecord character;
+        internal DFLobbyMaster owner;
+        public SetupBoardRoutine(LevelRecord character, DFLobbyMaster owner) {
+            this.character = character;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            var item = new ItemData();
+            item.Record = character;
+            var collections = new List<tk2dSpriteCollectionData>();
+            var animations = new List<tk2dSpriteAnimation>();
+            new ItemSpriteCollector(owner, item).CollectItemSprites(collections, animations);
+            yield return owner.StartCoroutine(owner.LoadSpriteAssets(collections, animations, true));
+            new ItemRefresher(owner, item).RefreshItem();
+        }
+    }
+    /// <summary>
+    /// Opens the missions page; going back runs the friends routine.
+    /// </summary>
+    [Serializable]
+    internal sealed class MissionRoutineIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public MissionRoutineIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.missionPanel.ShowPanel();
+            owner.PushHandlers(new VoidCallback(owner.RunOpenStoreList), new ListCallback(owner.OpenMissions));
+            yield return null;
+        }
+    }
+    /// <summary>
+    /// Loads the hero's own animation, then shows the hero on the board.
+    /// </summary>
+    [Serializable]
+    internal sealed class PlayerCardGenerator : GenericGenerator<Coroutine> {
+        internal LevelRecord character;
+        internal DFLobbyMaster owner;
+        public PlayerCardGenerator(LevelRecord character, DFLobbyMaster owner) {
+            this.character = character;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            var entry = new EntryData();
+            entry.Record = character;
+            var collections = new List<tk2dSpriteCollectionData>();
+            var animations = new List<tk2dSpriteAnimation>();
+            new EntrySpriteCollector(owner, entry).CollectEntrySprites(collections, animations);
+            yield return owner.StartCoroutine(owner.LoadSpriteAssets(collections, animations, true));
+            owner.ShowItem(character);
+        }
+    }
+    /// <summary>
+    /// Forgets the heroes seen so far and lays the board out again one frame later.
+    /// </summary>
+    [Serializable]
+    internal sealed class ClearListGenerator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public ClearListGenerator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.uniqueKeys = null;
+            yield return null;
+            owner.ResetIdleBoard();
+        }
+    }
+    /// <summary>
+    /// Loads the equipment's animations with the preview cleared, then runs the hero's preview.
+    /// </summary>
+    [Serializable]
+    internal sealed class MoveUnitIterator : GenericGenerator<Coroutine> {
+        internal LevelRecord character;
+        internal DFLobbyMaster owner;
+        public MoveUnitIterator(LevelRecord character, DFLobbyMaster owner) {
+            this.character = character;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            var holder = new ItemHolder();
+            holder.Record = character;
+            var collections = new List<tk2dSpriteCollectionData>();
+            var animations = new List<tk2dSpriteAnimation>();
+            new LoadedSpriteCollector(holder, owner).CollectLoadedSprites(collections, animations);
+            yield return owner.StartCoroutine(owner.LoadSpriteAssets(collections, animations, true));
+            yield return new LoadStarter(holder, owner).StartLoad();
+        }
+    }
+    /// <summary>
+    /// Shows the hero on the preview panel one frame later.
+    /// </summary>
+    [Serializable]
+    internal sealed class PartyRefreshGenerator : GenericGenerator<Coroutine> {
+        internal LevelRecord character;
+        internal DFLobbyMaster owner;
+        public PartyRefreshGenerator(LevelRecord character, DFLobbyMaster owner) {
+            this.character = character;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return null;
+            owner.previewPanel.ShowRecord(character);
+        }
+    }
+    /// <summary>
+    /// Loads the hero's animations with the preview cleared, then refreshes the hero.
+    /// </summary>
+    [Serializable]
+    internal sealed class PartyStatGenerator : GenericGenerator<Coroutine> {
+        internal LevelRecord character;
+        internal DFLobbyMaster owner;
+        public PartyStatGenerator(LevelRecord character, DFLobbyMaster owner) {
+            this.character = character;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            var request = new LoadRequest();
+            request.Record = character;
+            var collections = new List<tk2dSpriteCollectionData>();
+            var animations = new List<tk2dSpriteAnimation>();
+            new LoadSpriteCollector(owner, request).CollectLoadSprites(collections, animations);
+            yield return owner.StartCoroutine(owner.LoadSpriteAssets(collections, animations, true));
+            new SelectedItemLoader(owner, request).LoadSelection();
+        }
+    }
+    /// <summary>
+    /// Places the hero on the board one frame later.
+    /// </summary>
+    [Serializable]
+    internal sealed class HeroPanelGenerator : GenericGenerator<Coroutine> {
+        internal LevelRecord character;
+        internal DFLobbyMaster owner;
+        public HeroPanelGenerator(LevelRecord character, DFLobbyMaster owner) {
+            this.character = character;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return null;
+            owner.PlaceCharacterOnBoard(character);
+        }
+    }
+    /// <summary>
+    /// Loads the hero's animations with the preview cleared, then runs its new look.
+    /// </summary>
+    [Serializable]
+    internal sealed class ButtonStateGenerator : GenericGenerator<Coroutine> {
+        internal LevelRecord character;
+        internal DFLobbyMaster owner;
+        public ButtonStateGenerator(LevelRecord character, DFLobbyMaster owner) {
+            this.character = character;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            var view = new ButtonView();
+            view.Record = character;
+            var collections = new List<tk2dSpriteCollectionData>();
+            var animations = new List<tk2dSpriteAnimation>();
+            new RefreshSpriteCollector(owner, view).CollectRefreshSprites(collections, animations);
+            yield return owner.StartCoroutine(owner.LoadSpriteAssets(collections, animations, true));
+            yield return new RefreshStarter(owner, view).StartRefresh();
+        }
+    }
+    /// <summary>
+    /// Dresses the board's preview character and shows the hero on the preview panel.
+    /// </summary>
+    [Serializable]
+    internal sealed class AnimatedPanelGenerator : GenericGenerator<Coroutine> {
+        internal LevelRecord character;
+        internal DFLobbyMaster owner;
+        public AnimatedPanelGenerator(LevelRecord character, DFLobbyMaster owner) {
+            this.character = character;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return null;
+            owner.ApplyAppearance(character.GetPortrait(), character.GetOwner().GetSkinId());
+            owner.previewPanel.ShowRecord(character);
+        }
+    }
+    /// <summary>
+    /// Closes the store and lays the board out again.
+    /// </summary>
+    [Serializable]
+    internal sealed class ReloadBoardIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public ReloadBoardIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.storePanel.Close();
+            yield return null;
+            owner.ResetIdleBoard();
+        }
+    }
+    /// <summary>
+    /// Marks the lobby open and runs its entry.
+    /// </summary>
+    [Serializable]
+    internal sealed class HideLobbyGenerator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public HideLobbyGenerator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.isOpen = true;
+            yield return owner.StartCoroutine(owner.RunEntryRoutine());
+        }
+    }
+    /// <summary>
+    /// Closes the magic lab and shows the header with what was claimed.
+    /// </summary>
+    [Serializable]
+    internal sealed class ClaimRewardIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public ClaimRewardIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.magicLabPanel.SetActive(false);
+            yield return null;
+            owner.RefreshDisplay();
+        }
+    }
+    /// <summary>
+    /// Updates the alert badge and runs the missions page.
+    /// </summary>
+    [Serializable]
+    internal sealed class CheckStatusIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public CheckStatusIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.UpdateAlertSprite();
+            yield return owner.StartCoroutine(owner.MissionRoutine());
+        }
+    }
+    /// <summary>
+    /// Closes the magic lab page.
+    /// </summary>
+    [Serializable]
+    internal sealed class ConfirmIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public ConfirmIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.magicLabPanel.SetActive(false);
+            yield return null;
+        }
+    }
+    /// <summary>
+    /// Feeds the loaded list reply to the session, then shows the header and board again.
+    /// </summary>
+    [Serializable]
+    internal sealed class DictionaryRefreshGenerator : GenericGenerator<Coroutine> {
+        internal Dictionary<string, object>[] entries;
+        internal int code;
+        internal Dictionary<string, object> data;
+        internal DFLobbyMaster owner;
+        public DictionaryRefreshGenerator(Dictionary<string, object>[] entries, int code, Dictionary<string, object> data, DFLobbyMaster owner) {
+            this.entries = entries;
+            this.code = code;
+            this.data = data;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return null;
+            if (data != null) GameSession.nct().__nf038decc242e73ab95e6a7bc(data);
+            owner.RefreshDisplay();
+            owner.ResetIdleBoard();
+        }
+    }
+    /// <summary>
+    /// Asks for the header data again and shows the header a frame later.
+    /// </summary>
+    [Serializable]
+    internal sealed class RefreshIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public RefreshIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.StartRefresh();
+            yield return null;
+            owner.RefreshDisplay();
+        }
+    }
+    /// <summary>
+    /// Feeds the reply to the session and opens the store on the free sale; going back lays the board out again.
+    /// </summary>
+    [Serializable]
+    internal sealed class DictionaryEntryGenerator : GenericGenerator<Coroutine> {
+        internal Dictionary<string, object> data;
+        internal DFLobbyMaster owner;
+        public DictionaryEntryGenerator(Dictionary<string, object> data, DFLobbyMaster owner) {
+            this.data = data;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            GameSession.nct().__nf038decc242e73ab95e6a7bc(data);
+            owner.storePanel.Open();
+            owner.PushHandlers(new VoidCallback(owner.RunOpenQuestsOnShow), new ListCallback(owner.OpenStoreList));
+            yield return null;
+        }
+    }
+    /// <summary>
+    /// Closes the missions page.
+    /// </summary>
+    [Serializable]
+    internal sealed class CloseLobbyGenerator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public CloseLobbyGenerator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.missionPanel.SetActive(false);
+            yield return null;
+        }
+    }
+    /// <summary>
+    /// Sends the heroes through the game's dispatch.
+    /// </summary>
+    [Serializable]
+    internal sealed class SendUnitsIterator : GenericGenerator<Coroutine> {
+        internal LevelRecord[] units;
+        internal bool solo;
+        internal int limit;
+        internal DFLobbyMaster owner;
+        public SendUnitsIterator(LevelRecord[] units, bool solo, int limit, DFLobbyMaster owner) {
+            this.units = units;
+            this.solo = solo;
+            this.limit = limit;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return owner.StartCoroutine(owner.game.DispatchUnits(units, limit, solo, (string)null));
+        }
+    }
+    /// <summary>
+    /// After the tributes moved into the hero: fireworks on success, else the fusion panel refreshed; the header shows the new values.
+    /// </summary>
+    [Serializable]
+    internal sealed class MoveUnitsIterator : GenericGenerator<Coroutine> {
+        internal LevelRecord leader;
+        internal LevelRecord[] units;
+        internal int limit;
+        internal bool solo;
+        internal float spawnIn;
+        internal GameObject go;
+        internal GameObject titleLabel;
+        internal DFLobbyMaster owner;
+        public MoveUnitsIterator(LevelRecord leader, LevelRecord[] units, int limit, bool solo, float spawnIn, GameObject go, GameObject titleLabel, DFLobbyMaster owner) {
+            this.leader = leader;
+            this.units = units;
+            this.limit = limit;
+            this.solo = solo;
+            this.spawnIn = spawnIn;
+            this.go = go;
+            this.titleLabel = titleLabel;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return null;
+            if (solo) owner.PlayFusionFireworks(null, null);
+            else owner.fusionPanel.Refresh();
+            owner.RefreshDisplay();
+        }
+    }
+    /// <summary>
+    /// After the delay the fusion ends: fireworks on success, else the fusion panel refreshed.
+    /// </summary>
+    [Serializable]
+    internal sealed class BattleIterator : GenericGenerator<object> {
+        internal LevelRecord attacker;
+        internal LevelRecord defender;
+        internal bool spawnIn;
+        internal bool solo;
+        internal float delay;
+        internal DFLobbyMaster owner;
+        public BattleIterator(LevelRecord attacker, LevelRecord defender, bool spawnIn, bool solo, float delay, DFLobbyMaster owner) {
+            this.attacker = attacker;
+            this.defender = defender;
+            this.spawnIn = spawnIn;
+            this.solo = solo;
+            this.delay = delay;
+            this.owner = owner;
+        }
+        public override IEnumerator<object> GetEnumerator() {
+            yield return new WaitForSeconds(delay);
+            if (solo) owner.PlayFusionFireworks(null, null);
+            else owner.fusionPanel.Refresh();
+            owner.RefreshDisplay();
+        }
+    }
+    /// <summary>
+    /// Opens the hero's status; the badge goes off once it shows.
+    /// </summary>
+    [Serializable]
+    internal sealed class OpenUnitIterator : GenericGenerator<Coroutine> {
+        internal LevelRecord character;
+        internal GameObject listener;
+        internal GameObject failureListener;
+        internal DFLobbyMaster owner;
+        public OpenUnitIterator(LevelRecord character, GameObject listener, GameObject failureListener, DFLobbyMaster owner) {
+            this.character = character;
+            this.listener = listener;
+            this.failureListener = failureListener;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.isOpeningUnit = true;
+            yield return null;
+            owner.ShowStatus(character);
+            if (failureListener != null) failureListener.SetActive(false);
+            owner.isOpeningUnit = false;
+        }
+    }
+    /// <summary>
+    /// Shows the header and the hero's status with its new values one frame later.
+    /// </summary>
+    [Serializable]
+    internal sealed class ApplyUnitIterator : GenericGenerator<Coroutine> {
+        internal LevelRecord character;
+        internal DFLobbyMaster owner;
+        public ApplyUnitIterator(LevelRecord character, DFLobbyMaster owner) {
+            this.character = character;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return null;
+            owner.RefreshDisplay();
+            owner.statusPanel.RefreshUI(character);
+        }
+    }
+    /// <summary>
+    /// Shows the popup linked to the screen one frame later.
+    /// </summary>
+    [Serializable]
+    internal sealed class MessageGenerator : GenericGenerator<Coroutine> {
+        internal string screen;
+        internal DFLobbyMaster owner;
+        public MessageGenerator(string screen, DFLobbyMaster owner) {
+            this.screen = screen;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return null;
+            DFOverlay.GetInstance().ShowPopupByName(screen);
+        }
+    }
+    /// <summary>
+    /// Loads the board heroes' animations and lays the board out again.
+    /// </summary>
+    [Serializable]
+    internal sealed class LoadIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public LoadIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return owner.StartCoroutine(owner.GetRoutine());
+            owner.ResetIdleBoard();
+        }
+    }
+    /// <summary>
+    /// Opens the skill tree page on the hero; going back sets the board and runs the missions page.
+    /// </summary>
+    [Serializable]
+    internal sealed class DetailIterator : GenericGenerator<Coroutine> {
+        internal LevelRecord character;
+        internal DFLobbyMaster owner;
+        public DetailIterator(LevelRecord character, DFLobbyMaster owner) {
+            this.character = character;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.statusPanel.SetRecord(character);
+            owner.skillTreePanel.SetActive(true);
+            owner.PushHandlers(new VoidCallback(owner.ShowBoardsThenDungeon), new ListCallback(owner.OpenSkillTreeList));
+            yield return null;
+        }
+    }
+    /// <summary>
+    /// Sets the lobby's colour back to white.
+    /// </summary>
+    [Serializable]
+    internal sealed class ColorResetGenerator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public ColorResetGenerator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return owner.StartCoroutine(owner.ShopRoutine(Color.white));
+        }
+    }
+    /// <summary>
+    /// Tints the lobby with the colour and gives it a frame.
+    /// </summary>
+    [Serializable]
+    internal sealed class ColorFadeGenerator : GenericGenerator<Coroutine> {
+        internal Color color;
+        internal DFLobbyMaster owner;
+        public ColorFadeGenerator(Color color, DFLobbyMaster owner) {
+            this.color = color;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.SetColor(color);
+            yield return null;
+        }
+    }
+    /// <summary>
+    /// Asks for the shop data; its reply shows it.
+    /// </summary>
+    [Serializable]
+    internal sealed class ShopCoroutineIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public ShopCoroutineIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.ShowShopOverlay();
+            yield return null;
+        }
+    }
+    /// <summary>
+    /// After a purchase the header and the fusion panel show the new values.
+    /// </summary>
+    [Serializable]
+    internal sealed class PurchaseIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public PurchaseIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return null;
+            owner.RefreshDisplay();
+            owner.fusionPanel.Refresh();
+        }
+    }
+    /// <summary>
+    /// Makes the tab current and lays the lobby out at once.
+    /// </summary>
+    [Serializable]
+    internal sealed class OpenTabIterator : GenericGenerator<Coroutine> {
+        internal string tab;
+        internal DFLobbyMaster owner;
+        public OpenTabIterator(string tab, DFLobbyMaster owner) {
+            this.tab = tab;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.currentTab = tab;
+            yield return null;
+            owner.RefreshLayout(true);
+        }
+    }
+    /// <summary>
+    /// Holds the reward as the pending message for a frame, so the lobby keeps its panels back, then lays it out again.
+    /// </summary>
+    [Serializable]
+    internal sealed class MessageIterator : GenericGenerator<Coroutine> {
+        internal RewardDescriptor reward;
+        internal DFLobbyMaster owner;
+        public MessageIterator(RewardDescriptor reward, DFLobbyMaster owner) {
+            this.reward = reward;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.pendingMessage = reward;
+            yield return null;
+            owner.pendingMessage = null;
+            owner.RefreshLayout(false);
+        }
+    }
+    /// <summary>
+    /// Shows the reward in the chat panel, when there is one.
+    /// </summary>
+    [Serializable]
+    internal sealed class ChatIterator : GenericGenerator<Coroutine> {
+        internal RewardDescriptor reward;
+        internal DFLobbyMaster owner;
+        public ChatIterator(RewardDescriptor reward, DFLobbyMaster owner) {
+            this.reward = reward;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return null;
+            if (DFChattingPanel.GetInstance()) DFChattingPanel.GetInstance().SetActive(true);
+            owner.RefreshDisplay();
+        }
+    }
+    /// <summary>
+    /// Shows the header and the alert badge with the reward counted.
+    /// </summary>
+    [Serializable]
+    internal sealed class NotifyIterator : GenericGenerator<Coroutine> {
+        internal RewardDescriptor reward;
+        internal DFLobbyMaster owner;
+        public NotifyIterator(RewardDescriptor reward, DFLobbyMaster owner) {
+            this.reward = reward;
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return null;
+            owner.RefreshDisplay();
+            owner.UpdateAlertSprite();
+        }
+    }
+    /// <summary>
+    /// Lays the lobby out again one frame after the dialog closed.
+    /// </summary>
+    [Serializable]
+    internal sealed class DialogIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public DialogIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            yield return null;
+            owner.RefreshLayout(false);
+        }
+    }
+    /// <summary>
+    /// Opens the guild battle page; going back asks for the shop.
+    /// </summary>
+    [Serializable]
+    internal sealed class GuildBattleStatusIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public GuildBattleStatusIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.guildBattlePanel.Reload();
+            owner.PushHandlers(new VoidCallback(owner.RunResetIdleQuest), new ListCallback(owner.RefreshGuildBattle));
+            yield return null;
+        }
+    }
+    /// <summary>
+    /// Asks for the server time; its reply opens the room.
+    /// </summary>
+    [Serializable]
+    internal sealed class RoomIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public RoomIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.ConnectRoom();
+            yield return null;
+        }
+    }
+    /// <summary>
+    /// Opens the account stats page; going back opens the guild battle page.
+    /// </summary>
+    [Serializable]
+    internal sealed class RoomStatusIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public RoomStatusIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.accountStatsPanel.SetActive(true);
+            owner.PushHandlers(new VoidCallback(owner.RunRefreshStatusFull), new ListCallback(owner.OpenAccountStats));
+            yield return null;
+        }
+    }
+    /// <summary>
+    /// Opens the account stats details; going back opens the account stats page.
+    /// </summary>
+    [Serializable]
+    internal sealed class ShutdownIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public ShutdownIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.accountStatsPanel.SetActive(true);
+            owner.PushHandlers(new VoidCallback(owner.RunOpenStoreOverview), new ListCallback(owner.OpenAccountStatsDetail));
+            yield return null;
+        }
+    }
+    /// <summary>
+    /// Closes the event map.
+    /// </summary>
+    [Serializable]
+    internal sealed class EventListIterator : GenericGenerator<Coroutine> {
+        internal DFLobbyMaster owner;
+        public EventListIterator(DFLobbyMaster owner) {
+            this.owner = owner;
+        }
+        public override IEnumerator<Coroutine> GetEnumerator() {
+            owner.eventMap.SetActive(false);
+            yield return null;
+        }
     }
 }

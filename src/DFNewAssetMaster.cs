@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic; // for List<string>
 using UnityEngine;
+using Core;
 
 [System.Serializable]
 public partial class DFNewAssetMaster : JObject
@@ -87,7 +88,7 @@ public partial class DFNewAssetMaster : JObject
 	/// Build resolves child objects by name once. Every Show method assumes these lookups
 	/// succeeded.
 	/// </summary>
-	public	override	void	Build()
+	public	virtual	void	Build()
 	{
 		JSprite[]	portraitSprites = new JSprite[Core.AssemblyLoader.GetInt(155256)];
 		portraitSprites[Core.AssemblyLoader.GetInt(155260)] = FindChild("portrait1") as JSprite;
@@ -152,7 +153,7 @@ public partial class DFNewAssetMaster : JObject
 		game = value;
 	}
 
-	public	override	void	SetReturnToLobby(bool	value)
+	public	virtual	void	SetReturnToLobby(bool	value)
 	{
 		returnToLobby = value;
 	}
@@ -216,7 +217,7 @@ public partial class DFNewAssetMaster : JObject
 	/// Shows earned challenge records as cards. In repeat mode it also prepares reward claiming
 	/// through the OK button.
 	/// </summary>
-	public	override	System.Collections.IEnumerator	ShowPartyLoad(int[]	displayUUIDList, bool	isRepeat, string	nextSceneName)
+	public	virtual	System.Collections.IEnumerator	ShowPartyLoad(int[]	displayUUIDList, bool	isRepeat, string	nextSceneName)
 	{
 		ResetView();
 		DFChattingPanel.GetInstance().SetActive(Core.AssemblyLoader.GetInt(155456) != 0);
@@ -512,7 +513,7 @@ public partial class DFNewAssetMaster : JObject
 	/// <summary>
 	/// Shows the stat portrait ring and routes the OK button to server login.
 	/// </summary>
-	public	override	System.Collections.IEnumerator	ShowLoading()
+	public	virtual	System.Collections.IEnumerator	ShowLoading()
 	{
 		ResetView();
 		SetupServerList();
@@ -641,7 +642,7 @@ public partial class DFNewAssetMaster : JObject
 	/// <summary>
 	/// Shows the timed offer item. The offer is stored for the purchase and detail handlers.
 	/// </summary>
-	public	override	System.Collections.IEnumerator	ShowEncounter(Core.TimedOffer	encounter)
+	public	virtual	System.Collections.IEnumerator	ShowEncounter(Core.TimedOffer	encounter)
 	{
 		ResetView();
 		DFChattingPanel.GetInstance().SetActive(Core.AssemblyLoader.GetInt(156408) != 0);
@@ -680,9 +681,9 @@ public partial class DFNewAssetMaster : JObject
 		return UnityScript.Lang.UnityRuntimeServices.EmptyEnumerator;
 	}
 
-	public	override	System.Collections.IEnumerator	ShowEncounterDetails()
+	public	virtual	System.Collections.IEnumerator	ShowEncounterDetails()
 	{
-		GetDepthIndex();
+		ResetView();
 		DFChattingPanel.GetInstance().SetActive(Core.AssemblyLoader.GetInt(156432) != 0);
 		int	cost = offer.GetCost();
 		JTimer	timer = (JTimer)itemBackground.FindChild(Core.ScriptLoader.GetString(198305)).FindChild(Core.ScriptLoader.GetString(142372));
@@ -729,7 +730,7 @@ public partial class DFNewAssetMaster : JObject
 		return UnityScript.Lang.UnityRuntimeServices.EmptyEnumerator;
 	}
 
-	public	override	void	OnClose()
+	public	virtual	void	OnClose()
 	{
 		DFFireWorks.GetInstance().Stop();
 		if (records != null)
@@ -761,7 +762,7 @@ public partial class DFNewAssetMaster : JObject
 		}
 	}
 
-	public	override	void	OnRetreat()
+	public	virtual	void	OnRetreat()
 	{
 		DFFireWorks.GetInstance().Stop();
 		// When the points left after the cost are at or below the threshold, a warning is shown
@@ -1084,17 +1085,17 @@ public partial class DFNewAssetMaster : JObject
 		}
 	}
 
-	public	override	void	StartLoginFlow(string	url, string	jsonData)
+	public	virtual	void	StartLoginFlow(string	url, string	jsonData)
 	{
 		UnityEngine.Coroutine	coroutine = RunCoroutine(LoginRoutine(url, jsonData));
 	}
 
-	public	override	void	StartSelectLogin(string	url, string	jsonData)
+	public	virtual	void	StartSelectLogin(string	url, string	jsonData)
 	{
 		UnityEngine.Coroutine	coroutine = RunCoroutine(SyncRoutine(url, jsonData));
 	}
 
-	public	override	void	StartTransfer(string	vid, string	uuid)
+	public	virtual	void	StartTransfer(string	vid, string	uuid)
 	{
 		// The Dictionary indexer throws KeyNotFoundException when vid is not a key. A present
 		// entry whose value is not a string-to-object dictionary falls back to
@@ -1139,7 +1140,65 @@ public partial class DFNewAssetMaster : JObject
 		}));
 	}
 
-	public	override	void	CancelHiveWindow()
+	/// <summary>
+	/// Signs the platform's account in on this game's server; the reply goes on in
+	/// HandleGameLogin. The platform callbacks are dropped first, so one sign-in starts one login.
+	/// </summary>
+	private	System.Collections.IEnumerator	LoginRoutine(string	uid, string	platformServer)
+	{
+		HiveBinder.login_cb -= new HiveBinder.HiveLoginCallBack(StartLoginFlow);
+		HiveBinder.login_select_cb -= new HiveBinder.HiveLoginSelectCallBack(StartSelectLogin);
+		HiveBinder.transfer_cb -= new HiveBinder.HiveTransferCallBack(StartTransfer);
+		HiveBinder.cancel_hive_window -= new HiveBinder.HiveInitCallBack(CancelHiveWindow);
+		yield return DFNetwork.GetInstance().__nc12e4186f7d657a96bedc0d0(Language.ServerName, uid, platformServer, DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(HandleGameLogin));
+	}
+
+	/// <summary>
+	/// The account chosen in the platform's window signs in as a new sign-in does.
+	/// </summary>
+	private	System.Collections.IEnumerator	SyncRoutine(string	uid, string	platformServer)
+	{
+		return LoginRoutine(uid, platformServer);
+	}
+
+	/// <summary>
+	/// Another server chosen in the list is saved and reconnected (ChangeSceneLobby); on the same
+	/// server the platform's account signs in, and HandleGameLogin asks for a platform sign-in when
+	/// there is none.
+	/// </summary>
+	private	System.Collections.IEnumerator	ServerLoginRoutine()
+	{
+		serverChanged = selectedServerName != Language.ServerName;
+		if (serverChanged)
+		{
+			ChangeSceneLobby();
+			yield break;
+		}
+		DFOverlay.GetInstance().IncreaseCountdown();
+		yield return DFNetwork.GetInstance().__nc12e4186f7d657a96bedc0d0(Language.ServerName, HiveBinder.instance().hive_uid, HiveBinder.instance().server_name, DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(HandleGameLogin));
+	}
+
+	/// <summary>
+	/// Turns the ring once for each unclaimed reward, waiting for each turn to end, then leaves
+	/// the screen.
+	/// </summary>
+	private	System.Collections.IEnumerator	PlayRewardSequence(int	count)
+	{
+		int	i;
+		for (i = 0; i < count; i += 1)
+		{
+			RotateForward();
+			while (isRotating)
+			{
+				yield return null;
+			}
+		}
+		pendingRewards = 0;
+		okButton.SetInteractable(true);
+		LeaveScreen();
+	}
+
+	public	virtual	void	CancelHiveWindow()
 	{
 		ChangeSceneLobby();
 	}
@@ -1260,7 +1319,7 @@ public partial class DFNewAssetMaster : JObject
 	{
 		Core.TimerQueue.GetInstance().Schedule(Core.AssemblyLoader.GetFloat(156908), "core.reward.message", Core.AssemblyLoader.GetInt(156912) != 0);
 		TouchInput.FadeOut(Core.AssemblyLoader.GetFloat(156916), new Color((float)Core.AssemblyLoader.GetInt(156920), (float)Core.AssemblyLoader.GetInt(156924), (float)Core.AssemblyLoader.GetInt(156928)));
-		board.PlayAnimation(new Core.VectorTween(board.GetPosition(), Core.AssemblyLoader.GetInt(156932), Core.AssemblyLoader.GetFloat(156936), Core.AssemblyLoader.GetInt(156940) != 0));
+		board.PlayAnimation(new Core.VectorTween(board.GetScale().x, Core.AssemblyLoader.GetInt(156932), Core.AssemblyLoader.GetFloat(156936), Core.AssemblyLoader.GetInt(156940) != 0));
 	}
 
 	internal	void	OnRetreatConfirmed()

@@ -5,7 +5,91 @@ using Core;
 
 public partial class DFPartySkill : JObject
 {
-    public override bool __nd91ca3a12d87849a64a6ac0a(LevelRecord record)
+    /// <summary>
+    /// The skill handlers ApplySkillEffect dispatches to by name; each one's body is the hashed
+    /// handler below it takes the same place of (the handlers stand in dispatch order, and the two
+    /// keyed ones take exactly the six and five skill ids of the two blessing branches).
+    /// </summary>
+    public virtual bool ApplyDoubleStrike(LevelRecord record) { return __nd91ca3a12d87849a64a6ac0a(record); }
+    public virtual bool ApplyDrumSkill(LevelRecord record) { return __nf46980535b3a299fd149273b(record); }
+    public virtual bool ApplySlamSkill(LevelRecord record) { return __n487fa7387370a6a300a658be(record); }
+    public virtual bool ApplyCrashSkill(LevelRecord record) { return __n9a3053ce9b875888d04f9a94(record); }
+    public virtual bool ApplyFinalSkill(LevelRecord record) { return __n22bd4edec7be626095912ac8(record); }
+    public virtual bool ApplyThunderStab(LevelRecord record) { return __n25cb76ff5855bd527da6c4d7(record); }
+    public virtual bool ApplyLightBlade(LevelRecord record) { return __n767f78d25cd347a12414c571(record); }
+    public virtual bool ApplyScratch(LevelRecord record) { return __n395284ec9d40ceaaf4c14451(record); }
+    public virtual bool ApplyEtherShock(LevelRecord record) { return __nc8960949ae6c1bf0c7ea0169(record); }
+    public virtual bool ApplyLandBlast(LevelRecord record) { return __nfdf74674c6131c23281c9695(record); }
+    public virtual bool ApplyCrossSaw(LevelRecord record) { return __n247e3b4f918d6bcd62dfa44c(record); }
+    public virtual bool ApplyMirageSlash(LevelRecord record) { return __ne0becd3706345d84c1821480(record); }
+    public virtual bool ApplySpiral(LevelRecord record) { return __nc0ac810676b0244230124996(record); }
+    public virtual bool ApplyStreamShot(LevelRecord record) { return __nd02dc0947a73c94c6344d8e4(record); }
+    public virtual bool ApplyRockSolid(LevelRecord record) { return __nfd78aae56115844f57fb41cd(record); }
+    public virtual bool ApplyGuardUp(LevelRecord record) { return __n901f8cfd11d838bd844f2333(record); }
+    public virtual bool ApplyMagicUp(LevelRecord record) { return __ne811074d0a05d01f990fd3e4(record); }
+    public virtual bool ApplySupportSkill(LevelRecord record) { return __nd048e85c7b16853f51a76cc3(record); }
+    public virtual bool ApplyLanceSkill(LevelRecord record) { return __n490df6ab40792d35877d534b(record); }
+    public virtual bool ApplyBraceSkill(LevelRecord record) { return __nd648f8159170d5d659ff3e4e(record); }
+    public virtual bool ApplyBlessing(string skillId, LevelRecord record) { return __n4b6cac860231f7ee77d40945(skillId, record); }
+    public virtual bool ApplyBlessingVariant(string skillId, LevelRecord record) { return __na1e0e450bc9ad881a98b8173(skillId, record); }
+
+    /// <summary>
+    /// The effect loaders DFDungeonMaster calls by skill kind while it preloads a stage; each one
+    /// is the readable loader that spawns the effects of the keys that branch preloads (the two
+    /// with nothing to spawn keep their empty loaders, and the last takes the kinds no branch names).
+    /// ResetSprites is the reset the dungeon master runs when it resets the stage.
+    /// </summary>
+    public virtual void __n736869cc72bbe6cca3cbc346() { PrepareEffectPool(); }
+    public virtual void __nbf7549c772035998011f3be3() { ShowTwoMarkers(); }
+    public virtual void __n89608f282038306a3504871e() { ResetIdleState(); }
+    public virtual void __n4bbe3dd48387187c5ccf1591() { NoOpStart(); }
+    public virtual void __n7f971a562ef8c0bb1915c72d() { ShowTargetMarker(); }
+    public virtual void __n66c1df6141663e17c6d7d556() { PrepareRingPool(); }
+    public virtual void __nb6aad21ef38e7515298a058f() { ShowAuraEffect(); }
+    public virtual void __na7b366ee9f5c37b2ba164ef1() { ResetBoardCharacters(); }
+    public virtual void __n7ed1b33c10c52740020bd65c() { ShowPulseEffect(); }
+    public virtual void __n33df0b30d0ac919d7db0dd6f() { ShowRippleEffect(); }
+    public virtual void __n928cf35f55cdc1c3fbbff084() { ShowSparkleEffect(); }
+    public virtual void __na931d129b821068d95acda08() { PrepareBeamPool(); }
+    public virtual void __n9ecd1e9b0157eeeddf8f98a9() { ShowWaveEffect(); }
+    public virtual void __n2fda2690c3ebb1dc124d2c5b() { PrepareBurstPool(); }
+    public virtual void __n0724763235ea51d75211f508() { ShowCoreEffect(); }
+    public virtual void __n1f08d63f5d84e008bc8cb3fe() { PrepareOrbPool(); }
+    public virtual void __n26b5f1e408462cccbd57d344() { ShowChargeEffect(); }
+    public virtual void __n599abfefd80a19e86fe80553() { ShowAlertEffect(); }
+    public virtual void __n2d40f6fe3fbdbee7eb623eb8() { ShowGuardEffect(); }
+    public virtual void __n1b1b4f02ebee684a1dedaf6f() { PrepareStatusPool(); }
+    public virtual void __ncf58abe0e289fd47ea42ea54() { PrepareImpactPool(); }
+    public virtual void __ne80c4bcbbde4b48dd09e5048() { PrepareCurePool(); }
+    public virtual void __n2f1b886978424b79d08dc56c() { PrepareHealPool(); }
+    public virtual void __n5a29869c8b71261d6d119f42() { ShowCounterEffect(); }
+    public virtual void __n06ba418a9d68fc66eb5a4cda() { ShowSummonEffect(); }
+    public virtual void __n31626d66395c69a1f9cdd6c3() { ShowCurseEffect(); }
+    public virtual void __n244c802f6abef59fcd83216c() { ShowRangeEffect(); }
+    public virtual void __n4f694416be900265f029bcc7() { PrepareCastEffect(); }
+    public virtual void __n28e6ac5d1510cc6fce0709ba() { PrepareHitEffect(); }
+    public virtual void __n855ea6378a2833b97ab2e326() { ShowGlowEffect(); }
+    public virtual void __n063f37ac9f10f12eee2478dc() { ShowHaloEffect(); }
+    public virtual void __n15cb5504e103b5d10a5b2768() { PrepareSparkPool(); }
+    public virtual void __n5cd737d31d54d0c1d0d12376() { ShowShockEffect(); }
+    public virtual void __n511cc4d085413824292bf146() { ShowBurstEffect(); }
+    public virtual void __n4559ad09b755e29651755b4f() { ShowFlashEffect(); }
+    public virtual void __n7596ebc6ac75f5164e2e1fae() { ShowDustEffect(); }
+    public virtual void __n110e44229185e9ad4e7f321a() { PrepareAuraEffect(); }
+    public virtual void __n063f84c4a51510f04baaa5b4() { PrepareShieldEffect(); }
+    public virtual void __ncc915ceb93037493636e0eee() { PrepareGuardEffect(); }
+    public virtual void __n7585832a91c37c315ee23276() { ShowSecondMarkers(); }
+    public virtual void __neb5bcb4a72761b1a09887baa() { PrepareShieldPool(); }
+    public virtual void __nd85a499f1133501fae055914() { ShowTrailEffect(); }
+    public virtual void __nea1ebf56d18766fb9aad8b59() { PrepareRandomPool(); }
+    public virtual void __nbda786a578491f1447d445e0() { PrepareSparkEffect(); }
+    public virtual void __nf7b539980ffcbc74949e42f9() { PrepareTrailEffects(); }
+    public virtual void __n4b2374f9964b3865d1aab132() { PrepareRingEffects(); }
+    public virtual void __n68685f305d16c5c340ca2913() { PrepareHaloEffect(); }
+    public virtual void __n55f0c62e00420399f434fb4e(string kind, List<tk2dSpriteCollectionData> collections, List<tk2dSpriteAnimation> animations, List<AudioClip> clips) { LoadSpriteAssets(kind, collections, animations, clips); }
+    public virtual void __ne8fbc046b37b15f6f6b27470() { ResetSprites(); }
+
+    public virtual bool __nd91ca3a12d87849a64a6ac0a(LevelRecord record)
     {
         // Damage is computed even when no target is found, but it is only applied when one exists.
         // The heal below runs either way.
@@ -32,7 +116,7 @@ public partial class DFPartySkill : JObject
     /// This has the same shape as the method above, but it applies a stat change through the
     /// dictionary instead of a damage array.
     /// </summary>
-    public override bool __nf46980535b3a299fd149273b(LevelRecord record)
+    public virtual bool __nf46980535b3a299fd149273b(LevelRecord record)
     {
         DFTarget target = boardMaster.FindNearestTarget();
         Dictionary<string, int> stats = new Dictionary<string, int>();
@@ -51,7 +135,7 @@ public partial class DFPartySkill : JObject
     /// This hits every target that passes the filter. The result flips only after at least one
     /// target is processed, so an empty or fully filtered list returns the initial value.
     /// </summary>
-    public override bool __n487fa7387370a6a300a658be(LevelRecord record)
+    public virtual bool __n487fa7387370a6a300a658be(LevelRecord record)
     {
         DFTarget[] targets = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(166776) != 0;
@@ -77,7 +161,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __n9a3053ce9b875888d04f9a94(LevelRecord record)
+    public virtual bool __n9a3053ce9b875888d04f9a94(LevelRecord record)
     {
         DFTarget[] targets = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(166808) != 0;
@@ -98,7 +182,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __n22bd4edec7be626095912ac8(LevelRecord record)
+    public virtual bool __n22bd4edec7be626095912ac8(LevelRecord record)
     {
         bool ret = AssemblyLoader.ccv(166840) != 0;
         DFTarget target = boardMaster.FindNearestTarget();
@@ -119,7 +203,7 @@ public partial class DFPartySkill : JObject
     /// <summary>
     /// The targets array is fetched but not read; only the nearest target is used.
     /// </summary>
-    public override bool __n25cb76ff5855bd527da6c4d7(LevelRecord record)
+    public virtual bool __n25cb76ff5855bd527da6c4d7(LevelRecord record)
     {
         DFTarget[] tar = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(166860) != 0;
@@ -137,7 +221,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __n767f78d25cd347a12414c571(LevelRecord record)
+    public virtual bool __n767f78d25cd347a12414c571(LevelRecord record)
     {
         DFTarget[] targets = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(166872) != 0;
@@ -158,7 +242,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __n395284ec9d40ceaaf4c14451(LevelRecord record)
+    public virtual bool __n395284ec9d40ceaaf4c14451(LevelRecord record)
     {
         DFTarget[] tar = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(166892) != 0;
@@ -176,7 +260,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __nc8960949ae6c1bf0c7ea0169(LevelRecord record)
+    public virtual bool __nc8960949ae6c1bf0c7ea0169(LevelRecord record)
     {
         DFTarget[] tar = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(166904) != 0;
@@ -195,7 +279,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __nfdf74674c6131c23281c9695(LevelRecord record)
+    public virtual bool __nfdf74674c6131c23281c9695(LevelRecord record)
     {
         DFTarget[] tar = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(166924) != 0;
@@ -213,7 +297,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __n247e3b4f918d6bcd62dfa44c(LevelRecord record)
+    public virtual bool __n247e3b4f918d6bcd62dfa44c(LevelRecord record)
     {
         DFTarget[] tar = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(166936) != 0;
@@ -232,7 +316,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __ne0becd3706345d84c1821480(LevelRecord record)
+    public virtual bool __ne0becd3706345d84c1821480(LevelRecord record)
     {
         DFTarget[] tar = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(166956) != 0;
@@ -251,7 +335,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __nc0ac810676b0244230124996(LevelRecord record)
+    public virtual bool __nc0ac810676b0244230124996(LevelRecord record)
     {
         // The layout count is raised to a floor value before being used, so the board call never
         // gets a count below it.
@@ -263,7 +347,7 @@ public partial class DFPartySkill : JObject
         return AssemblyLoader.ccv(166984) != 0;
     }
 
-    public override bool __nd02dc0947a73c94c6344d8e4(LevelRecord record)
+    public virtual bool __nd02dc0947a73c94c6344d8e4(LevelRecord record)
     {
         bool ret = AssemblyLoader.ccv(166988) != 0;
         DFTarget target = boardMaster.FindNearestTarget();
@@ -280,7 +364,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __nfd78aae56115844f57fb41cd(LevelRecord record)
+    public virtual bool __nfd78aae56115844f57fb41cd(LevelRecord record)
     {
         DFTarget[] tar = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(167012) != 0;
@@ -303,7 +387,7 @@ public partial class DFPartySkill : JObject
     /// Each key of damageByIndex is used directly as an index into the targets array, so keys must
     /// be valid indices. Unlike the other loops, these targets are not filtered.
     /// </summary>
-    public override bool __n4b6cac860231f7ee77d40945(string key, LevelRecord record)
+    public virtual bool __n4b6cac860231f7ee77d40945(string key, LevelRecord record)
     {
         DFTarget[] tar = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(167044) != 0;
@@ -362,7 +446,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __na1e0e450bc9ad881a98b8173(string key, LevelRecord record)
+    public virtual bool __na1e0e450bc9ad881a98b8173(string key, LevelRecord record)
     {
         DFTarget[] tar = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(167140) != 0;
@@ -426,7 +510,7 @@ public partial class DFPartySkill : JObject
     /// <summary>
     /// This returns early with no effect when there is no nearest target.
     /// </summary>
-    public override bool __n901f8cfd11d838bd844f2333(LevelRecord record)
+    public virtual bool __n901f8cfd11d838bd844f2333(LevelRecord record)
     {
         PlayerStats layout = boardMaster.GetActiveLayout();
         DFTarget target = boardMaster.FindNearestTarget();
@@ -473,7 +557,7 @@ public partial class DFPartySkill : JObject
     /// <summary>
     /// As in the method above, this does nothing without a nearest target.
     /// </summary>
-    public override bool __ne811074d0a05d01f990fd3e4(LevelRecord record)
+    public virtual bool __ne811074d0a05d01f990fd3e4(LevelRecord record)
     {
         DFTarget target = boardMaster.FindNearestTarget();
         if (target == null)
@@ -504,7 +588,7 @@ public partial class DFPartySkill : JObject
         return AssemblyLoader.ccv(167340) != 0;
     }
 
-    public override bool __nd048e85c7b16853f51a76cc3(LevelRecord record)
+    public virtual bool __nd048e85c7b16853f51a76cc3(LevelRecord record)
     {
         // The effect name switches to the alternate one with the probability given by the
         // threshold.
@@ -576,7 +660,7 @@ public partial class DFPartySkill : JObject
         return AssemblyLoader.ccv(167412) != 0;
     }
 
-    public override bool __n490df6ab40792d35877d534b(LevelRecord record)
+    public virtual bool __n490df6ab40792d35877d534b(LevelRecord record)
     {
         DFTarget[] targets = boardMaster.GetTargets();
         bool ret = AssemblyLoader.ccv(167416) != 0;
@@ -594,7 +678,7 @@ public partial class DFPartySkill : JObject
         return ret;
     }
 
-    public override bool __nd648f8159170d5d659ff3e4e(LevelRecord record)
+    public virtual bool __nd648f8159170d5d659ff3e4e(LevelRecord record)
     {
         bool ret = AssemblyLoader.ccv(167444) != 0;
         DFTarget target = boardMaster.FindNearestTarget();
@@ -614,7 +698,7 @@ public partial class DFPartySkill : JObject
     /// The early return makes loading idempotent. The effect objects are fetched only once, until
     /// the release method sets the fields back to null.
     /// </summary>
-    public override void __nc7714e4c088f745cdeac234f()
+    public virtual void __nc7714e4c088f745cdeac234f()
     {
         if (effectObject)
             return;
@@ -647,7 +731,7 @@ public partial class DFPartySkill : JObject
         }
     }
 
-    public override void __naf961ba7901c3a3e529d2cfc()
+    public virtual void __naf961ba7901c3a3e529d2cfc()
     {
         if (auraEffect)
             return;
@@ -683,12 +767,17 @@ public partial class DFPartySkill : JObject
 
             auraEffects = null;
         }
+        if (arrowObject)
+        {
+            AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(arrowObject, cjs);
+            arrowObject = null;
+        }
     }
 
     /// <summary>
     /// Loading is again guarded by the field, so repeated calls reuse the existing object.
     /// </summary>
-    public override void __n25769fbd069de7680503449d()
+    public virtual void __n25769fbd069de7680503449d()
     {
         if (glowEffect)
             return;
@@ -708,13 +797,18 @@ public partial class DFPartySkill : JObject
             AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(glowEffect, cjs);
             glowEffect = null;
         }
+        if (descriptionObject)
+        {
+            AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(descriptionObject, cjs);
+            descriptionObject = null;
+        }
     }
 
     /// <summary>
     /// This follows the same pattern as the aura effect: one main object plus an array sized by
     /// GameRules.srl. The array is created only on the first load.
     /// </summary>
-    public override void __n3643a335c76302d783ae5d71()
+    public virtual void __n3643a335c76302d783ae5d71()
     {
         if (ringEffect)
             return;
@@ -733,5 +827,53 @@ public partial class DFPartySkill : JObject
         // As with the other effects, this returns a lazy enumerator that does nothing until it is
         // iterated.
         return new bdj(record, character, killshot, this).GetEnumerator();
+    }
+
+    /// <summary>
+    /// Shows the aura effect and its per-member copies on the character.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class bdf : SkillRoutine
+    {
+        public bdf(LevelRecord record, DFBoardCharacter character, bool killshot, DFPartySkill owner) : base(record, character, killshot, owner)
+        {
+        }
+
+        public override IEnumerator<Coroutine> GetEnumerator()
+        {
+            return owner.ShowEffectsOn(character, owner.Together(owner.auraEffect, owner.auraEffects)).GetEnumerator();
+        }
+    }
+
+    /// <summary>
+    /// Shows the glow effect on the character.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class bdh : SkillRoutine
+    {
+        public bdh(LevelRecord record, DFBoardCharacter character, bool killshot, DFPartySkill owner) : base(record, character, killshot, owner)
+        {
+        }
+
+        public override IEnumerator<Coroutine> GetEnumerator()
+        {
+            return owner.ShowEffectsOn(character, owner.glowEffect).GetEnumerator();
+        }
+    }
+
+    /// <summary>
+    /// Shows the ring effect and its per-member copies on the character.
+    /// </summary>
+    [System.Serializable]
+    internal sealed class bdj : SkillRoutine
+    {
+        public bdj(LevelRecord record, DFBoardCharacter character, bool killshot, DFPartySkill owner) : base(record, character, killshot, owner)
+        {
+        }
+
+        public override IEnumerator<Coroutine> GetEnumerator()
+        {
+            return owner.ShowEffectsOn(character, owner.Together(owner.ringEffect, owner.ringEffects)).GetEnumerator();
+        }
     }
 }

@@ -129,7 +129,7 @@ public partial class DFPartySkill : JObject
         textRoot.SetVisible(false);
     }
 
-    public override void ResetSprites()
+    public virtual void ResetSprites()
     {
         //アニメーションスプライトの初期化
         for (int i = 0; i < animatedSprites.Length; i++)
@@ -381,7 +381,7 @@ public partial class DFPartySkill : JObject
     /// Claims the first free slot and marks it used before returning it. Returns -1 when all 20 are
     /// taken, so callers must check before indexing.
     /// </summary>
-    public override int FindFreeAnimatedSprite()
+    public virtual int FindFreeAnimatedSprite()
     {
         for (int i = 0; i < animatedSpriteInUse.Length; i++)
         {
@@ -397,13 +397,13 @@ public partial class DFPartySkill : JObject
     /// <summary>
     /// Releasing does not hide or reset the sprite. ResetSprites does that for every slot.
     /// </summary>
-    public override void ReleaseAnimatedSprite(int index) { animatedSpriteInUse[index] = false; }
+    public virtual void ReleaseAnimatedSprite(int index) { animatedSpriteInUse[index] = false; }
 
     /// <summary>
     /// Same claim rule as the animated pool, but only 2 slots exist, so a third concurrent request
     /// gets -1.
     /// </summary>
-    public override int FindFreeSprite()
+    public virtual int FindFreeSprite()
     {
         for (int i = 0; i < spriteInUse.Length; i++)
         {
@@ -416,13 +416,13 @@ public partial class DFPartySkill : JObject
         return -1;
     }
 
-    public override void ReleaseSprite(int index) { spriteInUse[index] = false; }
+    public virtual void ReleaseSprite(int index) { spriteInUse[index] = false; }
 
-    public override IEnumerator FlashColor(Color flashColor) { return new ColorFlashGenerator(flashColor, this).GetEnumerator(); }
+    public virtual IEnumerator FlashColor(Color flashColor) { return new ColorFlashGenerator(flashColor, this).GetEnumerator(); }
 
-    public override IEnumerator PlayEffects() { return new PlayEffectsRoutine(this).GetEnumerator(); }
+    public virtual IEnumerator PlayEffects() { return new PlayEffectsRoutine(this).GetEnumerator(); }
 
-    public override void InitializeComponents()
+    public virtual void InitializeComponents()
     {
         ReleaseEffectGroup1();
         ReleaseEffectGroup2();
@@ -473,7 +473,7 @@ public partial class DFPartySkill : JObject
         ReleaseCachedObjects();
     }
 
-    public override void UpdateSkill(float deltaTime)
+    public virtual void UpdateSkill(float deltaTime)
     {
         // A pending target takes priority over an active skill. When a per-frame update returns
         // false, its flag is cleared and updating stops.
@@ -481,10 +481,10 @@ public partial class DFPartySkill : JObject
         else if (isSkillActive) { if (!UpdateActiveSkill(deltaTime)) { isSkillActive = false; SetUpdating(false); } }
     }
 
-    public override IEnumerator ExecuteSkill(LevelRecord record, DFBoardCharacter character, bool isAllied) { return new CastGenerator(record, character, isAllied, this).GetEnumerator(); }
+    public virtual IEnumerator ExecuteSkill(LevelRecord record, DFBoardCharacter character, bool isAllied) { return new CastGenerator(record, character, isAllied, this).GetEnumerator(); }
 
     //指定したIDの技の処理を仕分けて実行
-    public override bool ApplySkillEffect(LevelRecord record)
+    public virtual bool ApplySkillEffect(LevelRecord record)
     {
         string skillId = record.GetSkillData().GetId();
 
@@ -544,7 +544,7 @@ public partial class DFPartySkill : JObject
     }
 
     //通常通り
-    public override bool ApplySingleTargetDamage(LevelRecord record)
+    public virtual bool ApplySingleTargetDamage(LevelRecord record)
     {
         bool applied = false;
         DFTarget target = boardMaster.FindNearestTarget();
@@ -560,7 +560,7 @@ public partial class DFPartySkill : JObject
         return applied;
     }
 
-    public override bool ApplyMagicToAllTargets(LevelRecord record)
+    public virtual bool ApplyMagicToAllTargets(LevelRecord record)
     {
         bool applied = false;
         DFTarget[] targets = boardMaster.GetTargets();
@@ -582,7 +582,7 @@ public partial class DFPartySkill : JObject
     }
 
     //タイガースウィング
-    public override bool ApplyDelayedEffect(LevelRecord record)
+    public virtual bool ApplyDelayedEffect(LevelRecord record)
     {
         // Always returns true, even when the healing amount is zero.
         int heal = ComputeHeal(record);
@@ -591,7 +591,7 @@ public partial class DFPartySkill : JObject
     }
 
     //ソーラーアイス
-    public override bool ApplyTargetsThenCoroutine(LevelRecord record)
+    public virtual bool ApplyTargetsThenCoroutine(LevelRecord record)
     {
         DFTarget[] targets = boardMaster.GetTargets();
         int damage = ComputeDamage(record);
@@ -606,7 +606,7 @@ public partial class DFPartySkill : JObject
         return true;
     }
 
-    public override bool ApplyComboPower(LevelRecord record)
+    public virtual bool ApplyComboPower(LevelRecord record)
     {
         float power = ComputeRate(record);
         boardMaster.AddComboPower(power);
@@ -614,7 +614,7 @@ public partial class DFPartySkill : JObject
     }
 
     //ドクロ
-    public override bool ApplyTargetsWithStatus(LevelRecord record)
+    public virtual bool ApplyTargetsWithStatus(LevelRecord record)
     {
         DFTarget[] targets = boardMaster.GetTargets();
         bool applied = false;
@@ -630,7 +630,7 @@ public partial class DFPartySkill : JObject
     }
 
     //マシンガン
-    public override bool ApplySelfEffect(LevelRecord record)
+    public virtual bool ApplySelfEffect(LevelRecord record)
     {
         bool applied = false;
         DFTarget target = boardMaster.FindNearestTarget();
@@ -644,5 +644,75 @@ public partial class DFPartySkill : JObject
             target.Stagger(4);
         }
         return applied;
+    }
+
+    /// <summary>
+    /// The release steps InitializeComponents runs in turn, one per effect group, in the order the
+    /// groups are declared in DFPartySkill.2.cs to .4.cs. Groups 28 to 33 are the six pools that
+    /// ReleaseAllPools hands back together, so after the first of them the others find nothing
+    /// left; groups 35 and 36 are the burst and overlay effects of DFPartySkill.4.cs.
+    /// </summary>
+    void ReleaseEffectGroup1() { ReleaseShotEffect(); }
+    void ReleaseEffectGroup2() { ReleaseFirstEffects(); }
+    void ReleaseEffectGroup3() { ReleaseEffectPool(); }
+    void ReleaseEffectGroup4() { HideTwoMarkers(); }
+    void ReleaseEffectGroup5() { HideSecondMarkers(); }
+    void ReleaseEffectGroup6() { HideTargetMarker(); }
+    void ReleaseEffectGroup7() { ReleaseRingPool(); }
+    void ReleaseEffectGroup8() { HideAuraEffect(); }
+    void ReleaseEffectGroup9() { HideBurstEffect(); }
+    void ReleaseEffectGroup10() { HideFlashEffect(); }
+    void ReleaseEffectGroup11() { HideGlowEffect(); }
+    void ReleaseEffectGroup12() { ReleaseSparkPool(); }
+    void ReleaseEffectGroup13() { HideShockEffect(); }
+    void ReleaseEffectGroup14() { HideHaloEffect(); }
+    void ReleaseEffectGroup15() { HideTrailEffect(); }
+    void ReleaseEffectGroup16() { HideDustEffect(); }
+    void ReleaseEffectGroup17() { HidePulseEffect(); }
+    void ReleaseEffectGroup18() { HideRippleEffect(); }
+    void ReleaseEffectGroup19() { HideSparkleEffect(); }
+    void ReleaseEffectGroup20() { ReleaseBeamPool(); }
+    void ReleaseEffectGroup21() { HideWaveEffect(); }
+    void ReleaseEffectGroup22() { ReleaseBurstPool(); }
+    void ReleaseEffectGroup23() { HideCoreEffect(); }
+    void ReleaseEffectGroup24() { ReleaseOrbPool(); }
+    void ReleaseEffectGroup25() { HideChargeEffect(); }
+    void ReleaseEffectGroup26() { HideAlertEffect(); }
+    void ReleaseEffectGroup27() { HideGuardEffect(); }
+    void ReleaseEffectGroup28() { ReleaseAllPools(); }
+    void ReleaseEffectGroup29() { ReleaseAllPools(); }
+    void ReleaseEffectGroup30() { ReleaseAllPools(); }
+    void ReleaseEffectGroup31() { ReleaseAllPools(); }
+    void ReleaseEffectGroup32() { ReleaseAllPools(); }
+    void ReleaseEffectGroup33() { ReleaseAllPools(); }
+    void ReleaseEffectGroup34() { ReleaseEffectObjects(); }
+    void ReleaseEffectGroup35() { __nebea7c872593edd5f4e08df6(); }
+    void ReleaseEffectGroup36() { __n58c53a112a5c1eded2980ad8(); }
+
+    /// <summary>
+    /// Turns the per-frame skill update on or off; UpdateAnimation runs UpdateSkill only while it
+    /// is on.
+    /// </summary>
+    void SetUpdating(bool updating) { isPlaying = updating; }
+
+    public override void UpdateAnimation(float dt)
+    {
+        base.UpdateAnimation(dt);
+        if (isPlaying) UpdateSkill(dt);
+    }
+
+    /// <summary>
+    /// While a target is pending, its marker bobs; it stays pending as long as the marker update
+    /// says so.
+    /// </summary>
+    bool UpdatePendingTarget(float deltaTime) { return UpdateBobbingMarker(deltaTime); }
+
+    /// <summary>
+    /// An active skill runs until every pooled animated sprite it claimed has been released.
+    /// </summary>
+    bool UpdateActiveSkill(float deltaTime)
+    {
+        elapsedTime += deltaTime;
+        return Array.IndexOf(animatedSpriteInUse, true) >= 0;
     }
 }

@@ -76,7 +76,7 @@ public class DFTower : JObject {
     last_tower_floor_ = AssemblyLoader.GetInt(218493);
   }
 
-  public override void InitializeView() {
+  public virtual void InitializeView() {
     pool_ = (DFObjectPool)this.GetComponentFromChildren(ScriptLoader.GetString(255217));
     images_ = new JSprite[AssemblyLoader.GetInt(217589)];
     rewards_ = new DFRewardItem[AssemblyLoader.GetInt(217593)];
@@ -121,7 +121,7 @@ public class DFTower : JObject {
   }
   public override void SetLobby(DFLobbyMaster master) { this.master_ = master; }
 
-  public override void SelectTower(string label, string type) {
+  public virtual void SelectTower(string label, string type) {
     this.StopAnimation();
     this.SetActive(AssemblyLoader.GetInt(217641) != 0);
     my_tp_.StopAnimation();
@@ -254,6 +254,20 @@ public class DFTower : JObject {
     int d = Mathf.Abs(a.GetTowerRank(type_) - user_current_);
     int u = Mathf.Abs(b.GetTowerRank(type_) - user_current_);
     return d <= u ? (u <= d ? AssemblyLoader.GetInt(217889) : AssemblyLoader.GetInt(217885)) : AssemblyLoader.GetInt(217881);
+  }
+
+  /// <summary>
+  /// A part of the tower view, found by name anywhere below it.
+  /// </summary>
+  JObject GetComponentFromChildren(string name) {
+    return this.FindDescendant(name);
+  }
+
+  /// <summary>
+  /// The size of the visible tower view, which the floor rows scroll behind.
+  /// </summary>
+  Vector2 validSize() {
+    return this.GetSize();
   }
 
   /// <summary>
@@ -462,7 +476,7 @@ public class DFTower : JObject {
     }
   }
 
-  public override void OnClosed(string label) {
+  public virtual void OnClosed(string label) {
     if (visible_) DFGA.GetInstance().Play();
     this.StopAnimation();
     if (label == ScriptLoader.GetString(20955)) this.PlayAnimation(new TintTween(new Vector4(AssemblyLoader.GetInt(218253), AssemblyLoader.GetInt(218257), AssemblyLoader.GetInt(218261), AssemblyLoader.GetInt(218265)), AssemblyLoader.GetFloat(218269)));

@@ -62,6 +62,24 @@ public sealed class ItemRecord : BaseRecord
 		baseValue = currentValue;
 		this.quantity = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)quantity;
 	}
+
+	public void SetOffset(UnityEngine.Vector2 offset)
+	{
+		position = offset;
+	}
+
+	/// <summary>
+	/// The stage slot the item stands in.
+	/// </summary>
+	public int GetSlot()
+	{
+		return slot;
+	}
+
+	public int __n60f36778672960a29dea1793()
+	{
+		return GetSlot();
+	}
 }
 
 }

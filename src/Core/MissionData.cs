@@ -138,6 +138,99 @@ int[] wheelIndices ;
 Dictionary<string ,object> extraData ;
 string extraText ;
 	
+
+public string GetId()
+{
+	return this.name;
+}
+public string __n084fed08b978af4d7d196a74()
+{
+	return GetId();
+}
+public string __n2f0fd1e89b8de1d57292742e()
+{
+	return this.stageType;
+}
+public int __nef6cbd2161eaea7943ce8693()
+{
+	return this.index;
+}
+public int __nab897fbdedfa502b2d839b6a()
+{
+	return this.coinToCrown;
+}
+/// <summary>
+/// The slots of one mode (none when the stage has no such mode).
+/// </summary>
+SlotInfo[] Slots(string mode)
+{
+	SlotInfo[] slots;
+	if (this.slotsByKey != null && this.slotsByKey.TryGetValue(mode, out slots))
+	    return slots;
+	return new SlotInfo[0];
+}
+public int __nca358758f6d27e6cf4527293(string mode)
+{
+	return Slots(mode).Length;
+}
+public int GetStageId(int slot, string mode)
+{
+	return Slots(mode)[slot].GetId();
+}
+public int __n7cb7c4547cf2653590d7a9ac(int slot, string mode)
+{
+	return GetStageId(slot, mode);
+}
+/// <summary>
+/// What entering a slot costs: its level.
+/// </summary>
+public int __ne52d9c508c502347344d8c07(int slot, string mode)
+{
+	return Slots(mode)[slot].GetLevel();
+}
+public string[] GetPrizeImages(int slot, string mode)
+{
+	return Slots(mode)[slot].GetTags();
+}
+public string[] __n01ba4719c80b6fe911b091a7(int slot, string mode)
+{
+	return GetPrizeImages(slot, mode);
+}
+public Dictionary<string, object>[] GetRewards(int slot, string mode)
+{
+	return Slots(mode)[slot].GetExtras();
+}
+public Dictionary<string, object>[] __n452ba1ddef80246c48be7690(int slot, string mode)
+{
+	return GetRewards(slot, mode);
+}
+/// <summary>
+/// How many slots of a mode are cleared; the three modes give the stage's three stars.
+/// </summary>
+int Cleared(string mode)
+{
+	int count = 0;
+	foreach (SlotInfo slot in Slots(mode))
+	    if (slot.IsCleared())
+	        count += 1;
+	return count;
+}
+public int __nbd4fc42a21f1f860a1030e6e()
+{
+	return Cleared(ScriptLoader.cda(7514));
+}
+public int __ndbc1b4c900ffe48d575b5da5()
+{
+	return Cleared(ScriptLoader.cda(101801));
+}
+public int __n8655173af1ec080de2dae0c6()
+{
+	return Cleared(ScriptLoader.cda(101820));
+}
+public int __nf5ced90fd1be73a76a863237()
+{
+	return __nbd4fc42a21f1f860a1030e6e() + __ndbc1b4c900ffe48d575b5da5() + __n8655173af1ec080de2dae0c6();
+}
 }
 [System.Serializable]
 public sealed class ItemReward
@@ -324,6 +417,14 @@ int attackCount ;
 int claimCount ;
 Dictionary<string ,object> reward;
 	
+public string GetKind()
+{
+	return this.rewardType;
+}
+public string __nef6cbd2161eaea7943ce8693()
+{
+	return this.module;
+}
 }
 		
 [System.Serializable]
@@ -363,6 +464,18 @@ public ScoreLayout(string name , List<string> labels , List<int> first, List<int
 	        this.secondValues.Add((CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)second[n]);
 	}
 }
+public int __n1f18d650d205d71d934c3646()
+{
+	return this.counter;
+}
+public List<IndexedEntry[]> __nbeead77994cf573341ec17b5()
+{
+	return this.entries;
+}
+public string GetName()
+{
+	return this.name;
+}
 }
 [System.Serializable]
 public sealed class IndexedEntry
@@ -373,6 +486,26 @@ public IndexedEntry(Dictionary<string ,object> data ,int index)
 {
 	this.data = data;
 	this.index = index;
+}
+
+public Dictionary<string, object> GetData()
+{
+	return data;
+}
+
+public Dictionary<string, object> __nef6cbd2161eaea7943ce8693()
+{
+	return GetData();
+}
+
+public int GetIndex()
+{
+	return index;
+}
+
+public int __n084fed08b978af4d7d196a74()
+{
+	return GetIndex();
 }
 }
 		
@@ -404,6 +537,26 @@ public SlotInfo( int id , int level , UnityEngine.Vector2 position  , int kind, 
 	this.note = null;
 }
 		
+public int GetId()
+{
+	return this.id;
+}
+public int GetLevel()
+{
+	return this.level;
+}
+public string[] GetTags()
+{
+	return this.tags;
+}
+public Dictionary<string ,object>[] GetExtras()
+{
+	return this.extras;
+}
+public bool IsCleared()
+{
+	return this.state != 0;
+}
 }
 		
 [System.Serializable]
@@ -453,6 +606,41 @@ public CurveData(string name  , int id, List<float> xs , List<float> ys,Dictiona
 	        this.yValues.Add((CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat)ys[n]);
 	}
 	this.extra = extra;
+}
+public string GetId()
+{
+	return this.name;
+}
+public string __nef6cbd2161eaea7943ce8693()
+{
+	return GetId();
+}
+public int __nab897fbdedfa502b2d839b6a()
+{
+	return this.id;
+}
+public int GetIconId()
+{
+	return this.id;
+}
+public Dictionary<string, object> __ne52d9c508c502347344d8c07()
+{
+	return this.extra;
+}
+/// <summary>
+/// The rate at a level (from 1; past the end the last value holds) on the first curve (0) or the
+/// second (any other number); 0 when that curve is missing or empty.
+/// </summary>
+public float GetRate(int level, int curve)
+{
+	List<CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat> values = curve == 0 ? this.xValues : this.yValues;
+	if (values == null || values.Count == 0)
+	    return 0f;
+	return values[Mathf.Clamp(level - 1, 0, values.Count - 1)];
+}
+public float __n084fed08b978af4d7d196a74(int level, int curve)
+{
+	return GetRate(level, curve);
 }
 }
 		
@@ -542,6 +730,30 @@ public CampaignEvent(string kind)
 	}
 	
 }
+public int __nab897fbdedfa502b2d839b6a()
+{
+	return this.id;
+}
+public bool __ne77b9a9ae9e30b0dbdb6f510()
+{
+	return this.enabled;
+}
+public string __ne52d9c508c502347344d8c07()
+{
+	return this.category;
+}
+public string __nca358758f6d27e6cf4527293()
+{
+	return this.title;
+}
+public float __n58f7b0780592032e4d8602a3()
+{
+	return this.value;
+}
+public Dictionary<string, object> __nf299791cddd3d6664f667084()
+{
+	return this.data;
+}
 }
 		
 [System.Serializable]
@@ -553,6 +765,20 @@ public EntryGroup( string name,List< Dictionary<string,object>[] > groups)
 {
 	this.name = name;
 	this.groups = groups;
+}
+
+/// <summary>
+/// The position in the group of the first board with an entry that holds this id under the
+/// marker; -1 when there is none.
+/// </summary>
+public int GetLocalIndex(int id, string marker)
+{
+	for (int i = 0; groups != null && i < groups.Count; i++)
+		if (groups[i] != null)
+			foreach (Dictionary<string, object> entry in groups[i])
+				if (entry != null && entry.ContainsKey(marker) && NullSettings.ToInt(entry[marker]) == id)
+					return i;
+	return -1;
 }
 }
 }
@@ -876,6 +1102,10 @@ public virtual int GetId()
     return duration_;
   }
   
+  public virtual DateTime GetEndDate()
+  {
+    return GetExpireDate();
+  }
 }
 
 [System.Serializable]
@@ -1025,7 +1255,374 @@ public ItemData __ne77b9a9ae9e30b0dbdb6f510(int id)
 				return item;
 	return null;
 }
-	
+
+public static GameDataCache Instance()
+{
+	return GetInstance();
+}
+
+public ItemData GetItem(int id)
+{
+	return __ne77b9a9ae9e30b0dbdb6f510(id);
+}
+
+public ItemRecord2 GetItem(string name)
+{
+	return __nbd4fc42a21f1f860a1030e6e(name);
+}
+
+public ItemRecord2 GetItemRecord(int id)
+{
+	return GetRecord(id);
+}
+
+public ItemRecord2 GetItemRecord(string name)
+{
+	return __nbd4fc42a21f1f860a1030e6e(name);
+}
+
+public ItemData GetItemData(int id)
+{
+	return __ne77b9a9ae9e30b0dbdb6f510(id);
+}
+
+public CampaignDefinition GetItemData(string name)
+{
+	return __nc555eab45d08845ae9f10d45(name);
+}
+
+/// <summary>
+/// Every hero or costume definition loaded.
+/// </summary>
+public List<ItemRecord2> __n9d1e0e2d9459d06523ad13e2()
+{
+	return records ?? new List<ItemRecord2>();
+}
+
+/// <summary>
+/// The hero or costume definition of this name, or null.
+/// </summary>
+public ItemRecord2 __nbd4fc42a21f1f860a1030e6e(string name)
+{
+	ItemRecord2 record;
+	return name != null && recordsByName != null && recordsByName.TryGetValue(name, out record) ? record : null;
+}
+
+/// <summary>
+/// The product name of an id, or null.
+/// </summary>
+public string __n9883f0e5243f679c63323ba7(int id)
+{
+	string name;
+	return namesById != null && namesById.TryGetValue(id, out name) ? name : null;
+}
+
+/// <summary>
+/// The tags (comment codes) of an id.
+/// </summary>
+public string[] __nd8c50d6282a1ba47f0a23430(int id)
+{
+	string[] tags;
+	return tagsById != null && tagsById.TryGetValue(id, out tags) ? tags : new string[0];
+}
+
+/// <summary>
+/// The campaign of this name, or null.
+/// </summary>
+public CampaignDefinition __nc555eab45d08845ae9f10d45(string name)
+{
+	CampaignDefinition definition;
+	return name != null && definitionsByName != null && definitionsByName.TryGetValue(name, out definition) ? definition : null;
+}
+
+public CampaignDefinition GetCampaign(string name)
+{
+	return __nc555eab45d08845ae9f10d45(name);
+}
+
+public CampaignDefinition __n2b4c342f5433ebe591a1da77(int index)
+{
+	return definitions != null && index >= 0 && index < definitions.Count ? definitions[index] : null;
+}
+
+public CampaignEvent[] __n3d73c0c831c942c1996ca667()
+{
+	return campaignEvents ?? new CampaignEvent[0];
+}
+
+public CurveData __n21fd949f7935c73e159508bb(string name)
+{
+	CurveData curve;
+	return name != null && curves != null && curves.TryGetValue(name, out curve) ? curve : null;
+}
+
+public DFMissionData GetMission(int id)
+{
+	DFMissionData mission;
+	return missionsById != null && missionsById.TryGetValue(id, out mission) ? mission : null;
+}
+
+public DFMissionData __n9652595f37edd08c51dfa265(int id)
+{
+	return GetMission(id);
+}
+
+/// <summary>
+/// The stages of a group (a stage key names a group of one).
+/// </summary>
+public StageConfig[] GetStageConfigs(string group)
+{
+	StageConfig[] configs;
+	return group != null && stagesByGroup != null && stagesByGroup.TryGetValue(group, out configs) ? configs : new StageConfig[0];
+}
+
+public StageConfig[] __n2d37035d29adb13da1bc43a5(string group)
+{
+	return GetStageConfigs(group);
+}
+
+public StageConfig GetStage(string key)
+{
+	StageConfig[] configs = GetStageConfigs(key);
+	return configs.Length > 0 ? configs[0] : null;
+}
+
+public StageConfig __n62c5e5f8411632eb7f39af42(string key)
+{
+	return GetStage(key);
+}
+
+public StageConfig __n873003201bf934ec46e1bb3e(string key)
+{
+	return GetStage(key);
+}
+
+public bool HasEntry(string key)
+{
+	return key != null && entryGroups != null && entryGroups.ContainsKey(key);
+}
+
+public bool __nf2b7ac36c085b4414e994c3a(string key)
+{
+	return HasEntry(key);
+}
+
+/// <summary>
+/// The entry group of an action or script board.
+/// </summary>
+public EntryGroup GetActionBoard(string action)
+{
+	EntryGroup group;
+	return action != null && entryGroups != null && entryGroups.TryGetValue(action, out group) ? group : null;
+}
+
+public EntryGroup GetScriptBoard(string action)
+{
+	return GetActionBoard(action);
+}
+
+public ScoreLayout GetScoreLayout(int index)
+{
+	return scoreLayouts != null && index >= 0 && index < scoreLayouts.Count ? scoreLayouts[index] : null;
+}
+
+/// <summary>
+/// A value of the server settings, or null.
+/// </summary>
+private object Setting(string key)
+{
+	object value = null;
+	if (settings != null)
+		settings.TryGetValue(key, out value);
+	return value;
+}
+
+private int SettingInt(string key)
+{
+	object value = Setting(key);
+	return value == null ? 0 : NullSettings.ToInt(value);
+}
+
+public Dictionary<string, object> GetModeConfig()
+{
+	return Setting("mode") as Dictionary<string, object>;
+}
+
+public Dictionary<string, object> __n4e94a349ac855273f3075374()
+{
+	return Setting("boost") as Dictionary<string, object>;
+}
+
+public Dictionary<string, object> GetEventHeadInfo()
+{
+	return Setting("event_head") as Dictionary<string, object>;
+}
+
+public string GetEventImageUrl()
+{
+	return Setting("event_image") as string;
+}
+
+public string GetSpecialBattleId()
+{
+	return Setting("special_battle") as string;
+}
+
+public Dictionary<string, object>[] __nf103e2441261d2d3dc3805f4()
+{
+	return Setting("road_stages") as Dictionary<string, object>[];
+}
+
+public Dictionary<string, object> __n0ce3940bebf2b22a5d2108ec(int road)
+{
+	return Setting("road_item_" + road) as Dictionary<string, object>;
+}
+
+public Dictionary<string, object> __n37421fb83261f3ac6e20752a(int road, int stage)
+{
+	return Setting("road_reward_" + road + "_" + stage) as Dictionary<string, object>;
+}
+
+public Dictionary<string, object> __n690ba5b8a42559f61d848e99(int vipLevel)
+{
+	return Setting("vip_benefit_" + vipLevel) as Dictionary<string, object>;
+}
+
+public int __n05565904fe65aa6c49626e54()
+{
+	return SettingInt("bundle_quantity");
+}
+
+public int __n2200a331609a8a933b4c3205()
+{
+	return SettingInt("hp_max");
+}
+
+public int __n97593e9d571686f39790eeee()
+{
+	return SettingInt("road_total");
+}
+
+public int __n91f2c23bfd965fd6fbf8c7b3(int level)
+{
+	return SettingInt("party_limit_" + level);
+}
+
+public int __nb4cc09a903fa62a167ff8ad0(int level)
+{
+	return SettingInt("road_cost_" + level);
+}
+
+/// <summary>
+/// When the event of the lobby's event character ends (the earliest time when none is set).
+/// </summary>
+public DateTime __n0f6cb7d0e44b643c213ddd9c()
+{
+	object end = Setting("event_npc_end");
+	return end is DateTime ? (DateTime)end : end is string ? Convert.ToDateTime((string)end) : DateTime.MinValue;
+}
+
+/// <summary>
+/// The chat messages a reply holds, or null.
+/// </summary>
+public string __nab897fbdedfa502b2d839b6a(Dictionary<string, object> reply)
+{
+	return reply == null ? null : reply.GetValueOrDefault("messages") as string;
+}
+
+public bool IsLoaded()
+{
+	return records != null && items != null;
+}
+
+/// <summary>
+/// Whether data checked at that time is out of date: a new day has begun since.
+/// </summary>
+public bool IsExpired(DateTime checkedAt)
+{
+	return checkedAt.Date != DateTime.Now.Date;
+}
+
+private int EventIndex(string key)
+{
+	return eventNames == null ? -1 : eventNames.IndexOf(key);
+}
+
+/// <summary>
+/// The event that runs now, or null.
+/// </summary>
+public string GetActiveEvent()
+{
+	if (eventNames != null)
+		for (int i = 0; i < eventNames.Count; i++)
+			if (eventStartDates[i] <= DateTime.Now && DateTime.Now < eventEndDates[i])
+				return eventNames[i];
+	return null;
+}
+
+public string __n078518fe2a4de331183b7ea3()
+{
+	return GetActiveEvent();
+}
+
+public DateTime GetEventStart(string key)
+{
+	int i = EventIndex(key);
+	return i < 0 ? DateTime.MinValue : eventStartDates[i];
+}
+
+public DateTime GetEventEnd(string key)
+{
+	int i = EventIndex(key);
+	return i < 0 ? DateTime.MinValue : eventEndDates[i];
+}
+
+public List<int> GetEventItemIds(string key)
+{
+	List<int> ids;
+	return key != null && indexLists != null && indexLists.TryGetValue(key, out ids) ? ids : new List<int>();
+}
+
+/// <summary>
+/// The local notifications: key, start, end, popup rate and count, one list each.
+/// </summary>
+public List<string> GetNotificationKeys()
+{
+	return bonusNames ?? new List<string>();
+}
+
+public List<DateTime> GetNotificationStartDates()
+{
+	return bonusStartDates ?? new List<DateTime>();
+}
+
+public List<DateTime> GetNotificationEndDates()
+{
+	return bonusEndDates ?? new List<DateTime>();
+}
+
+public List<float> GetNotificationRates()
+{
+	return bonusRates ?? new List<float>();
+}
+
+public List<int> GetNotificationCounts()
+{
+	return bonusValues ?? new List<int>();
+}
+
+/// <summary>
+/// A party of the units a reply describes (each a dictionary).
+/// </summary>
+public PlayerStats CreatePlayerStats(Dictionary<string, object> data)
+{
+	List<LevelRecord> levels = new List<LevelRecord>();
+	if (data != null)
+		foreach (object entry in data.Values)
+			if (entry is Dictionary<string, object>)
+				levels.Add(new LevelRecord((Dictionary<string, object>)entry));
+	return new PlayerStats(levels);
+}
 }
 }
 namespace Core
@@ -1047,6 +1644,55 @@ public static void fox(StageConfig config, int index, string key, List<ItemRecor
 		return;
 	foreach (KeyValuePair<string, object> entry in data)
 		properties[entry.Key] = entry.Value;
+}
+
+/// <summary>
+/// A champion road's stage to play: the road's stage at this index, read from the record of the
+/// group picked for it; null when the road has no such stage or the group has no record.
+/// </summary>
+public static StageData fox(int road, int stage, int group, Dictionary<string, object>[] groups)
+{
+	StageConfig[] configs = GameDataCache.GetInstance().GetStageConfigs(road.ToString());
+	if (stage < 0 || stage >= configs.Length || groups == null || group < 0 || group >= groups.Length || groups[group] == null)
+		return null;
+	return new StageData(configs[stage], configs[stage].GetId(), stage, null, groups[group]);
+}
+
+/// <summary>
+/// A stage made ready on the client, not asked of the server: the cached stage of the key with no record data.
+/// </summary>
+private static StageData Prepared(string key)
+{
+	return new StageData(GameDataCache.GetInstance().GetStage(key), key, 0, null, new Dictionary<string, object>());
+}
+
+public static StageData fpa()
+{
+	return Tutorial(Prepared("tutorial_first"));
+}
+
+public static StageData foz()
+{
+	return Tutorial(Prepared("tutorial_second"));
+}
+
+private static StageData Tutorial(StageData stage)
+{
+	stage.SetTutorial(true);
+	return stage;
+}
+
+public static StageData GetDefault()
+{
+	return Prepared("default");
+}
+
+/// <summary>
+/// The stage a level record is played on: the one named after its template.
+/// </summary>
+public static StageData FromRecord(LevelRecord record)
+{
+	return Prepared(record == null || record.GetTemplate() == null ? "default" : record.GetTemplate().GetName());
 }
 }
 }
