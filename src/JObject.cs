@@ -82,9 +82,17 @@ public class JObject : MonoBehaviour
 		InitializeText();
 	}
 
+	/// <summary>
+	/// Once every object has woken: the element binds its children and controls, initializes, then
+	/// readies its views and sprites and starts showing.
+	/// </summary>
 	public virtual void Start()
 	{
+		BindChildren();
+		BindControls();
 		Initialize();
+		InitializeViews();
+		InitializeSprites();
 		StartDisplay();
 		is_awoken_ = true;
 		if (application_ != null && gameObject.activeInHierarchy)
