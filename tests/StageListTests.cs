@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The stage lists as the lobby joins them: their mode buttons send their requests through
+/// DFNetwork to the server stand-in on 127.0.0.1.
+/// </summary>
+public class StageListTests
+{
+	/// <summary>
+	/// Adds a child object carrying the component T under parent.
+	/// </summary>
+	private static T Child<T>(Component parent, string name) where T : Component
+	{
+		GameObject child = new GameObject(name);
+		child.transform.SetParent(parent.transform);
+		return child.AddComponent<T>();
+	}
+
+	/// <summary>
+	/// The client of the server and the overlay the stage lists count their requests on; the
+	/// overlay's own panels are not in this scene, so its layout hides them.
+	/// </summary>
+	private static Transform StartScene(GameServer server)
+	{
+		EngineLoop.Reset();
+		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
+		JObject root = Program.BuildFirstScene().transform.parent.GetComponent<JObject>();
+		DFOverlay overlay = Child<DFOverlay>(root, "DFOverlay");
+		EngineLoop.RunFrame();
+		overlay.ApplyLayout();
+		return root.transform;
+	}
+
+	private static void RunUntil(Func<bool> done)
+	{
+		for (int i = 0; i < 500 && !done(); i++)
+		{
+			EngineLoop.RunFrame();
+			Thread.Sleep(10);
+		}
+		Assert.True(done());
+	}
+
+	[Fact]
+	public void SpecialBattleModeButtonsSendTheirRequests()
+	{
+		using (GameServer server = new GameServer())
+		{
+			Transform root = StartScene(server);
+			DFSpecialBattlePanel panel = Child<DFSpecialBattlePanel>(root, "SpecialBattle");
+			Child<JObject>(panel, "Questing");
+			JObject selector = Child<JObject>(panel, "Selector");
+			Child<JObject>(panel, "Details");
+			Child<JUIScrollableArea>(selector, "ArenaButtons");
+			Dictionary<string, DFButton2> buttons = new Dictionary<string, DFButton2>();
+			foreach (string name in new[] { "ChallengeBossButton", "CaveButton", "DungeonButton", "PVPButton", "FriendlyLocationButton", "GuildHuntButton", "TournamentButton", "SoloSuramaChallenge" })
+				buttons[name] = Child<DFButton2>(selector, name);
+			Child<DFSpecialDungeonPanel>(panel, "SpecialDungeon");
+			Child<DFTower>(panel, "DFTower");
+			Child<DFRaidPanel>(panel, "RaidGuildPanel");
+			Child<DFGuildHuntPanel>(panel, "GuildHuntGuildPanel");
+			EngineLoop.RunFrame();
+
+			// The boss button asks for the special dungeon, the cave button for the tower's data
+			// (the session holds none yet, so it is due for a refresh).
+			buttons["ChallengeBossButton"].OnClick();
+			buttons["CaveButton"].OnClick();
+			RunUntil(() => server.Received.Count == 2);
+			Assert.Contains("RequestSpecialDungeon", server.Received);
+			Assert.Contains("RequestTowerData", server.Received);
+		}
+	}
+}
