@@ -58,6 +58,11 @@ public class DFHeroPanel : JObject
 		sortIndex = AssemblyLoader.ccv(125202);
 	}
 
+	public override void Initialize()
+	{
+		BindWidgets();
+	}
+
 	public virtual void BindWidgets()
 	{
 		mainPanel = __nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(161391));

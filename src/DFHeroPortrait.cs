@@ -40,7 +40,7 @@ public class DFHeroPortrait : DFButton2
 		/// Each part is found by child name. A missing child leaves its field null, and most later
 		/// members test for that before using it.
 		/// </summary>
-		public virtual void CacheChildSprites()
+		public override void CacheChildSprites()
 		{
 			base.CacheChildSprites();
 			this.sprite_avatar_ = (((JSprite)(this.__nf2b7ac36c085b4414e994c3a((ScriptLoader.cda(1820)))) as JSprite));
@@ -62,6 +62,11 @@ public class DFHeroPortrait : DFButton2
 			this.sprite_selected_ = (((JAnimatedSprite)(((JObject)(this.__nf2b7ac36c085b4414e994c3a((ScriptLoader.cda(158006)))))) as JAnimatedSprite));
 		}
 		
+		public override void Initialize()
+		{
+			CacheChildSprites();
+		}
+
 		/// <summary>
 		/// Resets the portrait to its empty state. It reapplies the stored scale, shows the default
 		/// avatar sprite and sets each part's visibility to a fixed value.

@@ -71,6 +71,15 @@ public class DFObjectPool : JObject
 		_child_items = GetChildItems();
 	}
 
+	/// <summary>
+	/// When it starts, after its scroll area, the pool binds its parts and lays out its slots.
+	/// </summary>
+	public override void Initialize()
+	{
+		BindControls();
+		RefreshLayout();
+	}
+
 	public virtual void RefreshLayout()
 	{
 		_always_show_initialized = true;
@@ -131,8 +140,8 @@ public class DFObjectPool : JObject
 
 	public virtual void Populate(int count, ICallable callback, List<int> specialIndices, float specialHeight)
 	{
-		// _suspend_update stays true after Populate returns, so UpdateItems does nothing here or
-		// later until SetSuspended(false) is called.
+		// Updates are held while the slots are hidden and the size is worked out, then let go
+		// for the first layout of the new list.
 		_suspend_update = true;
 		_index_list = null;
 		_index_list_heights = null;
@@ -161,6 +170,7 @@ public class DFObjectPool : JObject
 		{
 			_pool_item.__n0ce3940bebf2b22a5d2108ec(new Vector4(0, 0, margin_.x * 2f + item_size_.x * Mathf.Ceil(num / _num_item_h) + num3 * _special_height, 0));
 		}
+		_suspend_update = false;
 		UpdateItems();
 		if ((int)_scrollable_area.GetScrollAxes() == 0)
 		{
@@ -218,6 +228,7 @@ public class DFObjectPool : JObject
 		{
 			_pool_item.__n0ce3940bebf2b22a5d2108ec(new Vector4(0, 0, margin_.x * 2f + item_size_.x * Mathf.Ceil(num / _num_item_h) + num2, 0));
 		}
+		_suspend_update = false;
 		UpdateItems();
 		if ((int)_scrollable_area.GetScrollAxes() == 0)
 		{

@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The heroes' panels on objects built as the lobby scene holds them.
+/// </summary>
+public class HeroTests
+{
+	private static T Named<T>(Component parent, string name) where T : Component
+	{
+		GameObject go = new GameObject(name);
+		go.transform.SetParent(parent.transform);
+		return go.AddComponent<T>();
+	}
+
+	/// <summary>
+	/// A portrait pool of six slots, 600 by 600 with 200 by 200 items: three columns.
+	/// </summary>
+	private static DFObjectPool Pool(Component parent)
+	{
+		GameObject go = new GameObject("Pool");
+		go.transform.SetParent(parent.transform);
+		GameObject area = new GameObject("ScrollArea", typeof(tk2dUIScrollableArea));
+		area.transform.SetParent(go.transform);
+		JObject panel = Named<JObject>(area.AddComponent<JUIScrollableArea>(), "ScrollPanel");
+		Named<JObject>(panel, "Item");
+		for (int i = 0; i < 6; i++)
+			Named<DFHeroPortrait>(panel, "slot_" + i);
+		DFObjectPool pool = go.AddComponent<DFObjectPool>();
+		pool.item_prefix_ = "slot";
+		pool.SetAnchor(Vector4.zero);
+		pool.SetMargin(new Vector4(0f, 0f, 600f, 600f));
+		return pool;
+	}
+
+	/// <summary>
+	/// The hero panel's pool (its three list modes all populate it): once the scene is ready the
+	/// pool lays out its slots, and a list shows one portrait per record, each handed to the bind
+	/// callback with its data index; the rest of the slots stay hidden.
+	/// </summary>
+	[Fact]
+	public void PortraitPoolShowsOnePortraitPerRecord()
+	{
+		EngineLoop.Reset();
+		DFObjectPool pool = Pool(Program.BuildFirstScene().transform.parent);
+		EngineLoop.RunFrames(2);
+		List<string> bound = new List<string>();
+
+		pool.Populate(4, new CompilerGenerated.IntCallback3((index, portrait) => bound.Add(index + ":" + portrait.name)));
+
+		Assert.Equal(new[] { "0:slot_0", "1:slot_1", "2:slot_2", "3:slot_3" }, bound);
+		bool[] shown = new bool[6];
+		for (int i = 0; i < 6; i++)
+			shown[i] = pool.FindDescendant("slot_" + i).gameObject.activeSelf;
+		Assert.Equal(new[] { true, true, true, true, false, false }, shown);
+	}
+}
