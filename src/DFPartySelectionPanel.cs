@@ -63,6 +63,11 @@ public class DFPartySelectionPanel : JObject
 		moved_selection = -1;
 	}
 	
+	public override void Initialize()
+	{
+		BindControls();
+	}
+
 	public override void BindControls()
 	{
 		header_object = (JObject)base.__nf2b7ac36c085b4414e994c3a("HeaderObject");

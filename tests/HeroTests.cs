@@ -8,9 +8,12 @@ using Xunit;
 /// </summary>
 public class HeroTests
 {
+	/// <summary>
+	/// A scene child under its name (texts with the text mesh they draw with).
+	/// </summary>
 	private static T Named<T>(Component parent, string name) where T : Component
 	{
-		GameObject go = new GameObject(name);
+		GameObject go = typeof(JDynamicText).IsAssignableFrom(typeof(T)) ? new GameObject(name, typeof(TextMesh)) : new GameObject(name);
 		go.transform.SetParent(parent.transform);
 		return go.AddComponent<T>();
 	}
@@ -18,9 +21,9 @@ public class HeroTests
 	/// <summary>
 	/// A portrait pool of six slots, 600 by 600 with 200 by 200 items: three columns.
 	/// </summary>
-	private static DFObjectPool Pool(Component parent)
+	private static DFObjectPool Pool(Component parent, string name)
 	{
-		GameObject go = new GameObject("Pool");
+		GameObject go = new GameObject(name);
 		go.transform.SetParent(parent.transform);
 		GameObject area = new GameObject("ScrollArea", typeof(tk2dUIScrollableArea));
 		area.transform.SetParent(go.transform);
@@ -44,7 +47,7 @@ public class HeroTests
 	public void PortraitPoolShowsOnePortraitPerRecord()
 	{
 		EngineLoop.Reset();
-		DFObjectPool pool = Pool(Program.BuildFirstScene().transform.parent);
+		DFObjectPool pool = Pool(Program.BuildFirstScene().transform.parent, "Pool");
 		EngineLoop.RunFrames(2);
 		List<string> bound = new List<string>();
 
@@ -55,5 +58,42 @@ public class HeroTests
 		for (int i = 0; i < 6; i++)
 			shown[i] = pool.FindDescendant("slot_" + i).gameObject.activeSelf;
 		Assert.Equal(new[] { true, true, true, true, false, false }, shown);
+	}
+
+	/// <summary>
+	/// Party selection as the champion road opens it: LoadParty keeps only the party ids the roster
+	/// knows, counts the multiplayer heroes against the limit (marking the status code when over it)
+	/// and shows the panel. The roster is empty: filling a portrait needs the heroes' definitions,
+	/// which no data here loads (see the stops).
+	/// </summary>
+	[Fact]
+	public void PartySelectionLoadsThePartyAndCountsItAgainstTheLimit()
+	{
+		EngineLoop.Reset();
+		DFPartySelectionPanel selection = Named<DFPartySelectionPanel>(Program.BuildFirstScene().transform.parent, "PartySelection");
+		JObject header = Named<JObject>(selection, "HeaderObject");
+		Named<JDynamicText>(header, "HeaderText");
+		Named<DFButton2>(header, "PortraitSortButton");
+		for (int i = 1; i <= 5; i++)
+			Named<DFHeroPortrait>(header, "HeroPortrait" + i);
+		Pool(header, "ScrollingPool");
+		Named<DFButton2>(header, "PartySetOutButton");
+		Named<JDynamicText>(Named<JObject>(header, "PartySelectionCommandsObject"), "NameText");
+		JObject status = Named<JObject>(header, "PartySelectionStatusObject");
+		JDynamicText count = Named<JDynamicText>(status, "NameText");
+		Named<DFButton2>(status, "AcceptButton");
+		Named<DFButton2>(status, "DeclineButton");
+		foreach (DFHeroPortrait portrait in header.GetComponentsInChildren<DFHeroPortrait>())
+			Named<JSprite>(portrait, Core.ScriptLoader.cda(1820));
+		EngineLoop.RunFrames(2);
+		Core.GameSession.nct().SaveParty(new Core.PlayerStats(new List<Core.LevelRecord>()));
+		Dictionary<int, object> others = new Dictionary<int, object> { { 7, new Dictionary<string, object>() }, { 8, new Dictionary<string, object>() } };
+
+		selection.LoadParty(new List<int> { 2 }, others, 2);
+		Assert.Empty(selection.GetPartyIds());
+		Assert.Equal("@", count.GetCode());
+		Assert.True(selection.gameObject.activeSelf);
+		selection.SetPartyLimit(1);
+		Assert.Equal("@*", count.GetCode());
 	}
 }
