@@ -96,6 +96,11 @@ public partial class DFFusionPanel : JObject
 	/// </summary>
 	string panelMode;
 
+	public override void Initialize()
+	{
+		BuildLayout();
+	}
+
 	/// <summary>
 	/// Looks up every child widget by key and wires the callbacks. It runs once, before OpenFusion
 	/// or Refresh touch any field.

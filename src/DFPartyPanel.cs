@@ -48,6 +48,11 @@ public partial class DFPartyPanel : JObject
         selectedHero = AssemblyLoader.ccv(165560);
     }
 
+    public override void Initialize()
+    {
+        BuildLayout();
+    }
+
     public override void BuildLayout()
     {
         root = __nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(143628));

@@ -21,6 +21,11 @@ public partial class DFPreviewPanel : JObject
     private LevelRecord currentUnit;
     private int[] costumeIds;
 
+    public override void Initialize()
+    {
+        BindControls();
+    }
+
     /// <summary>
     /// The lookups use fixed child paths. unitId starts at its configured value, which means no
     /// single hero until ShowItem or the costume view sets one.

@@ -51,6 +51,11 @@ public partial class DFSoulDetailPanel : JObject
 	[NonSerialized]
 	private static int RequestBatchSize = AssemblyLoader.GetInt(205537);
 
+	public override void Initialize()
+	{
+		InitializeViews();
+	}
+
 	public override void InitializeViews()
 	{
 		this._mainPanel = FindChild(ScriptLoader.GetString(235798));
