@@ -63,10 +63,6 @@ public class DFPartySelectionPanel : JObject
 		moved_selection = -1;
 	}
 	
-	public override void Initialize()
-	{
-		BindControls();
-	}
 
 	public override void BindControls()
 	{

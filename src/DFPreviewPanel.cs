@@ -21,10 +21,6 @@ public partial class DFPreviewPanel : JObject
     private LevelRecord currentUnit;
     private int[] costumeIds;
 
-    public override void Initialize()
-    {
-        BindControls();
-    }
 
     /// <summary>
     /// The lookups use fixed child paths. unitId starts at its configured value, which means no

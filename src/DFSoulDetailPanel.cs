@@ -51,10 +51,6 @@ public partial class DFSoulDetailPanel : JObject
 	[NonSerialized]
 	private static int RequestBatchSize = AssemblyLoader.GetInt(205537);
 
-	public override void Initialize()
-	{
-		InitializeViews();
-	}
 
 	public override void InitializeViews()
 	{
