@@ -257,6 +257,11 @@ public partial class DFBoardMaster: JObject{
 		__nee9040f65c341855e070ff43(AssemblyLoader.ccv(15777)!=0);
 	}
 	/// <summary>
+	/// The board binds its scene objects when it wakes, before the dungeon master's Initialize
+	/// attaches itself.
+	/// </summary>
+	public override void Setup(){BindSceneObjects();}
+	/// <summary>
 	/// Returns the per-battle flags, counters and pooled UI objects to their starting state. It
 	/// uses eventController and the pooled arrays, so BindSceneObjects must have run first.
 	/// </summary>

@@ -122,6 +122,14 @@ public partial class DFDungeonResultPanel : JObject
 		__nee9040f65c341855e070ff43(true);
 	}
 	
+	/// <summary>
+	/// The panel binds its views when it wakes, before the dungeon master adds its click handlers.
+	/// </summary>
+	public override void Setup()
+	{
+		InitializeViews();
+	}
+
 	public virtual void SetDungeonMaster(DFDungeonMaster _dfdungeonmaster)
 	{
 		dfDungeonMaster = _dfdungeonmaster;

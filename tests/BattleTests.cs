@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Core;
+using Xunit;
+
+/// <summary>
+/// The battle: the dungeon master's scene, its board and its result panel.
+/// </summary>
+public class BattleTests
+{
+	/// <summary>
+	/// Keeps the arguments of every call.
+	/// </summary>
+	private sealed class Calls : Boo.Lang.ICallable
+	{
+		public readonly List<object[]> args = new List<object[]>();
+
+		public object Call(object[] a)
+		{
+			args.Add(a);
+			return null;
+		}
+	}
+
+	/// <summary>
+	/// A child of parent named by the hidden key the code finds it by, with component T.
+	/// </summary>
+	private static T Child<T>(Component parent, int key) where T : Component
+	{
+		return Node<T>(parent, ScriptLoader.cda(key));
+	}
+
+	/// <summary>
+	/// The object at path (names split by '/') below parent, with component T; the objects on the
+	/// way are plain JObjects, made where missing.
+	/// </summary>
+	private static T Node<T>(Component parent, string path) where T : Component
+	{
+		Transform at = parent.transform;
+		string[] names = path.Split('/');
+		for (int i = 0; i < names.Length; i++)
+		{
+			Transform next = at.Find(names[i]);
+			if (next == null)
+			{
+				next = new GameObject(names[i]).transform;
+				next.SetParent(at);
+				if (i < names.Length - 1)
+					next.gameObject.AddComponent<JObject>();
+				else
+					next.gameObject.AddComponent<T>();
+			}
+			at = next;
+		}
+		return at.GetComponent<T>();
+	}
+
+	/// <summary>
+	/// The result panel's views, by the names its InitializeViews finds them.
+	/// </summary>
+	private static DFDungeonResultPanel ResultPanel(Component parent)
+	{
+		DFDungeonResultPanel panel = Child<DFDungeonResultPanel>(parent, 107089);
+		Node<JDynamicText>(panel, "ResultLog/texITitle");
+		Node<JDynamicText>(panel, "UImiscsPanel/UImisc3Panel/texIRanking");
+		for (int i = 0; i < 6; i++)
+			Node<DFRewardItem>(panel, "UImiscsPanel/UImisc3Panel/UIitemRuby" + i);
+		foreach (string name in new[] { "Exp", "FairyKiss", "UImisc3Panel", "UImisc4Panel", "UImisc5Panel", "Order" })
+			Node<JDynamicText>(panel, "UImiscsPanel/" + name + "/texIValue");
+		foreach (string name in new[] { "UIreturnButton", "UIventureButton", "UIventureSelectButton", "UItoTownButton", "UIrewardButton" })
+			Node<DFButton2>(panel, "UImiscsPanel/" + name);
+		Node<JObject>(panel, "UImiscsPanel/UIrewardButton/UIventureStatus");
+		Node<JDynamicText>(panel, "UImiscsPanel/UIrewardButton/texIventureLV");
+		for (int i = 0; i < 2; i++)
+		{
+			Node<DFBoardCharacter>(panel, "UImiscsPanel/UImisc6Panel/UIparty" + i);
+			Node<JDynamicText>(panel, "UImiscsPanel/UImisc6Panel/UIIparty" + i);
+			Node<JDynamicText>(panel, "UImiscsPanel/UImisc6Panel/Exp" + i);
+		}
+		return panel;
+	}
+
+	/// <summary>
+	/// The dungeon scene: the dungeon master and the panels it finds by name, the board master with
+	/// the scene objects it binds. Built inactive and then woken, as a loaded scene is.
+	/// </summary>
+	private static DFDungeonMaster BuildDungeon()
+	{
+		EngineLoop.Reset();
+		GameObject scene = new GameObject("DungeonMaster");
+		scene.SetActive(false);
+		DFDungeonMaster master = scene.AddComponent<DFDungeonMaster>();
+		Child<DFBottom>(master, 107037);
+		Child<DFTop>(master, 107050);
+		DFBoardMaster board = Child<DFBoardMaster>(master, 9726);
+		JObject root = Child<JObject>(board, 9702);
+		Child<DFField>(root, 9715);
+		Child<DFBoard>(root, 9726);
+		JObject entities = Child<JObject>(root, 9737);
+		Child<DFBoardItemManager>(root, 9786);
+		Child<JObject>(root, 9859);
+		Child<JObject>(root, 9681);
+		Child<DFPartySkill>(root, 10008);
+		Child<DFPerfectController>(root, 10031);
+		Child<DFChest>(entities, 9752);
+		Child<DFHitManager>(entities, 9763);
+		Child<DFFieldMapEffects>(entities, 9811);
+		Child<DFProjectileController>(entities, 10068);
+		Child<DFBombController>(entities, 10111);
+		Child<DFEventController>(entities, 10142);
+		Child<DFCutScenes>(master, 107057);
+		Child<DFHeader>(master, 107076);
+		Child<DFGameOver>(master, 13558);
+		ResultPanel(master);
+		Child<DFGuildHuntResultPanel>(master, 107130);
+		Child<JObject>(master, 6608);
+		Child<DFTimer>(master, 107177);
+		Child<DFProgressBar>(master, 107202);
+		Child<DFStoryConversation>(master, 107227);
+		Child<DFBattleTooltip>(master, 107264);
+		Child<JSprite>(master, 107279);
+		scene.SetActive(true);
+		EngineLoop.RunFrames(2);
+		return master;
+	}
+
+	/// <summary>
+	/// A loaded dungeon scene wakes: the board binds its scene objects, the result panel its views,
+	/// and the dungeon master finds its panels and ties them to itself and the board; then its
+	/// timer counts down to the callback it is given.
+	/// </summary>
+	[Fact]
+	public void DungeonSceneWakesBoundAndItsTimerEndsOnTheCallback()
+	{
+		DFDungeonMaster master = BuildDungeon();
+		DFBoardMaster board = (DFBoardMaster)master.FindChild(ScriptLoader.cda(9726));
+
+		Assert.Same(master, DFDungeonMaster.GetCurrent());
+		Assert.Same(master, board.GetDungeonMaster());
+		Assert.Same(master.GetTopPanel(), board.GetItemManager().GetTopPanel());
+		Assert.NotNull(board.GetBoard());
+		Assert.NotNull(((DFDungeonResultPanel)master.FindChild(ScriptLoader.cda(107089))).GetPrimaryButton());
+
+		Calls timer = new Calls();
+		master.ShowTimer(0, timer);
+		EngineLoop.RunFrame();
+		Assert.Contains(timer.args, a => (bool)a[1]);
+	}
+}
