@@ -147,4 +147,30 @@ public class BattleTests
 		EngineLoop.RunFrame();
 		Assert.Contains(timer.args, a => (bool)a[1]);
 	}
+
+	/// <summary>
+	/// The result panel fills its log from the rewards the server reports: the experience with its
+	/// change, the quest rank with the signed point change; with no reward tier reached the ranking
+	/// says the achievement failed and every reward slot is hidden; with no report at all it says
+	/// there are no results.
+	/// </summary>
+	[Fact]
+	public void ResultPanelShowsTheReportedRewardsAndHidesUnreachedSlots()
+	{
+		DFDungeonResultPanel panel = (DFDungeonResultPanel)BuildDungeon().FindChild(ScriptLoader.cda(107089));
+		JDynamicText ranking = (JDynamicText)panel.FindChild("UImiscsPanel/UImisc3Panel/texIRanking");
+		Dictionary<string, object> quest = new Dictionary<string, object> { { "ExpDiff", -5 }, { "Quest", 3 }, { "AchievementsPoint", -2 } };
+
+		panel.ApplyProgressState(false, new Dictionary<string, object> { { "Exp", 120 }, { "QuestAchievementsReward", quest } });
+
+		Assert.Equal("120 (-5)", panel.FindChild("UImiscsPanel/UImisc5Panel/texIValue").GetText());
+		Assert.EndsWith(" (-2)", panel.FindChild("UImiscsPanel/Order/texIValue").GetText());
+		Assert.Equal("AchivementFail", ranking.GetCode());
+		Assert.False(panel.FindChild("UImiscsPanel/UImisc3Panel/UIitemRuby0").gameObject.activeSelf);
+
+		panel.ApplyProgressState(true, null);
+
+		Assert.Equal("---", panel.FindChild("UImiscsPanel/UImisc5Panel/texIValue").GetText());
+		Assert.Equal("NoResults", ranking.GetCode());
+	}
 }
