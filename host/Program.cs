@@ -10,8 +10,8 @@ public static class Program
 {
 	/// <summary>
 	/// The first scene: "Main Camera" (Camera, tk2dCamera) with the child "JApplication" that
-	/// carries JApplication and the root JObject, and one child JObject with a rect; and
-	/// "DFNetwork", the client of the game's server.
+	/// carries JApplication and the root JObject, one child JObject with a rect and the title
+	/// screen; "DFNetwork", the client of the game's server; and "DFGame", the game's controller.
 	/// </summary>
 	public static JObject BuildFirstScene()
 	{
@@ -27,6 +27,10 @@ public static class Program
 		JObject child = button.AddComponent<JObject>();
 		child.SetAnchor(Vector4.zero);
 		child.SetMargin(new Vector4(-100f, -100f, 200f, 200f));
+		GameObject title = new GameObject("DFTitleScreen");
+		title.transform.SetParent(app.transform);
+		title.AddComponent<DFTitleScreen>();
+		new GameObject("DFGame", typeof(DFGame));
 		return child;
 	}
 
@@ -62,6 +66,12 @@ public static class Program
 		Console.WriteLine("tapping " + button.name + " at " + button.transform.position);
 		Tap(button);
 		EngineLoop.RunFrames(2);
+		// The title screen's children and the scene names come from scenes that are not written here.
+		if (UnityEngine.Object.FindObjectOfType<DFTitleScreen>().FindChild("sns_login2_button") == null)
+			Console.WriteLine("DFTitleScreen.BindChildren finds none of its children (the title scene is not written here): the title stops in Start, before its layout, startup sequence and sign-in");
+		Console.WriteLine("signed in: " + (HiveBinder.instance().hive_uid != string.Empty) + "; scene loaded by DFGame: \"" + Application.loadedLevelName + "\"");
+		if (Application.loadedLevelName == string.Empty)
+			Console.WriteLine("lobby not reached: no title code hands on to DFGame, and DFGame's scene loads load no scene content");
 		Console.WriteLine("ran " + EngineLoop.frameCount + " frames");
 	}
 }

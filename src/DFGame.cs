@@ -8,7 +8,8 @@ using UnityEngine;
 /// own coroutines: each step keeps what the screen hands on for the next scene and loads that
 /// scene, with the loading overlay up meanwhile. A step given no scene name goes to the lobby. The
 /// new-asset screen of the current scene shows bought offers and dispatched units. Scenes load
-/// through Application.LoadLevel; the scene names come with the object in its scene.
+/// through Application.LoadLevel, and the game hands itself to the loaded scene's screens; the scene
+/// names come with the object in its scene.
 /// </summary>
 public class DFGame : JObject
 {
@@ -22,6 +23,27 @@ public class DFGame : JObject
 	private LevelRecord level;
 	private PlayerStats stats;
 	private List<string> statNames;
+
+	/// <summary>
+	/// The game stays across scene loads and hands itself to the screens of its first scene.
+	/// </summary>
+	public override void Start()
+	{
+		base.Start();
+		DontDestroyOnLoad(gameObject);
+		HandToScreens();
+	}
+
+	/// <summary>
+	/// Hands the game (SetGame) to the screens of the loaded scene that hold it.
+	/// </summary>
+	private void HandToScreens()
+	{
+		JObject[] screens = { Object.FindObjectOfType<DFLobbyMaster>(), Object.FindObjectOfType<DFWorldMap>(), Object.FindObjectOfType<DFDungeonMaster>(), Object.FindObjectOfType<DFNewAssetMaster>() };
+		foreach (JObject screen in screens)
+			if (screen != null)
+				screen.SetGame(this);
+	}
 
 	public virtual LoadingOverlay GetLoadingOverlay()
 	{
@@ -63,6 +85,7 @@ public class DFGame : JObject
 		loadingOverlay.Show();
 		yield return null;
 		Application.LoadLevel(sceneName != null ? sceneName : lobbyScene);
+		HandToScreens();
 		loadingOverlay.Hide();
 	}
 
@@ -89,6 +112,7 @@ public class DFGame : JObject
 		loadingOverlay.Show();
 		yield return null;
 		Application.LoadLevel(0);
+		HandToScreens();
 		loadingOverlay.Hide();
 	}
 

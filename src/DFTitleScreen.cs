@@ -141,6 +141,31 @@ public partial class DFTitleScreen : JObject
         versionCode = ReadNativeVersionCode();
     }
 
+    /// <summary>
+    /// The title binds its children before its first frame.
+    /// </summary>
+    public override void Initialize()
+    {
+        BindChildren();
+    }
+
+    /// <summary>
+    /// Once every object of the scene has started, the title lays itself out for the screen,
+    /// which starts the startup sequence.
+    /// </summary>
+    public override void OnReady()
+    {
+        LayoutForScreen();
+    }
+
+    /// <summary>
+    /// The title's own animation (the fade-in and the load meter) moves on each frame.
+    /// </summary>
+    public override void UpdateAnimation(float dt)
+    {
+        TickAnimations(dt);
+    }
+
     public virtual void LayoutForScreen()
     {
         JObject leftWindow = __nf2b7ac36c085b4414e994c3a("left_window");
