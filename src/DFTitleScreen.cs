@@ -142,14 +142,6 @@ public partial class DFTitleScreen : JObject
     }
 
     /// <summary>
-    /// The title binds its children before its first frame.
-    /// </summary>
-    public override void Initialize()
-    {
-        BindChildren();
-    }
-
-    /// <summary>
     /// Once every object of the scene has started, the title lays itself out for the screen,
     /// which starts the startup sequence.
     /// </summary>
