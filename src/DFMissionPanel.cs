@@ -37,7 +37,7 @@ public partial class DFMissionPanel : JObject
 		spriteTable = new Dictionary<string, Sprite>();
 	}
 
-	public virtual void BindControls()
+	public override void BindControls()
 	{
 		background = (JRectangle)__nf2b7ac36c085b4414e994c3a("Background");
 		header = __nf2b7ac36c085b4414e994c3a("Header");

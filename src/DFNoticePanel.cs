@@ -38,7 +38,7 @@ public class DFNoticePanel : JObject
 		return instance_;
 	}
 
-	public virtual void BindControls()
+	public override void BindControls()
 	{
 		if (instance_ == null)
 		{

@@ -62,7 +62,7 @@ public class DFObjectPool : JObject
 	{
 	}
 
-	public virtual void BindControls()
+	public override void BindControls()
 	{
 		_scrollable_area = (JUIScrollableArea)__nf2b7ac36c085b4414e994c3a("ScrollArea");
 		_scroll_panel = _scrollable_area.__nf2b7ac36c085b4414e994c3a("ScrollPanel");

@@ -1840,6 +1840,13 @@ public class DFOverlay : JObject
 		}
 	}
 	/// <summary>
+	/// The overlay's step each frame while it is updating: a keyboard input opened here is polled.
+	/// </summary>
+	public override void Tick(float deltaTime)
+	{
+		this.PollKeyboard(deltaTime);
+	}
+	/// <summary>
 	/// Called every frame. While a keyboard is open, the current text and the done and canceled
 	/// flags are forwarded to inputFieldCallback each frame; both branches forward the same values.
 	/// Each input callback must clear _inputField once done or canceled, or it keeps being called

@@ -84,6 +84,7 @@ public class JObject : MonoBehaviour
 
 	public virtual void Start()
 	{
+		BindControls();
 		Initialize();
 		StartDisplay();
 		is_awoken_ = true;
@@ -1278,7 +1279,8 @@ public class JObject : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Binds the element's buttons and lists; panels that have some override it.
+	/// Binds the element's buttons and lists; panels that have some override it. Runs once at Start,
+	/// before Initialize.
 	/// </summary>
 	public virtual void BindControls()
 	{
