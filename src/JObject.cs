@@ -1286,7 +1286,8 @@ public class JObject : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Binds the element's buttons and lists; panels that have some override it.
+	/// Binds the element's buttons and lists; panels that have some override it. Runs once at Start,
+	/// before Initialize.
 	/// </summary>
 	public virtual void BindControls()
 	{
