@@ -69,6 +69,14 @@ public class DFBombController : JObject
 		}
 	}
 
+	/// <summary>
+	/// The pools are made when the controller wakes, before any bomb is scheduled.
+	/// </summary>
+	public override void Setup()
+	{
+		this.AllocatePools();
+	}
+
 	public override void SetBoardMaster(DFBoardMaster ins)
 	{
 		this.entitySpot = ins;

@@ -204,8 +204,7 @@ public class DFEventControllerActions : JObject
 		}
 		if (actions == null)
 			return;
-		// Lines that do not match this pattern are skipped before any of the branches below sees
-		// them.
+		// Lines that match this pattern are skipped before any of the branches below sees them.
 		string dfActionsRegex = @"^[@$]\w+\(-{0,1}[\d]{1,}\)$";
 		// Separate actions seqments by lines
 		int localBoardId = -1;
@@ -215,7 +214,7 @@ public class DFEventControllerActions : JObject
 		string[] splitActions = actions.Split(new char[] { '\n' });
 		for (int i = 0; i < splitActions.Length; i++) {
 			MatchCollection dfActionsRegexMatches = Regex.Matches (splitActions[i], dfActionsRegex);
-			if (dfActionsRegexMatches == null || dfActionsRegexMatches.Count <= 0)
+			if (dfActionsRegexMatches == null || dfActionsRegexMatches.Count > 0)
 			    continue;
 			// A header line closes the previous group and opens a new one. Its fields split on '='
 			// are the board name, the board id, the action key and the variant key.

@@ -85,6 +85,7 @@ public class JObject : MonoBehaviour
 	public virtual void Start()
 	{
 		Initialize();
+		InitializeSprites();
 		StartDisplay();
 		is_awoken_ = true;
 		if (application_ != null && gameObject.activeInHierarchy)
@@ -1285,7 +1286,7 @@ public class JObject : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Readies the sprites the element draws; elements that have some override it.
+	/// Readies the sprites the element draws; runs once after Initialize; elements that have some override it.
 	/// </summary>
 	public virtual void InitializeSprites()
 	{

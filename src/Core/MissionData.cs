@@ -1408,12 +1408,12 @@ public bool __nf2b7ac36c085b4414e994c3a(string key)
 }
 
 /// <summary>
-/// The entry group of an action or script board.
+/// The entry group of an action or script board; an empty group (no local index) for one the cache does not hold.
 /// </summary>
 public EntryGroup GetActionBoard(string action)
 {
 	EntryGroup group;
-	return action != null && entryGroups != null && entryGroups.TryGetValue(action, out group) ? group : null;
+	return action != null && entryGroups != null && entryGroups.TryGetValue(action, out group) ? group : new EntryGroup(action, null);
 }
 
 public EntryGroup GetScriptBoard(string action)

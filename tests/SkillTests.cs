@@ -1,0 +1,123 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Core;
+using Xunit;
+
+/// <summary>
+/// Battle skills: bombs, perfect and chain signs, party and running skills, scripted events and their actions file.
+/// </summary>
+public class SkillTests
+{
+	private static GameObject Node(GameObject parent, string name)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.SetParent(parent.transform);
+		return go;
+	}
+
+	private static T Child<T>(GameObject parent, string name) where T : JObject
+	{
+		return Node(parent, name).AddComponent<T>();
+	}
+
+	/// <summary>
+	/// The board master with the scene children its BindSceneObjects finds (by the names the code asks for), bound.
+	/// </summary>
+	private static DFBoardMaster Board()
+	{
+		EngineLoop.Reset();
+		GameObject master = new GameObject("BoardMaster");
+		GameObject root = Child<JObject>(master, ScriptLoader.cda(9702)).gameObject;
+		Child<DFField>(root, ScriptLoader.cda(9715));
+		Child<DFBoard>(root, ScriptLoader.cda(9726));
+		GameObject entities = Child<JObject>(root, ScriptLoader.cda(9737)).gameObject;
+		Child<DFChest>(entities, ScriptLoader.cda(9752));
+		Child<DFHitManager>(entities, ScriptLoader.cda(9763));
+		Child<DFBoardItemManager>(root, ScriptLoader.cda(9786));
+		Child<DFFieldMapEffects>(entities, ScriptLoader.cda(9811));
+		Child<JObject>(root, ScriptLoader.cda(9859));
+		Child<JObject>(root, ScriptLoader.cda(9681));
+		// Pooled sprites and named parts wake (and start) before their owner, so they are bound when it binds them.
+		GameObject skill = Node(root, ScriptLoader.cda(10008));
+		for (int i = 0; i < 20; i++)
+			Child<JAnimatedSprite>(skill, "AnimatedSprite_" + i);
+		Child<JSprite>(skill, "Sprite_0");
+		Child<JSprite>(skill, "Sprite_1");
+		Child<JRectangle>(skill, "DamageRect");
+		skill.AddComponent<DFPartySkill>();
+		Child<DFPerfectController>(root, ScriptLoader.cda(10031));
+		Child<DFProjectileController>(entities, ScriptLoader.cda(10068));
+		Child<DFBombController>(entities, ScriptLoader.cda(10111));
+		GameObject events = Node(entities, ScriptLoader.cda(10142));
+		Child<JAnimatedSprite>(events, ScriptLoader.cda(120340));
+		Child<JAnimatedSprite>(events, ScriptLoader.cda(120347));
+		Child<DFEventControllerActions>(events, ScriptLoader.cda(120389));
+		Child<JRectangle>(events, ScriptLoader.cda(99298));
+		events.AddComponent<DFEventController>();
+		DFBoardMaster board = master.AddComponent<DFBoardMaster>();
+		board.BindSceneObjects();
+		return board;
+	}
+
+	private static List<string> Logs()
+	{
+		List<string> logs = new List<string>();
+		Debug.logged += (level, text) => logs.Add(level + ": " + text);
+		return logs;
+	}
+
+	[Fact]
+	public void BombHitShowsItsAttackThenItsBlastThenClearsThem()
+	{
+		DFBoardMaster master = Board();
+		DFBombController bombs = master.GetBombController();
+		DFTarget target = Child<DFTarget>(master.gameObject, "Target");
+		List<string> logs = Logs();
+
+		bombs.CheckAndAddBomb(target, new Vector2(1f, 2f), 0.1f, "L", 0.1f);
+		EngineLoop.RunFrames(9);
+		GameObject attack = bombs.transform.Find("FX_Attack_D").gameObject;
+		Assert.True(attack.activeSelf);
+		EngineLoop.RunFrames(6);
+		GameObject blast = bombs.transform.Find("FX_Bomb_D").gameObject;
+		Assert.False(attack.activeSelf);
+		Assert.True(blast.activeSelf);
+		EngineLoop.RunFrames(60);
+		Assert.False(blast.activeSelf);
+		Assert.True(logs.Count == 0, string.Join("\n", logs));
+	}
+
+	/// <summary>
+	/// Runs frames (and the element's frame, as the application does) until its animations have ended.
+	/// </summary>
+	private static void Settle(JObject o)
+	{
+		for (int i = 0; i < 600 && o.IsAnimating(); i++)
+		{
+			EngineLoop.RunFrame();
+			o.ExecuteFrame();
+		}
+		Assert.False(o.IsAnimating());
+	}
+
+	[Fact]
+	public void ChainSignPopsOnANewLevelButNotOnARepeatUntilHidden()
+	{
+		EngineLoop.Reset();
+		GameObject go = new GameObject("ChainSign");
+		tk2dSpriteCollectionData collection = new GameObject("Collection").AddComponent<tk2dSpriteCollectionData>();
+		foreach (int key in new[] { 16837, 8209 })
+			Child<JSprite>(go, ScriptLoader.cda(key)).GetComponent<tk2dSprite>().Collection = collection;
+		DFChainSign sign = go.AddComponent<DFChainSign>();
+		EngineLoop.RunFrame();
+
+		sign.__n9db374756abdee7a36154901(5);
+		Assert.True(sign.IsAnimating());
+		Settle(sign);
+		sign.__n9db374756abdee7a36154901(5);
+		Assert.False(sign.IsAnimating());
+		sign.HideChain();
+		sign.__n9db374756abdee7a36154901(5);
+		Assert.True(sign.IsAnimating());
+	}
+}
