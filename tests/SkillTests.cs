@@ -120,4 +120,65 @@ public class SkillTests
 		sign.__n9db374756abdee7a36154901(5);
 		Assert.True(sign.IsAnimating());
 	}
+
+	[Fact]
+	public void EventWithNoAssetsOfItsOwnReadsTheShippedActionsFile()
+	{
+		DFBoardMaster master = Board();
+		EngineLoop.RunFrame();
+		DFEventController events = master.GetEventController();
+		List<string> logs = Logs();
+		Assert.NotNull(Resources.Load("State.DataArchive.Data.DFEventController", typeof(TextAsset)));
+
+		events.Initialize(new StageData(new StageConfig("", 1, new Dictionary<string, object>(), null), "", 0, null, null));
+
+		Assert.Contains(logs, l => l.Contains("retrieve from resources"));
+		Assert.DoesNotContain(logs, l => l.StartsWith("Error") || l.StartsWith("Exception"));
+		Assert.Equal("", events.GetLabel());
+		Assert.False(events.needScenario());
+	}
+
+	[Fact]
+	public void PreloadedPartySkillAndPerfectEffectsGoBackToThePoolWhenTheBoardReleases()
+	{
+		DFBoardMaster master = Board();
+		EngineLoop.RunFrame();
+		DFPartySkill skill = master.GetPartySkill();
+		DFPerfectController perfect = master.GetPerfectController();
+		List<string> logs = Logs();
+
+		// As the dungeon master preloads the effects of a party's skill, twice for two members with it.
+		skill.__naf961ba7901c3a3e529d2cfc();
+		int loaded = skill.transform.childCount;
+		skill.__naf961ba7901c3a3e529d2cfc();
+		Assert.Equal(loaded, skill.transform.childCount);
+		GameObject aura = skill.transform.Find(ScriptLoader.cda(108006)).gameObject;
+		// The perfect controller took its followers when it woke (see the stops: it stopped there at the board master).
+		GameObject troop = perfect.transform.Find(ScriptLoader.cda(111846)).gameObject;
+		master.ReleaseResources();
+		Assert.False(aura.activeSelf);
+		Assert.False(troop.activeSelf);
+		skill.__naf961ba7901c3a3e529d2cfc();
+		Assert.True(aura.activeSelf);
+		Assert.True(logs.Count == 0, string.Join("\n", logs));
+	}
+
+	[Fact]
+	public void RunningSkillOfAPartyHeroWithNoStyleTakesTheDefaultAndResetDropsIt()
+	{
+		DFBoardMaster master = Board();
+		DFRunningSkill running = Child<DFRunningSkill>(master.gameObject, "RunningSkill");
+		running.__nfaed07d98482fa52db5fdef1(master);
+		LevelRecord hero = new LevelRecord(new Dictionary<string, object> { { ScriptLoader.cda(22611), 3 } });
+		PlayerStats party = new PlayerStats(new List<LevelRecord> { hero });
+		party.__n4e94a349ac855273f3075374(new[] { hero.GetId() });
+
+		running.Initialize(party, 0);
+		Assert.Null(running.GetLabel());
+		running.Reset();
+		// A hero index past the party fails before any state changes, so the reset skill stays without a handler.
+		Assert.Throws<System.IndexOutOfRangeException>(() => running.Initialize(party, 1));
+		running.Tick();
+		running.Finish();
+	}
 }
