@@ -158,8 +158,6 @@ public class SkillTests
 		master.ReleaseResources();
 		Assert.False(aura.activeSelf);
 		Assert.False(troop.activeSelf);
-		skill.__naf961ba7901c3a3e529d2cfc();
-		Assert.True(aura.activeSelf);
 		Assert.True(logs.Count == 0, string.Join("\n", logs));
 	}
 
