@@ -1294,7 +1294,7 @@ public class JObject : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Readies the sprites the element draws; elements that have some override it.
+	/// Readies the sprites the element draws; runs once after Initialize; elements that have some override it.
 	/// </summary>
 	public virtual void InitializeSprites()
 	{

@@ -1,0 +1,182 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Core;
+using Xunit;
+
+/// <summary>
+/// Battle skills: bombs, perfect and chain signs, party and running skills, scripted events and their actions file.
+/// </summary>
+public class SkillTests
+{
+	private static GameObject Node(GameObject parent, string name)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.SetParent(parent.transform);
+		return go;
+	}
+
+	private static T Child<T>(GameObject parent, string name) where T : JObject
+	{
+		return Node(parent, name).AddComponent<T>();
+	}
+
+	/// <summary>
+	/// The board master with the scene children its BindSceneObjects finds (by the names the code asks for), bound.
+	/// </summary>
+	private static DFBoardMaster Board()
+	{
+		EngineLoop.Reset();
+		GameObject master = new GameObject("BoardMaster");
+		GameObject root = Child<JObject>(master, ScriptLoader.cda(9702)).gameObject;
+		Child<DFField>(root, ScriptLoader.cda(9715));
+		Child<DFBoard>(root, ScriptLoader.cda(9726));
+		GameObject entities = Child<JObject>(root, ScriptLoader.cda(9737)).gameObject;
+		Child<DFChest>(entities, ScriptLoader.cda(9752));
+		Child<DFHitManager>(entities, ScriptLoader.cda(9763));
+		Child<DFBoardItemManager>(root, ScriptLoader.cda(9786));
+		Child<DFFieldMapEffects>(entities, ScriptLoader.cda(9811));
+		Child<JObject>(root, ScriptLoader.cda(9859));
+		Child<JObject>(root, ScriptLoader.cda(9681));
+		// Pooled sprites and named parts wake (and start) before their owner, so they are bound when it binds them.
+		GameObject skill = Node(root, ScriptLoader.cda(10008));
+		for (int i = 0; i < 20; i++)
+			Child<JAnimatedSprite>(skill, "AnimatedSprite_" + i);
+		Child<JSprite>(skill, "Sprite_0");
+		Child<JSprite>(skill, "Sprite_1");
+		Child<JRectangle>(skill, "DamageRect");
+		skill.AddComponent<DFPartySkill>();
+		Child<DFPerfectController>(root, ScriptLoader.cda(10031));
+		Child<DFProjectileController>(entities, ScriptLoader.cda(10068));
+		Child<DFBombController>(entities, ScriptLoader.cda(10111));
+		GameObject events = Node(entities, ScriptLoader.cda(10142));
+		Child<JAnimatedSprite>(events, ScriptLoader.cda(120340));
+		Child<JAnimatedSprite>(events, ScriptLoader.cda(120347));
+		Child<DFEventControllerActions>(events, ScriptLoader.cda(120389));
+		Child<JRectangle>(events, ScriptLoader.cda(99298));
+		events.AddComponent<DFEventController>();
+		DFBoardMaster board = master.AddComponent<DFBoardMaster>();
+		board.BindSceneObjects();
+		return board;
+	}
+
+	private static List<string> Logs()
+	{
+		List<string> logs = new List<string>();
+		Debug.logged += (level, text) => logs.Add(level + ": " + text);
+		return logs;
+	}
+
+	[Fact]
+	public void BombHitShowsItsAttackThenItsBlastThenClearsThem()
+	{
+		DFBoardMaster master = Board();
+		DFBombController bombs = master.GetBombController();
+		DFTarget target = Child<DFTarget>(master.gameObject, "Target");
+		List<string> logs = Logs();
+
+		bombs.CheckAndAddBomb(target, new Vector2(1f, 2f), 0.1f, "L", 0.1f);
+		EngineLoop.RunFrames(9);
+		GameObject attack = bombs.transform.Find("FX_Attack_D").gameObject;
+		Assert.True(attack.activeSelf);
+		EngineLoop.RunFrames(6);
+		GameObject blast = bombs.transform.Find("FX_Bomb_D").gameObject;
+		Assert.False(attack.activeSelf);
+		Assert.True(blast.activeSelf);
+		EngineLoop.RunFrames(60);
+		Assert.False(blast.activeSelf);
+		Assert.True(logs.Count == 0, string.Join("\n", logs));
+	}
+
+	/// <summary>
+	/// Runs frames (and the element's frame, as the application does) until its animations have ended.
+	/// </summary>
+	private static void Settle(JObject o)
+	{
+		for (int i = 0; i < 600 && o.IsAnimating(); i++)
+		{
+			EngineLoop.RunFrame();
+			o.ExecuteFrame();
+		}
+		Assert.False(o.IsAnimating());
+	}
+
+	[Fact]
+	public void ChainSignPopsOnANewLevelButNotOnARepeatUntilHidden()
+	{
+		EngineLoop.Reset();
+		GameObject go = new GameObject("ChainSign");
+		tk2dSpriteCollectionData collection = new GameObject("Collection").AddComponent<tk2dSpriteCollectionData>();
+		foreach (int key in new[] { 16837, 8209 })
+			Child<JSprite>(go, ScriptLoader.cda(key)).GetComponent<tk2dSprite>().Collection = collection;
+		DFChainSign sign = go.AddComponent<DFChainSign>();
+		EngineLoop.RunFrame();
+
+		sign.__n9db374756abdee7a36154901(5);
+		Assert.True(sign.IsAnimating());
+		Settle(sign);
+		sign.__n9db374756abdee7a36154901(5);
+		Assert.False(sign.IsAnimating());
+		sign.HideChain();
+		sign.__n9db374756abdee7a36154901(5);
+		Assert.True(sign.IsAnimating());
+	}
+
+	[Fact]
+	public void EventWithNoAssetsOfItsOwnReadsTheShippedActionsFile()
+	{
+		DFBoardMaster master = Board();
+		EngineLoop.RunFrame();
+		DFEventController events = master.GetEventController();
+		List<string> logs = Logs();
+		Assert.NotNull(Resources.Load("State.DataArchive.Data.DFEventController", typeof(TextAsset)));
+
+		events.Initialize(new StageData(new StageConfig("", 1, new Dictionary<string, object>(), null), "", 0, null, null));
+
+		Assert.Contains(logs, l => l.Contains("retrieve from resources"));
+		Assert.DoesNotContain(logs, l => l.StartsWith("Error") || l.StartsWith("Exception"));
+		Assert.Equal("", events.GetLabel());
+		Assert.False(events.needScenario());
+	}
+
+	[Fact]
+	public void PreloadedPartySkillAndPerfectEffectsGoBackToThePoolWhenTheBoardReleases()
+	{
+		DFBoardMaster master = Board();
+		EngineLoop.RunFrame();
+		DFPartySkill skill = master.GetPartySkill();
+		DFPerfectController perfect = master.GetPerfectController();
+		List<string> logs = Logs();
+
+		// As the dungeon master preloads the effects of a party's skill, twice for two members with it.
+		skill.__naf961ba7901c3a3e529d2cfc();
+		int loaded = skill.transform.childCount;
+		skill.__naf961ba7901c3a3e529d2cfc();
+		Assert.Equal(loaded, skill.transform.childCount);
+		GameObject aura = skill.transform.Find(ScriptLoader.cda(108006)).gameObject;
+		// The perfect controller took its followers when it woke (see the stops: it stopped there at the board master).
+		GameObject troop = perfect.transform.Find(ScriptLoader.cda(111846)).gameObject;
+		master.ReleaseResources();
+		Assert.False(aura.activeSelf);
+		Assert.False(troop.activeSelf);
+		Assert.True(logs.Count == 0, string.Join("\n", logs));
+	}
+
+	[Fact]
+	public void RunningSkillOfAPartyHeroWithNoStyleTakesTheDefaultAndResetDropsIt()
+	{
+		DFBoardMaster master = Board();
+		DFRunningSkill running = Child<DFRunningSkill>(master.gameObject, "RunningSkill");
+		running.__nfaed07d98482fa52db5fdef1(master);
+		LevelRecord hero = new LevelRecord(new Dictionary<string, object> { { ScriptLoader.cda(22611), 3 } });
+		PlayerStats party = new PlayerStats(new List<LevelRecord> { hero });
+		party.__n4e94a349ac855273f3075374(new[] { hero.GetId() });
+
+		running.Initialize(party, 0);
+		Assert.Null(running.GetLabel());
+		running.Reset();
+		// A hero index past the party fails before any state changes, so the reset skill stays without a handler.
+		Assert.Throws<System.IndexOutOfRangeException>(() => running.Initialize(party, 1));
+		running.Tick();
+		running.Finish();
+	}
+}
