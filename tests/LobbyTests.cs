@@ -7,7 +7,8 @@ using Xunit;
 
 /// <summary>
 /// The lobby and what it opens, built as the lobby scene would hold them under the host's first
-/// scene: entering the lobby, the notice strip, the chat, and the keyboard catcher of id entry.
+/// scene: entering the lobby, the notice strip, the chat, the keyboard catcher of id entry, a
+/// lobby page, the world map, the mission page and the overlay.
 /// </summary>
 public class LobbyTests
 {
@@ -135,5 +136,79 @@ public class LobbyTests
 		Input.inputString = "c";
 		EngineLoop.RunFrame();
 		Assert.Equal(4, calls.Count);
+	}
+	[Fact]
+	public void QuestPageOpensOnTheInCodeAndHidesAfterItsOutSection()
+	{
+		Transform app = Scene();
+		DFQuestPanel quest = Child<DFQuestPanel>(app, "Quest");
+		JObject intro = Child<JObject>(quest, ScriptLoader.cda(5326));
+		JObject exit = Child<JObject>(quest, ScriptLoader.cda(5309));
+		EngineLoop.RunFrame();
+
+		// As the lobby's ShowMainPanel and ResetMainPanel call it, with its "in" and "out" codes.
+		// The application's frame loop starts at a hidden index, so the panel's frame is run as it
+		// would run it.
+		quest.Open(ScriptLoader.GetString(115941));
+		quest.ExecuteFrame();
+		Assert.True(quest.gameObject.activeSelf);
+		Assert.True(intro.gameObject.activeSelf);
+		Assert.False(exit.gameObject.activeSelf);
+
+		quest.HandleViewChange(ScriptLoader.GetString(20955));
+		quest.ExecuteFrame();
+		Assert.True(exit.gameObject.activeSelf);
+		Assert.False(quest.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void WorldMapCannotBeMadeForItsHiddenStageTable()
+	{
+		Transform app = Scene();
+		// DFGame hands itself to a map in the loaded scene (SetGame), but the map's static stage
+		// table stores at a hidden index past its hidden length, so no map can be made.
+		Exception e = Record.Exception(() => Child<DFWorldMap>(app, "WorldMap"));
+		Assert.IsType<TypeInitializationException>(e.InnerException);
+		Assert.IsType<IndexOutOfRangeException>(e.GetBaseException());
+	}
+
+	[Fact]
+	public void MissionPageBindsItsControlsAndShowsAsTheLobbyOpensIt()
+	{
+		Transform app = Scene();
+		DFMissionPanel missions = Child<DFMissionPanel>(app, "Missions");
+		DFButton2 close = Child<DFButton2>(missions, "CloseButton");
+		EngineLoop.RunFrame();
+		missions.gameObject.SetActive(false);
+
+		// As the lobby's mission routine opens it; its close button goes to the lobby's GoBack,
+		// whose lobby is set after the lobby's Initialize stop.
+		missions.ShowPanel();
+		Assert.True(missions.gameObject.activeSelf);
+		Assert.Throws<NullReferenceException>(() => close.OnClick());
+	}
+
+	[Fact]
+	public void OverlayPublishesItselfAndStopsBeforeItsCountdownPanel()
+	{
+		Transform app = Scene();
+		DFOverlay overlay = Child<DFOverlay>(app, "Overlay");
+		JObject background = Child<JObject>(overlay, ScriptLoader.cda(6608));
+		JObject loading = Child<JObject>(overlay, ScriptLoader.cda(200210));
+		Child<JObject>(Child<DFButton2>(loading, ScriptLoader.cda(200233)), ScriptLoader.cda(200240));
+		Child<JObject>(loading, ScriptLoader.cda(200268));
+		foreach (int key in new[] { 200291, 200663, 200721 })
+			Child<JObject>(overlay, ScriptLoader.cda(key));
+		List<string> log = Listen();
+		EngineLoop.RunFrame();
+
+		Assert.Same(overlay, DFOverlay.GetInstance());
+		Assert.Contains(log, text => text.Contains("IndexOutOfRangeException"));
+		// A panel's depth level shows the dimming background at its resting alpha.
+		overlay.ApplyDepthLayout();
+		Assert.True(background.gameObject.activeSelf);
+		Assert.Equal(1f, background.__nc3cc23dd4a7202e19f344b6a());
+		// The countdown's panel is found after the stop.
+		Assert.Throws<NullReferenceException>(() => overlay.IncreaseCountdown());
 	}
 }
