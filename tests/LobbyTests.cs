@@ -183,6 +183,7 @@ public class LobbyTests
 
 		// As the lobby's mission routine opens it; its close button goes to the lobby's GoBack,
 		// whose lobby is set after the lobby's Initialize stop.
+		// Shown through a hidden flag (1 here).
 		missions.ShowPanel();
 		Assert.True(missions.gameObject.activeSelf);
 		Assert.Throws<NullReferenceException>(() => close.OnClick());
@@ -204,7 +205,7 @@ public class LobbyTests
 
 		Assert.Same(overlay, DFOverlay.GetInstance());
 		Assert.Contains(log, text => text.Contains("IndexOutOfRangeException"));
-		// A panel's depth level shows the dimming background at its resting alpha.
+		// A panel's depth level shows the dimming background at its resting alpha (hidden, 1f here).
 		overlay.ApplyDepthLayout();
 		Assert.True(background.gameObject.activeSelf);
 		Assert.Equal(1f, background.__nc3cc23dd4a7202e19f344b6a());
