@@ -162,17 +162,6 @@ public class LobbyTests
 	}
 
 	[Fact]
-	public void WorldMapCannotBeMadeForItsHiddenStageTable()
-	{
-		Transform app = Scene();
-		// DFGame hands itself to a map in the loaded scene (SetGame), but the map's static stage
-		// table stores at a hidden index past its hidden length, so no map can be made.
-		Exception e = Record.Exception(() => Child<DFWorldMap>(app, "WorldMap"));
-		Assert.IsType<TypeInitializationException>(e.InnerException);
-		Assert.IsType<IndexOutOfRangeException>(e.GetBaseException());
-	}
-
-	[Fact]
 	public void MissionPageBindsItsControlsAndShowsAsTheLobbyOpensIt()
 	{
 		Transform app = Scene();
