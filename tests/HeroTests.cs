@@ -96,4 +96,43 @@ public class HeroTests
 		selection.SetPartyLimit(1);
 		Assert.Equal("@*", count.GetCode());
 	}
+
+	/// <summary>
+	/// The hero panel's roster mode on the children BindWidgets binds before its stop (see the
+	/// stops): Refresh sorts by the panel's element key, lists the roster it was given on the pool
+	/// (empty here: a portrait needs the heroes' definitions) and shows the fixed count text an
+	/// outside roster takes instead of count/capacity.
+	/// </summary>
+	[Fact]
+	public void HeroPanelListsTheRosterItIsGiven()
+	{
+		EngineLoop.Reset();
+		Func<int, string> h = Core.ScriptLoader.cda;
+		DFHeroPanel heroes = Named<DFHeroPanel>(Program.BuildFirstScene().transform.parent, "Heroes");
+		JObject box = Named<JObject>(Named<JObject>(heroes, h(161391)), h(161412));
+		Named<DFButton2>(box, h(135428));
+		Named<JDynamicText>(Named<JObject>(box, h(135490)), h(10237));
+		JDynamicText count = Named<JDynamicText>(Named<JObject>(box, h(161431)), h(10237));
+		Named<DFButton2>(box, h(161444));
+		Named<DFButton2>(box, h(161483));
+		DFObjectPool pool = Pool(box, h(161516));
+		JObject synth = Named<JObject>(box, h(161541));
+		JObject bar = Named<JObject>(synth, h(2090));
+		Named<DFButton2>(bar, h(161572));
+		Named<JDynamicText>(bar, h(161595));
+		Named<JDynamicText>(bar, h(161620));
+		Named<DFButton2>(synth, h(161651));
+		foreach (int key in new[] { 161676, 161691, 161710 })
+			Named<JObject>(box, h(key));
+		Named<JObject>(Named<JObject>(synth, h(118577)), h(161747));
+		EngineLoop.RunFrames(2);
+
+		heroes.SetRoster(new Core.PlayerStats(new List<Core.LevelRecord>()));
+		heroes.Refresh();
+
+		Assert.Equal(Core.ElementNames.rzi[1], Core.GameSession.nct().__na7f9045547466ec8dd4ae6db());
+		Assert.Equal(h(98785), count.GetText());
+		Assert.False(pool.FindDescendant("slot_0").gameObject.activeSelf);
+		Assert.True(heroes.gameObject.activeSelf);
+	}
 }
