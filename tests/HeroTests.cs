@@ -135,4 +135,31 @@ public class HeroTests
 		Assert.False(pool.FindDescendant("slot_0").gameObject.activeSelf);
 		Assert.True(heroes.gameObject.activeSelf);
 	}
+
+
+	/// <summary>
+	/// Party and party stats on the children BuildLayout binds before its stop: the stat refresh
+	/// gathers an empty party's totals and hands them to the stat sheet bound under the party
+	/// group, whose fill then stops on its hidden-size stat table (see the stops).
+	/// </summary>
+	[Fact]
+	public void PartyStatRefreshReachesTheStatSheet()
+	{
+		EngineLoop.Reset();
+		Func<int, string> h = Core.ScriptLoader.cda;
+		DFPartyPanel party = Named<DFPartyPanel>(Program.BuildFirstScene().transform.parent, "Party");
+		JObject view = Named<JObject>(Named<JObject>(party, h(143628)), h(203339));
+		Named<DFButton2>(view, h(150333));
+		Named<DFButton2>(view, h(150362));
+		Named<JDynamicText>(Named<JObject>(view, h(203362)), h(10237));
+		JObject group = Named<JObject>(view, h(203393));
+		Named<DFButton2>(group, h(203445));
+		Named<DFPartyStat>(Named<JObject>(group, h(203546)), h(203573));
+		Named<JObject>(view, h(203594));
+		EngineLoop.RunFrames(2);
+		party.SetPartyData(new Core.PlayerStats(new List<Core.LevelRecord>()));
+
+		Exception stop = Assert.Throws<IndexOutOfRangeException>(() => party.UpdateStats());
+		Assert.Contains("at DFPartyStat.", stop.StackTrace);
+	}
 }
