@@ -162,4 +162,45 @@ public class HeroTests
 		Exception stop = Assert.Throws<IndexOutOfRangeException>(() => party.UpdateStats());
 		Assert.Contains("at DFPartyStat.", stop.StackTrace);
 	}
+
+	/// <summary>
+	/// A soul card with its stat block and the power-up button, as both soul views hold them.
+	/// </summary>
+	private static JObject SoulView(JObject parent, int name)
+	{
+		JObject view = Named<JObject>(parent, Core.ScriptLoader.cda(name));
+		JObject card = Named<JObject>(view, Core.ScriptLoader.cda(193622));
+		Named<DFMonsterSoul>(card, Core.ScriptLoader.cda(141420));
+		Named<DFMonsterSoulStat>(card, Core.ScriptLoader.cda(193622));
+		Named<JDynamicText>(Named<DFButton2>(view, Core.ScriptLoader.cda(209859)), Core.ScriptLoader.cda(10237));
+		return view;
+	}
+
+	/// <summary>
+	/// Soul detail as the soul list opens it: ShowSoul fills the soul card, its name, its stat block
+	/// at the soul's level and the sell price, and shows the panel.
+	/// </summary>
+	[Fact]
+	public void SoulDetailShowsTheSoul()
+	{
+		EngineLoop.Reset();
+		Func<int, string> h = Core.ScriptLoader.cda;
+		DFSoulDetailPanel detail = Named<DFSoulDetailPanel>(Program.BuildFirstScene().transform.parent, "SoulDetail");
+		JObject main = SoulView(Named<JObject>(detail, h(235798)), 235819);
+		JDynamicText name = Named<JDynamicText>(main, h(1837));
+		JDynamicText price = Named<JDynamicText>(Named<DFButton2>(main, h(161572)), h(141355));
+		Named<DFButton2>(main, h(235844));
+		Named<DFButton2>(main, h(235987));
+		SoulView(Named<JObject>(detail, h(144323)), 235873);
+		EngineLoop.RunFrames(2);
+		Core.WaveRecord soul = new Core.WaveRecord(new Core.ItemData(4, "slime"), 3, null);
+
+		detail.ShowSoul(soul);
+
+		Assert.Equal("slime", name.GetText());
+		Assert.Equal(soul.GetPrice().ToString(), price.GetText());
+		Assert.Equal("3", detail.FindDescendant(h(141420)).GetText());
+		Assert.Equal("3", main.FindChild(h(193622)).FindChild(h(193622)).GetText());
+		Assert.True(detail.gameObject.activeSelf);
+	}
 }
