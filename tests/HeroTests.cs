@@ -96,4 +96,111 @@ public class HeroTests
 		selection.SetPartyLimit(1);
 		Assert.Equal("@*", count.GetCode());
 	}
+
+	/// <summary>
+	/// The hero panel's roster mode on the children BindWidgets binds before its stop (see the
+	/// stops): Refresh sorts by the panel's element key, lists the roster it was given on the pool
+	/// (empty here: a portrait needs the heroes' definitions) and shows the fixed count text an
+	/// outside roster takes instead of count/capacity.
+	/// </summary>
+	[Fact]
+	public void HeroPanelListsTheRosterItIsGiven()
+	{
+		EngineLoop.Reset();
+		Func<int, string> h = Core.ScriptLoader.cda;
+		DFHeroPanel heroes = Named<DFHeroPanel>(Program.BuildFirstScene().transform.parent, "Heroes");
+		JObject box = Named<JObject>(Named<JObject>(heroes, h(161391)), h(161412));
+		Named<DFButton2>(box, h(135428));
+		Named<JDynamicText>(Named<JObject>(box, h(135490)), h(10237));
+		JDynamicText count = Named<JDynamicText>(Named<JObject>(box, h(161431)), h(10237));
+		Named<DFButton2>(box, h(161444));
+		Named<DFButton2>(box, h(161483));
+		DFObjectPool pool = Pool(box, h(161516));
+		JObject synth = Named<JObject>(box, h(161541));
+		JObject bar = Named<JObject>(synth, h(2090));
+		Named<DFButton2>(bar, h(161572));
+		Named<JDynamicText>(bar, h(161595));
+		Named<JDynamicText>(bar, h(161620));
+		Named<DFButton2>(synth, h(161651));
+		foreach (int key in new[] { 161676, 161691, 161710 })
+			Named<JObject>(box, h(key));
+		Named<JObject>(Named<JObject>(synth, h(118577)), h(161747));
+		EngineLoop.RunFrames(2);
+
+		heroes.SetRoster(new Core.PlayerStats(new List<Core.LevelRecord>()));
+		heroes.Refresh();
+
+		Assert.Equal(Core.ElementNames.rzi[1], Core.GameSession.nct().__na7f9045547466ec8dd4ae6db());
+		Assert.Equal(h(98785), count.GetText());
+		Assert.False(pool.FindDescendant("slot_0").gameObject.activeSelf);
+		Assert.True(heroes.gameObject.activeSelf);
+	}
+
+
+	/// <summary>
+	/// Party and party stats on the children BuildLayout binds before its stop: the stat refresh
+	/// gathers an empty party's totals and hands them to the stat sheet bound under the party
+	/// group, whose fill then stops on its hidden-size stat table (see the stops).
+	/// </summary>
+	[Fact]
+	public void PartyStatRefreshReachesTheStatSheet()
+	{
+		EngineLoop.Reset();
+		Func<int, string> h = Core.ScriptLoader.cda;
+		DFPartyPanel party = Named<DFPartyPanel>(Program.BuildFirstScene().transform.parent, "Party");
+		JObject view = Named<JObject>(Named<JObject>(party, h(143628)), h(203339));
+		Named<DFButton2>(view, h(150333));
+		Named<DFButton2>(view, h(150362));
+		Named<JDynamicText>(Named<JObject>(view, h(203362)), h(10237));
+		JObject group = Named<JObject>(view, h(203393));
+		Named<DFButton2>(group, h(203445));
+		Named<DFPartyStat>(Named<JObject>(group, h(203546)), h(203573));
+		Named<JObject>(view, h(203594));
+		EngineLoop.RunFrames(2);
+		party.SetPartyData(new Core.PlayerStats(new List<Core.LevelRecord>()));
+
+		Exception stop = Assert.Throws<IndexOutOfRangeException>(() => party.UpdateStats());
+		Assert.Contains("at DFPartyStat.", stop.StackTrace);
+	}
+
+	/// <summary>
+	/// A soul card with its stat block and the power-up button, as both soul views hold them.
+	/// </summary>
+	private static JObject SoulView(JObject parent, int name)
+	{
+		JObject view = Named<JObject>(parent, Core.ScriptLoader.cda(name));
+		JObject card = Named<JObject>(view, Core.ScriptLoader.cda(193622));
+		Named<DFMonsterSoul>(card, Core.ScriptLoader.cda(141420));
+		Named<DFMonsterSoulStat>(card, Core.ScriptLoader.cda(193622));
+		Named<JDynamicText>(Named<DFButton2>(view, Core.ScriptLoader.cda(209859)), Core.ScriptLoader.cda(10237));
+		return view;
+	}
+
+	/// <summary>
+	/// Soul detail as the soul list opens it: ShowSoul fills the soul card, its name, its stat block
+	/// at the soul's level and the sell price, and shows the panel.
+	/// </summary>
+	[Fact]
+	public void SoulDetailShowsTheSoul()
+	{
+		EngineLoop.Reset();
+		Func<int, string> h = Core.ScriptLoader.cda;
+		DFSoulDetailPanel detail = Named<DFSoulDetailPanel>(Program.BuildFirstScene().transform.parent, "SoulDetail");
+		JObject main = SoulView(Named<JObject>(detail, h(235798)), 235819);
+		JDynamicText name = Named<JDynamicText>(main, h(1837));
+		JDynamicText price = Named<JDynamicText>(Named<DFButton2>(main, h(161572)), h(141355));
+		Named<DFButton2>(main, h(235844));
+		Named<DFButton2>(main, h(235987));
+		SoulView(Named<JObject>(detail, h(144323)), 235873);
+		EngineLoop.RunFrames(2);
+		Core.WaveRecord soul = new Core.WaveRecord(new Core.ItemData(4, "slime"), 3, null);
+
+		detail.ShowSoul(soul);
+
+		Assert.Equal("slime", name.GetText());
+		Assert.Equal(soul.GetPrice().ToString(), price.GetText());
+		Assert.Equal("3", detail.FindDescendant(h(141420)).GetText());
+		Assert.Equal("3", main.FindChild(h(193622)).FindChild(h(193622)).GetText());
+		Assert.True(detail.gameObject.activeSelf);
+	}
 }
