@@ -1,4 +1,4 @@
-// Stand-in for the game's server (not rebuilt here): an HTTP listener on 127.0.0.1 that answers each command the client sends with a well-formed reply, and an unknown command with an error reply.
+// Stand-in for the game's server (not rebuilt here): an HTTP listener on 127.0.0.1 that answers each command the client sends with a well-formed reply, and an unknown command with an error reply. Rule: the client's callers read a success status literally, the title screen's sign-in callbacks as 400 and the other handlers as 200, so the sign-in commands the title screen sends are answered 400 and every other command 200.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,9 +11,14 @@ using JsonFx.Json;
 public sealed class GameServer : IDisposable
 {
 	/// <summary>
-	/// Status of a reply that went through, as the client's callers expect it.
+	/// Status of a reply that went through, as the client's handlers expect it.
 	/// </summary>
-	public const int STATUS_OK = 400;
+	public const int STATUS_OK = 200;
+
+	/// <summary>
+	/// Status of a sign-in reply that went through, as DFTitleScreen's callbacks expect it.
+	/// </summary>
+	public const int STATUS_SIGNED_IN = 400;
 
 	private static readonly HashSet<string> commands_ = new HashSet<string>(("RequestRefresh RequestUserStatus RequestUserInfo RequestServerTime RequestGemInfo " +
 		"RequestUiCommonInfo RequestDiceInfo RequestShopInfo RequestSpecialDungeon RequestTowerData RequestRaid RequestFriendlyDungeons " +
@@ -97,11 +102,12 @@ public sealed class GameServer : IDisposable
 			reply["reason"] = "Unknown command: " + command;
 			return reply;
 		}
-		reply["status"] = STATUS_OK;
+		bool signIn = command == "TransferAccount" || command == "ServerProbe";
+		reply["status"] = signIn ? STATUS_SIGNED_IN : STATUS_OK;
 		reply["command"] = command;
 		reply["time"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 		reply["args"] = request["args"];
-		if (command == "TransferAccount" || command == "ServerProbe")
+		if (signIn)
 		{
 			reply["game.login"] = Guid.NewGuid().ToString("N");
 			reply["zip_download_temp"] = "zip_" + Guid.NewGuid().ToString("N").Substring(0, 8);
