@@ -68,6 +68,13 @@ public class DFDungeonPanel : JObject
         displayKarmaComments = AssemblyLoader.ccv(71586) != 0;
     }
     /// <summary>
+    /// The panel's controls are bound when it starts.
+    /// </summary>
+    public override void Initialize()
+    {
+        BindPanelControls();
+    }
+    /// <summary>
     /// Resolves every child control by name once. Every other method assumes these fields are
     /// non-null, so this must run before ApplyDungeonData or any button callback.
     /// </summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
+using Core;
 using UnityEngine;
 using Xunit;
 
@@ -72,6 +73,54 @@ public class StageListTests
 			RunUntil(() => server.Received.Count == 2);
 			Assert.Contains("RequestSpecialDungeon", server.Received);
 			Assert.Contains("RequestTowerData", server.Received);
+		}
+	}
+
+	/// <summary>
+	/// Adds a child named by the hidden-name key, as the code finds it.
+	/// </summary>
+	private static T Hidden<T>(Component parent, int key) where T : Component
+	{
+		return Child<T>(parent, ScriptLoader.cda(key));
+	}
+
+	/// <summary>
+	/// A pool with the scroll area, panel and item it binds.
+	/// </summary>
+	private static DFObjectPool Pool(Component parent, int key)
+	{
+		DFObjectPool pool = Hidden<DFObjectPool>(parent, key);
+		Child<JObject>(Child<JObject>(Child<JUIScrollableArea>(pool, "ScrollArea"), "ScrollPanel"), "Item");
+		return pool;
+	}
+
+	[Fact]
+	public void DungeonPanelBindsAtStartAndShowsTheStageName()
+	{
+		using (GameServer server = new GameServer())
+		{
+			Transform root = StartScene(server);
+			DFDungeonPanel panel = Child<DFDungeonPanel>(root, "Dungeon");
+			JObject main = Hidden<JObject>(panel, 114897);
+			JObject info = Hidden<JObject>(main, 114924);
+			foreach (int key in new[] { 114951, 114986, 115027, 115058, 115242 })
+				Hidden<DFButton2>(info, key);
+			JDynamicText name = Hidden<JDynamicText>(info, 115099);
+			Hidden<JDynamicText>(info, 115154);
+			Hidden<JSprite>(info, 115207);
+			Hidden<DFPartyHPMeter>(info, 115297);
+			Hidden<JDynamicText>(Pool(info, 115391), 115404);
+			Hidden<DFButton2>(main, 115757);
+			Hidden<DFButton2>(Hidden<JObject>(panel, 115463), 115702);
+			Pool(panel, 115502);
+			Hidden<JDynamicText>(panel, 115615);
+			EngineLoop.RunFrame();
+
+			// The floor line's arguments stop on a hidden array size (see stops-stages.md); the
+			// stage name is set before it.
+			StageConfig stage = new StageConfig("cave", 0, new Dictionary<string, object> { { "type", "cave" } }, null);
+			Assert.Throws<IndexOutOfRangeException>(() => panel.ApplyDungeonData(stage, "normal", 0, null));
+			Assert.Equal(ScriptLoader.cda(102654) + "cave", name.string_code_);
 		}
 	}
 }
