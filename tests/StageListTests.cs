@@ -123,4 +123,29 @@ public class StageListTests
 			Assert.Equal(ScriptLoader.cda(102654) + "cave", name.string_code_);
 		}
 	}
+
+	[Fact]
+	public void SpecialDungeonBindsAtStartAndShowsItsContainer()
+	{
+		using (GameServer server = new GameServer())
+		{
+			Transform root = StartScene(server);
+			DFSpecialDungeonPanel panel = Child<DFSpecialDungeonPanel>(root, "SpecialDungeon");
+			JObject container = Hidden<JObject>(panel, 2090);
+			foreach (int key in new[] { 114951, 114986, 115027, 238740, 238862 })
+				Hidden<DFButton2>(container, key);
+			Hidden<JSprite>(container, 238806);
+			foreach (int key in new[] { 238837, 238893, 238906, 238935, 238966, 238995, 239022 })
+				Hidden<JDynamicText>(container, key);
+			Hidden<JTimer>(container, 239057);
+			EngineLoop.RunFrame();
+			container.gameObject.SetActive(false);
+
+			// The stage keys stop on a hidden array size (see stops-stages.md); the container is
+			// shown before it.
+			panel.BeginCycle(0, 0f);
+			Assert.Throws<IndexOutOfRangeException>(() => panel.ShowDungeon("contentHidden"));
+			Assert.True(container.gameObject.activeSelf);
+		}
+	}
 }
