@@ -129,6 +129,14 @@ public partial class DFChampionRoadPanel : JObject
 
     private int[] ticketItemIds;
 
+    /// <summary>
+    /// The panel's layout is bound when it starts.
+    /// </summary>
+    public override void Initialize()
+    {
+        InitializeLayout();
+    }
+
     public virtual void InitializeLayout()
     {
         // Every child lookup below resolves through this pool or through roads, panels and buttons

@@ -76,6 +76,11 @@ public class DFTower : JObject {
     last_tower_floor_ = AssemblyLoader.GetInt(218493);
   }
 
+  /// <summary>
+  /// The tower's view is bound when it starts.
+  /// </summary>
+  public override void Initialize() { InitializeView(); }
+
   public virtual void InitializeView() {
     pool_ = (DFObjectPool)this.GetComponentFromChildren(ScriptLoader.GetString(255217));
     images_ = new JSprite[AssemblyLoader.GetInt(217589)];
