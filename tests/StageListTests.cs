@@ -148,4 +148,29 @@ public class StageListTests
 			Assert.True(container.gameObject.activeSelf);
 		}
 	}
+
+	[Fact]
+	public void TowerBindsAtStartAndNamesTheFloorsOwnRankLine()
+	{
+		using (GameServer server = new GameServer())
+		{
+			Transform root = StartScene(server);
+			DFTower tower = Child<DFTower>(root, "DFTower");
+			Hidden<JObject>(Pool(tower, 255217), 255662);
+			Hidden<JTimer>(tower, 255252);
+			Hidden<JDynamicText>(tower, 255293);
+			Hidden<JObject>(tower, 255436);
+			Hidden<DFButton2>(tower, 255457);
+			Hidden<JDynamicText>(tower, 255490);
+			JDynamicText user = Hidden<JDynamicText>(Hidden<JObject>(tower, 255529), 10237);
+			Hidden<DFAccountBar>(tower, 255564);
+			Hidden<DFButton2>(Hidden<JObject>(tower, 18470), 18304);
+			EngineLoop.RunFrame();
+
+			// The floors stop on a hidden array size in show_tower (see stops-stages.md); the own
+			// rank line is named before it.
+			Assert.Throws<IndexOutOfRangeException>(() => tower.SelectTower("tower", "cave"));
+			Assert.Equal(ScriptLoader.cda(255792), user.string_code_);
+		}
+	}
 }
