@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
+using Core;
 using UnityEngine;
 using Xunit;
 
@@ -72,6 +73,104 @@ public class StageListTests
 			RunUntil(() => server.Received.Count == 2);
 			Assert.Contains("RequestSpecialDungeon", server.Received);
 			Assert.Contains("RequestTowerData", server.Received);
+		}
+	}
+
+	/// <summary>
+	/// Adds a child named by the hidden-name key, as the code finds it.
+	/// </summary>
+	private static T Hidden<T>(Component parent, int key) where T : Component
+	{
+		return Child<T>(parent, ScriptLoader.cda(key));
+	}
+
+	/// <summary>
+	/// A pool with the scroll area, panel and item it binds.
+	/// </summary>
+	private static DFObjectPool Pool(Component parent, int key)
+	{
+		DFObjectPool pool = Hidden<DFObjectPool>(parent, key);
+		Child<JObject>(Child<JObject>(Child<JUIScrollableArea>(pool, "ScrollArea"), "ScrollPanel"), "Item");
+		return pool;
+	}
+
+	[Fact]
+	public void DungeonPanelBindsAtStartAndShowsTheStageName()
+	{
+		using (GameServer server = new GameServer())
+		{
+			Transform root = StartScene(server);
+			DFDungeonPanel panel = Child<DFDungeonPanel>(root, "Dungeon");
+			JObject main = Hidden<JObject>(panel, 114897);
+			JObject info = Hidden<JObject>(main, 114924);
+			foreach (int key in new[] { 114951, 114986, 115027, 115058, 115242 })
+				Hidden<DFButton2>(info, key);
+			JDynamicText name = Hidden<JDynamicText>(info, 115099);
+			Hidden<JDynamicText>(info, 115154);
+			Hidden<JSprite>(info, 115207);
+			Hidden<DFPartyHPMeter>(info, 115297);
+			Hidden<JDynamicText>(Pool(info, 115391), 115404);
+			Hidden<DFButton2>(main, 115757);
+			Hidden<DFButton2>(Hidden<JObject>(panel, 115463), 115702);
+			Pool(panel, 115502);
+			Hidden<JDynamicText>(panel, 115615);
+			EngineLoop.RunFrame();
+
+			// The floor line's arguments stop on a hidden array size (see stops-stages.md); the
+			// stage name is set before it.
+			StageConfig stage = new StageConfig("cave", 0, new Dictionary<string, object> { { "type", "cave" } }, null);
+			Assert.Throws<IndexOutOfRangeException>(() => panel.ApplyDungeonData(stage, "normal", 0, null));
+			Assert.Equal(ScriptLoader.cda(102654) + "cave", name.string_code_);
+		}
+	}
+
+	[Fact]
+	public void SpecialDungeonBindsAtStartAndShowsItsContainer()
+	{
+		using (GameServer server = new GameServer())
+		{
+			Transform root = StartScene(server);
+			DFSpecialDungeonPanel panel = Child<DFSpecialDungeonPanel>(root, "SpecialDungeon");
+			JObject container = Hidden<JObject>(panel, 2090);
+			foreach (int key in new[] { 114951, 114986, 115027, 238740, 238862 })
+				Hidden<DFButton2>(container, key);
+			Hidden<JSprite>(container, 238806);
+			foreach (int key in new[] { 238837, 238893, 238906, 238935, 238966, 238995, 239022 })
+				Hidden<JDynamicText>(container, key);
+			Hidden<JTimer>(container, 239057);
+			EngineLoop.RunFrame();
+			container.gameObject.SetActive(false);
+
+			// The stage keys stop on a hidden array size (see stops-stages.md); the container is
+			// shown before it.
+			panel.BeginCycle(0, 0f);
+			Assert.Throws<IndexOutOfRangeException>(() => panel.ShowDungeon("contentHidden"));
+			Assert.True(container.gameObject.activeSelf);
+		}
+	}
+
+	[Fact]
+	public void TowerBindsAtStartAndNamesTheFloorsOwnRankLine()
+	{
+		using (GameServer server = new GameServer())
+		{
+			Transform root = StartScene(server);
+			DFTower tower = Child<DFTower>(root, "DFTower");
+			Hidden<JObject>(Pool(tower, 255217), 255662);
+			Hidden<JTimer>(tower, 255252);
+			Hidden<JDynamicText>(tower, 255293);
+			Hidden<JObject>(tower, 255436);
+			Hidden<DFButton2>(tower, 255457);
+			Hidden<JDynamicText>(tower, 255490);
+			JDynamicText user = Hidden<JDynamicText>(Hidden<JObject>(tower, 255529), 10237);
+			Hidden<DFAccountBar>(tower, 255564);
+			Hidden<DFButton2>(Hidden<JObject>(tower, 18470), 18304);
+			EngineLoop.RunFrame();
+
+			// The floors stop on a hidden array size in show_tower (see stops-stages.md); the own
+			// rank line is named before it.
+			Assert.Throws<IndexOutOfRangeException>(() => tower.SelectTower("tower", "cave"));
+			Assert.Equal(ScriptLoader.cda(255792), user.string_code_);
 		}
 	}
 }
