@@ -35,11 +35,6 @@ public sealed class ScriptState
 
 	private bool isRunning;
 
-	/// <summary>
-	/// Store prices by product key, as the store last gave them.
-	/// </summary>
-	private System.Collections.Generic.Dictionary<string, float> prices = new System.Collections.Generic.Dictionary<string, float>();
-
 	public static ScriptState kgw()
 	{
 		if (instance == null)
@@ -48,30 +43,35 @@ public sealed class ScriptState
 	}
 
 	/// <summary>
-	/// A product's price (0 while the store has not given one).
+	/// A product's price, as the platform store (Billing) gives it.
 	/// </summary>
 	public float __ne52d9c508c502347344d8c07(object productKey)
 	{
-		float price;
-		return prices.TryGetValue(System.Convert.ToString(productKey), out price) ? price : 0f;
+		return Billing.GetPrice(System.Convert.ToString(productKey));
 	}
 
 	/// <summary>
-	/// A product's price as text; the key itself while the store has not given one.
+	/// A product's price as text; the key itself while the store gives no price.
 	/// </summary>
 	public string __n084fed08b978af4d7d196a74(string productKey)
 	{
-		float price;
-		return productKey != null && prices.TryGetValue(productKey, out price) ? price.ToString() : productKey;
+		float price = productKey == null ? 0f : Billing.GetPrice(productKey);
+		return price > 0f ? price.ToString() : productKey;
 	}
 
 	/// <summary>
-	/// Buying goes through the platform store, which does not run here: the purchase is answered
-	/// unpaid.
+	/// Buys a product. With a store product key the platform store (Billing) charges first and an
+	/// unpaid purchase ends there with the error Billing.UNPAID; the receipt of a paid one goes to
+	/// the game's server, whose reply reaches onResult. Without a key the game's server sells it
+	/// for in-game currency.
 	/// </summary>
 	public void __n2f0fd1e89b8de1d57292742e(object productId, string productKey, Boo.Lang.ICallable onResult)
 	{
-		onResult.Call(new object[] { "unpaid", 0, null });
+		string receipt = productKey == null ? null : Billing.Purchase(productKey);
+		if (productKey != null && receipt == null)
+			onResult.Call(new object[] { Billing.UNPAID, 0, null });
+		else
+			DFNetwork.ngo().__neda563dc67296b3286dea99a(System.Convert.ToString(productId), receipt, DFNetwork.EXCEPTION_CB, onResult);
 	}
 
 	public void __nbeead77994cf573341ec17b5(object itemId, string productKey, Boo.Lang.ICallable onResult)
