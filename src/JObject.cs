@@ -199,10 +199,14 @@ public class JObject : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The first object with this name anywhere below this one, searched depth first.
+	/// The first object with this name anywhere below this one, searched depth first; a
+	/// slash-separated path of names is looked up from this object first.
 	/// </summary>
 	public virtual JObject FindDescendant(string name)
 	{
+		JObject atPath = name.IndexOf('/') < 0 ? null : FindChild(name);
+		if (atPath != null)
+			return atPath;
 		foreach (Transform child in transform)
 		{
 			if (child.name == name)
