@@ -173,4 +173,52 @@ public class StageListTests
 			Assert.Equal(ScriptLoader.cda(255792), user.string_code_);
 		}
 	}
+
+	[Fact]
+	public void ChampionRoadBindsItsEntryButtonBeforeTheShopArrays()
+	{
+		using (GameServer server = new GameServer())
+		{
+			Transform root = StartScene(server);
+			DFChampionRoadPanel panel = Child<DFChampionRoadPanel>(root, "ChampionRoad");
+			DFCanvasPool road = Hidden<DFCanvasPool>(panel, 16964);
+			Hidden<JObject>(road, 16987);
+			Hidden<JObject>(panel, 6608);
+			Hidden<DFButton2>(panel, 17130);
+			DFButton2 entry = Hidden<DFButton2>(Hidden<JSprite>(Hidden<JObject>(panel, 17190), 17292), 2194);
+			JObject bar = Hidden<JObject>(panel, 17369);
+			Hidden<DFButton2>(bar, 2194);
+			Hidden<DFButton2>(bar, 17399);
+			Hidden<JObject>(panel, 17422);
+			EngineLoop.RunFrame();
+
+			// The layout stops at the shop arrays on a hidden index (see stops-stages.md); the entry
+			// button is bound before it, and confirming the entry closes the road under the dialog.
+			entry.OnClick();
+			Assert.False(road.gameObject.activeSelf);
+		}
+	}
+
+	[Fact]
+	public void PvpLeaderboardButtonSendsItsRequest()
+	{
+		using (GameServer server = new GameServer())
+		{
+			Transform root = StartScene(server);
+			DFPvpPanel panel = Child<DFPvpPanel>(root, "Pvp");
+			Func<Component, int, JObject> named = (parent, key) => Child<JObject>(parent, ScriptLoader.GetString(key));
+			Child<DFButton2>(named(panel, 211209), ScriptLoader.GetString(211496));
+			Child<DFButton2>(named(panel, 144014), ScriptLoader.GetString(211679));
+			DFButton2 leaderboard = Child<DFButton2>(panel, ScriptLoader.GetString(211702));
+			named(panel, 211727);
+			named(named(panel, 18470), 211732);
+			EngineLoop.RunFrame();
+
+			// The reply's status is checked against a hidden value (see stops-stages.md), so the
+			// leaderboard page is not loaded; the request reaches the server.
+			leaderboard.OnClick();
+			RunUntil(() => server.Received.Count == 1);
+			Assert.Equal("RequestAction", server.Received[0]);
+		}
+	}
 }
