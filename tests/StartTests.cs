@@ -16,6 +16,7 @@ public class StartTests
 		public override void OnPress() { events.Add("press"); }
 		public override void OnRelease() { events.Add("release"); base.OnRelease(); }
 		public override void OnClick() { events.Add("click"); }
+		public override bool OnLongPress() { events.Add("long press"); return true; }
 	}
 
 	/// <summary>
@@ -48,6 +49,22 @@ public class StartTests
 		Program.Tap(target);
 
 		Assert.Equal(new[] { "press", "release", "click" }, target.events);
+	}
+
+	[Fact]
+	public void LongPressTakesThePressSoNoReleaseOrClickFollows()
+	{
+		EngineLoop.Reset();
+		RecordingObject target = SceneWithTarget(new Vector4(-100f, -100f, 200f, 200f));
+		Vector2 size = target.GetRectDimensions();
+		Input.mousePosition = target.transform.position + new Vector3(size.x / 2f, size.y / 2f, 0f);
+		Input.SetPointer(true);
+		for (int i = 0; i < 120 && !target.events.Contains("long press"); i++)
+			EngineLoop.RunFrame();
+		Input.SetPointer(false);
+		EngineLoop.RunFrame();
+
+		Assert.Equal(new[] { "press", "long press" }, target.events);
 	}
 
 	[Fact]
