@@ -136,14 +136,17 @@ public class DFGame : JObject
 	}
 
 	/// <summary>
-	/// Enters the stage's scene named by action, keeping the stage and its arguments.
+	/// Enters the stage's scene named by action, keeping the stage and its arguments; the dungeon
+	/// master of that scene then enters the stage with them.
 	/// </summary>
 	public virtual IEnumerator __ncba92ea7a343d28b3b27c89c(StageData data, string action, List<string> args)
 	{
 		stage = data;
 		stageAction = action;
 		stageArgs = args;
-		return ChangeScene(action);
+		yield return StartCoroutine(ChangeScene(action));
+		DFDungeonMaster dungeon = Object.FindObjectOfType<DFDungeonMaster>();
+		yield return dungeon.StartCoroutine(dungeon.EnterDungeonRoutine(stage, stageAction, stageArgs));
 	}
 
 	public virtual IEnumerator __n8cc9ce257862fcf6e3697359(LevelRecord record, string destination)

@@ -173,4 +173,26 @@ public class BattleTests
 		Assert.Equal("---", panel.FindChild("UImiscsPanel/UImisc5Panel/texIValue").GetText());
 		Assert.Equal("NoResults", ranking.GetCode());
 	}
+
+	/// <summary>
+	/// The lobby enters a stage through the game: the game keeps it, loads its scene and the
+	/// scene's dungeon master enters the stage with it, so the battle runs with the stage's party
+	/// in place of the stats set before.
+	/// </summary>
+	[Fact]
+	public void EnteringAStageFromTheLobbyRunsTheSceneDungeonMasterEntry()
+	{
+		BuildDungeon();
+		DFGame game = new GameObject("Game").AddComponent<DFGame>();
+		StageData stage = new StageData(new StageConfig("", 1, new Dictionary<string, object>(), null), "", 0, null, null);
+		PlayerStats before = new PlayerStats(new List<LevelRecord>());
+		GameSession.nct().SetPlayerStats(before);
+
+		game.StartCoroutine_Auto(game.__ncba92ea7a343d28b3b27c89c(stage, "Dungeon", new List<string>()));
+		EngineLoop.RunFrames(3);
+
+		Assert.Equal("Dungeon", Application.loadedLevelName);
+		Assert.NotSame(before, GameSession.nct().__ne52d9c508c502347344d8c07());
+		Assert.Same(GameSession.nct().GetParty(), GameSession.nct().__ne52d9c508c502347344d8c07());
+	}
 }
