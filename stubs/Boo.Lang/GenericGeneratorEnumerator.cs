@@ -36,11 +36,6 @@ namespace Boo.Lang
 			return true;
 		}
 
-		protected bool YieldDefault(int state)
-		{
-			return Yield(state, default(T));
-		}
-
 		public virtual void Reset()
 		{
 			throw new System.NotSupportedException();

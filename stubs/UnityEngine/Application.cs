@@ -31,14 +31,12 @@ namespace UnityEngine
 		}
 
 		public static string loadedLevelName { get; private set; } = string.Empty;
-		public static int loadedLevel { get; private set; }
 
 		/// <summary>
 		/// Scene loads are recorded; no scene content exists here, so the objects stay as they are.
 		/// </summary>
 		public static void LoadLevel(int index)
 		{
-			loadedLevel = index;
 			Debug.Log("LoadLevel " + index);
 		}
 
@@ -53,11 +51,8 @@ namespace UnityEngine
 			Debug.Log("OpenURL " + url);
 		}
 
-		public static bool quitRequested { get; private set; }
-
 		public static void Quit()
 		{
-			quitRequested = true;
 			Debug.Log("Quit");
 		}
 	}

@@ -3,8 +3,6 @@ namespace UnityEngine
 {
 	public class Camera : Behaviour
 	{
-		public float orthographicSize = 1f;
-		public bool orthographic = true;
 		public float depth;
 
 		/// <summary>

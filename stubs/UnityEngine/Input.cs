@@ -8,8 +8,6 @@ namespace UnityEngine
 	{
 		private static bool pointer_;
 		private static bool pointer_down_;
-		private static bool pointer_up_;
-		private static readonly HashSet<KeyCode> keys_ = new HashSet<KeyCode>();
 		private static readonly HashSet<KeyCode> keys_down_ = new HashSet<KeyCode>();
 
 		public static Vector3 mousePosition { get; set; }
@@ -34,16 +32,6 @@ namespace UnityEngine
 			return pointer_down_;
 		}
 
-		public static bool GetMouseButtonUp(int button)
-		{
-			return pointer_up_;
-		}
-
-		public static bool GetKey(KeyCode key)
-		{
-			return keys_.Contains(key);
-		}
-
 		public static bool GetKeyDown(KeyCode key)
 		{
 			return keys_down_.Contains(key);
@@ -55,10 +43,7 @@ namespace UnityEngine
 		public static void SetPointer(bool down)
 		{
 			if (down != pointer_)
-			{
 				pointer_down_ = down;
-				pointer_up_ = !down;
-			}
 			pointer_ = down;
 		}
 
@@ -67,15 +52,12 @@ namespace UnityEngine
 		/// </summary>
 		public static void PressKey(KeyCode key)
 		{
-			keys_.Add(key);
 			keys_down_.Add(key);
 		}
 
 		internal static void EndFrame()
 		{
 			pointer_down_ = false;
-			pointer_up_ = false;
-			keys_.Clear();
 			keys_down_.Clear();
 			inputString = string.Empty;
 		}

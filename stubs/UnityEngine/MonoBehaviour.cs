@@ -30,25 +30,6 @@ namespace UnityEngine
 			return m == null ? null : StartCoroutine((IEnumerator)m.Invoke(this, null));
 		}
 
-		public void StopCoroutine(Coroutine routine)
-		{
-			if (routine != null)
-				routine.Stop();
-		}
-
-		public void StopCoroutine(IEnumerator routine)
-		{
-			foreach (Coroutine c in coroutines_.ToArray())
-				if (c.routine_ == routine)
-					c.Stop();
-		}
-
-		public void StopAllCoroutines()
-		{
-			foreach (Coroutine c in coroutines_.ToArray())
-				c.Stop();
-		}
-
 		public void Invoke(string methodName, float time)
 		{
 			StartCoroutine(InvokeLater(methodName, time));
@@ -60,11 +41,6 @@ namespace UnityEngine
 			System.Reflection.MethodInfo m = EngineLoop.FindMessage(GetType(), methodName);
 			if (m != null)
 				m.Invoke(this, null);
-		}
-
-		public static void print(object message)
-		{
-			Debug.Log(message);
 		}
 	}
 

@@ -66,11 +66,6 @@ namespace UnityEngine
 			Destroy(obj);
 		}
 
-		public static void DestroyImmediate(Object obj)
-		{
-			Destroy(obj);
-		}
-
 		/// <summary>
 		/// The first live component of this type on an active object, or null.
 		/// </summary>

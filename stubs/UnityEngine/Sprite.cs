@@ -6,7 +6,6 @@ namespace UnityEngine
 		public Texture2D texture { get; private set; }
 		public Rect rect { get; private set; }
 		public Vector2 pivot { get; private set; }
-		public float pixelsPerUnit { get; private set; }
 
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
 		{
@@ -14,7 +13,6 @@ namespace UnityEngine
 			s.texture = texture;
 			s.rect = rect;
 			s.pivot = pivot;
-			s.pixelsPerUnit = pixelsPerUnit;
 			return s;
 		}
 	}

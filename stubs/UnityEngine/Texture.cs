@@ -1,4 +1,4 @@
-// Stand-in for the engine's UnityEngine.Texture and Texture2D (the engine does not run here): an image's bytes and its size read from the PNG or JPEG header; nothing is drawn.
+// Stand-in for the engine's UnityEngine.Texture and Texture2D (the engine does not run here): an image's size read from the PNG or JPEG header; nothing is drawn.
 namespace UnityEngine
 {
 	public class Texture : Object
@@ -9,8 +9,6 @@ namespace UnityEngine
 
 	public class Texture2D : Texture
 	{
-		private byte[] data_ = new byte[0];
-
 		public Texture2D(int width, int height)
 		{
 			this.width = width;
@@ -26,15 +24,9 @@ namespace UnityEngine
 			int w, h;
 			if (!ReadSize(data, out w, out h))
 				return false;
-			data_ = data;
 			width = w;
 			height = h;
 			return true;
-		}
-
-		public byte[] EncodeToPNG()
-		{
-			return data_;
 		}
 
 		private static bool ReadSize(byte[] d, out int w, out int h)

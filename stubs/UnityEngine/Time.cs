@@ -11,7 +11,6 @@ namespace UnityEngine
 
 		public static float time { get; private set; }
 		public static float deltaTime { get; private set; }
-		public static float unscaledDeltaTime { get; private set; }
 		public static int frameCount { get; private set; }
 
 		public static float realtimeSinceStartup
@@ -30,7 +29,6 @@ namespace UnityEngine
 
 		internal static void Advance()
 		{
-			unscaledDeltaTime = step_;
 			deltaTime = step_ * timeScale;
 			time += deltaTime;
 			frameCount++;

@@ -139,13 +139,5 @@ namespace UnityEngine
 		{
 			localPosition = localPosition + v;
 		}
-
-		public bool IsChildOf(Transform p)
-		{
-			for (Transform t = this; t != null; t = t.parent_)
-				if (t == p)
-					return true;
-			return false;
-		}
 	}
 }

@@ -109,14 +109,6 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Blocks until the request ends; for a host or a test that does not run frames.
-		/// </summary>
-		public void WaitUntilDone()
-		{
-			task_.Wait();
-		}
-
 		public void Dispose()
 		{
 		}
