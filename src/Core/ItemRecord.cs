@@ -71,14 +71,9 @@ public sealed class ItemRecord : BaseRecord
 	/// <summary>
 	/// The stage slot the item stands in.
 	/// </summary>
-	public int GetSlot()
-	{
-		return slot;
-	}
-
 	public int __n60f36778672960a29dea1793()
 	{
-		return GetSlot();
+		return slot;
 	}
 }
 

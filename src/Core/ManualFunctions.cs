@@ -293,14 +293,8 @@ namespace Core
 			return ToIntArray(value);
 		}
 
-		/// <summary>
-		/// The screen the player is on, as the game last named it; null when it was left.
-		/// </summary>
-		public static string CurrentScreen { get; private set; }
-
 		public static void LogScreen(string name)
 		{
-			CurrentScreen = name;
 			if (name != null)
 				Debug.Log("screen " + name);
 		}

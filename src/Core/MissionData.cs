@@ -488,24 +488,14 @@ public IndexedEntry(Dictionary<string ,object> data ,int index)
 	this.index = index;
 }
 
-public Dictionary<string, object> GetData()
+public Dictionary<string, object> __nef6cbd2161eaea7943ce8693()
 {
 	return data;
 }
 
-public Dictionary<string, object> __nef6cbd2161eaea7943ce8693()
-{
-	return GetData();
-}
-
-public int GetIndex()
-{
-	return index;
-}
-
 public int __n084fed08b978af4d7d196a74()
 {
-	return GetIndex();
+	return index;
 }
 }
 		

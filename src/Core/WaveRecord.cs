@@ -129,11 +129,6 @@ public sealed partial class WaveRecord
 		return item;
 	}
 
-	public int GetAmount()
-	{
-		return amount;
-	}
-
 	public int GetOrder()
 	{
 		return order;
