@@ -21,7 +21,6 @@ public class DFBoardCharacter : JObject
 	private string skin;
 	private string animationName;
 	private bool animationLoop;
-	private string savedAnimation;
 	private MotionModel motion;
 	private float motionSpeed = 1f;
 	private string forcedLevel;
@@ -205,16 +204,6 @@ public class DFBoardCharacter : JObject
 		}
 	}
 
-	/// <summary>
-	/// Puts the character at depth z in front of or behind the others.
-	/// </summary>
-	public virtual void SetDepth(float z)
-	{
-		Vector3 position = transform.localPosition;
-		position.z = z;
-		transform.localPosition = position;
-	}
-
 	public void __nc6ec5f2115913eda9ab851d9(float z)
 	{
 		SetDepth(z);
@@ -359,18 +348,10 @@ public class DFBoardCharacter : JObject
 		SetColor(new Color(1f, 1f, 1f, 1f));
 	}
 
-	/// <summary>
-	/// Saves the animation so RestoreState can bring it back.
-	/// </summary>
-	public virtual void SaveState()
-	{
-		savedAnimation = animationName;
-	}
-
 	public virtual void RestoreState()
 	{
 		ResetEffects();
-		SetAnimation(savedAnimation != null ? savedAnimation : animationName, true);
+		SetAnimation(animationName, true);
 	}
 
 	public void __n835caae41adc78fb8fd05768()

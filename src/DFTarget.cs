@@ -61,11 +61,6 @@ public class DFTarget : JObject
 		return leaving;
 	}
 
-	public virtual void SetLeave(bool value)
-	{
-		leaving = value;
-	}
-
 	/// <summary>
 	/// A target that draws attacks to itself: FindNearestTarget takes it first.
 	/// </summary>
@@ -131,11 +126,6 @@ public class DFTarget : JObject
 			staggerTurns = turns;
 	}
 
-	public virtual bool IsStaggered()
-	{
-		return staggerTurns > 0;
-	}
-
 	/// <summary>
 	/// Staggers the target for one turn with the given chance (0 to 1).
 	/// </summary>
@@ -148,16 +138,6 @@ public class DFTarget : JObject
 	public void __n7b9b5fc86e91ff1d045d93fe(float rate)
 	{
 		StaggerWithChance(rate);
-	}
-
-	/// <summary>
-	/// Puts the target at depth z in front of or behind the others.
-	/// </summary>
-	public virtual void SetDepth(float z)
-	{
-		Vector3 position = transform.localPosition;
-		position.z = z;
-		transform.localPosition = position;
 	}
 
 	public void __nc6ec5f2115913eda9ab851d9(float z)
