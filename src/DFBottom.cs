@@ -92,11 +92,6 @@ public class DFBottom : JObject
 		SetSkillsEnabled(value);
 	}
 
-	public virtual bool AreSkillsEnabled()
-	{
-		return skillsEnabled;
-	}
-
 	public virtual void SetAutoplay(bool value)
 	{
 		autoplay = value;

@@ -3028,11 +3028,6 @@ public partial class DFDungeonMaster : JObject
 		paused = value;
 	}
 
-	public virtual bool IsPaused()
-	{
-		return paused;
-	}
-
 	/// <summary>
 	/// The top panel's menu button, closed when the battle is paused.
 	/// </summary>

@@ -5,11 +5,8 @@
 [System.Serializable]
 public class DFProgressBar : JObject
 {
-	private float progress;
-
 	public virtual void SetProgress(float value)
 	{
-		progress = value;
 		if (cChildren != null)
 			for (int i = 0; i < cChildren.Count; i++)
 				if (cChildren[i] is JMeter)
@@ -19,10 +16,5 @@ public class DFProgressBar : JObject
 	public void __ne8fbc046b37b15f6f6b27470(float value)
 	{
 		SetProgress(value);
-	}
-
-	public virtual float GetProgress()
-	{
-		return progress;
 	}
 }
