@@ -608,14 +608,6 @@ public class JObject : MonoBehaviour
 		return GetRectDimensions();
 	}
 
-	/// <summary>
-	/// The size including any part trimmed off what is drawn.
-	/// </summary>
-	public virtual Vector2 GetUntrimmedSize()
-	{
-		return GetSize();
-	}
-
 	public virtual float GetDepth()
 	{
 		return transform.position.z;
@@ -918,11 +910,6 @@ public class JObject : MonoBehaviour
 	}
 
 	public virtual tk2dSpriteCollectionData GetCollection()
-	{
-		return null;
-	}
-
-	public virtual string GetCollectionName()
 	{
 		return null;
 	}

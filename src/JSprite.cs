@@ -109,7 +109,7 @@ public class JSprite : JObject {
 		return GetSize ();
 	}
 
-	public override Vector2 GetUntrimmedSize() {
+	public virtual Vector2 GetUntrimmedSize() {
 		// Same as GetSize but includes the area trimmed off the sprite.
 		return (the_sprite == null) ? new Vector2 (0f, 0f) : (Vector2)(the_sprite.GetUntrimmedBounds ().extents * 2f);
 	}
@@ -140,7 +140,7 @@ public class JSprite : JObject {
 		return the_sprite.Collection;
 	}
 
-	public override string GetCollectionName () {
+	public virtual string GetCollectionName () {
 		return the_sprite.Collection.spriteCollectionName;
 	}
 }
