@@ -8,18 +8,7 @@ using Core;
 [System.Serializable]
 public class DFLeaderboardPanel : JObject
 {
-	private DFLobbyMaster lobby_;
 	private Dictionary<string, object> data_;
-
-	public override void SetLobby(DFLobbyMaster lobby)
-	{
-		lobby_ = lobby;
-	}
-
-	public void __n845865ec5b63c2631b312794(DFLobbyMaster lobby)
-	{
-		SetLobby(lobby);
-	}
 
 	/// <summary>
 	/// Takes a ranking reply; the page shows it on its next refresh.
