@@ -37,6 +37,7 @@ public class DFCostumeItem : JObject
 	public void __nc3aefc14ee1131201d705d4d(bool locked)
 	{
 		locked_ = locked;
+		SetLocked(locked);
 	}
 
 	public void __n662bb6846ad57116d123d130(bool selected)

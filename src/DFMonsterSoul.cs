@@ -64,5 +64,6 @@ public class DFMonsterSoul : DFButton2
 	public void __n662bb6846ad57116d123d130(bool selected)
 	{
 		selected_ = selected;
+		SetSelected(selected);
 	}
 }
