@@ -13,7 +13,6 @@ public class DFBottom : JObject
 	private DFDungeonMaster dungeonMaster;
 	private DFBoardMaster boardMaster;
 	private Layout layout;
-	private bool skillsEnabled;
 	private bool autoplay;
 	private bool locked;
 	private float gauge;
@@ -41,7 +40,7 @@ public class DFBottom : JObject
 	public virtual void ResetPanel()
 	{
 		StopAnimation();
-		skillsEnabled = false;
+		SetSkillsEnabled(false);
 		autoplay = false;
 		locked = false;
 		layout = Layout.Stage;
@@ -82,9 +81,12 @@ public class DFBottom : JObject
 		ClearStock();
 	}
 
+	/// <summary>
+	/// Lets the skill bar and its skills take presses, or not.
+	/// </summary>
 	public virtual void SetSkillsEnabled(bool value)
 	{
-		skillsEnabled = value;
+		SetTouchEnabled(value);
 	}
 
 	public void __n4b84350f693b6609a1fcf87e(bool value)

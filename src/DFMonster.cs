@@ -161,10 +161,12 @@ public class DFMonster : DFTarget
 	}
 
 	/// <summary>
-	/// Drops the boss sprite and the item, so the monster can be used again.
+	/// Drops the boss sprite and the item, so the monster can be used again; a released monster has
+	/// left the board (IsLeave) until its hit points are set again.
 	/// </summary>
 	public virtual void ReleaseObjects()
 	{
+		leaving = true;
 		if (bossSprite != null)
 			Object.Destroy(bossSprite.gameObject);
 		bossSprite = null;
