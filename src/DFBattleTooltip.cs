@@ -10,7 +10,7 @@ public class DFBattleTooltip : JObject
 		SetActive(true);
 	}
 
-	public void __nccbc7e295b64b8522d1a9776()
+	public new void __nccbc7e295b64b8522d1a9776()
 	{
 		RefreshTooltip();
 	}

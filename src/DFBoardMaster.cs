@@ -541,7 +541,7 @@ public partial class DFBoardMaster: JObject{
 		if(damageInstances==null)damageInstances=new List<DFDamageInstance>();
 		if(supportInstances==null)supportInstances=new List<DFSupportInstance>();
 	}
-	public void __n17fe3a39eabb7d60ae4c9e76(){ResetState();}
+	public new void __n17fe3a39eabb7d60ae4c9e76(){ResetState();}
 	public virtual void SetTurn(int value){turn=value;}
 	public void __ne6ee04203ed8830f5f46564c(int value){SetTurn(value);}
 	public virtual DFBoardCharacter[]GetCharacters(){return GetAllCharacters();}

@@ -57,7 +57,7 @@ public class DFBottom : JObject
 		gauge = 0f;
 	}
 
-	public void __nccbc7e295b64b8522d1a9776()
+	public new void __nccbc7e295b64b8522d1a9776()
 	{
 		ClearGauge();
 	}

@@ -595,7 +595,7 @@ public partial class DFEventController : JObject
 	/// <summary>
 	/// The element at a dotted path (names joined by '.') from the top of this controller's tree.
 	/// </summary>
-	public virtual JObject FindObject(string path)
+	public new virtual JObject FindObject(string path)
 	{
 		JObject root = this;
 		while (root.cParent != null)

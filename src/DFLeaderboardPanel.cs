@@ -36,7 +36,7 @@ public class DFLeaderboardPanel : JObject
 		SetActive(true);
 	}
 
-	public void __n90f8f3799c4afcc3418d9c26()
+	public new void __n90f8f3799c4afcc3418d9c26()
 	{
 		RefreshLeaderboardInfo();
 	}

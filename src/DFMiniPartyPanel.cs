@@ -105,7 +105,7 @@ public class DFMiniPartyPanel : JObject
 		SetActive(false);
 	}
 
-	public void __n5ef358b2b0d9ec7733f53e68(string section)
+	public new void __n5ef358b2b0d9ec7733f53e68(string section)
 	{
 		OnClosed(section);
 	}
