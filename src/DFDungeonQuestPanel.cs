@@ -47,7 +47,7 @@ public class DFDungeonQuestPanel : JObject
 	/// <summary>
 	/// Closes the sheet.
 	/// </summary>
-	public void __n5ef358b2b0d9ec7733f53e68(string section)
+	public override void Close()
 	{
 		StopAnimation();
 		SetActive(false);
