@@ -528,7 +528,7 @@ public partial class DFChattingPanel : JObject
     {
         __n6498f16afeed27de162e5591(text);
     }
-    public virtual bool IsShown()
+    public override bool IsShown()
     {
         return isOpen;
     }

@@ -99,7 +99,7 @@ public class DFSpecialDungeonPanel : JObject
         this.timer_ = (JTimer)this.container_.__n25537ca1b3e6d7e7066c7690(((string)Core.ScriptLoader.cda(239057)));
     }
     
-    public virtual bool IsActive()
+    public override bool IsActive()
     {
         return this.timer_set_;
     }

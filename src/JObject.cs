@@ -733,7 +733,7 @@ public class JObject : MonoBehaviour
 		SetActive(active);
 	}
 
-	public bool IsShown()
+	public virtual bool IsShown()
 	{
 		return IsVisible();
 	}
@@ -743,7 +743,7 @@ public class JObject : MonoBehaviour
 		return IsVisible();
 	}
 
-	public bool IsActive()
+	public virtual bool IsActive()
 	{
 		return IsVisible();
 	}
@@ -1027,7 +1027,7 @@ public class JObject : MonoBehaviour
 		StopAnimation();
 	}
 
-	public void ResetAnimation()
+	public virtual void ResetAnimation()
 	{
 		StopAnimation();
 	}

@@ -193,7 +193,7 @@ public class JWrappingSprite : JObject {
 		return _wq.Collection;
 	}
 	
-	public virtual void ResetAnimation()
+	public override void ResetAnimation()
 	{
 		_animating = false;
 	}
