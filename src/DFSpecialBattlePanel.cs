@@ -89,14 +89,6 @@ public partial class DFSpecialBattlePanel : JObject
 	}
 
 	/// <summary>
-	/// One of the sub-panels, found by name anywhere below this panel.
-	/// </summary>
-	private JObject FindComponent(string name)
-	{
-		return FindDescendant(name);
-	}
-
-	/// <summary>
 	/// Stores the lobby and passes it to the four sub-panels. Before Initialize they are not yet
 	/// found, so only the field is set here.
 	/// </summary>

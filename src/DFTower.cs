@@ -262,13 +262,6 @@ public class DFTower : JObject {
   }
 
   /// <summary>
-  /// A part of the tower view, found by name anywhere below it.
-  /// </summary>
-  JObject GetComponentFromChildren(string name) {
-    return this.FindDescendant(name);
-  }
-
-  /// <summary>
   /// The size of the visible tower view, which the floor rows scroll behind.
   /// </summary>
   Vector2 validSize() {
