@@ -690,15 +690,12 @@ public partial class DFPartySkill : JObject
     void ReleaseEffectGroup36() { __n58c53a112a5c1eded2980ad8(); }
 
     /// <summary>
-    /// Turns the per-frame skill update on or off; UpdateAnimation runs UpdateSkill only while it
-    /// is on.
+    /// While the skill is updating (SetUpdating), its pending target or active skill moves on
+    /// each frame.
     /// </summary>
-    void SetUpdating(bool updating) { isPlaying = updating; }
-
-    public override void UpdateAnimation(float dt)
+    public override void Tick(float deltaTime)
     {
-        base.UpdateAnimation(dt);
-        if (isPlaying) UpdateSkill(dt);
+        UpdateSkill(deltaTime);
     }
 
     /// <summary>
