@@ -911,6 +911,16 @@ public partial class DFLobbyMaster : JObject
 	}
 
 	/// <summary>
+	/// Ends the overlay's wait and gives the session the reply, when there is one.
+	/// </summary>
+	internal void TakeReply(Dictionary<string, object> json_data)
+	{
+		DFOverlay.GetInstance().TickCountdown();
+		if (json_data != null)
+			GameSession.nct().__nf038decc242e73ab95e6a7bc(json_data);
+	}
+
+	/// <summary>
 	/// Ends the wait, takes the reply and opens the arena page; going back opens the dungeon page.
 	/// </summary>
 	[Serializable]
@@ -1067,9 +1077,7 @@ public partial class DFLobbyMaster : JObject
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			DFOverlay.GetInstance().TickCountdown();
-			if (json_data != null)
-				GameSession.nct().__nf038decc242e73ab95e6a7bc(json_data);
+			owner.TakeReply(json_data);
 			owner.guildPanel.SetActive(true);
 			owner.PushHandlers(new VoidCallback(owner.RunOpenVipAndClearOverlay), new ListCallback(owner.ReloadGuildAndProgress));
 			yield return null;
@@ -1114,9 +1122,7 @@ public partial class DFLobbyMaster : JObject
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			DFOverlay.GetInstance().TickCountdown();
-			if (json_data != null)
-				GameSession.nct().__nf038decc242e73ab95e6a7bc(json_data);
+			owner.TakeReply(json_data);
 			owner.specialBattlePanel.SetActive(true);
 			owner.PushHandlers(new VoidCallback(owner.RunReloadGuildAndProgress), new ListCallback(owner.ResetIdleGuild));
 			yield return null;
@@ -1140,9 +1146,7 @@ public partial class DFLobbyMaster : JObject
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			DFOverlay.GetInstance().TickCountdown();
-			if (json_data != null)
-				GameSession.nct().__nf038decc242e73ab95e6a7bc(json_data);
+			owner.TakeReply(json_data);
 			owner.specialBattlePanel.SetActive(true);
 			owner.PushHandlers(new VoidCallback(owner.RunOpenPackages), new ListCallback(owner.ResetIdleQuest));
 			yield return null;
@@ -1290,9 +1294,7 @@ public partial class DFLobbyMaster : JObject
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			DFOverlay.GetInstance().TickCountdown();
-			if (json_data != null)
-				GameSession.nct().__nf038decc242e73ab95e6a7bc(json_data);
+			owner.TakeReply(json_data);
 			owner.specialBattlePanel.SetActive(true);
 			owner.PushHandlers(new VoidCallback(owner.RunResetIdlePackages), new ListCallback(owner.ResetIdlePackages));
 			yield return null;
@@ -1439,9 +1441,7 @@ public partial class DFLobbyMaster : JObject
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			DFOverlay.GetInstance().TickCountdown();
-			if (json_data != null)
-				GameSession.nct().__nf038decc242e73ab95e6a7bc(json_data);
+			owner.TakeReply(json_data);
 			owner.teamHeroesPanel.Open(ScriptLoader.GetString(115941));
 			owner.PushHandlers(new VoidCallback(owner.RunRefreshStatusOnLoad), new ListCallback(owner.OpenTeamHeroesOverview));
 			yield return null;
