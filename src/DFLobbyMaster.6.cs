@@ -606,6 +606,15 @@ public partial class DFLobbyMaster : JObject {
         eventPanel.SetShown(AssemblyLoader.GetInt(135724) != 0);
     }
     /// <summary>
+    /// Loads, behind the loading overlay, the sprites the collector gathers into new lists.
+    /// </summary>
+    private IEnumerator LoadCollectedSprites(Action<List<tk2dSpriteCollectionData>, List<tk2dSpriteAnimation>> collect) {
+        var collections = new List<tk2dSpriteCollectionData>();
+        var animations = new List<tk2dSpriteAnimation>();
+        collect(collections, animations);
+        return LoadSpriteAssets(collections, animations, true);
+    }
+    /// <summary>
     /// Loads the hero's animations and its equipment's, then shows the hero on the board.
     /// </summary>
     [Serializable]
@@ -619,10 +628,7 @@ public partial class DFLobbyMaster : JObject {
         public override IEnumerator<Coroutine> GetEnumerator() {
             var item = new ItemData();
             item.Record = character;
-            var collections = new List<tk2dSpriteCollectionData>();
-            var animations = new List<tk2dSpriteAnimation>();
-            new ItemSpriteCollector(owner, item).CollectItemSprites(collections, animations);
-            yield return owner.StartCoroutine(owner.LoadSpriteAssets(collections, animations, true));
+            yield return owner.StartCoroutine(owner.LoadCollectedSprites(new ItemSpriteCollector(owner, item).CollectItemSprites));
             new ItemRefresher(owner, item).RefreshItem();
         }
     }
@@ -655,10 +661,7 @@ public partial class DFLobbyMaster : JObject {
         public override IEnumerator<Coroutine> GetEnumerator() {
             var entry = new EntryData();
             entry.Record = character;
-            var collections = new List<tk2dSpriteCollectionData>();
-            var animations = new List<tk2dSpriteAnimation>();
-            new EntrySpriteCollector(owner, entry).CollectEntrySprites(collections, animations);
-            yield return owner.StartCoroutine(owner.LoadSpriteAssets(collections, animations, true));
+            yield return owner.StartCoroutine(owner.LoadCollectedSprites(new EntrySpriteCollector(owner, entry).CollectEntrySprites));
             owner.ShowItem(character);
         }
     }
@@ -691,10 +694,7 @@ public partial class DFLobbyMaster : JObject {
         public override IEnumerator<Coroutine> GetEnumerator() {
             var holder = new ItemHolder();
             holder.Record = character;
-            var collections = new List<tk2dSpriteCollectionData>();
-            var animations = new List<tk2dSpriteAnimation>();
-            new LoadedSpriteCollector(holder, owner).CollectLoadedSprites(collections, animations);
-            yield return owner.StartCoroutine(owner.LoadSpriteAssets(collections, animations, true));
+            yield return owner.StartCoroutine(owner.LoadCollectedSprites(new LoadedSpriteCollector(holder, owner).CollectLoadedSprites));
             yield return new LoadStarter(holder, owner).StartLoad();
         }
     }
@@ -728,10 +728,7 @@ public partial class DFLobbyMaster : JObject {
         public override IEnumerator<Coroutine> GetEnumerator() {
             var request = new LoadRequest();
             request.Record = character;
-            var collections = new List<tk2dSpriteCollectionData>();
-            var animations = new List<tk2dSpriteAnimation>();
-            new LoadSpriteCollector(owner, request).CollectLoadSprites(collections, animations);
-            yield return owner.StartCoroutine(owner.LoadSpriteAssets(collections, animations, true));
+            yield return owner.StartCoroutine(owner.LoadCollectedSprites(new LoadSpriteCollector(owner, request).CollectLoadSprites));
             new SelectedItemLoader(owner, request).LoadSelection();
         }
     }
@@ -765,10 +762,7 @@ public partial class DFLobbyMaster : JObject {
         public override IEnumerator<Coroutine> GetEnumerator() {
             var view = new ButtonView();
             view.Record = character;
-            var collections = new List<tk2dSpriteCollectionData>();
-            var animations = new List<tk2dSpriteAnimation>();
-            new RefreshSpriteCollector(owner, view).CollectRefreshSprites(collections, animations);
-            yield return owner.StartCoroutine(owner.LoadSpriteAssets(collections, animations, true));
+            yield return owner.StartCoroutine(owner.LoadCollectedSprites(new RefreshSpriteCollector(owner, view).CollectRefreshSprites));
             yield return new RefreshStarter(owner, view).StartRefresh();
         }
     }
