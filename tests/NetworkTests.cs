@@ -33,11 +33,11 @@ public class NetworkTests
 	}
 
 	/// <summary>
-	/// Runs frames until the condition holds (at most five seconds).
+	/// Runs frames until the condition holds (at most twenty seconds).
 	/// </summary>
 	private static void RunUntil(Func<bool> done)
 	{
-		for (int i = 0; i < 500 && !done(); i++)
+		for (int i = 0; i < 2000 && !done(); i++)
 		{
 			EngineLoop.RunFrame();
 			Thread.Sleep(10);

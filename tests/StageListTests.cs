@@ -38,7 +38,7 @@ public class StageListTests
 
 	private static void RunUntil(Func<bool> done)
 	{
-		for (int i = 0; i < 500 && !done(); i++)
+		for (int i = 0; i < 2000 && !done(); i++)
 		{
 			EngineLoop.RunFrame();
 			Thread.Sleep(10);

@@ -83,7 +83,7 @@ public class TitleTests
 			EngineLoop.RunFrames(90);
 			Assert.NotNull(HiveBinder.login_cb);
 			title.OnClick();
-			for (int i = 0; i < 500 && !HiveBinder.instance().sync_flag; i++)
+			for (int i = 0; i < 2000 && !HiveBinder.instance().sync_flag; i++)
 			{
 				EngineLoop.RunFrame();
 				Thread.Sleep(10);

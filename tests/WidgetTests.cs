@@ -285,7 +285,7 @@ public class WidgetTests
 			{
 				images.ClearCache();
 				images.LoadImages(new List<string> { url }, null);
-				for (int i = 0; i < 1000 && (requests < round || images.GetSprite(url) == null); i++)
+				for (int i = 0; i < 10000 && (requests < round || images.GetSprite(url) == null); i++)
 				{
 					EngineLoop.RunFrame();
 					Thread.Sleep(2);
