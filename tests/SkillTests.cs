@@ -122,7 +122,7 @@ public class SkillTests
 	}
 
 	[Fact]
-	public void EventWithNoAssetsOfItsOwnReadsTheShippedActionsFile()
+	public void EventWithNoAssetsOfItsOwnReadsTheShippedActionsFileByBoardAndKey()
 	{
 		DFBoardMaster master = Board();
 		EngineLoop.RunFrame();
@@ -134,6 +134,12 @@ public class SkillTests
 
 		Assert.Contains(logs, l => l.Contains("retrieve from resources"));
 		Assert.DoesNotContain(logs, l => l.StartsWith("Error") || l.StartsWith("Exception"));
+		// The shipped file's boards resolve through the cache's shipped entry groups to local index 0.
+		DFEventControllerActions actions = events.GetComponentInChildren<DFEventControllerActions>();
+		Assert.True(actions.HasActionVariant(0, "START", "DEFAULT"));
+		Assert.True(actions.HasActionVariant(0, "END", "DEFAULT"));
+		Assert.False(actions.HasAction(0, "UNKNOWN"));
+		Assert.Equal("", actions.GetText(0));
 		Assert.Equal("", events.GetLabel());
 		Assert.False(events.needScenario());
 	}

@@ -1208,8 +1208,41 @@ public GameDataCache ()
 public static GameDataCache GetInstance()
 {
 	if (instance == null)
+	{
 		instance = new GameDataCache();
+		instance.LoadArchive();
+	}
 	return instance;
+}
+
+/// <summary>
+/// Reads the cache's data archive as the event actions are read: the value saved on the device under
+/// its key, else the bundled resource of that name. Its "entry_groups" give each action or script
+/// board its groups of entries, which the boards' local indexes count.
+/// </summary>
+private void LoadArchive()
+{
+	const string key = "State.DataArchive.Data.GameDataCache";
+	string text = CacheCleaner.GetInstance().ReadValue(key);
+	if (text == null)
+	{
+		TextAsset asset = (TextAsset)Resources.Load(key, typeof(TextAsset));
+		if (asset == null)
+			return;
+		text = asset.text;
+	}
+	Dictionary<string, object> data = JsonFx.Json.JsonReader.Deserialize(text) as Dictionary<string, object>;
+	Dictionary<string, object> boards = data == null ? null : data.GetValueOrDefault("entry_groups") as Dictionary<string, object>;
+	if (boards == null)
+		return;
+	entryGroups = new Dictionary<string, EntryGroup>();
+	foreach (KeyValuePair<string, object> board in boards)
+	{
+		List<Dictionary<string, object>[]> groups = new List<Dictionary<string, object>[]>();
+		foreach (object group in (System.Collections.IEnumerable)board.Value)
+			groups.Add(group as Dictionary<string, object>[]);
+		entryGroups[board.Key] = new EntryGroup(board.Key, groups);
+	}
 }
 
 public static GameDataCache fou()
