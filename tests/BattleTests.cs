@@ -88,6 +88,19 @@ public class BattleTests
 	private static DFDungeonMaster BuildDungeon()
 	{
 		EngineLoop.Reset();
+		new GameObject("Fonts").AddComponent<Fonts>().enUS_M_ = new Font("plain");
+		// The party skill's pool and the event controller's parts wake (and start) before their owners, as in the scene.
+		Transform skill = new GameObject(ScriptLoader.cda(10008)).transform;
+		for (int i = 0; i < 20; i++)
+			Node<JAnimatedSprite>(skill, "AnimatedSprite_" + i);
+		Node<JSprite>(skill, "Sprite_0");
+		Node<JSprite>(skill, "Sprite_1");
+		Node<JRectangle>(skill, "DamageRect");
+		Transform events = new GameObject(ScriptLoader.cda(10142)).transform;
+		Child<JAnimatedSprite>(events, 120340);
+		Child<JAnimatedSprite>(events, 120347);
+		Child<DFEventControllerActions>(events, 120389);
+		Child<JRectangle>(events, 99298);
 		GameObject scene = new GameObject("DungeonMaster");
 		scene.SetActive(false);
 		DFDungeonMaster master = scene.AddComponent<DFDungeonMaster>();
@@ -101,14 +114,16 @@ public class BattleTests
 		Child<DFBoardItemManager>(root, 9786);
 		Child<JObject>(root, 9859);
 		Child<JObject>(root, 9681);
-		Child<DFPartySkill>(root, 10008);
+		skill.SetParent(root.transform);
+		skill.gameObject.AddComponent<DFPartySkill>();
 		Child<DFPerfectController>(root, 10031);
 		Child<DFChest>(entities, 9752);
 		Child<DFHitManager>(entities, 9763);
 		Child<DFFieldMapEffects>(entities, 9811);
 		Child<DFProjectileController>(entities, 10068);
 		Child<DFBombController>(entities, 10111);
-		Child<DFEventController>(entities, 10142);
+		events.SetParent(entities.transform);
+		events.gameObject.AddComponent<DFEventController>();
 		Child<DFCutScenes>(master, 107057);
 		Child<DFHeader>(master, 107076);
 		Child<DFGameOver>(master, 13558);
@@ -182,11 +197,16 @@ public class BattleTests
 	[Fact]
 	public void EnteringAStageFromTheLobbyRunsTheSceneDungeonMasterEntry()
 	{
-		BuildDungeon();
+		DFDungeonMaster master = BuildDungeon();
 		DFGame game = new GameObject("Game").AddComponent<DFGame>();
-		StageData stage = new StageData(new StageConfig("", 1, new Dictionary<string, object>(), null), "", 0, null, null);
+		Dictionary<string, SlotInfo[]> slots = new Dictionary<string, SlotInfo[]> { { "", new[] { new SlotInfo(5, 1, Vector2.zero, 0, "", 0, 0f, null) } } };
+		StageData stage = new StageData(new StageConfig("", 1, new Dictionary<string, object>(), slots), "", 0, null, null);
 		PlayerStats before = new PlayerStats(new List<LevelRecord>());
 		GameSession.nct().SetPlayerStats(before);
+
+		List<string> logs = new List<string>();
+		Debug.logged += (level, text) => logs.Add(level + ": " + text);
+		master.GetBottomPanel().SetActive(false);
 
 		game.StartCoroutine_Auto(game.__ncba92ea7a343d28b3b27c89c(stage, "Dungeon", new List<string>()));
 		EngineLoop.RunFrames(3);
@@ -194,5 +214,9 @@ public class BattleTests
 		Assert.Equal("Dungeon", Application.loadedLevelName);
 		Assert.NotSame(before, GameSession.nct().__ne52d9c508c502347344d8c07());
 		Assert.Same(GameSession.nct().GetParty(), GameSession.nct().__ne52d9c508c502347344d8c07());
+		// The entry runs to its end: the event controller reads the stage's actions and the bottom panel is shown.
+		Assert.Contains(logs, l => l.Contains("retrieve from resources"));
+		Assert.DoesNotContain(logs, l => l.StartsWith("Exception"));
+		Assert.True(master.GetBottomPanel().gameObject.activeSelf);
 	}
 }
