@@ -1015,6 +1015,17 @@ public partial class DFRunningSkill : JObject {
                 this.endDelay = endDelay;
                 this.owner = owner;
             }
+            /// <summary>
+            /// The style's routine plays to its end. A skill with no start handler plays nothing.
+            /// </summary>
+            public override bool MoveNext() {
+                switch (_state) {
+                    case 0:
+                        if (owner.startHandler == null) break;
+                        return Yield(1, owner.StartCoroutine(owner.startHandler(points, labels, startDelay, endDelay)));
+                }
+                return false;
+            }
         }
     }
     [Serializable]
@@ -1057,6 +1068,28 @@ public partial class DFRunningSkill : JObject {
                 this.endDelay = endDelay;
                 this.owner = owner;
             }
+            /// <summary>
+            /// The aura shows on the character and hits the cells one interval apart from the start
+            /// delay. It lasts until the last hit has landed and the end delay has passed.
+            /// </summary>
+            public override bool MoveNext() {
+                switch (_state) {
+                    case 0:
+                        character = owner.DFMaster.__n1e663005acad0bb6b5e951ce(owner.target_battle_n);
+                        owner.OnHit(character);
+                        speed = owner.speed;
+                        timeLimit = owner.time;
+                        interval = 0.1f;
+                        count = points.Length;
+                        for (index = 0; index < count; index++) owner.damageCell(points[index], labels, startDelay + index * interval, owner.level, timeLimit, speed);
+                        return Yield(1, null);
+                    case 1:
+                        elapsed += Time.deltaTime;
+                        if (elapsed < startDelay + count * interval + endDelay) return Yield(1, null);
+                        break;
+                }
+                return false;
+            }
         }
     }
     [Serializable]
@@ -1092,6 +1125,19 @@ public partial class DFRunningSkill : JObject {
                 this.delay = delay;
                 this.owner = owner;
             }
+            /// <summary>
+            /// The burst shows on the character and hits every cell at once after the delay.
+            /// </summary>
+            public override bool MoveNext() {
+                switch (_state) {
+                    case 0:
+                        character = owner.DFMaster.__n1e663005acad0bb6b5e951ce(owner.target_battle_n);
+                        owner.OnHit(character);
+                        for (hitIndex = 0; hitIndex < points.Length; hitIndex++) owner.damageCell(points[hitIndex], labels, delay, owner.level, owner.time, owner.speed);
+                        break;
+                }
+                return false;
+            }
         }
     }
     [Serializable]
@@ -1126,6 +1172,24 @@ public partial class DFRunningSkill : JObject {
                 this.labels = labels;
                 this.delay = delay;
                 this.owner = owner;
+            }
+            /// <summary>
+            /// The alternate burst hits every cell at once with its own effect name, and lasts until
+            /// the hits land.
+            /// </summary>
+            public override bool MoveNext() {
+                switch (_state) {
+                    case 0:
+                        character = owner.DFMaster.__n1e663005acad0bb6b5e951ce(owner.target_battle_n);
+                        owner.OnHit(character);
+                        for (index = 0; index < points.Length; index++) owner.damageCellAlt(points[index], labels, delay, owner.level, owner.time, owner.speed);
+                        return Yield(1, null);
+                    case 1:
+                        elapsed += Time.deltaTime;
+                        if (elapsed < delay) return Yield(1, null);
+                        break;
+                }
+                return false;
             }
         }
     }
@@ -1170,6 +1234,31 @@ public partial class DFRunningSkill : JObject {
                 this.startDelay = startDelay;
                 this.endDelay = endDelay;
                 this.owner = owner;
+            }
+            /// <summary>
+            /// Each segment fires a projectile from one cell to the next, one segment delay apart. The
+            /// routine lasts until the last projectile has landed and the end delay has passed.
+            /// </summary>
+            public override bool MoveNext() {
+                switch (_state) {
+                    case 0:
+                        character = owner.DFMaster.__n1e663005acad0bb6b5e951ce(owner.target_battle_n);
+                        owner.OnHit(character);
+                        hitPoints = new List<Vector2>();
+                        segmentDelay = 0.1f;
+                        count = points.Length;
+                        for (index = 0, secondIndex = 1; secondIndex < count; index++, secondIndex++) {
+                            position = points[index];
+                            secondPosition = points[secondIndex];
+                            stepDelay = Mathf.Max(stepDelay, startDelay + index * segmentDelay + owner.launchToCell(position, secondPosition, labels, startDelay, startDelay + index * segmentDelay, owner.level, hitPoints, owner.time, owner.speed));
+                        }
+                        return Yield(1, null);
+                    case 1:
+                        elapsed += Time.deltaTime;
+                        if (elapsed < stepDelay + endDelay) return Yield(1, null);
+                        break;
+                }
+                return false;
             }
         }
     }
@@ -1220,6 +1309,27 @@ public partial class DFRunningSkill : JObject {
                 this.endDelay = endDelay;
                 this.owner = owner;
             }
+            /// <summary>
+            /// The ring hits the cells one interval apart from the start delay, and lasts until the last
+            /// hit has landed and the end delay has passed.
+            /// </summary>
+            public override bool MoveNext() {
+                switch (_state) {
+                    case 0:
+                        character = owner.DFMaster.__n1e663005acad0bb6b5e951ce(owner.target_battle_n);
+                        owner.OnHit(character);
+                        interval = 0.1f;
+                        count = points.Length;
+                        for (index = 0; index < count; index++) owner.damageCellAlt(points[index], labels, startDelay + index * interval, owner.level, owner.time, owner.speed);
+                        duration = startDelay + count * interval + endDelay;
+                        return Yield(1, null);
+                    case 1:
+                        duration -= Time.deltaTime;
+                        if (duration > 0f) return Yield(1, null);
+                        break;
+                }
+                return false;
+            }
         }
     }
     [Serializable]
@@ -1261,6 +1371,28 @@ public partial class DFRunningSkill : JObject {
                 this.endDelay = endDelay;
                 this.owner = owner;
             }
+            /// <summary>
+            /// Each cell takes as many hits as the skill's level, the cells one interval apart from the
+            /// start delay; the routine lasts until the end delay has passed after the last cell.
+            /// </summary>
+            public override bool MoveNext() {
+                switch (_state) {
+                    case 0:
+                        character = owner.DFMaster.__n1e663005acad0bb6b5e951ce(owner.target_battle_n);
+                        owner.OnHit(character);
+                        interval = 0.1f;
+                        count = points.Length;
+                        hitIndex = owner.level;
+                        for (index = 0; index < count; index++) owner.damageCellRepeated(points[index], labels, startDelay + index * interval, owner.level, owner.time, owner.speed, hitIndex);
+                        delay = startDelay + count * interval + endDelay;
+                        return Yield(1, null);
+                    case 1:
+                        delay -= Time.deltaTime;
+                        if (delay > 0f) return Yield(1, null);
+                        break;
+                }
+                return false;
+            }
         }
     }
     [Serializable]
@@ -1298,6 +1430,21 @@ public partial class DFRunningSkill : JObject {
                 this.startDelay = startDelay;
                 this.endDelay = endDelay;
                 this.owner = owner;
+            }
+            /// <summary>
+            /// One aura plays for each bonus kind, in turn, each running to its end before the next.
+            /// </summary>
+            public override bool MoveNext() {
+                switch (_state) {
+                    case 0:
+                        count = labels.Length;
+                        goto case 1;
+                    case 1:
+                        if (index >= count) break;
+                        label = labels[index++];
+                        return Yield(1, owner.StartCoroutine(new AuraRoutineGenerator(points, new string[] { label }, startDelay, endDelay, owner).GetEnumerator()));
+                }
+                return false;
             }
         }
     }
@@ -1339,6 +1486,27 @@ public partial class DFRunningSkill : JObject {
                 this.startDelay = startDelay;
                 this.endDelay = endDelay;
                 this.owner = owner;
+            }
+            /// <summary>
+            /// Each cell and its neighbours take a blast, the cells one interval apart from the start
+            /// delay. The routine lasts until the last blast has landed and the end delay has passed.
+            /// </summary>
+            public override bool MoveNext() {
+                switch (_state) {
+                    case 0:
+                        character = owner.DFMaster.__n1e663005acad0bb6b5e951ce(owner.target_battle_n);
+                        owner.OnHit(character);
+                        interval = 0.1f;
+                        count = points.Length;
+                        for (index = 0; index < count; index++) duration = Mathf.Max(duration, owner.damageArea(points[index], labels, startDelay + index * interval, owner.level, owner.time, owner.speed));
+                        duration += endDelay;
+                        return Yield(1, null);
+                    case 1:
+                        duration -= Time.deltaTime;
+                        if (duration > 0f) return Yield(1, null);
+                        break;
+                }
+                return false;
             }
         }
     }
@@ -1391,6 +1559,26 @@ public partial class DFRunningSkill : JObject {
                 this.startDelay = startDelay;
                 this.endDelay = endDelay;
                 this.owner = owner;
+            }
+            /// <summary>
+            /// A projectile flies from the character's tile to each cell. The routine lasts until the
+            /// last one has landed and the end delay has passed.
+            /// </summary>
+            public override bool MoveNext() {
+                switch (_state) {
+                    case 0:
+                        character = owner.DFMaster.__n1e663005acad0bb6b5e951ce(owner.target_battle_n);
+                        owner.OnHit(character);
+                        position = owner.DFMaster.GetCharacterTilePosition(owner.target_battle_n);
+                        for (index = 0; index < points.Length; index++) duration = Mathf.Max(duration, owner.launchProjectile(position, points[index], labels, startDelay, owner.level, owner.time, owner.speed));
+                        duration += endDelay;
+                        return Yield(1, null);
+                    case 1:
+                        duration -= Time.deltaTime;
+                        if (duration > 0f) return Yield(1, null);
+                        break;
+                }
+                return false;
             }
         }
     }
