@@ -71,7 +71,7 @@ public static class Program
 			Console.WriteLine("DFTitleScreen.BindChildren finds none of its children (the title scene is not written here): the title stops in Start, before its layout, startup sequence and sign-in");
 		Console.WriteLine("signed in: " + (HiveBinder.instance().hive_uid != string.Empty) + "; scene loaded by DFGame: \"" + Application.loadedLevelName + "\"");
 		if (Application.loadedLevelName == string.Empty)
-			Console.WriteLine("lobby not reached: no title code hands on to DFGame, and DFGame's scene loads load no scene content");
+			Console.WriteLine("lobby not reached: the title stops in BindChildren, before its startup, its sign-in and the tap after it that loads the next scene for DFGame");
 		Console.WriteLine("ran " + EngineLoop.frameCount + " frames");
 	}
 }

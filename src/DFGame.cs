@@ -99,6 +99,16 @@ public class DFGame : JObject
 		return LoadScene(sceneName);
 	}
 
+	/// <summary>
+	/// Takes over the scene that the title loads in the background: once it is loaded, the game hands
+	/// itself to its screens.
+	/// </summary>
+	public virtual IEnumerator TakeOver(AsyncOperation load)
+	{
+		yield return load;
+		HandToScreens();
+	}
+
 	public virtual IEnumerator ReturnToLobby()
 	{
 		return ChangeScene(lobbyScene);

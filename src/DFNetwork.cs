@@ -274,6 +274,22 @@ public class DFNetwork : MonoBehaviour
 		return Post("ServerProbe", mode, callback, serverName, token);
 	}
 
+	/// <summary>
+	/// Asks for the name of the server the game plays on (the title's start).
+	/// </summary>
+	public Coroutine RequestServerName(int mode, ICallable callback)
+	{
+		return Post("ServerName", mode, callback);
+	}
+
+	/// <summary>
+	/// Checks the client's version (its store version code) with the server (the title's start).
+	/// </summary>
+	public Coroutine CheckVersion(int versionCode, int mode, ICallable callback)
+	{
+		return Post("VersionCheck", mode, callback, versionCode);
+	}
+
 	//# COMMANDS WITH NO REPLY ---------------------- #//
 
 	/// <summary>

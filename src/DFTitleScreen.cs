@@ -658,7 +658,9 @@ public partial class DFTitleScreen : JObject
 
     /// <summary>
     /// The title's start: the backgrounds fade in and the platform's sign-in callbacks are
-    /// registered. No patch is fetched here, so the title intro follows on the next frame.
+    /// registered. The server's name is asked, then the version checked, each waited for until its
+    /// handler clears the request. A version error stops here on a popup whose button opens the
+    /// update page; otherwise the first run is marked (patch_bypass) and the intro shown.
     /// </summary>
     private System.Collections.IEnumerator RunStartupSequence()
     {
@@ -667,19 +669,49 @@ public partial class DFTitleScreen : JObject
         HiveBinder.login_cb += new HiveBinder.HiveLoginCallBack(StartLoginCoroutine);
         HiveBinder.initialize_fail_cb += new HiveBinder.HiveInitCallBack(ShowRetryDialog);
         HiveBinder.hive_login_fail_cb += new HiveBinder.HiveInitCallBack(ShowLoginFailDialog);
-        yield return null;
+        snsButton.__n92eba72bd612cf1d4846597b(new CompilerGenerated.VoidCallback(SnsLogin));
+        serverNameRequest = DFNetwork.ngo().RequestServerName(DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(OnServerNameResponse));
+        while (serverNameRequest != null)
+            yield return null;
+        versionCheckRequest = DFNetwork.ngo().CheckVersion(versionCode, DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(OnVersionCheckResponse));
+        while (versionCheckRequest != null)
+            yield return null;
+        if (versionErrorMessage != null)
+        {
+            ShowPopup(versionErrorMessage, new string[] { }, new CompilerGenerated.VoidCallback(OpenUpdateUrl));
+            yield break;
+        }
         patchEnabled = true;
         updateChecked = true;
-        ShowTitleIntro();
+        if (PlayerPrefs.GetInt("patch_bypass", 0) == 0)
+            MarkFirstRunDone();
+        else
+            ShowTitleIntro();
     }
 
     /// <summary>
-    /// After a second on the title, a tap signs in through the platform.
+    /// After a second on the title, a tap signs in through the platform, or, once signed in, loads
+    /// the next scene.
     /// </summary>
     private System.Collections.IEnumerator RunIdleTimer()
     {
         yield return new WaitForSeconds(1f);
-        this.__n92eba72bd612cf1d4846597b(new CompilerGenerated.VoidCallback(ReloginIfPatched));
+        this.__n92eba72bd612cf1d4846597b(new CompilerGenerated.VoidCallback(HiveBinder.instance().sync_flag ? LoadNextScene : ReloginIfPatched));
+    }
+
+    /// <summary>
+    /// Loads the scene after the title's (scene 1) in the background with the loading animation up;
+    /// TickAnimations moves the meter with the load, and DFGame takes the loaded scene over.
+    /// </summary>
+    private void LoadNextScene()
+    {
+        this.__n92eba72bd612cf1d4846597b(null);
+        foreach (JObject shown in new JObject[] { loadingRoot, loadingDots, nowLoadingText, progressText, progressMeter })
+            shown.__naa885d1d2fc9879a4af1d726(true);
+        sceneLoad = Application.LoadLevelAsync(1);
+        loadingProgressActive = true;
+        DFGame game = FindObjectOfType<DFGame>();
+        game.StartCoroutine(game.TakeOver(sceneLoad));
     }
 
     /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -56,43 +57,96 @@ public class TitleTests
 		}
 	}
 
+	/// <summary>
+	/// The title with the children its binding, intro, popup and loading find, laid out against
+	/// the server stand-in. The title lays itself out in OnReady, a pass the application skips here
+	/// (its flag starts from a hidden value); the test lays it out in its place.
+	/// </summary>
+	private static DFTitleScreen StartTitle(GameServer server)
+	{
+		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
+		DFTitleScreen title = Title();
+		foreach (string name in new[] { "simple_background_0", "simple_background_1", "middle_double_image_Symbol_logo" })
+			Child<JSprite>(title, name);
+		Child<DFPartyHPMeter>(title, "gaze_gauge_tasyo");
+		foreach (string name in new[] { "Txt_version", "gaze_gauge_tasyo_nowLoading", "txt_progress" })
+			Child<JDynamicText>(title, name);
+		foreach (string name in new[] { "facebook_login_button", "sns_login2_button", "via_google_login_button" })
+			Child<DFButton2>(title, name);
+		foreach (string name in new[] { "dialog_layer", "left_window", "right_window" })
+			Child<JObject>(title, name);
+		JObject popup = Child<JObject>(title, "PopUpWindowGT");
+		Child<JDynamicText>(popup, "Text1");
+		Child<DFButton2>(popup, "buttonA");
+		Child<JAnimatedSprite>(Child<JRectangle>(title, "ROOT_LoadingAnimation"), "txt_progress_dot");
+		EngineLoop.RunFrame();
+		title.LayoutForScreen();
+		return title;
+	}
+
+	private static void RunUntil(Func<bool> done)
+	{
+		for (int i = 0; i < 2000 && !done(); i++)
+		{
+			EngineLoop.RunFrame();
+			Thread.Sleep(10);
+		}
+	}
+
 	[Fact]
-	public void TapOnTheTitleSignsInThroughThePlatformAndTheServerReplyReachesTheLoginCallback()
+	public void StartupAsksServerNameAndVersionBeforeTheIntroThenTapsSignInAndLoadTheNextScene()
 	{
 		EngineLoop.Reset();
 		using (GameServer server = new GameServer())
 		{
-			Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
 			// The intro sound is the scene's; with sound effects off the intro does not play it.
 			PlayerPrefs.SetInt("volume_se", 0);
-			DFTitleScreen title = Title();
-			foreach (string name in new[] { "simple_background_0", "simple_background_1", "middle_double_image_Symbol_logo" })
-				Child<JSprite>(title, name);
-			Child<DFPartyHPMeter>(title, "gaze_gauge_tasyo");
-			Child<JDynamicText>(title, "Txt_version");
-			foreach (string name in new[] { "facebook_login_button", "sns_login2_button", "via_google_login_button" })
-				Child<DFButton2>(title, name);
-			foreach (string name in new[] { "PopUpWindowGT", "dialog_layer", "left_window", "right_window" })
-				Child<JObject>(title, name);
-			Child<JRectangle>(title, "ROOT_LoadingAnimation");
+			PlayerPrefs.SetInt("patch_bypass", 0);
+			DFTitleScreen title = StartTitle(server);
+			JObject background = title.FindChild("simple_background_0");
+			RunUntil(() => background.gameObject.activeSelf);
+			Assert.Equal(new[] { "ServerName", "VersionCheck" }, server.Received);
+			Assert.Equal(1, PlayerPrefs.GetInt("patch_bypass", 0));
 
-			// The title lays itself out in OnReady, a pass the application skips here (its flag
-			// starts from a hidden value); the test lays it out in its place.
-			EngineLoop.RunFrame();
-			title.LayoutForScreen();
 			EngineLoop.RunFrames(90);
-			Assert.NotNull(HiveBinder.login_cb);
 			title.OnClick();
-			for (int i = 0; i < 2000 && !HiveBinder.instance().sync_flag; i++)
-			{
-				EngineLoop.RunFrame();
-				Thread.Sleep(10);
-			}
-
-			Assert.True(HiveBinder.instance().sync_flag);
+			RunUntil(() => HiveBinder.instance().sync_flag);
 			Assert.Contains("TransferAccount", server.Received);
 			Assert.Null(HiveBinder.login_cb);
+
+			// Once signed in, the title's tap loads the next scene; the frame loop skips the
+			// title's tick (a hidden value), so the test ticks it half a second a frame.
+			EngineLoop.RunFrames(90);
+			title.OnClick();
+			Assert.True(title.FindChild("ROOT_LoadingAnimation").gameObject.activeSelf);
+			JMeter meter = (JMeter)title.FindChild("gaze_gauge_tasyo");
+			foreach (float value in new[] { 40f, 67f, 94f })
+			{
+				title.TickAnimations(0.5f);
+				Assert.Equal(value, meter.GetValue());
+				EngineLoop.RunFrames(5);
+			}
 		}
 		PlayerPrefs.SetInt("volume_se", 1);
+	}
+
+	[Fact]
+	public void VersionErrorReplyShowsThePopupWhoseButtonOpensTheUpdatePage()
+	{
+		EngineLoop.Reset();
+		using (GameServer server = new GameServer())
+		{
+			server.RepliesForTest["VersionCheck"] = new Dictionary<string, object> { { "error", "old_version" }, { "reason", "update_needed" }, { Core.ScriptLoader.cda(195756), "http://update.invalid/" } };
+			List<string> logs = new List<string>();
+			Action<string, string> listen = (level, text) => logs.Add(text);
+			Debug.logged += listen;
+			DFTitleScreen title = StartTitle(server);
+			JObject popup = title.FindChild("PopUpWindowGT");
+			RunUntil(() => popup.gameObject.activeSelf);
+			popup.FindChild("buttonA").OnClick();
+			Debug.logged -= listen;
+			Assert.Contains("OpenURL http://update.invalid/", logs);
+			Assert.False(title.FindChild("simple_background_0").gameObject.activeSelf);
+		}
 	}
 }

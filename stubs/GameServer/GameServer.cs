@@ -1,4 +1,4 @@
-// Stand-in for the game's server (not rebuilt here): an HTTP listener on 127.0.0.1 that answers each command the client sends with a well-formed reply, and an unknown command with an error reply. Rule: the client's callers read a success status literally, the title screen's sign-in callbacks as 400 and the other handlers as 200, so the sign-in commands the title screen sends are answered 400 and every other command 200.
+// Stand-in for the game's server (not rebuilt here): an HTTP listener on 127.0.0.1 that answers each command the client sends with a well-formed reply, and an unknown command with an error reply. Rule: the client's callers read a success status literally, the title screen's sign-in callbacks as 400 and the other handlers as 200, so the commands the title screen sends (sign-in, server name, version check) are answered 400 and every other command 200; a test may set the reply to a command.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,7 +16,7 @@ public sealed class GameServer : IDisposable
 	public const int STATUS_OK = 200;
 
 	/// <summary>
-	/// Status of a sign-in reply that went through, as DFTitleScreen's callbacks expect it.
+	/// Status of a reply to the title screen that went through, as DFTitleScreen's callbacks expect it.
 	/// </summary>
 	public const int STATUS_SIGNED_IN = 400;
 
@@ -27,7 +27,7 @@ public sealed class GameServer : IDisposable
 		"RequestUpgrade SendCommand KeepAlive PERSONAL_CHALLENGE_GET_REWARD HeroEvolve HeroLevelUp HeroMaxLevelUp HeroSacrifice StageSync " +
 		"StageSyncCached ClaimScheduledEvent StageFinish StageSave StageLoad StageRetry StageReward StageConfirm StageStatus PackagePurchase " +
 		"PackageList PartyFusion FriendList DungeonRetry CostumeReset CostumeSet GuildJoin ChatNumber VipPurchase ChampionRoadStart " +
-		"ChampionRoadClaim ChampionRoadReset ChampionRoadInfo HeroRecruit HeroRecruitInfo PartySave PartyInfo").Split(' '));
+		"ChampionRoadClaim ChampionRoadReset ChampionRoadInfo HeroRecruit HeroRecruitInfo PartySave PartyInfo ServerName VersionCheck").Split(' '));
 
 	private readonly HttpListener listener_ = new HttpListener();
 
@@ -40,6 +40,11 @@ public sealed class GameServer : IDisposable
 	/// Every command received, in order.
 	/// </summary>
 	public readonly List<string> Received = new List<string>();
+
+	/// <summary>
+	/// Replies a test sets for a command, given in place of the usual reply.
+	/// </summary>
+	internal readonly Dictionary<string, Dictionary<string, object>> RepliesForTest = new Dictionary<string, Dictionary<string, object>>();
 
 	/// <summary>
 	/// Starts listening on a free port of 127.0.0.1.
@@ -95,6 +100,8 @@ public sealed class GameServer : IDisposable
 		string command = request != null ? request["command"] as string : null;
 		lock (Received)
 			Received.Add(command);
+		if (command != null && RepliesForTest.ContainsKey(command))
+			return RepliesForTest[command];
 		Dictionary<string, object> reply = new Dictionary<string, object>();
 		if (command == null || !commands_.Contains(command))
 		{
@@ -103,7 +110,7 @@ public sealed class GameServer : IDisposable
 			return reply;
 		}
 		bool signIn = command == "TransferAccount" || command == "ServerProbe";
-		reply["status"] = signIn ? STATUS_SIGNED_IN : STATUS_OK;
+		reply["status"] = signIn || command == "ServerName" || command == "VersionCheck" ? STATUS_SIGNED_IN : STATUS_OK;
 		reply["command"] = command;
 		reply["time"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 		reply["args"] = request["args"];

@@ -46,6 +46,15 @@ namespace UnityEngine
 			Debug.Log("LoadLevel " + name);
 		}
 
+		/// <summary>
+		/// A scene load in the background, recorded as LoadLevel is; it ends over ten frames.
+		/// </summary>
+		public static AsyncOperation LoadLevelAsync(int index)
+		{
+			Debug.Log("LoadLevelAsync " + index);
+			return new AsyncOperation(10);
+		}
+
 		public static void OpenURL(string url)
 		{
 			Debug.Log("OpenURL " + url);
