@@ -704,6 +704,29 @@ public partial class DFSoulDetailPanel : JObject
 		return new ResultRoutine(shown, result, this).GetEnumerator();
 	}
 
+	/// <summary>
+	/// Plays a result on the panel: the hit image and the confirm sound when it took, the disabled
+	/// image and the error sound when it failed. Turning the image off and on replays it.
+	/// </summary>
+	private void PlayResultEffect(bool succeeded)
+	{
+		UnityEngine.GameObject image = succeeded ? this._mainHitImage : this._mainDisableImage;
+		if (image)
+		{
+			image.SetActive(false);
+			image.SetActive(true);
+		}
+
+		if (succeeded)
+		{
+			PlayConfirmSound();
+		}
+		else
+		{
+			PlayErrorSound();
+		}
+	}
+
 	public virtual void LoadViewObjects()
 	{
 		// View objects are spawned under this panel's transform and must be released with the same
@@ -1324,6 +1347,27 @@ public partial class DFSoulDetailPanel : JObject
 				IsShown = isShown;
 				Panel = panel;
 			}
+
+			/// <summary>
+			/// The level-up's result plays first; a frame later the level-up view is drawn again for
+			/// the soul the reply has updated.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (Step)
+				{
+					case 0:
+						Panel.PlayResultEffect(IsShown);
+						Step = 1;
+						return Yield(1, null);
+					case 1:
+						Step = 2;
+						Panel.PrintMainSoulInfo();
+						break;
+				}
+
+				return false;
+			}
 		}
 	}
 
@@ -1360,6 +1404,27 @@ public partial class DFSoulDetailPanel : JObject
 				IsShown = isShown;
 				Result = result;
 				Panel = panel;
+			}
+
+			/// <summary>
+			/// The evolve's result plays at once, before OnAbsorbResult changes the soul; a frame
+			/// later, the soul changed, the evolve view is drawn again for it.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (Step)
+				{
+					case 0:
+						Panel.PlayResultEffect(IsShown);
+						Step = 1;
+						return Yield(1, null);
+					case 1:
+						Step = 2;
+						Panel.PrintMainSoulInfo();
+						break;
+				}
+
+				return false;
 			}
 		}
 	}

@@ -80,6 +80,25 @@ public partial class DFSpecialBattlePanel
 			{
 				panel = owner;
 			}
+
+			/// <summary>
+			/// The raid tutorial's own path: a frame after the click the raid opens on the raid the
+			/// panel already holds, with no raid request.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (state)
+				{
+					case 0:
+						state = 1;
+						return Yield(1, null);
+					case 1:
+						state = 2;
+						panel.OpenRaid(panel.GetRaidState());
+						break;
+				}
+				return false;
+			}
 		}
 	}
 }

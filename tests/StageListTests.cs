@@ -25,7 +25,7 @@ public class StageListTests
 	/// The client of the server and the overlay the stage lists count their requests on; the
 	/// overlay's own panels are not in this scene, so its layout hides them.
 	/// </summary>
-	private static Transform StartScene(GameServer server)
+	internal static Transform StartScene(GameServer server)
 	{
 		EngineLoop.Reset();
 		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
@@ -36,7 +36,7 @@ public class StageListTests
 		return root.transform;
 	}
 
-	private static void RunUntil(Func<bool> done)
+	internal static void RunUntil(Func<bool> done)
 	{
 		for (int i = 0; i < 2000 && !done(); i++)
 		{
@@ -46,25 +46,34 @@ public class StageListTests
 		Assert.True(done());
 	}
 
+	/// <summary>
+	/// The special battle panel with the children Initialize finds, run to its start; returns its
+	/// mode buttons by name.
+	/// </summary>
+	internal static Dictionary<string, DFButton2> SpecialBattle(Transform root)
+	{
+		DFSpecialBattlePanel panel = Child<DFSpecialBattlePanel>(root, "SpecialBattle");
+		Child<JObject>(panel, "Questing");
+		JObject selector = Child<JObject>(panel, "Selector");
+		Child<JObject>(panel, "Details");
+		Child<JUIScrollableArea>(selector, "ArenaButtons");
+		Dictionary<string, DFButton2> buttons = new Dictionary<string, DFButton2>();
+		foreach (string name in new[] { "ChallengeBossButton", "CaveButton", "DungeonButton", "PVPButton", "FriendlyLocationButton", "GuildHuntButton", "TournamentButton", "SoloSuramaChallenge" })
+			buttons[name] = Child<DFButton2>(selector, name);
+		Child<DFSpecialDungeonPanel>(panel, "SpecialDungeon");
+		Child<DFTower>(panel, "DFTower");
+		Child<DFRaidPanel>(panel, "RaidGuildPanel");
+		Child<DFGuildHuntPanel>(panel, "GuildHuntGuildPanel");
+		EngineLoop.RunFrame();
+		return buttons;
+	}
+
 	[Fact]
 	public void SpecialBattleModeButtonsSendTheirRequests()
 	{
 		using (GameServer server = new GameServer())
 		{
-			Transform root = StartScene(server);
-			DFSpecialBattlePanel panel = Child<DFSpecialBattlePanel>(root, "SpecialBattle");
-			Child<JObject>(panel, "Questing");
-			JObject selector = Child<JObject>(panel, "Selector");
-			Child<JObject>(panel, "Details");
-			Child<JUIScrollableArea>(selector, "ArenaButtons");
-			Dictionary<string, DFButton2> buttons = new Dictionary<string, DFButton2>();
-			foreach (string name in new[] { "ChallengeBossButton", "CaveButton", "DungeonButton", "PVPButton", "FriendlyLocationButton", "GuildHuntButton", "TournamentButton", "SoloSuramaChallenge" })
-				buttons[name] = Child<DFButton2>(selector, name);
-			Child<DFSpecialDungeonPanel>(panel, "SpecialDungeon");
-			Child<DFTower>(panel, "DFTower");
-			Child<DFRaidPanel>(panel, "RaidGuildPanel");
-			Child<DFGuildHuntPanel>(panel, "GuildHuntGuildPanel");
-			EngineLoop.RunFrame();
+			Dictionary<string, DFButton2> buttons = SpecialBattle(StartScene(server));
 
 			// The boss button asks for the special dungeon, the cave button for the tower's data
 			// (the session holds none yet, so it is due for a refresh).
