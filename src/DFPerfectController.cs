@@ -647,6 +647,48 @@ public partial class DFPerfectController : JObject
 				Target = target;
 				Controller = controller;
 			}
+
+			/// <summary>
+			/// The target is thrown up and spun; when it lands, StartRetreat sends the party at it and
+			/// FinishArc lands the hit. Once Tick ends the move, each character walks back to where
+			/// it stood.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (_state) {
+				case 0:
+					Sequencer = Controller.boardMaster.GetActiveLayout();
+					Data = new TargetRunData();
+					Data.Target = Target;
+					Data.Characters = Controller.boardMaster.GetActiveCharacters();
+					Data.TargetPosition = Target.GetLocalPosition();
+					Data.HitValue = Sequencer.__n873003201bf934ec46e1bb3e();
+					Colors = new Vector4[Data.Characters.Length];
+					for (Step = 0; Step < Colors.Length; Step++) {
+						Colors[Step] = Data.Characters[Step].GetLayoutPosition();
+					}
+					Controller.movingCharacters = Data.Characters;
+					Controller.spellUnitSprite = Target.__neba41de69440835e38df58a0();
+					Controller.switchTime = 0f;
+					Controller.followerTime = 0.5f;
+					Controller.preHitBlastTime = 0.3f;
+					Controller.spellTarget = new MotionModel(4f, Controller.followerTime, 0f, true);
+					Controller.spellTarget.__nef6cbd2161eaea7943ce8693(new CompilerGenerated.IntCallback2(new RetreatStep(Vector3.zero, Data, 0f, Controller).StartRetreat));
+					Controller.moving = true;
+					((JObject)Controller).__nee9040f65c341855e070ff43(true);
+					return Yield(1, null);
+				case 1:
+					if (Controller.moving) {
+						return Yield(1, null);
+					}
+					Coroutine last = null;
+					for (Step = 0; Step < Data.Characters.Length; Step++) {
+						last = Controller.StartCoroutine_Auto(Controller.MoveCharacterRoutine(Data.Characters[Step], Target, 0.3f, new Vector2(Colors[Step].z, Colors[Step].w)));
+					}
+					return Yield(2, last);
+				}
+				return false;
+			}
 		}
 	}
 
@@ -703,6 +745,33 @@ public partial class DFPerfectController : JObject
 				Destination = oldPosition;
 				Controller = controller;
 			}
+
+			/// <summary>
+			/// Walks the character from where it is placed to Destination in Duration seconds, with a
+			/// hop that lands as it arrives.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (_state) {
+				case 0:
+					StartPos = new Vector2(Character.GetLayoutPosition().z, Character.GetLayoutPosition().w);
+					Tween = new MotionModel(2f, Duration, 0f, true);
+					Elapsed = 0f;
+					return Yield(1, null);
+				case 1:
+					Elapsed += Time.deltaTime;
+					Timer = Elapsed < Duration ? Elapsed / Duration : 1f;
+					Current = StartPos + (Destination - StartPos) * Timer;
+					Character.SetPosition(new Vector4(Character.GetLayoutPosition().x, Character.GetLayoutPosition().y, Current.x, Current.y));
+					Tween.Update(Time.deltaTime);
+					Character.__n98b725727c05e2017c618fcf(Tween.GetHeight());
+					if (Timer < 1f) {
+						return Yield(1, null);
+					}
+					break;
+				}
+				return false;
+			}
 		}
 	}
 
@@ -750,6 +819,33 @@ public partial class DFPerfectController : JObject
 				Target = t;
 				Controller = controller;
 			}
+
+			/// <summary>
+			/// The party strikes the target with its attack; after a short wait DelayCallback starts
+			/// the pause (DelayRoutine), and the attack ends when the pause does.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (_state) {
+				case 0:
+					Sequencer = Controller.boardMaster.GetActiveLayout();
+					Characters = Controller.boardMaster.GetActiveCharacters();
+					Damage = Sequencer.__n873003201bf934ec46e1bb3e();
+					for (Index = 0; Index < Characters.Length; Index++) {
+						Characters[Index].PlayHighlight();
+					}
+					Target.__n9efced3a20ffc46303cf4c82(new int[] { Damage }, false, null, ModifiersA, true);
+					Data = new DelayState();
+					Data.Delay = 0.3f;
+					return Yield(1, Controller.StartCoroutine_Auto(((JObject)Controller).__n6e61200f6320e9f257233a7b(0.1f, new CompilerGenerated.VoidCallback(new DelayCallback(Data, Controller).ResumeDelay))));
+				case 1:
+					if (Controller.delayStarted) {
+						return Yield(1, null);
+					}
+					break;
+				}
+				return false;
+			}
 		}
 	}
 
@@ -783,6 +879,26 @@ public partial class DFPerfectController : JObject
 			{
 				Delay = pd;
 				Controller = controller;
+			}
+
+			/// <summary>
+			/// Waits Delay seconds, then lets BeginDelay start another pause.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (_state) {
+				case 0:
+					Elapsed = 0f;
+					return Yield(1, null);
+				case 1:
+					Elapsed += Time.deltaTime;
+					if (Elapsed < Delay) {
+						return Yield(1, null);
+					}
+					Controller.delayStarted = false;
+					break;
+				}
+				return false;
 			}
 		}
 	}
@@ -823,6 +939,29 @@ public partial class DFPerfectController : JObject
 			{
 				Targets = targets;
 				Controller = controller;
+			}
+
+			/// <summary>
+			/// The party's leader uses its skill on each target in turn, each with its own critical
+			/// roll.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (_state) {
+				case 0:
+					Sequencer = Controller.boardMaster.GetActiveLayout();
+					Index = Sequencer.GetLeaderIndex();
+					Power = Sequencer.__n873003201bf934ec46e1bb3e();
+					Count = 0;
+					goto case 1;
+				case 1:
+					if (Count < Targets.Length) {
+						Count++;
+						return Yield(1, Controller.StartCoroutine_Auto(Controller.SkillRoutine(Targets[Count - 1], Index, UseEffects, Power, Random.value < Sequencer.GetCriticalBonus(), Modifiers)));
+					}
+					break;
+				}
+				return false;
 			}
 		}
 	}
@@ -869,6 +1008,25 @@ public partial class DFPerfectController : JObject
 			{
 				Target = t;
 				Controller = controller;
+			}
+
+			/// <summary>
+			/// The party's attack lands on the target twice: DamageAction, then AltDamageAction, each
+			/// after a short wait.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (_state) {
+				case 0:
+					Sequencer = Controller.boardMaster.GetActiveLayout();
+					Data = new HitData();
+					Data.Target = Target;
+					Data.BaseDamage = Sequencer.__n873003201bf934ec46e1bb3e();
+					return Yield(1, Controller.StartCoroutine_Auto(((JObject)Controller).__n6e61200f6320e9f257233a7b(0.2f, new CompilerGenerated.VoidCallback(new DamageAction(Data, Controller).ApplyDamage))));
+				case 1:
+					return Yield(2, Controller.StartCoroutine_Auto(((JObject)Controller).__n6e61200f6320e9f257233a7b(0.2f, new CompilerGenerated.VoidCallback(new AltDamageAction(Data, Controller).ApplyAltDamage))));
+				}
+				return false;
 			}
 		}
 	}
@@ -926,6 +1084,21 @@ public partial class DFPerfectController : JObject
 				Modifiers = d;
 				Controller = controller;
 			}
+
+			/// <summary>
+			/// The character at index Damage hits the one target (DamageRoutine), then its marker is
+			/// shown on the target (RetreatRoutine).
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (_state) {
+				case 0:
+					return Yield(1, Controller.StartCoroutine_Auto(Controller.DamageRoutine(Damage, UseEffects, new DFTarget[] { Target }, Power, new List<bool> { IsCritical }, Modifiers)));
+				case 1:
+					return Yield(2, Controller.StartCoroutine_Auto(Controller.RetreatRoutine(Damage, Target)));
+				}
+				return false;
+			}
 		}
 	}
 
@@ -976,6 +1149,26 @@ public partial class DFPerfectController : JObject
 			{
 				Targets = targets;
 				Controller = controller;
+			}
+
+			/// <summary>
+			/// The party's leader hits every target at once (DamageRoutine), each with its own
+			/// critical roll.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (_state) {
+				case 0:
+					Sequencer = Controller.boardMaster.GetActiveLayout();
+					Index = Sequencer.GetLeaderIndex();
+					Power = Sequencer.__n873003201bf934ec46e1bb3e();
+					Criticals = new List<bool>();
+					for (Cursor = 0; Cursor < Targets.Length; Cursor++) {
+						Criticals.Add(Random.value < Sequencer.GetCriticalBonus());
+					}
+					return Yield(1, Controller.StartCoroutine_Auto(Controller.DamageRoutine(Index, UseEffects, Targets, Power, Criticals, Modifiers)));
+				}
+				return false;
 			}
 		}
 	}
@@ -1036,6 +1229,46 @@ public partial class DFPerfectController : JObject
 				Criticals = winners;
 				Modifiers = d;
 				Controller = controller;
+			}
+
+			/// <summary>
+			/// After a wind-up the attacker's marker is spawned and the targets are hit (SpawnSprite);
+			/// the marker goes off after the same time.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (_state) {
+				case 0:
+					Data = new SpawnData();
+					Data.Characters = Controller.boardMaster.GetAllCharacters();
+					Data.Index = Damage;
+					Data.UseEffects = UseEffects;
+					Data.Targets = Targets;
+					Data.Power = Power;
+					Data.CriticalFlags = Criticals;
+					Data.Modifiers = Modifiers;
+					Timer = 0.3f;
+					Elapsed = 0f;
+					return Yield(1, null);
+				case 1:
+					Elapsed += Time.deltaTime;
+					if (Elapsed < Timer) {
+						return Yield(1, null);
+					}
+					new SpawnSpriteStep(Position, 0f, Data, Controller).SpawnSprite();
+					Elapsed = 0f;
+					return Yield(2, null);
+				case 2:
+					Elapsed += Time.deltaTime;
+					if (Elapsed < Timer) {
+						return Yield(2, null);
+					}
+					if (Data.Marker) {
+						Data.Marker.SetActive(false);
+					}
+					break;
+				}
+				return false;
 			}
 		}
 	}
@@ -1102,6 +1335,37 @@ public partial class DFPerfectController : JObject
 				Target = t;
 				Controller = controller;
 			}
+
+			/// <summary>
+			/// The flying troop sprite arcs from where it is to the target in Duration seconds, then
+			/// goes off.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (_state) {
+				case 0:
+					StartX = Controller.flyingTroop.transform.localPosition.x;
+					StartY = Controller.flyingTroop.transform.localPosition.y;
+					StartZ = Target.cjs.localPosition.z - 1f;
+					Position = Target.GetLocalPosition();
+					Duration = 0.5f;
+					Tween = new MotionModel(4f, Duration, 0f, true);
+					Elapsed = 0f;
+					Controller.flyingTroop.SetActive(true);
+					return Yield(1, null);
+				case 1:
+					Elapsed += Time.deltaTime;
+					Ratio = Elapsed < Duration ? Elapsed / Duration : 1f;
+					Tween.Update(Time.deltaTime);
+					Controller.flyingTroop.transform.localPosition = new Vector3(StartX + (Position.x - StartX) * Ratio, StartY + (Position.y - StartY) * Ratio + Tween.GetHeight(), StartZ);
+					if (Ratio < 1f) {
+						return Yield(1, null);
+					}
+					Controller.flyingTroop.SetActive(false);
+					break;
+				}
+				return false;
+			}
 		}
 	}
 
@@ -1144,6 +1408,31 @@ public partial class DFPerfectController : JObject
 				Index = number;
 				Target = t;
 				Controller = controller;
+			}
+
+			/// <summary>
+			/// Shows the troop follower of index Index on the target for a moment.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (_state) {
+				case 0:
+					Marker = Controller.indieTroopFollowers[Index % Controller.indieTroopFollowers.Length];
+					Position = Target.cjs.localPosition;
+					Position.z -= 1f;
+					Marker.transform.localPosition = Position;
+					Marker.SetActive(true);
+					Timer = 0.3f;
+					return Yield(1, null);
+				case 1:
+					Timer -= Time.deltaTime;
+					if (Timer > 0f) {
+						return Yield(1, null);
+					}
+					Marker.SetActive(false);
+					break;
+				}
+				return false;
 			}
 		}
 	}
@@ -1191,6 +1480,27 @@ public partial class DFPerfectController : JObject
 			{
 				Targets = targets;
 				Controller = controller;
+			}
+
+			/// <summary>
+			/// The party skill hits the targets with the party's attack, each with its own critical
+			/// roll (DFPartySkill.RunTargetRoutine).
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (_state) {
+				case 0:
+					Sequencer = Controller.boardMaster.GetActiveLayout();
+					Skill = Controller.boardMaster.GetPartySkill();
+					Power = Sequencer.__n873003201bf934ec46e1bb3e();
+					Values = new int[] { Power };
+					Criticals = new List<bool>();
+					for (Cursor = 0; Cursor < Targets.Length; Cursor++) {
+						Criticals.Add(Random.value < Sequencer.GetCriticalBonus());
+					}
+					return Yield(1, Controller.StartCoroutine_Auto(Skill.RunTargetRoutine(Targets, Values, Modifiers, Criticals)));
+				}
+				return false;
 			}
 		}
 	}

@@ -15,7 +15,7 @@ public class SkillTests
 		return go;
 	}
 
-	private static T Child<T>(GameObject parent, string name) where T : JObject
+	internal static T Child<T>(GameObject parent, string name) where T : JObject
 	{
 		return Node(parent, name).AddComponent<T>();
 	}
@@ -23,7 +23,7 @@ public class SkillTests
 	/// <summary>
 	/// The board master with the scene children its BindSceneObjects finds (by the names the code asks for), bound.
 	/// </summary>
-	private static DFBoardMaster Board()
+	internal static DFBoardMaster Board()
 	{
 		EngineLoop.Reset();
 		GameObject master = new GameObject("BoardMaster");

@@ -175,7 +175,7 @@ namespace Core
 		/// <summary>
 		/// Moves the motion on by dt seconds (the delay first). A throw flies up and falls back to 0;
 		/// the rising form speeds up from rest to its height. At the end it holds its end height
-		/// and calls its callable once.
+		/// and calls its callable once, with the motion's state (1, ended).
 		/// </summary>
 		public void Update(float dt)
 		{
@@ -204,7 +204,7 @@ namespace Core
 				current_height_ = end_height_;
 				state_ = 1;
 				if (callback_ != null)
-					callback_.Call(new object[0]);
+					callback_.Call(new object[] { state_ });
 			}
 		}
 
