@@ -906,6 +906,29 @@ public partial class DFDungeonResultPanel : JObject
 			{
 				this.panel = panel;
 			}
+
+			/// <summary>
+			/// Reveals the rewards that were held back, brings the slots kept for them back from
+			/// zero scale one frame after another (state counts the slots), then gives the
+			/// buttons back.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				if (_state == 0)
+				{
+					panel.RevealPendingRewards();
+					state = panel.rewardCountDisplay;
+					_state = 1;
+				}
+				if (state < panel.rewardItems.Length)
+				{
+					panel.rewardItems[state].RestoreScale();
+					state += 1;
+					return Yield(1, null);
+				}
+				panel.RestoreButtonStates();
+				return false;
+			}
 		}
 	}
 }

@@ -977,6 +977,28 @@ public partial class DFPartySkill : JObject
 				this.flashColor = flashColor;
 				this.owner = owner;
 			}
+
+			/// <summary>
+			/// The damage rectangle shows in the flash colour and fades out over ten frames,
+			/// counted in state; then it is hidden.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				JRectangle rect = owner.frameRectangle;
+				if (state == 0)
+				{
+					rect.SetColor(flashColor);
+					rect.SetVisible(true);
+				}
+				if (state < 10)
+				{
+					rect.SetAlpha(flashColor.a * (10 - state) / 10f);
+					state += 1;
+					return Yield(state, null);
+				}
+				rect.SetVisible(false);
+				return false;
+			}
 		}
 	}
 
@@ -1004,6 +1026,26 @@ public partial class DFPartySkill : JObject
 			public SkillEnumerator(DFPartySkill owner)
 			{
 				this.owner = owner;
+			}
+
+			/// <summary>
+			/// The skill runs as the active one: it updates each frame (Tick) until every pooled
+			/// animated sprite it claimed is released, then the pool is put back to idle.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				if (state == 0)
+				{
+					state = 1;
+					owner.isSkillActive = true;
+					owner.SetUpdating(true);
+				}
+				if (owner.isSkillActive)
+				{
+					return Yield(state, null);
+				}
+				owner.ResetSprites();
+				return false;
 			}
 		}
 	}
@@ -1053,6 +1095,42 @@ public partial class DFPartySkill : JObject
 				this.character = character;
 				this.isAllied = isAllied;
 				this.owner = owner;
+			}
+
+			/// <summary>
+			/// One cast: the skill is the record's own, or its linked record's for "E1" (as
+			/// ApplySkillEffect picks it); the sequence its data names plays on the character, the
+			/// skill is applied, and after half a second the pooled sprites go back to idle. The
+			/// kinds that pick the other effect routines are hidden keys (the dungeon master's
+			/// preload compares them), which the cast does not read.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (_state)
+				{
+					case 0:
+						stats = owner.boardMaster.GetActiveLayout();
+						data = actor.GetSkillData();
+						index = stats.GetLinkedIndex();
+						if (index >= 0 && index < stats.GetLinkedRecords().Length && data.GetId() == "E1")
+						{
+							data = stats.GetLinkedRecords()[index].GetSkillData();
+						}
+						key = data.GetId();
+						return Yield(1, owner.StartCoroutine(owner.PlayNamedSequence(key, actor, character, isAllied)));
+					case 1:
+						owner.ApplySkillEffect(actor);
+						timer = 0f;
+						return Yield(2, null);
+					case 2:
+						timer += Time.deltaTime;
+						if (timer < 0.5f)
+						{
+							return Yield(2, null);
+						}
+						return Yield(3, owner.StartCoroutine(owner.RunFinishRoutine()));
+				}
+				return false;
 			}
 		}
 	}

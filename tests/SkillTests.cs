@@ -23,7 +23,7 @@ public class SkillTests
 	/// <summary>
 	/// The board master with the scene children its BindSceneObjects finds (by the names the code asks for), bound.
 	/// </summary>
-	private static DFBoardMaster Board()
+	internal static DFBoardMaster Board()
 	{
 		EngineLoop.Reset();
 		GameObject master = new GameObject("BoardMaster");
@@ -43,7 +43,7 @@ public class SkillTests
 			Child<JAnimatedSprite>(skill, "AnimatedSprite_" + i);
 		Child<JSprite>(skill, "Sprite_0");
 		Child<JSprite>(skill, "Sprite_1");
-		Child<JRectangle>(skill, "DamageRect");
+		Node(skill, "DamageRect").AddComponent<tk2dSprite>().gameObject.AddComponent<JRectangle>();
 		skill.AddComponent<DFPartySkill>();
 		Child<DFPerfectController>(root, ScriptLoader.cda(10031));
 		Child<DFProjectileController>(entities, ScriptLoader.cda(10068));
