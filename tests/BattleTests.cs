@@ -59,7 +59,7 @@ public class BattleTests
 	/// <summary>
 	/// The result panel's views, by the names its InitializeViews finds them.
 	/// </summary>
-	private static DFDungeonResultPanel ResultPanel(Component parent)
+	internal static DFDungeonResultPanel ResultPanel(Component parent)
 	{
 		DFDungeonResultPanel panel = Child<DFDungeonResultPanel>(parent, 107089);
 		Node<JDynamicText>(panel, "ResultLog/texITitle");

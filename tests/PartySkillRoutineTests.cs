@@ -7,31 +7,6 @@ using Xunit;
 public class PartySkillRoutineTests
 {
 	/// <summary>
-	/// The object at path (names split by '/') below parent, with component T; the objects on the
-	/// way are plain JObjects, made where missing.
-	/// </summary>
-	private static T Node<T>(Component parent, string path) where T : Component
-	{
-		Transform at = parent.transform;
-		string[] names = path.Split('/');
-		for (int i = 0; i < names.Length; i++)
-		{
-			Transform next = at.Find(names[i]);
-			if (next == null)
-			{
-				next = new GameObject(names[i]).transform;
-				next.SetParent(at);
-				if (i < names.Length - 1)
-					next.gameObject.AddComponent<JObject>();
-				else
-					next.gameObject.AddComponent<T>();
-			}
-			at = next;
-		}
-		return at.GetComponent<T>();
-	}
-
-	/// <summary>
 	/// The flash shows the damage rectangle in its colour and fades it out over its frames; the
 	/// effects keep the skill active, updating each frame, while a pooled sprite is claimed, and
 	/// put the pool back to idle once it is released.
@@ -77,23 +52,7 @@ public class PartySkillRoutineTests
 		EngineLoop.Reset();
 		GameObject scene = new GameObject("Result");
 		scene.SetActive(false);
-		DFDungeonResultPanel panel = scene.AddComponent<DFDungeonResultPanel>();
-		Node<JDynamicText>(panel, "ResultLog/texITitle");
-		Node<JDynamicText>(panel, "UImiscsPanel/UImisc3Panel/texIRanking");
-		for (int i = 0; i < 6; i++)
-			Node<DFRewardItem>(panel, "UImiscsPanel/UImisc3Panel/UIitemRuby" + i);
-		foreach (string name in new[] { "Exp", "FairyKiss", "UImisc3Panel", "UImisc4Panel", "UImisc5Panel", "Order" })
-			Node<JDynamicText>(panel, "UImiscsPanel/" + name + "/texIValue");
-		foreach (string name in new[] { "UIreturnButton", "UIventureButton", "UIventureSelectButton", "UItoTownButton", "UIrewardButton" })
-			Node<DFButton2>(panel, "UImiscsPanel/" + name);
-		Node<JObject>(panel, "UImiscsPanel/UIrewardButton/UIventureStatus");
-		Node<JDynamicText>(panel, "UImiscsPanel/UIrewardButton/texIventureLV");
-		for (int i = 0; i < 2; i++)
-		{
-			Node<DFBoardCharacter>(panel, "UImiscsPanel/UImisc6Panel/UIparty" + i);
-			Node<JDynamicText>(panel, "UImiscsPanel/UImisc6Panel/UIIparty" + i);
-			Node<JDynamicText>(panel, "UImiscsPanel/UImisc6Panel/Exp" + i);
-		}
+		DFDungeonResultPanel panel = BattleTests.ResultPanel(scene.transform);
 		scene.SetActive(true);
 		EngineLoop.RunFrame();
 		JObject last = panel.FindChild("UImiscsPanel/UImisc3Panel/UIitemRuby5");
