@@ -2309,6 +2309,34 @@ public class DFPackagesPanel : JObject {
 				this.owner = owner;
 			}
 
+			/// <summary>
+			/// The package's banner is decoded from its cache file, when there is one, and
+			/// downloaded, as the list's image loading does; once the sprite is there only the
+			/// package's own row is listed and the panel is shown.
+			/// </summary>
+			public override bool MoveNext() {
+				switch (_state) {
+				case 0:
+					entryData = (owner.packageDefinitions[packageId] as Dictionary<string, object>);
+					entryKey = owner.GetImageUrl(entryData);
+					spritePath = CacheCleaner.cpk(entryKey, false);
+					if (File.Exists(spritePath)) {
+						owner.__nbfce63de1d968e6fe96eeff1(owner.DownloadSprite(entryKey, spritePath, true));
+					}
+					owner.__nbfce63de1d968e6fe96eeff1(owner.LoadImage(entryKey, false));
+					goto case 1;
+				case 1:
+					isLoaded = owner.sprites.ContainsKey(entryKey);
+					if (!isLoaded) {
+						return Yield(1, null);
+					}
+					owner.BuildRows(packageId);
+					owner.__naa885d1d2fc9879a4af1d726(true);
+					break;
+				}
+				return false;
+			}
+
 		}
 
 	}
@@ -2353,6 +2381,26 @@ public class DFPackagesPanel : JObject {
 				this.toIndex = toIndex;
 				this.data = data;
 				this.owner = owner;
+			}
+
+			/// <summary>
+			/// The VIP panel shows the exp the purchase added; the data fetched after it is then
+			/// taken without redrawing the list, and a failed fetch closes the panel.
+			/// </summary>
+			public override bool MoveNext() {
+				switch (_state) {
+				case 0:
+					vipPanel = owner.lobbyMaster.GetVipPanel();
+					return Yield(1, owner.StartCoroutine(vipPanel.GenerateCoroutines(fromIndex, toIndex)));
+				case 1:
+					if (data == null) {
+						owner.lobbyMaster.__nd10c8375d0a88efd1bb0fa1a();
+					} else {
+						owner.UpdateData(data);
+					}
+					break;
+				}
+				return false;
 			}
 
 		}
@@ -2427,6 +2475,33 @@ public class DFPackagesPanel : JObject {
 				this.owner = owner;
 			}
 
+			/// <summary>
+			/// The VIP panel shows the exp the purchase added; the data fetched after it is taken
+			/// without redrawing the list, and the package's tiers open over it. Closing them puts
+			/// the list back (ErrorCloseAction); with no data their handlers are dropped at once, as
+			/// FetchResultHandler does.
+			/// </summary>
+			public override bool MoveNext() {
+				switch (_state) {
+				case 0:
+					vipPanel = owner.lobbyMaster.GetVipPanel();
+					return Yield(1, owner.StartCoroutine(vipPanel.GenerateCoroutines(fromIndex, toIndex)));
+				case 1:
+					if (detail != null) {
+						owner.UpdateData(detail);
+					}
+					panelHolder = new DFPackagesPanel.TierPanelHolder();
+					panelHolder.panel = owner.lobbyMaster.__n2fa1b377bf67309f65e5e7bc();
+					panelHolder.panel.ShowBranchTiers(data, tier, seconds, name);
+					owner.lobbyMaster.__n4ff41ff56dd37f40c7b22378(new CompilerGenerated.VoidCallback(new DFPackagesPanel.ErrorCloseAction(panelHolder, owner).CloseOnError), new CompilerGenerated.ListCallback(new DFPackagesPanel.ErrorClosedHandler(panelHolder).OnErrorClosed));
+					if (detail == null) {
+						owner.lobbyMaster.__n167fa3bd837a7c1db48f1fdd();
+					}
+					break;
+				}
+				return false;
+			}
+
 		}
 
 	}
@@ -2475,6 +2550,35 @@ public class DFPackagesPanel : JObject {
 				this.owner = owner;
 			}
 
+			/// <summary>
+			/// Decodes the downloaded file at cachePath into the sprite of url, the size of the
+			/// image, as BuildRows and BindRow read it. A cached copy (useCache) is only taken while
+			/// url has no sprite yet; a sprite it replaces is first taken off the items still
+			/// showing it (ClearSprite), then destroyed with its texture.
+			/// </summary>
+			public override bool MoveNext() {
+				switch (_state) {
+				case 0:
+					if (useCache && owner.sprites.ContainsKey(url)) {
+						break;
+					}
+					download = new WWW("file://" + cachePath);
+					return Yield(1, download);
+				case 1:
+					texture = download.texture;
+					spriteHolder = new DFPackagesPanel.SpriteHolder();
+					if (owner.sprites.ContainsKey(url)) {
+						spriteHolder.sprite = owner.sprites[url];
+						owner.itemPool.__n96a3248e333f607d15a6dfef(new CompilerGenerated.bzm(new DFPackagesPanel.SpriteClearAction(spriteHolder).ClearSprite));
+						UnityEngine.Object.Destroy(spriteHolder.sprite.texture);
+						UnityEngine.Object.Destroy(spriteHolder.sprite);
+					}
+					owner.sprites[url] = Sprite.Create(texture, new Rect(0f, 0f, texture.width, texture.height), new Vector2(0.5f, 0.5f), 100f);
+					break;
+				}
+				return false;
+			}
+
 		}
 
 	}
@@ -2511,6 +2615,25 @@ public class DFPackagesPanel : JObject {
 				this.packageId = packageId;
 				this.force = force;
 				this.owner = owner;
+			}
+
+			/// <summary>
+			/// Downloads the image at packageId (its URL) into the cache, one download at a time
+			/// per URL; forced, the cached copy is not offered to the server. OnDownloaded then
+			/// decodes the file.
+			/// </summary>
+			public override bool MoveNext() {
+				switch (_state) {
+				case 0:
+					if (owner.pendingDownloads.Contains(packageId)) {
+						break;
+					}
+					owner.pendingDownloads.Add(packageId);
+					pending = new DFPackagesPanel.PendingDownload();
+					pending.packageId = packageId;
+					return Yield(1, owner.StartCoroutine(CacheCleaner.Get(packageId, !force, 0f, new CompilerGenerated.DownloadCallable(new DFPackagesPanel.DownloadDoneHandler(owner, pending).OnDownloaded))));
+				}
+				return false;
 			}
 
 		}

@@ -540,6 +540,62 @@ public partial class DFVipPanel : JObject
 				this.generatorEnd = generatorEnd;
 				this.panel = panel;
 			}
+
+			/// <summary>
+			/// The panel opens growing from its small rectangle ("help"), and its meter runs from the
+			/// exp before the purchase to the exp after it, one level's span at a time over half a
+			/// second. Each level passed is shown as a status message, which the meter waits on until
+			/// it is closed (StatusUpdateHandler); at the end the panel shrinks back ("exp").
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (_state)
+				{
+					case 0:
+						panel.RefreshPanel("help");
+						lastIndex = GameRules.sxr().__ne52a17ac92fe77c8d553d5a4() - 1;
+						for (stepIndex = 0; stepIndex < lastIndex && GameRules.sxr().__n873003201bf934ec46e1bb3e(stepIndex + 1) <= generatorStart; stepIndex += 1)
+						{
+						}
+						itemIndex = generatorStart;
+						goto case 1;
+					case 1:
+						// As in RefreshPanel, a span of 0 or below (past the last level) counts as 1.
+						loopIndex = GameRules.sxr().__n873003201bf934ec46e1bb3e(stepIndex);
+						pageIndex = Math.Max(GameRules.sxr().__n873003201bf934ec46e1bb3e(stepIndex + 1) - loopIndex, 1);
+						((JMeter) panel.m_pVipExpMeter).__n907fc8ee5625eb4ce539e155((float)pageIndex);
+						((JMeter) panel.m_pVipExpMeter).__ne707bb0255363ce4af4d59c8((float)(itemIndex - loopIndex), 0f);
+						itemIndex = (stepIndex < lastIndex) ? Math.Min(generatorEnd, loopIndex + pageIndex) : generatorEnd;
+						((JMeter) panel.m_pVipExpMeter).__ne707bb0255363ce4af4d59c8((float)Math.Min(itemIndex - loopIndex, pageIndex), 0.5f);
+						startTime = Time.time;
+						goto case 2;
+					case 2:
+						elapsedTime = Time.time - startTime;
+						if (elapsedTime < 0.5f)
+						{
+							return Yield(2, null);
+						}
+						if (stepIndex >= lastIndex || itemIndex < loopIndex + pageIndex)
+						{
+							panel.HandleAction("exp");
+							break;
+						}
+						stepIndex += 1;
+						rewardData = new Dictionary<string, object>();
+						rewardData["vip_lv"] = stepIndex;
+						statusContext = new StatusContext();
+						DFOverlay.GetInstance().PlayFireworks();
+						DFOverlay.GetInstance().ShowStatusMessage("{0}", new string[] { (stepIndex + 1).ToString() }, rewardData, new VoidCallback(new StatusUpdateHandler(statusContext).ApplyStatusUpdate));
+						goto case 3;
+					case 3:
+						if (!statusContext.isEnabled)
+						{
+							return Yield(3, null);
+						}
+						goto case 1;
+				}
+				return false;
+			}
 		}
 	}
 }

@@ -9,7 +9,7 @@ using Xunit;
 /// The shop: VIP, reward tiers and reward items, packages and their purchase, boosts, built as the
 /// scene holds them.
 /// </summary>
-public class ShopTests
+public partial class ShopTests
 {
 	/// <summary>
 	/// A scene child at a slash-separated path below parent (the steps made as plain objects),
@@ -173,6 +173,31 @@ public class ShopTests
 		Assert.True(done());
 	}
 
+	/// <summary>
+	/// The packages panel with the children it binds, its pool's slots made by build, started.
+	/// </summary>
+	private static DFPackagesPanel PackagesPanel(Action<Transform> build)
+	{
+		DFPackagesPanel panel = new GameObject("packages").AddComponent<DFPackagesPanel>();
+		Add<JRectangle>(panel, ScriptLoader.cda(15265));
+		Add<JDynamicText>(panel, ScriptLoader.cda(143289) + "/" + ScriptLoader.cda(98616));
+		panel.transform.Find(ScriptLoader.cda(143289)).gameObject.AddComponent<JObject>();
+		Add<DFButton2>(panel, ScriptLoader.cda(153758));
+		foreach (int key in new[] { 145041, 153799, 153832 })
+			Add<JDynamicText>(panel, ScriptLoader.cda(key));
+		DFObjectPool pool = Pool(panel, ScriptLoader.cda(98593), build);
+		pool.SetAnchor(Vector4.zero);
+		pool.SetMargin(new Vector4(0f, 0f, 600f, 400f));
+		pool.item_prefix_ = "row";
+		pool.item_size_ = new Vector2(500f, 100f);
+		Add<JSprite>(panel, ScriptLoader.cda(179672));
+		Add<JAnimatedSprite>(panel, ScriptLoader.cda(199));
+		Add<JDynamicText>(panel, ScriptLoader.cda(179745));
+		Add<JAnimatedSprite>(panel, ScriptLoader.cda(179766));
+		EngineLoop.RunFrame();
+		return panel;
+	}
+
 	[Fact]
 	public void PackagesPanelShowsTheServersPackageListWithTheCurrencies()
 	{
@@ -181,20 +206,8 @@ public class ShopTests
 			EngineLoop.Reset();
 			Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
 			DFNetwork network = new GameObject("DFNetwork").AddComponent<DFNetwork>();
-			DFPackagesPanel panel = new GameObject("packages").AddComponent<DFPackagesPanel>();
-			Add<JRectangle>(panel, ScriptLoader.cda(15265));
-			Add<JDynamicText>(panel, ScriptLoader.cda(143289) + "/" + ScriptLoader.cda(98616));
-			panel.transform.Find(ScriptLoader.cda(143289)).gameObject.AddComponent<JObject>();
-			Add<DFButton2>(panel, ScriptLoader.cda(153758));
-			JDynamicText ratio = Add<JDynamicText>(panel, ScriptLoader.cda(145041));
-			Add<JDynamicText>(panel, ScriptLoader.cda(153799));
-			Add<JDynamicText>(panel, ScriptLoader.cda(153832));
-			Pool(panel, ScriptLoader.cda(98593), slots => { });
-			Add<JSprite>(panel, ScriptLoader.cda(179672));
-			Add<JAnimatedSprite>(panel, ScriptLoader.cda(199));
-			Add<JDynamicText>(panel, ScriptLoader.cda(179745));
-			Add<JAnimatedSprite>(panel, ScriptLoader.cda(179766));
-			EngineLoop.RunFrame();
+			DFPackagesPanel panel = PackagesPanel(slots => { });
+			JDynamicText ratio = panel.transform.Find(ScriptLoader.cda(145041)).GetComponent<JDynamicText>();
 			Dictionary<string, object> list = null;
 			network.__n92eba72bd612cf1d4846597b(DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback((e, s, r) => list = r));
 			RunUntil(() => list != null);
