@@ -90,17 +90,8 @@ public class BattleTests
 		EngineLoop.Reset();
 		new GameObject("Fonts").AddComponent<Fonts>().enUS_M_ = new Font("plain");
 		// The party skill's pool and the event controller's parts wake (and start) before their owners, as in the scene.
-		Transform skill = new GameObject(ScriptLoader.cda(10008)).transform;
-		for (int i = 0; i < 20; i++)
-			Node<JAnimatedSprite>(skill, "AnimatedSprite_" + i);
-		Node<JSprite>(skill, "Sprite_0");
-		Node<JSprite>(skill, "Sprite_1");
-		Node<JRectangle>(skill, "DamageRect");
-		Transform events = new GameObject(ScriptLoader.cda(10142)).transform;
-		Child<JAnimatedSprite>(events, 120340);
-		Child<JAnimatedSprite>(events, 120347);
-		Child<DFEventControllerActions>(events, 120389);
-		Child<JRectangle>(events, 99298);
+		Transform skill = SkillTests.PartySkillParts().transform;
+		Transform events = SkillTests.EventControllerParts().transform;
 		GameObject scene = new GameObject("DungeonMaster");
 		scene.SetActive(false);
 		DFDungeonMaster master = scene.AddComponent<DFDungeonMaster>();

@@ -37,26 +37,47 @@ public class SkillTests
 		Child<DFFieldMapEffects>(entities, ScriptLoader.cda(9811));
 		Child<JObject>(root, ScriptLoader.cda(9859));
 		Child<JObject>(root, ScriptLoader.cda(9681));
-		// Pooled sprites and named parts wake (and start) before their owner, so they are bound when it binds them.
-		GameObject skill = Node(root, ScriptLoader.cda(10008));
+		GameObject skill = PartySkillParts();
+		skill.transform.SetParent(root.transform);
+		skill.AddComponent<DFPartySkill>();
+		Child<DFPerfectController>(root, ScriptLoader.cda(10031));
+		Child<DFProjectileController>(entities, ScriptLoader.cda(10068));
+		Child<DFBombController>(entities, ScriptLoader.cda(10111));
+		GameObject events = EventControllerParts();
+		events.transform.SetParent(entities.transform);
+		events.AddComponent<DFEventController>();
+		DFBoardMaster board = master.AddComponent<DFBoardMaster>();
+		board.BindSceneObjects();
+		return board;
+	}
+
+	/// <summary>
+	/// The party skill's object with its pooled sprites and named parts. They wake (and start) before
+	/// their owner, which the caller adds once the object is in place, so they are bound when it binds them.
+	/// </summary>
+	internal static GameObject PartySkillParts()
+	{
+		GameObject skill = new GameObject(ScriptLoader.cda(10008));
 		for (int i = 0; i < 20; i++)
 			Child<JAnimatedSprite>(skill, "AnimatedSprite_" + i);
 		Child<JSprite>(skill, "Sprite_0");
 		Child<JSprite>(skill, "Sprite_1");
 		Node(skill, "DamageRect").AddComponent<tk2dSprite>().gameObject.AddComponent<JRectangle>();
-		skill.AddComponent<DFPartySkill>();
-		Child<DFPerfectController>(root, ScriptLoader.cda(10031));
-		Child<DFProjectileController>(entities, ScriptLoader.cda(10068));
-		Child<DFBombController>(entities, ScriptLoader.cda(10111));
-		GameObject events = Node(entities, ScriptLoader.cda(10142));
+		return skill;
+	}
+
+	/// <summary>
+	/// The event controller's object with the four parts it finds by name, woken before their owner as
+	/// the party skill's are.
+	/// </summary>
+	internal static GameObject EventControllerParts()
+	{
+		GameObject events = new GameObject(ScriptLoader.cda(10142));
 		Child<JAnimatedSprite>(events, ScriptLoader.cda(120340));
 		Child<JAnimatedSprite>(events, ScriptLoader.cda(120347));
 		Child<DFEventControllerActions>(events, ScriptLoader.cda(120389));
 		Child<JRectangle>(events, ScriptLoader.cda(99298));
-		events.AddComponent<DFEventController>();
-		DFBoardMaster board = master.AddComponent<DFBoardMaster>();
-		board.BindSceneObjects();
-		return board;
+		return events;
 	}
 
 	private static List<string> Logs()
