@@ -705,11 +705,24 @@ public partial class DFSoulDetailPanel : JObject
 	}
 
 	/// <summary>
-	/// Plays a result on the panel: the hit image and the confirm sound when it took, the disabled
-	/// image and the error sound when it failed. Turning the image off and on replays it.
+	/// One step of the level-up's and the evolve's result routines: at step 0 the result plays on
+	/// the panel, the hit image and the confirm sound when it took, the disabled image and the error
+	/// sound when it failed (turning the image off and on replays it); a frame later, at step 1, the
+	/// soul's view is drawn again for the soul the reply has updated. Returns whether the routine
+	/// goes on.
 	/// </summary>
-	private void PlayResultEffect(bool succeeded)
+	private bool PlayResultStep(int step, bool succeeded)
 	{
+		if (step == 1)
+		{
+			PrintMainSoulInfo();
+		}
+
+		if (step != 0)
+		{
+			return false;
+		}
+
 		UnityEngine.GameObject image = succeeded ? this._mainHitImage : this._mainDisableImage;
 		if (image)
 		{
@@ -725,6 +738,8 @@ public partial class DFSoulDetailPanel : JObject
 		{
 			PlayErrorSound();
 		}
+
+		return true;
 	}
 
 	public virtual void LoadViewObjects()
@@ -1354,19 +1369,7 @@ public partial class DFSoulDetailPanel : JObject
 			/// </summary>
 			public override bool MoveNext()
 			{
-				switch (Step)
-				{
-					case 0:
-						Panel.PlayResultEffect(IsShown);
-						Step = 1;
-						return Yield(1, null);
-					case 1:
-						Step = 2;
-						Panel.PrintMainSoulInfo();
-						break;
-				}
-
-				return false;
+				return Panel.PlayResultStep(Step++, IsShown) && Yield(1, null);
 			}
 		}
 	}
@@ -1412,19 +1415,7 @@ public partial class DFSoulDetailPanel : JObject
 			/// </summary>
 			public override bool MoveNext()
 			{
-				switch (Step)
-				{
-					case 0:
-						Panel.PlayResultEffect(IsShown);
-						Step = 1;
-						return Yield(1, null);
-					case 1:
-						Step = 2;
-						Panel.PrintMainSoulInfo();
-						break;
-				}
-
-				return false;
+				return Panel.PlayResultStep(Step++, IsShown) && Yield(1, null);
 			}
 		}
 	}
