@@ -35,7 +35,7 @@ public class NetworkTests
 	/// <summary>
 	/// Runs frames until the condition holds (at most twenty seconds).
 	/// </summary>
-	private static void RunUntil(Func<bool> done)
+	internal static void RunUntil(Func<bool> done)
 	{
 		for (int i = 0; i < 2000 && !done(); i++)
 		{

@@ -45,9 +45,9 @@ public partial class ShopTests
 		};
 
 		panel.ShowPackages(data, false);
-		RunUntil(() => File.Exists(CacheCleaner.cpk(url, false)));
+		NetworkTests.RunUntil(() => File.Exists(CacheCleaner.cpk(url, false)));
 		panel.ShowForPackage("p0");
-		RunUntil(() => image.GetSpriteRenderer().sprite != null);
+		NetworkTests.RunUntil(() => image.GetSpriteRenderer().sprite != null);
 
 		Assert.Equal(new Rect(0f, 0f, 40f, 30f), image.GetSpriteRenderer().sprite.rect);
 		Assert.True(panel.IsVisible());
@@ -74,7 +74,7 @@ public partial class ShopTests
 
 		Coroutine run = vip.StartCoroutine(vip.GenerateCoroutines(0, 5));
 		Assert.True(vip.IsVisible());
-		RunUntil(() => run.IsDone);
+		NetworkTests.RunUntil(() => run.IsDone);
 
 		// No level thresholds are loaded here, so the whole run is one span, counted as 1.
 		Assert.Equal(1f, meter.GetValue());

@@ -161,19 +161,6 @@ public partial class ShopTests
 	}
 
 	/// <summary>
-	/// Runs frames until the condition holds (at most twenty seconds).
-	/// </summary>
-	private static void RunUntil(Func<bool> done)
-	{
-		for (int i = 0; i < 2000 && !done(); i++)
-		{
-			EngineLoop.RunFrame();
-			Thread.Sleep(10);
-		}
-		Assert.True(done());
-	}
-
-	/// <summary>
 	/// The packages panel with the children it binds, its pool's slots made by build, started.
 	/// </summary>
 	private static DFPackagesPanel PackagesPanel(Action<Transform> build)
@@ -210,7 +197,7 @@ public partial class ShopTests
 			JDynamicText ratio = panel.transform.Find(ScriptLoader.cda(145041)).GetComponent<JDynamicText>();
 			Dictionary<string, object> list = null;
 			network.__n92eba72bd612cf1d4846597b(DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback((e, s, r) => list = r));
-			RunUntil(() => list != null);
+			NetworkTests.RunUntil(() => list != null);
 
 			panel.ShowPackages(list, true);
 
@@ -242,7 +229,7 @@ public partial class ShopTests
 			{
 				Billing.SetReceiptForTest(null);
 			}
-			RunUntil(() => answers.Count == 2);
+			NetworkTests.RunUntil(() => answers.Count == 2);
 
 			Assert.Equal(new[] { "PackagePurchase" }, server.Received);
 			Assert.Null(answers[1][0]);

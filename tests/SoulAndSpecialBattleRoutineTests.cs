@@ -22,7 +22,7 @@ public class SoulAndSpecialBattleRoutineTests
 
 			raid.OnClick();
 
-			StageListTests.RunUntil(() => server.Received.Contains("RequestRaid"));
+			NetworkTests.RunUntil(() => server.Received.Contains("RequestRaid"));
 		}
 	}
 }

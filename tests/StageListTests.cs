@@ -36,16 +36,6 @@ public class StageListTests
 		return root.transform;
 	}
 
-	internal static void RunUntil(Func<bool> done)
-	{
-		for (int i = 0; i < 2000 && !done(); i++)
-		{
-			EngineLoop.RunFrame();
-			Thread.Sleep(10);
-		}
-		Assert.True(done());
-	}
-
 	/// <summary>
 	/// The special battle panel with the children Initialize finds, run to its start; returns its
 	/// mode buttons by name.
@@ -79,7 +69,7 @@ public class StageListTests
 			// (the session holds none yet, so it is due for a refresh).
 			buttons["ChallengeBossButton"].OnClick();
 			buttons["CaveButton"].OnClick();
-			RunUntil(() => server.Received.Count == 2);
+			NetworkTests.RunUntil(() => server.Received.Count == 2);
 			Assert.Contains("RequestSpecialDungeon", server.Received);
 			Assert.Contains("RequestTowerData", server.Received);
 		}
@@ -226,7 +216,7 @@ public class StageListTests
 			// The reply's status is checked against a hidden value (see stops-stages.md), so the
 			// leaderboard page is not loaded; the request reaches the server.
 			leaderboard.OnClick();
-			RunUntil(() => server.Received.Count == 1);
+			NetworkTests.RunUntil(() => server.Received.Count == 1);
 			Assert.Equal("RequestAction", server.Received[0]);
 		}
 	}

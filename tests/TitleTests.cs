@@ -84,15 +84,6 @@ public class TitleTests
 		return title;
 	}
 
-	private static void RunUntil(Func<bool> done)
-	{
-		for (int i = 0; i < 2000 && !done(); i++)
-		{
-			EngineLoop.RunFrame();
-			Thread.Sleep(10);
-		}
-	}
-
 	[Fact]
 	public void StartupAsksServerNameAndVersionBeforeTheIntroThenTapsSignInAndLoadTheNextScene()
 	{
@@ -104,13 +95,13 @@ public class TitleTests
 			PlayerPrefs.SetInt("patch_bypass", 0);
 			DFTitleScreen title = StartTitle(server);
 			JObject background = title.FindChild("simple_background_0");
-			RunUntil(() => background.gameObject.activeSelf);
+			NetworkTests.RunUntil(() => background.gameObject.activeSelf);
 			Assert.Equal(new[] { "ServerName", "VersionCheck" }, server.Received);
 			Assert.Equal(1, PlayerPrefs.GetInt("patch_bypass", 0));
 
 			EngineLoop.RunFrames(90);
 			title.OnClick();
-			RunUntil(() => HiveBinder.instance().sync_flag);
+			NetworkTests.RunUntil(() => HiveBinder.instance().sync_flag);
 			Assert.Contains("TransferAccount", server.Received);
 			Assert.Null(HiveBinder.login_cb);
 
@@ -142,7 +133,7 @@ public class TitleTests
 			Debug.logged += listen;
 			DFTitleScreen title = StartTitle(server);
 			JObject popup = title.FindChild("PopUpWindowGT");
-			RunUntil(() => popup.gameObject.activeSelf);
+			NetworkTests.RunUntil(() => popup.gameObject.activeSelf);
 			popup.FindChild("buttonA").OnClick();
 			Debug.logged -= listen;
 			Assert.Contains("OpenURL http://update.invalid/", logs);
