@@ -56,21 +56,8 @@ public partial class ShopTests
 	[Fact]
 	public void VipPanelRunsItsMeterToTheExpAfterAPurchase()
 	{
-		EngineLoop.Reset();
-		DFVipPanel vip = new GameObject("vip").AddComponent<DFVipPanel>();
-		RewardItem(vip, "n98/renewvip_item");
-		for (int i = 0; i < 10; i++)
-			RewardItem(vip, "n101/vip_benefit_" + i);
-		Add<JDynamicText>(vip, "vip_info_text");
-		DFPartyHPMeter meter = Add<DFPartyHPMeter>(vip, "n104_exprience_bar$exp_bar");
-		Add<JUIScrollableArea>(vip, "n105_scrollablearea");
-		Add<JDynamicText>(vip, "n105_scrollablearea/clipped_area/vipbenefit_text");
-		Add<JDynamicText>(vip, "n175_title_text/title_text");
-		Add<DFButton2>(vip, "left_button");
-		Add<DFButton2>(vip, "right_button");
-		Add<JDynamicText>(vip, "time_text");
-		Add<JTimer>(vip, "time_text_timer");
-		EngineLoop.RunFrame();
+		DFVipPanel vip = VipPanel();
+		JMeter meter = (JMeter)vip.FindChild("n104_exprience_bar$exp_bar");
 
 		Coroutine run = vip.StartCoroutine(vip.GenerateCoroutines(0, 5));
 		Assert.True(vip.IsVisible());

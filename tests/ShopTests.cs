@@ -62,24 +62,36 @@ public partial class ShopTests
 		return item;
 	}
 
-	[Fact]
-	public void VipPanelShowsThePlayersLevelAndHidesOnClose()
+	/// <summary>
+	/// The VIP panel with the children it binds by name, started.
+	/// </summary>
+	private static DFVipPanel VipPanel()
 	{
 		EngineLoop.Reset();
 		DFVipPanel vip = new GameObject("vip").AddComponent<DFVipPanel>();
 		RewardItem(vip, "n98/renewvip_item");
 		for (int i = 0; i < 10; i++)
 			RewardItem(vip, "n101/vip_benefit_" + i);
-		JDynamicText info = Add<JDynamicText>(vip, "vip_info_text");
+		Add<JDynamicText>(vip, "vip_info_text");
 		Add<DFPartyHPMeter>(vip, "n104_exprience_bar$exp_bar");
 		Add<JUIScrollableArea>(vip, "n105_scrollablearea");
 		Add<JDynamicText>(vip, "n105_scrollablearea/clipped_area/vipbenefit_text");
-		JDynamicText title = Add<JDynamicText>(vip, "n175_title_text/title_text");
-		DFButton2 left = Add<DFButton2>(vip, "left_button");
+		Add<JDynamicText>(vip, "n175_title_text/title_text");
+		Add<DFButton2>(vip, "left_button");
 		Add<DFButton2>(vip, "right_button");
 		Add<JDynamicText>(vip, "time_text");
 		Add<JTimer>(vip, "time_text_timer");
 		EngineLoop.RunFrame();
+		return vip;
+	}
+
+	[Fact]
+	public void VipPanelShowsThePlayersLevelAndHidesOnClose()
+	{
+		DFVipPanel vip = VipPanel();
+		JDynamicText info = (JDynamicText)vip.FindChild("vip_info_text");
+		JDynamicText title = (JDynamicText)vip.FindChild("n175_title_text/title_text");
+		JObject left = vip.FindChild("left_button");
 
 		vip.RefreshPanel("str_df_lobby_offset_message");
 
