@@ -413,8 +413,8 @@ public class DFBoostItem : JObject
 			float num = 20f;
 			float num2 = -30f;
 			float num3 = this.objAnimSprite.PointXY.y;
-			num3 += num * dt;
-			if (num3 > num2)
+			num3 -= num * dt;
+			if (num3 < num2)
 			{
 				num3 = num2;
 			}

@@ -166,6 +166,8 @@ public partial class ShopTests
 
 		boost.StartRise();
 		boost.Spin(0.5f);
+		Assert.Equal(20f, anim.PointXY.y);
+		boost.Spin(5f);
 		Assert.Equal(-30f, anim.PointXY.y);
 		boost.Collect();
 		Assert.True(boost.Ready());
