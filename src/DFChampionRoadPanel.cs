@@ -431,9 +431,12 @@ public partial class DFChampionRoadPanel : JObject
         championStates = new Dictionary<int, object>();
         // The keys are copied into a list first so the source dictionary is not being enumerated
         // while it is read by key.
-        foreach (string key in new List<string>(champions.Keys))
+        if (champions != null)
         {
-            championStates[NullSettings.cqo(key)] = champions[key];
+            foreach (string key in new List<string>(champions.Keys))
+            {
+                championStates[NullSettings.cqo(key)] = champions[key];
+            }
         }
         // The server sends the remaining cooldown as seconds relative to now; it is turned into an
         // absolute end time, shared with the session, and then removed from the payload. Removing
@@ -1531,17 +1534,17 @@ public partial class DFChampionRoadPanel : JObject
     }
 
     /// <summary>
-    /// Draws a boost button in the picked or unpicked look. With no matching entry the panel itself
-    /// is switched off rather than the button.
+    /// Draws a boost button in the picked or unpicked look. With no matching entry the button is
+    /// switched off.
     /// </summary>
     private void UpdateBoostButton(DFButton2 btn_item, bool need_eff, int index)
     {
         if (boostEntries == null || boostEntries.Length <= index)
         {
-            __naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(31389) != 0);
+            btn_item.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(31389) != 0);
             return;
         }
-        __naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(31393) != 0);
+        btn_item.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(31393) != 0);
         Dictionary<string, object> dictionary = boostEntries[index];
         JSprite jSprite = (JSprite)btn_item.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(19528));
         JSlicedSprite jSlicedSprite = (JSlicedSprite)btn_item.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(15265));
