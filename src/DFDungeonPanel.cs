@@ -1711,6 +1711,7 @@ public class DFDungeonPanel : JObject
             // shows an error and returns early.
             if (!(req == null && res == AssemblyLoader.ccv(71698)))
             {
+                host.master_.__n67df21b268fabeed13b2f2e4().__n09320d54661bf27727577dd2(fusionState.partyId);
                 System.String msg_tag;
                 msg_tag = DFNetwork.ngo().__n5d9ae980408df9325fbc46da(req, body);
                 if (msg_tag == ScriptLoader.cda(114247))
