@@ -327,7 +327,7 @@ public partial class DFDungeonResultPanel : JObject
 		// slot 3 goes to x = 320/6*0.5 ≈ 26.7 and slot 5 to ≈ 133.3.
 		for (int i = num4 + 1; i < rewardItems.Length; i++)
 		{
-			rewardItems[i].__n9883f0e5243f679c63323ba7(new Vector4(320f / (float)rewardItems.Length * ((float)i - (float)num4 - 1f + 0.5f), 0f, (0f - num5) * 18f / (float)rewardItems.Length * ((float)i - (float)num4 - 18f + 0.5f) + num5, -0.01f));
+			rewardItems[i].__n9883f0e5243f679c63323ba7(new Vector4(320f / (float)rewardItems.Length * ((float)i - (float)num4 - 1f + 0.5f), 0f, (0f - num5) * 18f / (float)rewardItems.Length * ((float)i - (float)num4 - 1f + 0.5f) + num5, -0.01f));
 		}
 		// rewardCount ends up as the number of slots left unused.
 		rewardCount = num4 + 1;
@@ -627,7 +627,7 @@ public partial class DFDungeonResultPanel : JObject
 			}
 			else
 			{
-				text += "DTdungeonLogSame";
+				text += Localizer.exg().__n8f11b05da785e43e713d0377("DTdungeonLogSame");
 			}
 			UImisc6Value.SetText(text);
 		}
@@ -668,7 +668,7 @@ public partial class DFDungeonResultPanel : JObject
 				if (array[i].ContainsKey("Order"))
 				{
 					num7 = NullSettings.cqo(array[i]["Order"]);
-					if (num2 <= num7)
+					if (num2 > 0 && num2 <= num7)
 					{
 						num6 = 0f;
 						dictionary2 = array[i];
@@ -681,10 +681,9 @@ public partial class DFDungeonResultPanel : JObject
 					num6 = NullSettings.uje(array[i]["Time"]) / 60f;
 					if (!((float)num5 > num6) && !((float)num5 <= 0f))
 					{
-						// A time tier stores a large placeholder order, so it still takes the
-						// "Result" code. "Result2" is used only when a matched Order is zero or
-						// less.
-						num7 = 99999999;
+						// A time tier has no order, so it takes the "Result2" code with its
+						// time.
+						num7 = 0;
 						dictionary2 = array[i];
 						value3 = i;
 						break;
