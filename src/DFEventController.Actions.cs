@@ -86,7 +86,7 @@ public class DFEventControllerActions : JObject
 		MatchCollection matches = Regex.Matches (onScreenText, pattern);
 		if (matches != null && matches.Count > 0) {
 			string type = matches [0].Groups [1].Value;
-			int ID = NullSettings.ParseInt (matches [1].Groups [1].Value);
+			int ID = NullSettings.ParseInt (matches [0].Groups [2].Value);
 			if (type == "CHARACTER")
 				return _eventController.GetBoardMaster ().GetCharacters ()[ID];
 			else if (type == "MONSTER")
@@ -115,7 +115,7 @@ public class DFEventControllerActions : JObject
 		string pattern = @"\((.+?),(.+?),(.+?),(.+?)\)";
 		MatchCollection matches = Regex.Matches (onScreenText, pattern);
 		if (matches != null && matches.Count > 0)
-			return new Vector4 (NullSettings.ParseFloat (matches [0].Groups [1].Value), NullSettings.ParseFloat (matches [1].Groups [1].Value), NullSettings.ParseFloat (matches [2].Groups [1].Value), NullSettings.ParseFloat (matches [3].Groups [1].Value));
+			return new Vector4 (NullSettings.ParseFloat (matches [0].Groups [1].Value), NullSettings.ParseFloat (matches [0].Groups [2].Value), NullSettings.ParseFloat (matches [0].Groups [3].Value), NullSettings.ParseFloat (matches [0].Groups [4].Value));
 		else
 			return new Vector4 (0, 0, 0, 0);
 	}
@@ -125,7 +125,7 @@ public class DFEventControllerActions : JObject
 		string pattern = @"\((.+?),(.+?),(.+?)\)";
 		MatchCollection matches = Regex.Matches (onScreenText, pattern);
 		if (matches != null && matches.Count > 0)
-			return new Vector3 (NullSettings.ParseFloat (matches [0].Groups [1].Value), NullSettings.ParseFloat (matches [1].Groups [1].Value), NullSettings.ParseFloat (matches [2].Groups [1].Value));
+			return new Vector3 (NullSettings.ParseFloat (matches [0].Groups [1].Value), NullSettings.ParseFloat (matches [0].Groups [2].Value), NullSettings.ParseFloat (matches [0].Groups [3].Value));
 		else
 			return new Vector3 (0, 0, 0);
 	}
@@ -258,8 +258,7 @@ public class DFEventControllerActions : JObject
 				externalKey = values [3];
 				boards = new List<string>();
 			} else {
-				if (splitActions [i].IndexOf ("#") == 0) {
-				} else if (splitActions [i].IndexOf ("#Music") == 0) {
+				if (splitActions [i].IndexOf ("#Music") == 0) {
 					if(localBoardId >= 0) {
 						eventControllerLocalBoardMusics[localBoardId] = splitActions[i].Split (new char[]{ '=' }) [1];
 					}
@@ -276,6 +275,7 @@ public class DFEventControllerActions : JObject
 						if(!eventControllerLocalUnPauseBoards.Contains(localBoardId))
 							eventControllerLocalUnPauseBoards.Add(localBoardId);
 					}
+				} else if (splitActions [i].IndexOf ("#") == 0) {
 				} else {
 					// Any other line is kept as a raw command string for the current group and is
 					// later split on '=' by ProcessCommands.
