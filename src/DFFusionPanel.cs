@@ -338,8 +338,8 @@ public partial class DFFusionPanel : JObject
 		((JObject)setupListPool).__n0ce3940bebf2b22a5d2108ec( new Vector4(Core.AssemblyLoader.ccv(109693), Core.AssemblyLoader.ccv(109697), Core.AssemblyLoader.ccv(109701), Core.AssemblyLoader.ccv(109705)) );
 		listFrame.__n9883f0e5243f679c63323ba7( new Vector4(Core.AssemblyLoader.ccv(109709), Core.AssemblyLoader.ccv(109713), Core.AssemblyLoader.ccv(109717), Core.AssemblyLoader.ccv(109721)) );
 		((JObject)nextDesc).__n9883f0e5243f679c63323ba7( new Vector4(Core.AssemblyLoader.ccv(109725), Core.AssemblyLoader.ccv(109729), Core.AssemblyLoader.ccv(109733), Core.AssemblyLoader.ccv(109737)) );
-		((JObject)zoomInBtn).__n9883f0e5243f679c63323ba7( new Vector4(Core.AssemblyLoader.ccv(109741), Core.AssemblyLoader.ccv(109745), Core.AssemblyLoader.ccv(109749), Core.AssemblyLoader.ccv(109753)) );
-		((JObject)zoomOutBtn).__n9883f0e5243f679c63323ba7( new Vector4(Core.AssemblyLoader.ccv(109757), Core.AssemblyLoader.ccv(109761), Core.AssemblyLoader.ccv(109765), Core.AssemblyLoader.ccv(109769)) );
+		if ( zoomInBtn != null ) ((JObject)zoomInBtn).__n9883f0e5243f679c63323ba7( new Vector4(Core.AssemblyLoader.ccv(109741), Core.AssemblyLoader.ccv(109745), Core.AssemblyLoader.ccv(109749), Core.AssemblyLoader.ccv(109753)) );
+		if ( zoomOutBtn != null ) ((JObject)zoomOutBtn).__n9883f0e5243f679c63323ba7( new Vector4(Core.AssemblyLoader.ccv(109757), Core.AssemblyLoader.ccv(109761), Core.AssemblyLoader.ccv(109765), Core.AssemblyLoader.ccv(109769)) );
 	}
 	
 	/// <summary>
@@ -438,8 +438,8 @@ public partial class DFFusionPanel : JObject
 		((JObject)setupListPool).__n0ce3940bebf2b22a5d2108ec( new Vector4(Core.AssemblyLoader.ccv(109917), Core.AssemblyLoader.ccv(109921), Core.AssemblyLoader.ccv(109925), Core.AssemblyLoader.ccv(109929)) );
 		listFrame.__n9883f0e5243f679c63323ba7( new Vector4(Core.AssemblyLoader.ccv(109933), Core.AssemblyLoader.ccv(109937), Core.AssemblyLoader.ccv(109941), Core.AssemblyLoader.ccv(109945)) );
 		((JObject)nextDesc).__n9883f0e5243f679c63323ba7( new Vector4(Core.AssemblyLoader.ccv(109949), Core.AssemblyLoader.ccv(109953), Core.AssemblyLoader.ccv(109957), Core.AssemblyLoader.ccv(109961)) );
-		((JObject)zoomInBtn).__n9883f0e5243f679c63323ba7( new Vector4(Core.AssemblyLoader.ccv(109965), Core.AssemblyLoader.ccv(109969), Core.AssemblyLoader.ccv(109973), Core.AssemblyLoader.ccv(109977)) );
-		((JObject)zoomOutBtn).__n9883f0e5243f679c63323ba7( new Vector4(Core.AssemblyLoader.ccv(109981), Core.AssemblyLoader.ccv(109985), Core.AssemblyLoader.ccv(109989), Core.AssemblyLoader.ccv(109993)) );
+		if ( zoomInBtn != null ) ((JObject)zoomInBtn).__n9883f0e5243f679c63323ba7( new Vector4(Core.AssemblyLoader.ccv(109965), Core.AssemblyLoader.ccv(109969), Core.AssemblyLoader.ccv(109973), Core.AssemblyLoader.ccv(109977)) );
+		if ( zoomOutBtn != null ) ((JObject)zoomOutBtn).__n9883f0e5243f679c63323ba7( new Vector4(Core.AssemblyLoader.ccv(109981), Core.AssemblyLoader.ccv(109985), Core.AssemblyLoader.ccv(109989), Core.AssemblyLoader.ccv(109993)) );
 	}
 	
 	/// <summary>
@@ -517,8 +517,8 @@ public partial class DFFusionPanel : JObject
 		((JObject)setupListPool).__n0ce3940bebf2b22a5d2108ec( new Vector4(Core.AssemblyLoader.ccv(110093), Core.AssemblyLoader.ccv(110097), Core.AssemblyLoader.ccv(110101), Core.AssemblyLoader.ccv(110105)) );
 		listFrame.__n9883f0e5243f679c63323ba7( new Vector4(Core.AssemblyLoader.ccv(110109), Core.AssemblyLoader.ccv(110113), Core.AssemblyLoader.ccv(110117), Core.AssemblyLoader.ccv(110121)) );
 		((JObject)nextDesc).__n9883f0e5243f679c63323ba7( new Vector4(Core.AssemblyLoader.ccv(110125), Core.AssemblyLoader.ccv(110129), Core.AssemblyLoader.ccv(110133), Core.AssemblyLoader.ccv(110137)) );
-		((JObject)zoomInBtn).__n9883f0e5243f679c63323ba7( new Vector4(Core.AssemblyLoader.ccv(110141), Core.AssemblyLoader.ccv(110145), Core.AssemblyLoader.ccv(110149), Core.AssemblyLoader.ccv(110153)) );
-		((JObject)zoomOutBtn).__n9883f0e5243f679c63323ba7( new Vector4(Core.AssemblyLoader.ccv(110157), Core.AssemblyLoader.ccv(110161), Core.AssemblyLoader.ccv(110165), Core.AssemblyLoader.ccv(110169)) );
+		if ( zoomInBtn != null ) ((JObject)zoomInBtn).__n9883f0e5243f679c63323ba7( new Vector4(Core.AssemblyLoader.ccv(110141), Core.AssemblyLoader.ccv(110145), Core.AssemblyLoader.ccv(110149), Core.AssemblyLoader.ccv(110153)) );
+		if ( zoomOutBtn != null ) ((JObject)zoomOutBtn).__n9883f0e5243f679c63323ba7( new Vector4(Core.AssemblyLoader.ccv(110157), Core.AssemblyLoader.ccv(110161), Core.AssemblyLoader.ccv(110165), Core.AssemblyLoader.ccv(110169)) );
 	}
 	
 	/// <summary>
