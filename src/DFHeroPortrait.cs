@@ -202,11 +202,11 @@ public class DFHeroPortrait : DFButton2
 				}
 				if (!((negative_ratio <= AssemblyLoader.ccv(125374))))
 				{
-					// The dark width is floored at max_width_height_, which is the value compared
-					// and assigned here.
-					if (!((hb_negativeW_ >= max_width_height_)))
+					// The dark width is floored at min_width_height, so a small negative ratio
+					// still leaves a visible sliver.
+					if (!((hb_negativeW_ >= min_width_height)))
 					{
-						hb_negativeW_ = ((float)(max_width_height_));
+						hb_negativeW_ = ((float)(min_width_height));
 					}
 					Vector4 dark_rect = ((JObject)(((JSlicedSprite)(this.healthbar_dark_)))).__n91f2c23bfd965fd6fbf8c7b3();
 					dark_rect.x = AssemblyLoader.ccv(125378);
