@@ -379,6 +379,7 @@ public class DFMagiclabPanel : JObject
         title.TrySetSprite(AnimationLibrary.GetInstance().GetCollection(ScriptLoader.GetString(172040)), ScriptLoader.GetString(175123));
         size = title.GetSize();
         this.packFSection.SetPosition(new Vector4(AssemblyLoader.GetFloat(142836), (float)AssemblyLoader.GetInt(142840), (float)AssemblyLoader.GetInt(142844), -offset - size.y / AssemblyLoader.GetInt(142848)));
+        offset += size.y + spacing;
         this.packFSection.SetShown(AssemblyLoader.GetInt(142852) != 0);
         title = (this.packGSection.FindChild(ScriptLoader.GetString(174857)) as JSprite);
         title.TrySetSprite(AnimationLibrary.GetInstance().GetCollection(ScriptLoader.GetString(172040)), ScriptLoader.GetString(175123));
