@@ -486,10 +486,9 @@ public class DFMissionItem : JObject
                 }
 
                 bool showButton;
-                // A slot's claim button is shown only when the mission has a header stock image
-                // and the slot is already received. RefreshState uses the opposite condition (no
-                // stock image and not received), so visibility can change after the first claim.
-                if (hasStockImage && received)
+                // A slot's claim button is shown only when the mission has no header stock image
+                // and the slot is not yet received. RefreshState uses the same condition.
+                if (!hasStockImage && !received)
                 {
                     showButton = missions[slot].ContainsKey("image");
                 }
