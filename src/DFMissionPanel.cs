@@ -24,6 +24,7 @@ public partial class DFMissionPanel : JObject
 	private Dictionary<string,object> dataTable;
 	private Dictionary<string,object> missionsBlock;
 	private Dictionary<string,object> availableMissions;
+	private Dictionary<string,object> collectedMissions;
 	private DateTime availableFrom;
 	private DateTime availableUntil;
 	private List<string> awaitingImages;
@@ -120,7 +121,8 @@ public partial class DFMissionPanel : JObject
 
 	public virtual int GetFilteredCount()
 	{
-		return (availableMissions != null) ? availableMissions.Count : 0;
+		Dictionary<string,object> counted = (collectedMissions != null) ? collectedMissions : availableMissions;
+		return (counted != null) ? counted.Count : 0;
 	}
 
 	public virtual void RefreshHeaderText()
@@ -151,8 +153,7 @@ public partial class DFMissionPanel : JObject
 			Dictionary<string, object> itemTable = missionsBlock[keys[i]] as Dictionary<string, object>;
 
 			// A mission whose "load_when" time has passed is treated as expired and left out;
-			// MarkMissionViewed writes that key, though into the mission's "display_when" table
-			// rather than this one.
+			// MarkMissionViewed writes that key into this table.
 			if (itemTable.ContainsKey("load_when"))
 			{
 				DateTime time = Convert.ToDateTime(itemTable["load_when"]);
@@ -203,6 +204,7 @@ public partial class DFMissionPanel : JObject
 		}
 
 		availableMissions = filtered;
+		collectedMissions = null;
 
 		NullSettings.cqp();
 
@@ -271,7 +273,7 @@ public partial class DFMissionPanel : JObject
 			collected[keys[i]] = display;
 		}
 
-		availableMissions = collected;
+		collectedMissions = collected;
 	}
 
 	private void FillPooledEntry(int index, JObject poolItem)
@@ -321,7 +323,7 @@ public partial class DFMissionPanel : JObject
 	{
 		Dictionary<string, object> mission = (Dictionary<string, object>)missionsBlock[index.ToString()];
 		Dictionary<string, object> display = mission["display_when"] as Dictionary<string, object>;
-		display["load_when"] = DateTime.Now.ToString();
+		mission["load_when"] = DateTime.Now.ToString();
 	}
 
 	/// <summary>
@@ -332,7 +334,7 @@ public partial class DFMissionPanel : JObject
 	{
 		Dictionary<string, object> mission = (Dictionary<string, object>)missionsBlock[index.ToString()];
 
-		int[] history = NullSettings.uji(mission["complete_history"]);
+		int[] history = mission.ContainsKey("complete_history") ? NullSettings.uji(mission["complete_history"]) : null;
 		List<int> entries = null;
 		if (history != null) { entries = new List<int>(history); } else { entries = new List<int>(); }
 
