@@ -382,7 +382,7 @@ public partial class DFNewAssetMaster : JObject
 				// Each record gets rank+1 icons, laid out from slot recordIndex times a stride.
 				// The stride must cover the highest rank, or icons of neighbouring records
 				// overlap.
-				for (i = 0; i <= records[Core.AssemblyLoader.GetInt(155968)].GetRank(); i += 1)
+				for (i = 0; i <= records[recordIndex].GetRank(); i += 1)
 				{
 					rankIcons[recordIndex * Core.AssemblyLoader.GetInt(155876) + i].StopAnimations();
 					rankIcons[recordIndex * Core.AssemblyLoader.GetInt(155880) + i].TrySetSprite(Core.ScriptLoader.GetString(197845));
@@ -712,7 +712,7 @@ public partial class DFNewAssetMaster : JObject
 		// is shown only when the two levels differ by more than the threshold.
 		int	levelAfter = offer.GetLevelFor(offer.GetExperience() + cost);
 		int	levelNow = offer.GetLevelFor(offer.GetExperience());
-		int	levelDifference = levelNow - levelAfter;
+		int	levelDifference = levelAfter - levelNow;
 		if (levelDifference > Core.AssemblyLoader.GetInt(156448))
 		{
 			string[]	levelArgs = new string[Core.AssemblyLoader.GetInt(156452)];
@@ -852,7 +852,7 @@ public partial class DFNewAssetMaster : JObject
 		float	baseY = Core.AssemblyLoader.GetInt(156604);
 		float	squash = Core.AssemblyLoader.GetFloat(156608);
 		int	i;
-		for (i = 0; i < records.Count; i += 1)
+		for (i = 0; i < UnityEngine.Mathf.Min(records.Count, cards.Length); i += 1)
 		{
 			float	z = UnityEngine.Mathf.Cos(currentAngle - step * i) * radius;
 			float	y = UnityEngine.Mathf.Sin(currentAngle - step * i) * radius;
@@ -901,7 +901,7 @@ public partial class DFNewAssetMaster : JObject
 			}
 			ShowRecord(records[selectedIndex]);
 			int	i;
-			for (i = 0; i < records.Count; i += 1)
+			for (i = 0; i < UnityEngine.Mathf.Min(records.Count, cards.Length); i += 1)
 			{
 				cards[i].ResetEffects();
 			}
@@ -941,7 +941,7 @@ public partial class DFNewAssetMaster : JObject
 			selectedIndex %= records.Count;
 			ShowRecord(records[selectedIndex]);
 			int	i;
-			for (i = 0; i < records.Count; i += 1)
+			for (i = 0; i < UnityEngine.Mathf.Min(records.Count, cards.Length); i += 1)
 			{
 				cards[i].ResetEffects();
 			}
