@@ -461,7 +461,7 @@ public class DFObjectPool : JObject
 				}
 				else
 				{
-					num9 = itemExtent * (float)(num + i + 1) - specialCount * _special_height;
+					num9 = itemExtent * (float)(num + i + 1) + specialCount * _special_height;
 					GetChildItems()[i * _num_item_h + j].__n9883f0e5243f679c63323ba7(new Vector4(0, 0, num9, num8));
 				}
 				GetChildItems()[i * _num_item_h + j].__naa885d1d2fc9879a4af1d726(true);
