@@ -869,7 +869,7 @@ public partial class DFPartyPanel : JObject
             {
                 List<int> current = GetCurrentParty();
                 // A swap needs both slots to hold a hero, so tapping an empty slot does nothing.
-                if (slot >= current.Count) return;
+                if (slot >= current.Count || selectedSlot >= current.Count) return;
                 int previous = current[selectedSlot];
                 current[selectedSlot] = current[slot];
                 current[slot] = previous;
