@@ -112,9 +112,9 @@ public class DFPartySelectionPanel : JObject
 		LevelRecord this_party_character = lobby.__ne7cf46a078fed4fafd0b5e3a()[this_index.SlotIndex];
 		this_portrait.SetPortrait(this_party_character);
 		var vClass = this_party_character.__n70c756aca20fa6fa9a13a080().__n8f11b05da785e43e713d0377();
-		// A character counts as dead unless its class reads null or is one of the two merchant
+		// A character counts as dead when its class reads null or is one of the two merchant
 		// classes. In multiplayer the "dead" flag below can only set it to true, never clear it.
-		bool vDead = vClass != "MERCHANT_SKILLSELLER" && vClass != "MERCHANT_GAMBLER" && vClass != null;
+		bool vDead = vClass == "MERCHANT_SKILLSELLER" || vClass == "MERCHANT_GAMBLER" || vClass == null;
 
 		if (multiplayer_mode && !vDead && multiplayer_chars != null && multiplayer_chars.ContainsKey(this_party_character.__nbeead77994cf573341ec17b5())){
 			var vChar = multiplayer_chars[this_party_character.__nbeead77994cf573341ec17b5()] as System.Collections.Generic.Dictionary<string, object>;
@@ -158,6 +158,7 @@ public class DFPartySelectionPanel : JObject
 			if (multiplayer_chars.ContainsKey(this_party_character.__nbeead77994cf573341ec17b5()))
 			{
 				var vChar = multiplayer_chars[this_party_character.__nbeead77994cf573341ec17b5()] as System.Collections.Generic.Dictionary<string, object>;
+				if (vChar == null) vChar = (Dictionary<string, object>)RuntimeServices.Coerce(multiplayer_chars[this_party_character.__nbeead77994cf573341ec17b5()], typeof(Dictionary<string, object>));
 				if (vChar.ContainsKey("dead")) hp_cur = NullSettings.uje(vChar["dead"]);
 				// The scale is maxExp divided by the character's own value. A zero divisor in
 				// float math gives infinity rather than throwing.
@@ -356,7 +357,7 @@ public class DFPartySelectionPanel : JObject
 		this.multiplayer_mode = true;
 		this.multiplayer_max_chars = max_choices;
 		this.multiplayer_chars = multiplayer_chars;
-		status_bar_object.__naa885d1d2fc9879a4af1d726(false);
+		status_bar_object.__naa885d1d2fc9879a4af1d726(true);
 		accept_button.__n92eba72bd612cf1d4846597b(new CompilerGenerated.VoidCallback(this.ShowOptionsOverlay));
 		@out.UpdateStatusText();
 		this.pool.__n05565904fe65aa6c49626e54(new UnityEngine.Vector2(200f, 50f));
@@ -469,6 +470,7 @@ public class DFPartySelectionPanel : JObject
 						if (multiplayer_chars.ContainsKey(wClass.__nbeead77994cf573341ec17b5()))
 						{
 							var vChar = multiplayer_chars[wClass.__nbeead77994cf573341ec17b5()] as System.Collections.Generic.Dictionary<string, object>;
+							if (vChar == null) vChar = (Dictionary<string, object>)RuntimeServices.Coerce(multiplayer_chars[wClass.__nbeead77994cf573341ec17b5()], typeof(Dictionary<string, object>));
 							if (vChar.ContainsKey("dead")) hp_cur = NullSettings.uje(vChar["dead"]);
 							if (vChar.ContainsKey("maxExp")) hp_per = NullSettings.uje(vChar["maxExp"]) / wClass.__n62c5e5f8411632eb7f39af42();
 						}
