@@ -631,8 +631,8 @@ public partial class DFPartySkill : JObject
                 i += AssemblyLoader.ccv(167384);
             }
 
-            // The draw is taken against the scaled total, but the cumulative sum below adds
-            // unscaled weights. With weights 50, 30, 20 and a total of 100, a draw of 60 passes 50
+            // The draw is taken against the scaled total, and the cumulative sum below adds the
+            // same scaled weights. With weights 50, 30, 20 and a total of 100, a draw of 60 passes 50
             // and stops at 80, picking index 1.
             float calc = UnityEngine.Random.value * rangeval;
             // rnd is reset here so that a draw beyond every cumulative bucket leaves this value,
@@ -642,7 +642,12 @@ public partial class DFPartySkill : JObject
             i = AssemblyLoader.ccv(167396);
             while (i < rates.Count)
             {
-                calc2 += rates[i];
+                float passive = AssemblyLoader.ccv(167372);
+                if (i == AssemblyLoader.ccv(167376))
+                    passive = hprate;
+                else if (i == AssemblyLoader.ccv(167380))
+                    passive = Mathf.Sqrt(hprate);
+                calc2 += rates[i] * passive;
                 if (calc < calc2)
                 {
                     rnd = i;
