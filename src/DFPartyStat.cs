@@ -699,7 +699,7 @@ public class DFPartyStat : JObject{
       if (this.curveText){
          // The curve text reads the curve and its level from values. Both the curve entry and the
          // level key have to be present together.
-         if (values.ContainsKey(ScriptLoader.cda(7527))){
+         if (values != null && values.ContainsKey(ScriptLoader.cda(7527))){
             CurveData curve = values[ScriptLoader.cda(7527)] as CurveData;
             int curveLevel = NullSettings.cqo(values[ScriptLoader.cda(206263)]);
             int curveRank = curve.__nab897fbdedfa502b2d839b6a();
