@@ -198,14 +198,13 @@ public class DFPvpPanel : JObject
 	private void RefreshVolumeButton(DFButton2 button, bool selected, int index)
 	{
 		Dictionary<string, object>[] heroInfos = GameRules.GetInstance().GetHeroInfos();
-		// With too few hero infos the call returns early and also changes this panel's own
-		// visibility, not only the button's.
+		// With too few hero infos the call hides the button and returns early.
 		if (heroInfos == null || heroInfos.Length <= index)
 		{
-			SetVisible(AssemblyLoader.GetInt(191296) != 0);
+			button.SetVisible(AssemblyLoader.GetInt(191296) != 0);
 			return;
 		}
-		SetVisible(AssemblyLoader.GetInt(191300) != 0);
+		button.SetVisible(AssemblyLoader.GetInt(191300) != 0);
 		Dictionary<string, object> info = heroInfos[index];
 		JSprite portrait = (JSprite) button.FindChild(ScriptLoader.GetString(19528));
 		JSlicedSprite background = (JSlicedSprite) button.FindChild(ScriptLoader.GetString(15265));
@@ -471,7 +470,7 @@ public class DFPvpPanel : JObject
 					if (entries[slot].ContainsKey(ScriptLoader.GetString(135248)))
 					{
 						formations = entries[slot][ScriptLoader.GetString(135248)] as object[];
-						if (formations != null)
+						if (formations != null && formations.Length > 0)
 						{
 							// Only the last formation is checked first; if it is null or too
 							// short, the earlier formations are scanned in order and the first
@@ -1239,6 +1238,7 @@ public class DFPvpPanel : JObject
 			}
 			else
 			{
+				DFOverlay.GetInstance().TickCountdown();
 				// Formation index and required count come from this panel's cached slot arrays,
 				// not from the response, so they must still describe the slot that was joined.
 				PlayerStats stats = GameDataCache.GetInstance().CreatePlayerStats(data[ScriptLoader.GetString(150689)] as Dictionary<string, object>);
