@@ -616,10 +616,11 @@ public class DFRewardItem : JObject {
  }
 
  /// <summary>
- /// Restores the colours captured by the most recent OnPress. Card and icon always go back to
- /// white, so a tint set through SetTint is lost after one press and release.
+ /// Restores the colours captured by the most recent OnPress. When the press darkened the tile, card
+ /// and icon go back to white, so a tint set through SetTint is lost after one press and release.
  /// </summary>
  private void OnRelease() {
+  if (this.dimAmount <= AssemblyLoader.GetInt(196725)) return;
   this.cardSprite.SetColor(Color.white);
   this.iconSprite.SetColor(Color.white);
   if (this.amountLabel) this.amountLabel.SetColor(this.labelColor);
