@@ -118,9 +118,9 @@ public class DFRewardTierPanel : JObject
 		set_cancel_label( null, 0f );
 		claim_btn_.__n8aabab9ba98811ca008e8883(false);
 		
-		// The collection list is cached the same way: the coll passed on later calls is ignored
-		// once info2_all_ exists.
-		if ( info2_all_ == null )
+		// The collection list is rebuilt from each coll passed in. A null coll on a later call
+		// keeps the list from the previous call.
+		if ( info2_all_ == null || coll != null )
 		{
 			info2_all_ = new List<Dictionary<string, object>[]>();
 			info2_all_expire_in_ = new List<float>();
