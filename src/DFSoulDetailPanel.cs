@@ -485,7 +485,7 @@ public partial class DFSoulDetailPanel : JObject
 		if (this._servantBattleData != null)
 		{
 			System.Collections.Generic.List<WaveRecord> equipped = GameSession.Instance().GetEquippedSouls();
-			if (!equipped.Contains(this._servantBattleData))
+			if (equipped.Contains(this._servantBattleData))
 			{
 				DFOverlay.GetInstance().ShowInfoMessage(ScriptLoader.GetString(236521), new string[AssemblyLoader.GetInt(205097)], null);
 			}
