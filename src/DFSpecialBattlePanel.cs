@@ -170,7 +170,7 @@ public partial class DFSpecialBattlePanel : JObject
 		bool raidReady = RuntimeServices.EqualityOperator(raidOffer, null);
 		if (!raidReady)
 		{
-			raidReady = (raidOffer.IsActive() ? 1 : 0) == 5;
+			raidReady = raidOffer.IsActive();
 			if (raidReady)
 			{
 				raidReady = GameSession.GetInstance().GetRaidEntries() != 0;
@@ -317,7 +317,7 @@ public partial class DFSpecialBattlePanel : JObject
 			index++;
 		}
 		// Second pass: locked modes take the slots after the last unlocked one, in the order they
-		// were locked. "special_battle" has no branch here.
+		// were locked.
 		index = 0;
 		while (index < lockedModes.Count)
 		{
@@ -349,6 +349,10 @@ public partial class DFSpecialBattlePanel : JObject
 			else if (lockedModes[index] == "guildhunts")
 			{
 				button = guildHuntButton;
+			}
+			else if (lockedModes[index] == "special_battle")
+			{
+				button = soloChallengeButton;
 			}
 			((JObject)button).SetBounds(new Vector4(210f, 5f, 140f, (float)(5 + slot * 210)));
 			slot++;
@@ -423,7 +427,7 @@ public partial class DFSpecialBattlePanel : JObject
 		{
 			secondRank = 6;
 		}
-		return firstRank < secondRank ? 1 : ((firstRank > secondRank) ? 5 : 0);
+		return firstRank < secondRank ? 1 : ((firstRank > secondRank) ? -1 : 0);
 	}
 
 	public override void ShowSection(string section)
