@@ -831,7 +831,7 @@ public partial class DFTitleScreen : JObject
                 // When this reason comes back, the pending zip key is promoted to the current key
                 // and to the per-server key, then cleared. After that, login continues as if it
                 // had succeeded.
-                if (c.ContainsKey("reason") && c["reason"] as string == "LOGIN_OTHER_MODEL_DATA_MSG")
+                if (c != null && c.ContainsKey("reason") && c["reason"] as string == "LOGIN_OTHER_MODEL_DATA_MSG")
                 {
                     // The promotion happens only when a temp key exists, so an empty temp never
                     // overwrites a stored key.
