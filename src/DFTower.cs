@@ -630,12 +630,12 @@ public class DFTower : JObject {
 
   void show_tp_button(DFButton2 item, bool isActived, int button_index) {
     Dictionary<string, object>[] partydata = GameRules.GetInstance().GetPartyMembers();
-    // When the slot has no party data, this view is switched off and the slot is not drawn.
+    // When the slot has no party data, this button is switched off and the slot is not drawn.
     if (partydata == null || partydata.Length <= button_index) {
-      this.SetActive(AssemblyLoader.GetInt(218421) != 0);
+      item.SetActive(AssemblyLoader.GetInt(218421) != 0);
       return;
     }
-    this.SetActive(AssemblyLoader.GetInt(218425) != 0);
+    item.SetActive(AssemblyLoader.GetInt(218425) != 0);
 
     var partyData = partydata[button_index];
     var img_party_ = (JSprite)item.FindChild(ScriptLoader.GetString(19528));
