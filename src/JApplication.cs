@@ -77,8 +77,8 @@ public class JApplication : MonoBehaviour
 		Application.targetFrameRate = AssemblyLoader.Read(876);
 		Screen.sleepTimeout = AssemblyLoader.Read(880);
 		// dque_mouse_ is static and scaled by the screen height squared, because it is compared
-		// against squared distances. Each Awake scales it again.
-		dque_mouse_ = (int)(dque_mouse_ * (Screen.height / AssemblyLoader.ReadFloat(884)) * (Screen.height / AssemblyLoader.ReadFloat(888)));
+		// against squared distances. Each Awake scales it from the unscaled value.
+		dque_mouse_ = (int)(AssemblyLoader.Read(1468) * (Screen.height / AssemblyLoader.ReadFloat(884)) * (Screen.height / AssemblyLoader.ReadFloat(888)));
 	}
 
 	public virtual void Start()
@@ -557,9 +557,8 @@ public class JApplication : MonoBehaviour
 		j = null;
 		int i_layoutLen;
 		int i_len;
-		// layouts_ is read before its null check. If no object was ever registered, this line
-		// throws before the guard below is reached.
-		i_layoutLen = layouts_.Count;
+		// If no object was ever registered, layouts_ is null and the count is taken as zero.
+		i_layoutLen = layouts_ != null ? layouts_.Count : 0;
 		// The count is captured after CAL_layerUpdate, so objects queued during ExecuteFrame only
 		// start on the next frame.
 		i_len = layers_.Count;
@@ -579,7 +578,7 @@ public class JApplication : MonoBehaviour
 				iii += AssemblyLoader.Read(1256);
 			}
 
-		layout_count_ += layouts_.Count;
+		layout_count_ += layouts_ != null ? layouts_.Count : 0;
 		exec_count_ += iii;
 		fps_frame_time_ = (float)(fps_frame_time_ + (System.DateTime.Now - exec_start).TotalMilliseconds);
 
@@ -604,9 +603,10 @@ public class JApplication : MonoBehaviour
 				is_awake_ = AssemblyLoader.Read(1280) != 0;
 				tk2dCamera camera2d;
 				camera2d = Cam_main2d();
-				// Cam_main2d can return null, and this line then throws. The camera matrix is
+				// Cam_main2d can return null, and the refresh is then skipped. The camera matrix is
 				// refreshed so objects read the current projection in OnReady.
-				camera2d.UpdateCameraMatrix();
+				if (camera2d != null)
+					camera2d.UpdateCameraMatrix();
 
 				for (i_key = AssemblyLoader.Read(1284); i_key < i_layoutLen; i_key += AssemblyLoader.Read(1288))
 				{
