@@ -390,7 +390,7 @@ public class JDynamicText : JObject
             {
                 text_size = gui_style_.CalcSize(new GUIContent(text_main_.text));
                 float scale = 1f;
-                if (tapSize.x > 0.0f)
+                if (tapSize.x > 0.0f && text_size.x > 0.0f)
                 {
                     scale = tapSize.x / text_size.x;
                 }
@@ -445,6 +445,7 @@ public class JDynamicText : JObject
                 shadow_text_.text = StripRichMarkup(text_main_.text);
             }
         }
+        text_str_old_ = text_main_.text;
     }
 
 
@@ -497,8 +498,10 @@ public class JDynamicText : JObject
     public virtual void SetTintColor(Color rate)
     {
         color_blend_ratio_ = rate;
-        color_blend_ratio_.a = text_main_.color.a;
-        text_main_.color = text_color_ * color_blend_ratio_;
+        color_blend_ratio_.a = 1f;
+        Color tinted = text_color_ * color_blend_ratio_;
+        tinted.a = text_main_.color.a;
+        text_main_.color = tinted;
         if (border_width_ > 0)
         {
             SetBorderColor(border_color_);
@@ -634,9 +637,9 @@ public class JDynamicText : JObject
                     child_obj.GetComponent<Renderer>().sharedMaterial = GetComponent<Renderer>().sharedMaterial;
                     child_obj.GetComponent<Renderer>().enabled = visible_;
                     child_obj.SetActive(true);
-                    // Adds each copy to the list that the loop is reading from, so the list grows
-                    // past eight entries.
-                    border_texts_.Add(child_text);
+                    // Stores each configured copy back in its slot, so the list keeps eight
+                    // entries.
+                    border_texts_[i] = child_text;
                 }
             }
             else if (border_width_ == 0)
