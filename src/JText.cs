@@ -15,6 +15,7 @@ public class JText : JObject {
 	/// it.
 	/// </summary>
 	private string original_string = string.Empty;
+	private string applied_string = string.Empty;
 	public float animate_duration_ = 1.0f;
 	private Color original_label_color;
 	private Color tint_color;
@@ -38,6 +39,7 @@ public class JText : JObject {
 		original_label_color = the_label.color;
 		tint_color = Color.white;
 		original_string = the_label.text;
+		applied_string = the_label.text;
 		original_scale = the_label.scale;
 	}
 	
@@ -50,7 +52,7 @@ public class JText : JObject {
 	public virtual void RefreshIfChanged () {
 		// Text changed on the label directly is run through SetText again so it gets wrapped or
 		// scaled.
-		if (the_label != null) { if (the_label.text != original_string) { SetText(the_label.text); } }
+		if (the_label != null) { if (the_label.text != applied_string) { SetText(the_label.text); } }
 	}
 
 	public override void SetWordWrap (bool m) {
@@ -136,6 +138,7 @@ public class JText : JObject {
 				the_label.scale = new Vector3(max_scale_, max_scale_, max_scale_);
 			} else { the_label.scale = the_label.scale * local_scale_factor; }
 			the_label.text = s;
+			applied_string = s;
 			the_label.Commit();
 			return;
 		}
@@ -157,6 +160,7 @@ public class JText : JObject {
 				if (tempString.Length > 0) finalString += tempString;
 				
 				the_label.text = finalString;
+				applied_string = finalString;
 				the_label.Commit();
 				return;
 			}
@@ -164,6 +168,7 @@ public class JText : JObject {
 		
 		// default text assignment
 		the_label.text = s;
+		applied_string = s;
 		the_label.Commit();
 	}
 	
@@ -203,8 +208,7 @@ public class JText : JObject {
 		// The text is applied at the end of the frame, not over the duration.
 		yield return new WaitForEndOfFrame();
 
-		the_label.text = text;
-		the_label.Commit();		
+		SetText(text);
 	}
 	
 	public virtual void RevealText (string text, int startIndex, int charCount, float delay, ICallable callback) {
