@@ -100,7 +100,7 @@ public class OnlineImageManager : MonoBehaviour {
 	private IEnumerator get_from_local(string url, string local_path, ICallable load_func)
 	{
 		// image aus dem schon gespeicherten datenstrom machen
-		WWW www = new WWW(local_path);
+		WWW www = new WWW(local_path.StartsWith("file://") ? local_path : new Uri(Path.GetFullPath(local_path)).AbsoluteUri);
 		yield return www;
 		
 		Texture2D texture = www.texture;

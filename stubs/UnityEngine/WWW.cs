@@ -40,7 +40,7 @@ namespace UnityEngine
 			{
 				if (!url.StartsWith("http://") && !url.StartsWith("https://"))
 				{
-					string path = url.StartsWith("file://") ? url.Substring(7) : url;
+					string path = url.StartsWith("file://") ? new Uri(url).LocalPath : url;
 					bytes_ = File.ReadAllBytes(path);
 					return;
 				}
