@@ -34,21 +34,16 @@ public class DFAudioPlayer
 	/// </summary>
 	private const int BGM_CHANNEL = 0;
 
-	public static DFAudioPlayer czt()
+	public static DFAudioPlayer GetInstance()
 	{
 		if (instance_ == null)
 			instance_ = new DFAudioPlayer();
 		return instance_;
 	}
 
-	public static DFAudioPlayer GetInstance()
-	{
-		return czt();
-	}
-
 	public static DFAudioPlayer Instance()
 	{
-		return czt();
+		return GetInstance();
 	}
 
 	private AudioSource Source(string key)

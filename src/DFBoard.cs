@@ -127,7 +127,7 @@ public class DFBoard : JObject
 	{
 		backgrounds = paths;
 		for (int i = 0; i < paths.Length; i++)
-			AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(paths[i]);
+			AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(paths[i]);
 	}
 
 	/// <summary>

@@ -54,7 +54,7 @@ public class DFBoardCharacter : JObject
 	public virtual void SetCharacter(string name)
 	{
 		characterName = name;
-		animations = AnimationLibrary.rdv().__n8f11b05da785e43e713d0377(name);
+		animations = AnimationLibrary.GetInstance().__n8f11b05da785e43e713d0377(name);
 		if (animations != null && !loadedAnimations.Contains(animations))
 			loadedAnimations.Add(animations);
 		if (animationName != null)

@@ -348,16 +348,16 @@ public partial class DFBoardMaster: JObject{
 		}
 		if(monsterStillGuardingMe!=null)
 			for(int index=AssemblyLoader.ccv(15997);index<monsterStillGuardingMe.Count;index+=AssemblyLoader.ccv(16001))
-				AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(monsterStillGuardingMe[index],monsterStillGuardingMe[index].transform.parent);
+				AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(monsterStillGuardingMe[index],monsterStillGuardingMe[index].transform.parent);
 		if(lastExecutedSkillSpell!=null)
 			for(int index=AssemblyLoader.ccv(16005);index<lastExecutedSkillSpell.Count;index+=AssemblyLoader.ccv(16009))
-				AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(lastExecutedSkillSpell[index],lastExecutedSkillSpell[index].transform.parent);
+				AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(lastExecutedSkillSpell[index],lastExecutedSkillSpell[index].transform.parent);
 		monsterStillGuardingMe=null;
 		lastExecutedSkillSpell=null;
 		// The Unity bool conversion is false both for null and for an object that has already been
 		// destroyed, so a destroyed mark is skipped here. The mark is reparented under
 		// characterRoot.
-		if(lastExecutedSkillSpellSenderMark)AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(lastExecutedSkillSpellSenderMark,characterRoot.transform);
+		if(lastExecutedSkillSpellSenderMark)AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(lastExecutedSkillSpellSenderMark,characterRoot.transform);
 		lastExecutedSkillSpellSenderMark=null;
 		partySkill.InitializeComponents();
 		perfectController.Cleanup();
@@ -435,7 +435,7 @@ public partial class DFBoardMaster: JObject{
 	public virtual PlayerStats GetActiveLayout(){
 		// Custom stats are used only when they are set and useCustomStats is on. Otherwise the
 		// session's layout is returned.
-		if(RuntimeServices.EqualityOperator(customStats,null)||!useCustomStats)return GameSession.nct().__ne52d9c508c502347344d8c07();
+		if(RuntimeServices.EqualityOperator(customStats,null)||!useCustomStats)return GameSession.GetInstance().__ne52d9c508c502347344d8c07();
 		return customStats;
 	}
 	/// <summary>

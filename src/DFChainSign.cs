@@ -18,7 +18,7 @@ public class DFChainSign : JObject
   }
   public virtual void ApplySpriteCollection()
   {
-    var acs = AnimationLibrary.rdv().__n9d1e0e2d9459d06523ad13e2();
+    var acs = AnimationLibrary.GetInstance().__n9d1e0e2d9459d06523ad13e2();
     sprite.TrySetSprite(acs, ScriptLoader.cda(16848));
     var found = highlightSprite.TrySetSprite(acs, ScriptLoader.cda(16871));
     sprite.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(29361) != 0);

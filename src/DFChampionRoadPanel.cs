@@ -251,7 +251,7 @@ public partial class DFChampionRoadPanel : JObject
         // Boost definitions come keyed by name; the key is written into each entry under the same
         // field name that StartBattle and UpdateBoostButton later read, so an entry's name travels
         // with it once the dictionary is flattened to an array.
-        Dictionary<string, object> boostData = GameDataCache.fou().__n4e94a349ac855273f3075374();
+        Dictionary<string, object> boostData = GameDataCache.GetInstance().__n4e94a349ac855273f3075374();
         List<Dictionary<string, object>> boostList = new List<Dictionary<string, object>>();
         foreach (string key in boostData.Keys)
         {
@@ -276,14 +276,14 @@ public partial class DFChampionRoadPanel : JObject
         }
         // The shown points start at the session total; BindBoostButton later shows the total minus
         // the summed cost of the picked boosts.
-        pointsText.SetText(GameSession.nct().__nc555eab45d08845ae9f10d45().ToString());
+        pointsText.SetText(GameSession.GetInstance().__nc555eab45d08845ae9f10d45().ToString());
         int itemId = 0;
         int ticketCount = AssemblyLoader.ccv(29621);
         int bundleCount = AssemblyLoader.ccv(29625);
         // Two passes over the campaign events: the first counts tickets and bundles so the arrays
         // can be sized exactly, the second fills them. Both passes must apply the same active
         // check and type tests or the counts and contents drift apart.
-        CampaignEvent[] events = GameDataCache.fou().__n3d73c0c831c942c1996ca667();
+        CampaignEvent[] events = GameDataCache.GetInstance().__n3d73c0c831c942c1996ca667();
         for (int i = AssemblyLoader.ccv(29629); i < events.Length; i += AssemblyLoader.ccv(29653))
         {
             if (!events[i].__ne77b9a9ae9e30b0dbdb6f510())
@@ -448,7 +448,7 @@ public partial class DFChampionRoadPanel : JObject
             // Example: 90 seconds received at 12:00:00 gives an end of 12:01:30, and a redraw at
             // 12:01:00 still shows 30 seconds left.
             cooldownEnd = DateTime.Now.AddSeconds(seconds);
-            GameSession.nct().__n0a958ab6cf3ee6df451fd2db(cooldownEnd);
+            GameSession.GetInstance().__n0a958ab6cf3ee6df451fd2db(cooldownEnd);
             payload.Remove(ScriptLoader.cda(18845));
         }
         // Uses the field, not the payload, so an earlier cooldown that has not run out still
@@ -505,23 +505,23 @@ public partial class DFChampionRoadPanel : JObject
     /// </summary>
     private void RefreshEntryPanel()
     {
-        AnimationLibrary.rdv().__ndc0e9c3658a1a3ed1ec94274(ScriptLoader.cda(18898));
-        string entryProduct = GameDataCache.fou().__n9883f0e5243f679c63323ba7(entryItemId);
-        entryItemSprite.TrySetSprite(AnimationLibrary.rdv().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(18898)), RuntimeServices.op_Addition(ScriptLoader.cda(18935), entryProduct));
+        AnimationLibrary.GetInstance().__ndc0e9c3658a1a3ed1ec94274(ScriptLoader.cda(18898));
+        string entryProduct = GameDataCache.GetInstance().__n9883f0e5243f679c63323ba7(entryItemId);
+        entryItemSprite.TrySetSprite(AnimationLibrary.GetInstance().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(18898)), RuntimeServices.op_Addition(ScriptLoader.cda(18935), entryProduct));
         string[] periodArgs = new string[AssemblyLoader.ccv(29749)];
         periodArgs[AssemblyLoader.ccv(29753)] = startTime.ToString(ScriptLoader.cda(18958));
         periodArgs[AssemblyLoader.ccv(29757)] = endTime.ToString(ScriptLoader.cda(18958));
         entryPeriodText.SetArgs(periodArgs);
-        ItemRecord2 price = GameDataCache.fou().__nbd4fc42a21f1f860a1030e6e(entryProduct);
+        ItemRecord2 price = GameDataCache.GetInstance().__nbd4fc42a21f1f860a1030e6e(entryProduct);
         // Price and description are written only when the product has a price record; otherwise
         // they keep whatever text they last showed.
         if (!RuntimeServices.EqualityOperator(price, null))
         {
             entryPriceText.SetText(price.__n19d2caac5b173e21e7f0e6a7());
             string[] descriptionArgs = new string[AssemblyLoader.ccv(29761)];
-            string format = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(18981));
+            string format = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(18981));
             object[] formatArgs = new object[AssemblyLoader.ccv(29769)];
-            formatArgs[AssemblyLoader.ccv(29773)] = Localizer.exg().__n8f11b05da785e43e713d0377(entryProduct);
+            formatArgs[AssemblyLoader.ccv(29773)] = Localizer.GetInstance().__n8f11b05da785e43e713d0377(entryProduct);
             descriptionArgs[AssemblyLoader.ccv(29765)] = string.Format(format, formatArgs);
             entryDescriptionText.SetArgs(descriptionArgs);
         }
@@ -595,12 +595,12 @@ public partial class DFChampionRoadPanel : JObject
             used = NullSettings.cqo(payload[ScriptLoader.cda(19242)]);
         }
         int total = AssemblyLoader.ccv(29797);
-        if (GameDataCache.fou().__n97593e9d571686f39790eeee() >= AssemblyLoader.ccv(29801))
+        if (GameDataCache.GetInstance().__n97593e9d571686f39790eeee() >= AssemblyLoader.ccv(29801))
         {
-            total = GameDataCache.fou().__n97593e9d571686f39790eeee();
+            total = GameDataCache.GetInstance().__n97593e9d571686f39790eeee();
         }
         remainingText.SetText(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)(total - used), ScriptLoader.cda(360)), (object)total));
-        tk2dSpriteCollectionData collection = AnimationLibrary.rdv().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(12170));
+        tk2dSpriteCollectionData collection = AnimationLibrary.GetInstance().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(12170));
         topCapSprite.TrySetSprite(collection, ScriptLoader.cda(19269));
         topCapSprite.SetScale(new Vector3((float)AssemblyLoader.ccv(29805), (float)AssemblyLoader.ccv(29809), (float)AssemblyLoader.ccv(29813)));
         // Cap sizes are read after scaling, because the path and content heights below subtract
@@ -622,7 +622,7 @@ public partial class DFChampionRoadPanel : JObject
         List<Vector4> leftPositions = new List<Vector4>();
         List<Vector4> rightPositions = new List<Vector4>();
         List<Vector2> itemSizes = new List<Vector2>();
-        Dictionary<string, object>[] stages = GameDataCache.fou().__nf103e2441261d2d3dc3805f4();
+        Dictionary<string, object>[] stages = GameDataCache.GetInstance().__nf103e2441261d2d3dc3805f4();
         for (int stage = AssemblyLoader.ccv(29873); stage < stages.Length; stage += AssemblyLoader.ccv(29989))
         {
             object[] enemyGroups = stages[stage][ScriptLoader.cda(19287)] as object[];
@@ -644,13 +644,13 @@ public partial class DFChampionRoadPanel : JObject
             List<string> enemyNames = new List<string>();
             for (int j = AssemblyLoader.ccv(29885); j < enemyIds.Length; j += AssemblyLoader.ccv(29889))
             {
-                CampaignDefinition enemy = GameDataCache.fou().__n2b4c342f5433ebe591a1da77(enemyIds[j]);
+                CampaignDefinition enemy = GameDataCache.GetInstance().__n2b4c342f5433ebe591a1da77(enemyIds[j]);
                 enemyNames.Add(enemy.__nbeead77994cf573341ec17b5());
             }
             stageEnemies.Add(enemyNames);
             // Rewards are built for every stage up front, so ShowStageInfo can index stageRewards
             // by stage without another cache lookup.
-            stageRewards.Add(MathUtil.sxz(GameDataCache.fou().__n37421fb83261f3ac6e20752a(roadId, stage)));
+            stageRewards.Add(MathUtil.sxz(GameDataCache.GetInstance().__n37421fb83261f3ac6e20752a(roadId, stage)));
             // Stages are laid out from the far end: the lane comes from the reversed index, so the
             // last stage always gets the same lane whatever the stage count, and the zigzag cycles
             // with that period.
@@ -771,7 +771,7 @@ public partial class DFChampionRoadPanel : JObject
         int used = AssemblyLoader.ccv(30469);
         int total = AssemblyLoader.ccv(30473);
         remainingText.SetText(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)(total - used), ScriptLoader.cda(360)), (object)total));
-        tk2dSpriteCollectionData collection = AnimationLibrary.rdv().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(12170));
+        tk2dSpriteCollectionData collection = AnimationLibrary.GetInstance().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(12170));
         topCapSprite.TrySetSprite(collection, ScriptLoader.cda(19269));
         topCapSprite.SetScale(new Vector3((float)AssemblyLoader.ccv(30477), (float)AssemblyLoader.ccv(30481), (float)AssemblyLoader.ccv(30485)));
         Vector2 topSize = topCapSprite.__nbeead77994cf573341ec17b5();
@@ -814,7 +814,7 @@ public partial class DFChampionRoadPanel : JObject
     /// </summary>
     private void SetupStageItem(int item_index, JObject item)
     {
-        tk2dSpriteCollectionData data = AnimationLibrary.rdv().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(12170));
+        tk2dSpriteCollectionData data = AnimationLibrary.GetInstance().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(12170));
         int slotIndex = stageEnemies.Count - AssemblyLoader.ccv(30653) - item_index;
         DFButton2 dFButton = (DFButton2)item.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(19515));
         JSprite jSprite = (JSprite)dFButton.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(15265));
@@ -1021,7 +1021,7 @@ public partial class DFChampionRoadPanel : JObject
     /// </summary>
     private void OpenPartySelection()
     {
-        int partyLimit = GameDataCache.fou().__n91f2c23bfd965fd6fbf8c7b3(championLevel);
+        int partyLimit = GameDataCache.GetInstance().__n91f2c23bfd965fd6fbf8c7b3(championLevel);
         DFPartySelectionPanel partyPanel = lobbyMaster.__n7ca19a2994e0f667ba5e504e();
         partyPanel.LoadParty(partyIds, championStates, partyLimit);
         partyPanel.SetClearCallback((ICallable)new VoidCallback(ConfirmLevelUp));
@@ -1062,9 +1062,9 @@ public partial class DFChampionRoadPanel : JObject
     private void StartBattle()
     {
         float num = AssemblyLoader.uiy(31101);
-        if (!(GameDataCache.fou().__n2200a331609a8a933b4c3205() < AssemblyLoader.ccv(31105)))
+        if (!(GameDataCache.GetInstance().__n2200a331609a8a933b4c3205() < AssemblyLoader.ccv(31105)))
         {
-            num = GameDataCache.fou().__n2200a331609a8a933b4c3205();
+            num = GameDataCache.GetInstance().__n2200a331609a8a933b4c3205();
         }
         DFPartySelectionPanel dFPartySelectionPanel = lobbyMaster.__n7ca19a2994e0f667ba5e504e();
         List<int> list = dFPartySelectionPanel.GetPartyIds();
@@ -1092,7 +1092,7 @@ public partial class DFChampionRoadPanel : JObject
             {
                 dictionary = championStates[list[i]] as Dictionary<string, object>;
             }
-            LevelRecord champion = GameSession.nct().__ne52d9c508c502347344d8c07().__n9652595f37edd08c51dfa265(list[i]);
+            LevelRecord champion = GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n9652595f37edd08c51dfa265(list[i]);
             float num3 = AssemblyLoader.ccv(31121);
             float num4 = champion.__n62c5e5f8411632eb7f39af42() * num;
             if (dictionary != null && dictionary.ContainsKey(ScriptLoader.cda(19827)))
@@ -1106,7 +1106,7 @@ public partial class DFChampionRoadPanel : JObject
             list2.Add(num3);
             list3.Add(num4);
         }
-        GameSession.nct().__ne52d9c508c502347344d8c07().__n5d9ae980408df9325fbc46da(list, list2, list3);
+        GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n5d9ae980408df9325fbc46da(list, list2, list3);
         // Builds the state sent to the server. Champions without a session record are dropped from
         // both the id list and the state map, so the two always match.
         Dictionary<int, object> dictionary2 = new Dictionary<int, object>();
@@ -1117,7 +1117,7 @@ public partial class DFChampionRoadPanel : JObject
         List<int> list4 = new List<int>();
         for (int j = AssemblyLoader.ccv(31129); j < list.Count; j += AssemblyLoader.ccv(31141))
         {
-            LevelRecord champion = GameSession.nct().__ne52d9c508c502347344d8c07().__n9652595f37edd08c51dfa265(list[j]);
+            LevelRecord champion = GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n9652595f37edd08c51dfa265(list[j]);
             if (RuntimeServices.EqualityOperator(champion, null))
             {
                 continue;
@@ -1136,7 +1136,7 @@ public partial class DFChampionRoadPanel : JObject
                 dictionary2[list[j]] = championStates[list[j]];
             }
         }
-        int num5 = GameDataCache.fou().__n91f2c23bfd965fd6fbf8c7b3(championLevel);
+        int num5 = GameDataCache.GetInstance().__n91f2c23bfd965fd6fbf8c7b3(championLevel);
         if (count > num5)
         {
             DFOverlay.GetInstance().ShowInfoMessage(ScriptLoader.cda(19885), new string[AssemblyLoader.ccv(31145)], null);
@@ -1176,15 +1176,15 @@ public partial class DFChampionRoadPanel : JObject
             num7 = NullSettings.cqo(payload[ScriptLoader.cda(19242)]);
         }
         int num8 = AssemblyLoader.ccv(31161);
-        if (GameDataCache.fou().__n97593e9d571686f39790eeee() >= AssemblyLoader.ccv(31165))
+        if (GameDataCache.GetInstance().__n97593e9d571686f39790eeee() >= AssemblyLoader.ccv(31165))
         {
-            num8 = GameDataCache.fou().__n97593e9d571686f39790eeee();
+            num8 = GameDataCache.GetInstance().__n97593e9d571686f39790eeee();
         }
         // The request carries the remaining entries, computed with the same default and minimum as
         // the road header so both show the same number.
         request.__nffd2b38b328fe2e10d03587f(num8 - num7);
-        Dictionary<string, object> itemData = GameDataCache.fou().__n0ce3940bebf2b22a5d2108ec(roadId);
-        int bundleQuantity = GameDataCache.fou().__n05565904fe65aa6c49626e54();
+        Dictionary<string, object> itemData = GameDataCache.GetInstance().__n0ce3940bebf2b22a5d2108ec(roadId);
+        int bundleQuantity = GameDataCache.GetInstance().__n05565904fe65aa6c49626e54();
         if (!RuntimeServices.EqualityOperator(itemData, null))
         {
             request.__nc79b932e1e1da3c0e098e5ad(bundleQuantity, itemData);
@@ -1206,12 +1206,12 @@ public partial class DFChampionRoadPanel : JObject
         // Every error path of the reply ticks the counter back down; the success path passes
         // control to the lobby.
         DFOverlay.GetInstance().IncreaseCountdown();
-        DFNetwork.ngo().__na4189a3ea2a3a65ff645917d(list4, dictionary2, currentStage, rewardNames.ToArray(), DFNetwork.EXCEPTION_YESNO_RESET, (ICallable)new ResultCallback((message, code, data) =>
+        DFNetwork.GetInstance().__na4189a3ea2a3a65ff645917d(list4, dictionary2, currentStage, rewardNames.ToArray(), DFNetwork.EXCEPTION_YESNO_RESET, (ICallable)new ResultCallback((message, code, data) =>
         {
             if (RuntimeServices.ToBool(message) || code != AssemblyLoader.ccv(31633))
             {
                 DFOverlay.GetInstance().TickCountdown();
-                DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(message, data), new string[AssemblyLoader.ccv(31637)], null);
+                DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(message, data), new string[AssemblyLoader.ccv(31637)], null);
             }
             else if (NullSettings.ujh(data[ScriptLoader.cda(20972)]))
             {
@@ -1220,7 +1220,7 @@ public partial class DFChampionRoadPanel : JObject
             }
             else
             {
-                GameSession.nct().__n3d73c0c831c942c1996ca667(data);
+                GameSession.GetInstance().__n3d73c0c831c942c1996ca667(data);
                 boostPanel.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(31645) != 0);
                 // The battle id may not arrive as a string, so it is coerced before being stored
                 // on the request and passed to the lobby.
@@ -1248,7 +1248,7 @@ public partial class DFChampionRoadPanel : JObject
         shopPanel.__ncde0a477c1bd5d1169068fae((AnimationBase)new TintTween(shopPanelPosition, AssemblyLoader.uiy(31201)));
         shopPanel.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(31205) != 0);
         RefreshShopButtons();
-        AnimationLibrary.rdv().__ndc0e9c3658a1a3ed1ec94274(ScriptLoader.cda(18898));
+        AnimationLibrary.GetInstance().__ndc0e9c3658a1a3ed1ec94274(ScriptLoader.cda(18898));
         Dictionary<string, object> dictionary = null;
         int num = 0;
         ItemRecord2 price = null;
@@ -1258,11 +1258,11 @@ public partial class DFChampionRoadPanel : JObject
             num = ticketItemIds[i];
             if (num >= AssemblyLoader.ccv(31213))
             {
-                price = GameDataCache.fou().__ndbc1b4c900ffe48d575b5da5(num);
+                price = GameDataCache.GetInstance().__ndbc1b4c900ffe48d575b5da5(num);
             }
             if (!RuntimeServices.EqualityOperator(price, null))
             {
-                shopSprites[i].TrySetSprite(AnimationLibrary.rdv().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(18898)), RuntimeServices.op_Addition(ScriptLoader.cda(18935), price.__n2f0fd1e89b8de1d57292742e()));
+                shopSprites[i].TrySetSprite(AnimationLibrary.GetInstance().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(18898)), RuntimeServices.op_Addition(ScriptLoader.cda(18935), price.__n2f0fd1e89b8de1d57292742e()));
                 JDynamicText jDynamicText = shopSprites[i].__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(1837)) as JDynamicText;
                 jDynamicText.SetText(price.__n19d2caac5b173e21e7f0e6a7());
                 JSprite jSprite = (JSprite)shopSprites[i].__n25537ca1b3e6d7e7066c7690(ScriptLoader.cda(19961));
@@ -1317,14 +1317,14 @@ public partial class DFChampionRoadPanel : JObject
             num = ticketItemIds[i];
             if (num >= AssemblyLoader.ccv(31261))
             {
-                price = GameDataCache.fou().__ndbc1b4c900ffe48d575b5da5(num);
+                price = GameDataCache.GetInstance().__ndbc1b4c900ffe48d575b5da5(num);
             }
             dFButton = shopSprites[i].__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(20068)) as DFButton2;
             jDynamicText = dFButton.__n25537ca1b3e6d7e7066c7690(ScriptLoader.cda(2401)) as JDynamicText;
             // Cost comes from the event and the owned count from the session, looked up by the
             // ticket's item id.
             num2 = (int)ticketItems[i].__n58f7b0780592032e4d8602a3();
-            num3 = GameSession.nct().__nf103e2441261d2d3dc3805f4(num);
+            num3 = GameSession.GetInstance().__nf103e2441261d2d3dc3805f4(num);
             shopCountTexts[i].SetText(num3.ToString());
             jDynamicText.SetText(num2.ToString());
             if (num2 > num3)
@@ -1381,8 +1381,8 @@ public partial class DFChampionRoadPanel : JObject
                 jDynamicText = (JDynamicText)dFButton.__n25537ca1b3e6d7e7066c7690(ScriptLoader.cda(2401));
                 // The bundle name with a fixed prefix stripped names the currency item; its owned
                 // count decides if the bundle can be bought.
-                int num6 = GameDataCache.fou().__nbd4fc42a21f1f860a1030e6e(bundleItems[num5].__nca358758f6d27e6cf4527293().Substring(AssemblyLoader.ccv(31329))).__nffe679bb831c95b67dc17819();
-                num3 = GameSession.nct().__nf103e2441261d2d3dc3805f4(num6);
+                int num6 = GameDataCache.GetInstance().__nbd4fc42a21f1f860a1030e6e(bundleItems[num5].__nca358758f6d27e6cf4527293().Substring(AssemblyLoader.ccv(31329))).__nffe679bb831c95b67dc17819();
+                num3 = GameSession.GetInstance().__nf103e2441261d2d3dc3805f4(num6);
                 num2 = (int)bundleItems[num5].__n58f7b0780592032e4d8602a3();
                 jSprite.TrySetSprite(RuntimeServices.op_Addition(ScriptLoader.cda(20161), bundleItems[num5].__nca358758f6d27e6cf4527293()));
                 jDynamicText.SetText(num2.ToString());
@@ -1396,9 +1396,9 @@ public partial class DFChampionRoadPanel : JObject
                     jDynamicText.SetBaseColor(new Color((float)AssemblyLoader.ccv(31345), (float)AssemblyLoader.ccv(31349), (float)AssemblyLoader.ccv(31353)));
                     dFButton.__n8aabab9ba98811ca008e8883(AssemblyLoader.ccv(31357) != 0);
                     CampaignEvent bundleItem = bundleItems[num5];
-                    string txt = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(18981));
+                    string txt = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(18981));
                     object[] array = new object[AssemblyLoader.ccv(31361)];
-                    array[AssemblyLoader.ccv(31365)] = Localizer.exg().__n8f11b05da785e43e713d0377(GameDataCache.fou().__ndbc1b4c900ffe48d575b5da5(num).__n2f0fd1e89b8de1d57292742e());
+                    array[AssemblyLoader.ccv(31365)] = Localizer.GetInstance().__n8f11b05da785e43e713d0377(GameDataCache.GetInstance().__ndbc1b4c900ffe48d575b5da5(num).__n2f0fd1e89b8de1d57292742e());
                     BindPurchaseConfirm(dFButton, bundleItem, string.Format(txt, array));
                 }
             }
@@ -1444,19 +1444,19 @@ public partial class DFChampionRoadPanel : JObject
     private void Purchase(CampaignEvent item)
     {
         DFOverlay.GetInstance().CloseMessage();
-        if (DFNetwork.ngo() == null)
+        if (DFNetwork.GetInstance() == null)
         {
             return;
         }
         DFOverlay.GetInstance().IncreaseCountdown();
-        DFNetwork.ngo().__nbd3dd7a61e34584edd374ac1(item.__nab897fbdedfa502b2d839b6a(), DFNetwork.EXCEPTION_YESNO_RESET, (ICallable)new ClaimCallback((message, code, data) =>
+        DFNetwork.GetInstance().__nbd3dd7a61e34584edd374ac1(item.__nab897fbdedfa502b2d839b6a(), DFNetwork.EXCEPTION_YESNO_RESET, (ICallable)new ClaimCallback((message, code, data) =>
         {
             // Any message, or a code other than the success value, is an error; one known error
             // text is replaced with the panel's own before it is shown.
             if (RuntimeServices.ToBool(message) || !RuntimeServices.EqualityOperator(code, (object)AssemblyLoader.ccv(31665)))
             {
                 DFOverlay.GetInstance().TickCountdown();
-                string text = DFNetwork.ngo().__n5d9ae980408df9325fbc46da(message, data);
+                string text = DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(message, data);
                 if (text == ScriptLoader.cda(21130))
                 {
                     text = ScriptLoader.cda(21167);
@@ -1466,9 +1466,9 @@ public partial class DFChampionRoadPanel : JObject
             }
             // On success the purchase is logged, the session is updated from the reply, the lobby
             // is redrawn and the buttons are rebound, since owned counts changed.
-            DFGA.ijd().__n1f18d650d205d71d934c3646(ScriptLoader.cda(21206), ScriptLoader.cda(21215), item.__nab897fbdedfa502b2d839b6a().ToString(), AssemblyLoader.ccv(31673));
-            GameSession.nct().__nc8375c97ff4de7ffd388c9d4(ScriptLoader.cda(21215));
-            GameSession.nct().__n3d73c0c831c942c1996ca667(data);
+            DFGA.GetInstance().__n1f18d650d205d71d934c3646(ScriptLoader.cda(21206), ScriptLoader.cda(21215), item.__nab897fbdedfa502b2d839b6a().ToString(), AssemblyLoader.ccv(31673));
+            GameSession.GetInstance().__nc8375c97ff4de7ffd388c9d4(ScriptLoader.cda(21215));
+            GameSession.GetInstance().__n3d73c0c831c942c1996ca667(data);
             if (lobbyMaster)
             {
                 lobbyMaster.RefreshDisplay();
@@ -1529,7 +1529,7 @@ public partial class DFChampionRoadPanel : JObject
             }
             // The shown value is session points minus the selected cost; it can go below zero,
             // since nothing here blocks picking past the balance.
-            priceText.SetText((GameSession.nct().__nc555eab45d08845ae9f10d45() - boostCost).ToString());
+            priceText.SetText((GameSession.GetInstance().__nc555eab45d08845ae9f10d45() - boostCost).ToString());
         }));
     }
 
@@ -1598,8 +1598,8 @@ public partial class DFChampionRoadPanel : JObject
     /// </summary>
     private void ConfirmLevelUp()
     {
-        int levelNumber = GameDataCache.fou().__n91f2c23bfd965fd6fbf8c7b3(championLevel);
-        int cost = GameDataCache.fou().__nb4cc09a903fa62a167ff8ad0(championLevel);
+        int levelNumber = GameDataCache.GetInstance().__n91f2c23bfd965fd6fbf8c7b3(championLevel);
+        int cost = GameDataCache.GetInstance().__nb4cc09a903fa62a167ff8ad0(championLevel);
         if (cost > AssemblyLoader.ccv(31433))
         {
             DFOverlay overlay = DFOverlay.GetInstance();
@@ -1611,12 +1611,12 @@ public partial class DFChampionRoadPanel : JObject
             {
                 DFOverlay.GetInstance().CloseMessage();
                 DFOverlay.GetInstance().IncreaseCountdown();
-                DFNetwork.ngo().__n959922c5ae9c15211d38f141(DFNetwork.EXCEPTION_YESNO_RESET, (ICallable)new ResultCallback((message, code, data) =>
+                DFNetwork.GetInstance().__n959922c5ae9c15211d38f141(DFNetwork.EXCEPTION_YESNO_RESET, (ICallable)new ResultCallback((message, code, data) =>
                 {
                     if (RuntimeServices.ToBool(message) || code != AssemblyLoader.ccv(31685))
                     {
                         DFOverlay.GetInstance().TickCountdown();
-                        string error = DFNetwork.ngo().__n5d9ae980408df9325fbc46da(message, data);
+                        string error = DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(message, data);
                         DFOverlay.GetInstance().ShowInfoMessage(error, new string[AssemblyLoader.ccv(31689)], (ICallable)new VoidCallback(CloseOverlayAfterError));
                     }
                     else
@@ -1631,7 +1631,7 @@ public partial class DFChampionRoadPanel : JObject
                         string[] levelArgs = new string[AssemblyLoader.ccv(31697)];
                         levelArgs[AssemblyLoader.ccv(31701)] = (levelNumber + AssemblyLoader.ccv(31705)).ToString();
                         levelOverlay.ShowInfoMessage(levelTitle, levelArgs, (ICallable)new VoidCallback(CloseOverlayAfterLevelUp));
-                        GameSession.nct().__n3d73c0c831c942c1996ca667(data);
+                        GameSession.GetInstance().__n3d73c0c831c942c1996ca667(data);
                         if (lobbyMaster)
                         {
                             lobbyMaster.RefreshDisplay();
@@ -1684,7 +1684,7 @@ public partial class DFChampionRoadPanel : JObject
     {
         DFOverlay.GetInstance().CloseMessage();
         DFOverlay.GetInstance().IncreaseCountdown();
-        DFNetwork.ngo().__ne03a8233d0128c8a4c6cb905(DFNetwork.EXCEPTION_YESNO_RESET, (ICallable)new ResultCallback(OnRequestComplete));
+        DFNetwork.GetInstance().__ne03a8233d0128c8a4c6cb905(DFNetwork.EXCEPTION_YESNO_RESET, (ICallable)new ResultCallback(OnRequestComplete));
     }
 
     internal void OnRequestComplete(object message, int code, Dictionary<string, object> data)
@@ -1692,7 +1692,7 @@ public partial class DFChampionRoadPanel : JObject
         if (RuntimeServices.ToBool(message) || code != AssemblyLoader.ccv(31465))
         {
             DFOverlay.GetInstance().TickCountdown();
-            string text = DFNetwork.ngo().__n5d9ae980408df9325fbc46da(message, data);
+            string text = DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(message, data);
             if (text == ScriptLoader.cda(20808))
             {
                 text = ScriptLoader.cda(20845);
@@ -1748,7 +1748,7 @@ public partial class DFChampionRoadPanel : JObject
 
     internal Coroutine StartRefreshCoroutine()
     {
-        return DFNetwork.ngo().__n0356de000a28a7798a3e9289(AssemblyLoader.ccv(31497) != 0, DFNetwork.EXCEPTION_YESNO_RESET, (ICallable)new ResultCallback(OnRefreshComplete));
+        return DFNetwork.GetInstance().__n0356de000a28a7798a3e9289(AssemblyLoader.ccv(31497) != 0, DFNetwork.EXCEPTION_YESNO_RESET, (ICallable)new ResultCallback(OnRefreshComplete));
     }
 
     /// <summary>
@@ -1759,7 +1759,7 @@ public partial class DFChampionRoadPanel : JObject
     {
         if (RuntimeServices.ToBool(message) || code != AssemblyLoader.ccv(31501))
         {
-            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(message, data), new string[AssemblyLoader.ccv(31505)], null);
+            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(message, data), new string[AssemblyLoader.ccv(31505)], null);
         }
         StartCoroutine(RefreshRoutine(data));
     }
@@ -1786,7 +1786,7 @@ public partial class DFChampionRoadPanel : JObject
     /// </summary>
     internal void OnProgressAssetsLoaded(List<tk2dSpriteCollectionData> collections, List<tk2dSpriteAnimation> animations)
     {
-        collections.Add(AnimationLibrary.rdv().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(18898)));
+        collections.Add(AnimationLibrary.GetInstance().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(18898)));
         shopPanel.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(31541) != 0);
         overlayRoot.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(31545) != 0);
     }

@@ -136,7 +136,7 @@ public partial class DFChattingPanel : JObject
                 {
                     DFOverlay.GetInstance().IncreaseCountdown();
                     DFOverlay.GetInstance().CloseMessage();
-                    DFNetwork.ngo().__nb7f4dfed0517abf9be1f8880(messageKinds[index], DFNetwork.EXCEPTION_CB, new ResultCallback(OnNetworkResponse));
+                    DFNetwork.GetInstance().__nb7f4dfed0517abf9be1f8880(messageKinds[index], DFNetwork.EXCEPTION_CB, new ResultCallback(OnNetworkResponse));
                 }), new VoidCallback(CloseOverlayDialog));
             }
         }));
@@ -206,7 +206,7 @@ public partial class DFChattingPanel : JObject
             // When the local player's own message equals the pending replyTarget, the shown body
             // is replaced with channelName and both fields are cleared, so the substitution
             // happens only once.
-            if (sender == GameSession.nct().__nab897fbdedfa502b2d839b6a() && body == replyTarget)
+            if (sender == GameSession.GetInstance().__nab897fbdedfa502b2d839b6a() && body == replyTarget)
             {
                 body = channelName;
                 replyTarget = string.Empty;
@@ -217,7 +217,7 @@ public partial class DFChattingPanel : JObject
             if (channelOneEnabled && type == "Guild" || channelTwoEnabled && type == "Recruitment")
             {
                 key = ScriptLoader.cda(22387) + (type != "Guild" ? "Private" : string.Empty);
-                message = string.Format(Localizer.exg().__n8f11b05da785e43e713d0377(key), sender, body);
+                message = string.Format(Localizer.GetInstance().__n8f11b05da785e43e713d0377(key), sender, body);
                 panel.AddMessage(message, sender, kind);
             }
         }
@@ -228,7 +228,7 @@ public partial class DFChattingPanel : JObject
             if (label.Length > 0 && label.Substring(0, 1) == ScriptLoader.cda(22474))
             {
                 dataId = NullSettings.cqo(data[ScriptLoader.cda(22495)]);
-                itemData = GameDataCache.fou().__ne77b9a9ae9e30b0dbdb6f510(dataId);
+                itemData = GameDataCache.GetInstance().__ne77b9a9ae9e30b0dbdb6f510(dataId);
                 if (itemData != null)
                 {
                     // Consecutive identical (sender, body) pairs are suppressed. A repeat clears
@@ -238,7 +238,7 @@ public partial class DFChattingPanel : JObject
                         if (channelOneEnabled && type == "LocalCoordinate" || channelTwoEnabled && type == ScriptLoader.cda(22506))
                         {
                             key = "UserChatCoordinate";
-                            message = string.Format(Localizer.exg().__n8f11b05da785e43e713d0377(key), sender, Localizer.exg().__n8f11b05da785e43e713d0377(label), itemData.__n8f11b05da785e43e713d0377());
+                            message = string.Format(Localizer.GetInstance().__n8f11b05da785e43e713d0377(key), sender, Localizer.GetInstance().__n8f11b05da785e43e713d0377(label), itemData.__n8f11b05da785e43e713d0377());
                             panel.AddMessage(message, sender, kind);
                             filteredText = sender;
                             inputBuffer = body;
@@ -258,7 +258,7 @@ public partial class DFChattingPanel : JObject
             else
             {
                 recordId = NullSettings.cqo(data[ScriptLoader.cda(22611)]);
-                record = GameDataCache.fou().__ndbc1b4c900ffe48d575b5da5(recordId);
+                record = GameDataCache.GetInstance().__ndbc1b4c900ffe48d575b5da5(recordId);
                 if (record != null)
                 {
                     if (filteredText != sender || inputBuffer != body)
@@ -266,7 +266,7 @@ public partial class DFChattingPanel : JObject
                         if (channelOneEnabled && type == "LocalCoordinate" || channelTwoEnabled && type == ScriptLoader.cda(22506))
                         {
                             key = "UserChatCoordinate";
-                            message = string.Format(Localizer.exg().__n8f11b05da785e43e713d0377(key), sender, Localizer.exg().__n8f11b05da785e43e713d0377(label), record.__n19d2caac5b173e21e7f0e6a7());
+                            message = string.Format(Localizer.GetInstance().__n8f11b05da785e43e713d0377(key), sender, Localizer.GetInstance().__n8f11b05da785e43e713d0377(label), record.__n19d2caac5b173e21e7f0e6a7());
                             panel.AddMessage(message, sender, kind);
                             filteredText = sender;
                             inputBuffer = body;
@@ -300,14 +300,14 @@ public partial class DFChattingPanel : JObject
                     // The names are joined with ", " and no trailing separator. For example,
                     // ["a","b","c"] gives "a, b, c".
                     for (int i = 0; i < names.Length; i++) message += (names[i] as string) + (i >= names.Length - 1 ? string.Empty : ", ");
-                    message = string.Format(Localizer.exg().__n8f11b05da785e43e713d0377("UserSummonMessage"), message);
+                    message = string.Format(Localizer.GetInstance().__n8f11b05da785e43e713d0377("UserSummonMessage"), message);
                     panel.AddMessage(message, sender, kind);
                 }
             }
             else if (label == "SpecificAppliedMessage" || label == "SpecificAcceptedMessage")
             {
                 string targetUserName = data["TargetUserName"] as string;
-                message = string.Format(Localizer.exg().__n8f11b05da785e43e713d0377(label), sender, targetUserName);
+                message = string.Format(Localizer.GetInstance().__n8f11b05da785e43e713d0377(label), sender, targetUserName);
                 panel.AddMessage(message, sender, kind);
             }
             else
@@ -316,7 +316,7 @@ public partial class DFChattingPanel : JObject
                 if (label.Length > 0 && label.Substring(0, 1) == ScriptLoader.cda(22474))
                 {
                     dataId = NullSettings.cqo(data[ScriptLoader.cda(22495)]);
-                    itemData = GameDataCache.fou().__ne77b9a9ae9e30b0dbdb6f510(dataId);
+                    itemData = GameDataCache.GetInstance().__ne77b9a9ae9e30b0dbdb6f510(dataId);
                     if (itemData != null)
                     {
                         if (filteredText != sender || inputBuffer != body)
@@ -324,7 +324,7 @@ public partial class DFChattingPanel : JObject
                             if (channelOneEnabled && type == "LocalCoordinate" || channelTwoEnabled && type == ScriptLoader.cda(22506))
                             {
                                 key = "UserChatCoordinate";
-                                message = string.Format(Localizer.exg().__n8f11b05da785e43e713d0377(key), sender, Localizer.exg().__n8f11b05da785e43e713d0377(label), itemData.__n8f11b05da785e43e713d0377());
+                                message = string.Format(Localizer.GetInstance().__n8f11b05da785e43e713d0377(key), sender, Localizer.GetInstance().__n8f11b05da785e43e713d0377(label), itemData.__n8f11b05da785e43e713d0377());
                                 panel.AddMessage(message, sender, kind);
                                 filteredText = sender;
                                 inputBuffer = body;
@@ -344,7 +344,7 @@ public partial class DFChattingPanel : JObject
                 else
                 {
                     recordId = NullSettings.cqo(data[ScriptLoader.cda(22611)]);
-                    record = GameDataCache.fou().__ndbc1b4c900ffe48d575b5da5(recordId);
+                    record = GameDataCache.GetInstance().__ndbc1b4c900ffe48d575b5da5(recordId);
                     if (record != null)
                     {
                         if (filteredText != sender || inputBuffer != body)
@@ -355,7 +355,7 @@ public partial class DFChattingPanel : JObject
                                 // the non-LocalCoordinate type. The other coordinate branches
                                 // always use the base key.
                                 key = "UserChatCoordinate" + (type != "LocalCoordinate" ? "Private" : string.Empty);
-                                message = string.Format(Localizer.exg().__n8f11b05da785e43e713d0377(key), sender, Localizer.exg().__n8f11b05da785e43e713d0377(label), record.__n19d2caac5b173e21e7f0e6a7());
+                                message = string.Format(Localizer.GetInstance().__n8f11b05da785e43e713d0377(key), sender, Localizer.GetInstance().__n8f11b05da785e43e713d0377(label), record.__n19d2caac5b173e21e7f0e6a7());
                                 panel.AddMessage(message, sender, kind);
                                 filteredText = sender;
                                 inputBuffer = body;
@@ -379,7 +379,7 @@ public partial class DFChattingPanel : JObject
             // Notices are accepted only when one of the two channel codes matches the sender
             // condition: the first code must come from the local player, the second from anyone
             // else.
-            if (body == ScriptLoader.cda(22216) && sender == GameSession.nct().__nab897fbdedfa502b2d839b6a() || body == ScriptLoader.cda(22231) && sender != GameSession.nct().__nab897fbdedfa502b2d839b6a())
+            if (body == ScriptLoader.cda(22216) && sender == GameSession.GetInstance().__nab897fbdedfa502b2d839b6a() || body == ScriptLoader.cda(22231) && sender != GameSession.GetInstance().__nab897fbdedfa502b2d839b6a())
             {
                 // Back-to-back notices from the same sender are dropped once and then reset, the
                 // same alternating suppression used for coordinates.
@@ -388,7 +388,7 @@ public partial class DFChattingPanel : JObject
                     if (channelOneEnabled && body == ScriptLoader.cda(22216) || channelTwoEnabled && body == ScriptLoader.cda(22231))
                     {
                         key = "UserChatNoticeMessage" + (body != ScriptLoader.cda(22216) ? "Private" : string.Empty);
-                        message = string.Format(Localizer.exg().__n8f11b05da785e43e713d0377(key), new object[] { sender });
+                        message = string.Format(Localizer.GetInstance().__n8f11b05da785e43e713d0377(key), new object[] { sender });
                         panel.AddMessage(message, sender, kind);
                         lastNoticeSender = sender;
                     }
@@ -406,7 +406,7 @@ public partial class DFChattingPanel : JObject
             Debug.LogError("외부 스크립트 공지 : " + sender);
             panel.AddMessage(
                 "<[ffe979openlink:packageshop:www.naver.com]>[외부 스크립트 공지]<[-]> " +
-                ("<color=#ffffff>" + Localizer.exg().__n8f11b05da785e43e713d0377("test") + "</color>"),
+                ("<color=#ffffff>" + Localizer.GetInstance().__n8f11b05da785e43e713d0377("test") + "</color>"),
                 "", -1);
         }
     }
@@ -436,7 +436,7 @@ public partial class DFChattingPanel : JObject
     {
         if (!string.IsNullOrEmpty(lastInput))
         {
-            DFNetwork.ngo().SendCommand(lastInput);
+            DFNetwork.GetInstance().SendCommand(lastInput);
         }
         __n6498f16afeed27de162e5591(string.Empty);
     }
@@ -485,8 +485,8 @@ public partial class DFChattingPanel : JObject
         ((JObject)channelTwoToggle).__nf2b7ac36c085b4414e994c3a("Checkbox").__naa885d1d2fc9879a4af1d726(channelTwoEnabled);
         // With no value from that session call, the publish target is forced back to the first
         // channel code.
-        if (GameSession.nct().__n4ef070ff15d956aa3f588420() == null) languageCode = ScriptLoader.cda(22216);
-        languageLabel.SetCode("ChattingRecruitmentPublishButton", new string[] { Localizer.exg().__n8f11b05da785e43e713d0377(languageCode == ScriptLoader.cda(22216) ? "PublishForPublic" : "PublishForGuild") });
+        if (GameSession.GetInstance().__n4ef070ff15d956aa3f588420() == null) languageCode = ScriptLoader.cda(22216);
+        languageLabel.SetCode("ChattingRecruitmentPublishButton", new string[] { Localizer.GetInstance().__n8f11b05da785e43e713d0377(languageCode == ScriptLoader.cda(22216) ? "PublishForPublic" : "PublishForGuild") });
         inputRow.__n9883f0e5243f679c63323ba7(new Vector4(-22.0f, 200.0f, 40.0f, 45.0f));
         isOpen = true;
         chatRoot.__n9883f0e5243f679c63323ba7(new Vector4(0.0f, -86, 65.0f, 0));
@@ -545,9 +545,9 @@ public partial class DFChattingPanel : JObject
         }
         // Even after toggling, the same session check as on open forces the first code, and the
         // forced value is what gets saved.
-        if (GameSession.nct().__n4ef070ff15d956aa3f588420() == null) languageCode = ScriptLoader.cda(22216);
+        if (GameSession.GetInstance().__n4ef070ff15d956aa3f588420() == null) languageCode = ScriptLoader.cda(22216);
         PlayerPrefs.SetString("RecruitmentChattingLastChannel", languageCode);
-        languageLabel.SetCode("ChattingRecruitmentPublishButton", new string[] { Localizer.exg().__n8f11b05da785e43e713d0377(languageCode == ScriptLoader.cda(22216) ? "PublishForPublic" : "PublishForGuild") });
+        languageLabel.SetCode("ChattingRecruitmentPublishButton", new string[] { Localizer.GetInstance().__n8f11b05da785e43e713d0377(languageCode == ScriptLoader.cda(22216) ? "PublishForPublic" : "PublishForGuild") });
     }
 
     internal void OnNetworkResponse(object error, int code, Dictionary<string, object> response)
@@ -557,12 +557,12 @@ public partial class DFChattingPanel : JObject
         if (RuntimeServices.ToBool(error) || code != -10)
         {
             DFOverlay.GetInstance().TickCountdown();
-            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, response), new string[] { }, null);
+            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, response), new string[] { }, null);
         }
         else
         {
             isOpen = false;
-            lobbyMaster.__n4a35ad75f928b2364bae7003(GameDataCache.fou().__nab897fbdedfa502b2d839b6a(response), channel == ScriptLoader.cda(22231) ? ScriptLoader.cda(22231) : null);
+            lobbyMaster.__n4a35ad75f928b2364bae7003(GameDataCache.GetInstance().__nab897fbdedfa502b2d839b6a(response), channel == ScriptLoader.cda(22231) ? ScriptLoader.cda(22231) : null);
         }
     }
 
@@ -577,7 +577,7 @@ public partial class DFChattingPanel : JObject
     /// </summary>
     internal Coroutine StartNetworkRequest(string target)
     {
-        return DFNetwork.ngo().__nc1ac839fb7714c91881047d6(int.Parse(target));
+        return DFNetwork.GetInstance().__nc1ac839fb7714c91881047d6(int.Parse(target));
     }
 
     internal void OnHideComplete()

@@ -213,7 +213,7 @@ public partial class DFDungeonMaster : JObject
 	{
 		if (pendingMode == ScriptLoader.cda(107693))
 		{
-			AnimationLibrary.rdv().__ne52a17ac92fe77c8d553d5a4(AssemblyLoader.ccv(68282) != 0);
+			AnimationLibrary.GetInstance().__ne52a17ac92fe77c8d553d5a4(AssemblyLoader.ccv(68282) != 0);
 			DFBoardCharacter[] characters = boardMaster.__n0d95dedc99951bc847fe9999();
 			for (int i = AssemblyLoader.ccv(68286); i < characters.Length; i += AssemblyLoader.ccv(68294))
 			{
@@ -223,11 +223,11 @@ public partial class DFDungeonMaster : JObject
 			{
 				cutsceneAnimations = new List<tk2dSpriteAnimation>();
 			}
-			LevelRecord[] records = GameSession.nct().__ne52d9c508c502347344d8c07().__n37421fb83261f3ac6e20752a();
+			LevelRecord[] records = GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n37421fb83261f3ac6e20752a();
 			for (int i = AssemblyLoader.ccv(68298); i < records.Length; i += AssemblyLoader.ccv(68302))
 			{
-				AnimationLibrary.rdv().__n2f0fd1e89b8de1d57292742e(records[i].__n1f18d650d205d71d934c3646());
-				cutsceneAnimations.Add(AnimationLibrary.rdv().__n8f11b05da785e43e713d0377(records[i].__n1f18d650d205d71d934c3646()));
+				AnimationLibrary.GetInstance().__n2f0fd1e89b8de1d57292742e(records[i].__n1f18d650d205d71d934c3646());
+				cutsceneAnimations.Add(AnimationLibrary.GetInstance().__n8f11b05da785e43e713d0377(records[i].__n1f18d650d205d71d934c3646()));
 			}
 			resultPanel.RefreshBoardCharacters();
 			resultPanel.__n60734cbaf376719209137b4a();
@@ -326,8 +326,8 @@ public partial class DFDungeonMaster : JObject
 	/// </summary>
 	private void PreloadSound(string name)
 	{
-		AnimationLibrary.rdv().__n88a570240d07fd1ed883b7b9(name);
-		audioClips.Add(AnimationLibrary.rdv().__nb0dc5c381a7c21a3fa9fdc2b(name));
+		AnimationLibrary.GetInstance().__n88a570240d07fd1ed883b7b9(name);
+		audioClips.Add(AnimationLibrary.GetInstance().__nb0dc5c381a7c21a3fa9fdc2b(name));
 	}
 
 	/// <summary>
@@ -342,10 +342,10 @@ public partial class DFDungeonMaster : JObject
 		string kind;
 		for (int i = AssemblyLoader.ccv(68410); i < records.Length; i += AssemblyLoader.ccv(68414))
 		{
-			AnimationLibrary.rdv().__n2f0fd1e89b8de1d57292742e(records[i].__n1f18d650d205d71d934c3646());
-			cutsceneAnimations.Add(AnimationLibrary.rdv().__n8f11b05da785e43e713d0377(records[i].__n1f18d650d205d71d934c3646()));
-			AnimationLibrary.rdv().__n68aa2e2ee5dff96e3355e6c7(records[i].__n1f18d650d205d71d934c3646());
-			spriteCollections.Add(AnimationLibrary.rdv().__ne7cf46a078fed4fafd0b5e3a(records[i].__n1f18d650d205d71d934c3646()));
+			AnimationLibrary.GetInstance().__n2f0fd1e89b8de1d57292742e(records[i].__n1f18d650d205d71d934c3646());
+			cutsceneAnimations.Add(AnimationLibrary.GetInstance().__n8f11b05da785e43e713d0377(records[i].__n1f18d650d205d71d934c3646()));
+			AnimationLibrary.GetInstance().__n68aa2e2ee5dff96e3355e6c7(records[i].__n1f18d650d205d71d934c3646());
+			spriteCollections.Add(AnimationLibrary.GetInstance().__ne7cf46a078fed4fafd0b5e3a(records[i].__n1f18d650d205d71d934c3646()));
 			PreloadSound(ScriptLoader.cda(11134) + records[i].__nf5ced90fd1be73a76a863237());
 		}
 		for (int i = AssemblyLoader.ccv(68418); i < records.Length; i += AssemblyLoader.ccv(68422))
@@ -358,40 +358,40 @@ public partial class DFDungeonMaster : JObject
 			}
 			else if (kind == ScriptLoader.cda(11454) || kind == ScriptLoader.cda(100566))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108006));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108043));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108006));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108043));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__naf961ba7901c3a3e529d2cfc();
 				PreloadSound(ScriptLoader.cda(108088));
 			}
 			else if (kind == ScriptLoader.cda(4067) || kind == ScriptLoader.cda(108123))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108142));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108197));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108142));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108197));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__nc7714e4c088f745cdeac234f();
 			}
 			else if (kind == ScriptLoader.cda(108242))
 			{
 				PreloadSound(ScriptLoader.cda(6234));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108257));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108257));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n25769fbd069de7680503449d();
 			}
 			else if (kind == ScriptLoader.cda(108296) || kind == ScriptLoader.cda(108305))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108320));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108353));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108320));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108353));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n3643a335c76302d783ae5d71();
 				PreloadSound(ScriptLoader.cda(108394));
 			}
 			else if (kind == ScriptLoader.cda(108433))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108448));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108448));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n736869cc72bbe6cca3cbc346();
 				PreloadSound(ScriptLoader.cda(108487));
 			}
 			else if (kind == ScriptLoader.cda(108528))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108541));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108578));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108541));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108578));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__nbf7549c772035998011f3be3();
 				PreloadSound(ScriptLoader.cda(108633));
 			}
@@ -401,272 +401,272 @@ public partial class DFDungeonMaster : JObject
 			}
 			else if (kind == ScriptLoader.cda(108685))
 			{
-				AnimationLibrary.rdv().__ndbc1b4c900ffe48d575b5da5(ScriptLoader.cda(108696));
-				spriteAnimations.Add(AnimationLibrary.rdv().__n3ff9292ba5f21031dff50cc2(ScriptLoader.cda(108696)));
+				AnimationLibrary.GetInstance().__ndbc1b4c900ffe48d575b5da5(ScriptLoader.cda(108696));
+				spriteAnimations.Add(AnimationLibrary.GetInstance().__n3ff9292ba5f21031dff50cc2(ScriptLoader.cda(108696)));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n4bbe3dd48387187c5ccf1591();
 			}
 			else if (kind == ScriptLoader.cda(108715))
 			{
 				PreloadSound(ScriptLoader.cda(6257));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108728));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108728));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n7f971a562ef8c0bb1915c72d();
 			}
 			else if (kind == ScriptLoader.cda(98949))
 			{
 				PreloadSound(ScriptLoader.cda(108765));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108802));
-				AnimationLibrary.rdv().__ndbc1b4c900ffe48d575b5da5(ScriptLoader.cda(108837));
-				spriteAnimations.Add(AnimationLibrary.rdv().__n3ff9292ba5f21031dff50cc2(ScriptLoader.cda(108837)));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108802));
+				AnimationLibrary.GetInstance().__ndbc1b4c900ffe48d575b5da5(ScriptLoader.cda(108837));
+				spriteAnimations.Add(AnimationLibrary.GetInstance().__n3ff9292ba5f21031dff50cc2(ScriptLoader.cda(108837)));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n66c1df6141663e17c6d7d556();
 			}
 			else if (kind == ScriptLoader.cda(108856))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108871));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108871));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__nb6aad21ef38e7515298a058f();
 				PreloadSound(ScriptLoader.cda(108910));
 			}
 			else if (kind == ScriptLoader.cda(106972))
 			{
-				AnimationLibrary.rdv().__ndbc1b4c900ffe48d575b5da5(ScriptLoader.cda(108945));
-				spriteAnimations.Add(AnimationLibrary.rdv().__n3ff9292ba5f21031dff50cc2(ScriptLoader.cda(108945)));
-				spriteCollections.Add(AnimationLibrary.rdv().__n8655173af1ec080de2dae0c6(ScriptLoader.cda(108945)));
+				AnimationLibrary.GetInstance().__ndbc1b4c900ffe48d575b5da5(ScriptLoader.cda(108945));
+				spriteAnimations.Add(AnimationLibrary.GetInstance().__n3ff9292ba5f21031dff50cc2(ScriptLoader.cda(108945)));
+				spriteCollections.Add(AnimationLibrary.GetInstance().__n8655173af1ec080de2dae0c6(ScriptLoader.cda(108945)));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__na7b366ee9f5c37b2ba164ef1();
 				PreloadSound(ScriptLoader.cda(108956));
 				PreloadSound(ScriptLoader.cda(108999));
 			}
 			else if (kind == ScriptLoader.cda(109050))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109069));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109069));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n7ed1b33c10c52740020bd65c();
 			}
 			else if (kind == ScriptLoader.cda(100623))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109088));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109088));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n33df0b30d0ac919d7db0dd6f();
 			}
 			else if (kind == ScriptLoader.cda(106797))
 			{
 				PreloadSound(ScriptLoader.cda(13933));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109109));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109109));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n928cf35f55cdc1c3fbbff084();
 			}
 			else if (kind == ScriptLoader.cda(109152))
 			{
 				PreloadSound(ScriptLoader.cda(109169));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109202));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109202));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__na931d129b821068d95acda08();
 			}
 			else if (kind == ScriptLoader.cda(109245))
 			{
 				PreloadSound(ScriptLoader.cda(109264));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109303));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109303));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n9ecd1e9b0157eeeddf8f98a9();
 			}
 			else if (kind == ScriptLoader.cda(109348))
 			{
 				PreloadSound(ScriptLoader.cda(109367));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109402));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109402));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n2fda2690c3ebb1dc124d2c5b();
 			}
 			else if (kind == ScriptLoader.cda(109447))
 			{
 				PreloadSound(ScriptLoader.cda(109464));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109501));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109501));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n0724763235ea51d75211f508();
 			}
 			else if (kind == ScriptLoader.cda(109546))
 			{
 				PreloadSound(ScriptLoader.cda(109563));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109596));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109596));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n1f08d63f5d84e008bc8cb3fe();
 			}
 			else if (kind == ScriptLoader.cda(109641))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109662));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109662));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n26b5f1e408462cccbd57d344();
 			}
 			else if (kind == ScriptLoader.cda(109689))
 			{
 				PreloadSound(ScriptLoader.cda(109710));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109737));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109737));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n599abfefd80a19e86fe80553();
 			}
 			else if (kind == ScriptLoader.cda(109760))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109777));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109777));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n2d40f6fe3fbdbee7eb623eb8();
 			}
 			else if (kind == ScriptLoader.cda(100598))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109796));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109796));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n1b1b4f02ebee684a1dedaf6f();
 			}
 			else if (kind == ScriptLoader.cda(109837))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109860));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109860));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__ncf58abe0e289fd47ea42ea54();
 				PreloadSound(ScriptLoader.cda(13933));
 			}
 			else if (kind == ScriptLoader.cda(109889))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109914));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109914));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__ne80c4bcbbde4b48dd09e5048();
 				PreloadSound(ScriptLoader.cda(109264));
 			}
 			else if (kind == ScriptLoader.cda(109945))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109968));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(109968));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n2f1b886978424b79d08dc56c();
 				PreloadSound(ScriptLoader.cda(109464));
 			}
 			else if (kind == ScriptLoader.cda(109997))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110028));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110028));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n5a29869c8b71261d6d119f42();
 				PreloadSound(ScriptLoader.cda(109563));
 			}
 			else if (kind == ScriptLoader.cda(110059))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110088));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110088));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n06ba418a9d68fc66eb5a4cda();
 				PreloadSound(ScriptLoader.cda(109169));
 			}
 			else if (kind == ScriptLoader.cda(110151))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110180));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110180));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n31626d66395c69a1f9cdd6c3();
 				PreloadSound(ScriptLoader.cda(109563));
 			}
 			else if (kind == ScriptLoader.cda(110243))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110274));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110274));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n244c802f6abef59fcd83216c();
 				PreloadSound(ScriptLoader.cda(109367));
 			}
 			else if (kind == ScriptLoader.cda(9208))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110339));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110339));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n4f694416be900265f029bcc7();
 			}
 			else if (kind == ScriptLoader.cda(9231))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110356));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110356));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n28e6ac5d1510cc6fce0709ba();
 				PreloadSound(ScriptLoader.cda(109169));
 			}
 			else if (kind == ScriptLoader.cda(110415))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110432));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110432));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__ne6482ebe1dfe259ba5fead56();
 			}
 			else if (kind == ScriptLoader.cda(106391))
 			{
 				PreloadSound(ScriptLoader.cda(109169));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110459));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110459));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n855ea6378a2833b97ab2e326();
 			}
 			else if (kind == ScriptLoader.cda(110488))
 			{
 				PreloadSound(ScriptLoader.cda(109169));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110503));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110503));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n063f37ac9f10f12eee2478dc();
 			}
 			else if (kind == ScriptLoader.cda(110542))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110561));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110561));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n15cb5504e103b5d10a5b2768();
 				PreloadSound(ScriptLoader.cda(108487));
 			}
 			else if (kind == ScriptLoader.cda(110604))
 			{
 				PreloadSound(ScriptLoader.cda(109563));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110621));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110621));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n5cd737d31d54d0c1d0d12376();
 			}
 			else if (kind == ScriptLoader.cda(106782))
 			{
 				PreloadSound(ScriptLoader.cda(109367));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110642));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110642));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n511cc4d085413824292bf146();
 			}
 			else if (kind == ScriptLoader.cda(106765))
 			{
 				PreloadSound(ScriptLoader.cda(109169));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110681));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110681));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n4559ad09b755e29651755b4f();
 			}
 			else if (kind == ScriptLoader.cda(110722))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110743));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110743));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n7596ebc6ac75f5164e2e1fae();
 			}
 			else if (kind == ScriptLoader.cda(110788))
 			{
 				PreloadSound(ScriptLoader.cda(110819));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110844));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110844));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n110e44229185e9ad4e7f321a();
 			}
 			else if (kind == ScriptLoader.cda(110873))
 			{
 				PreloadSound(ScriptLoader.cda(108910));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110902));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110902));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n063f84c4a51510f04baaa5b4();
 			}
 			else if (kind == ScriptLoader.cda(110937))
 			{
 				PreloadSound(ScriptLoader.cda(109563));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110954));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110954));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__ncc915ceb93037493636e0eee();
 			}
 			else if (kind == ScriptLoader.cda(14931) || kind == ScriptLoader.cda(14896))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110977));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108578));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(110977));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(108578));
 				PreloadSound(ScriptLoader.cda(108633));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n7585832a91c37c315ee23276();
 			}
 			else if (kind == ScriptLoader.cda(111026))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111039));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111039));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__neb5bcb4a72761b1a09887baa();
 				PreloadSound(ScriptLoader.cda(109264));
 			}
 			else if (kind == ScriptLoader.cda(111062))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111075));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111075));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__nd85a499f1133501fae055914();
 				PreloadSound(ScriptLoader.cda(109169));
 			}
 			else if (kind == ScriptLoader.cda(111114))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111127));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111146));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111127));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111146));
 				PreloadSound(ScriptLoader.cda(13933));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__nea1ebf56d18766fb9aad8b59();
 			}
 			else if (kind == ScriptLoader.cda(111169))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111194));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111194));
 				PreloadSound(ScriptLoader.cda(6150));
 				PreloadSound(ScriptLoader.cda(111225));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n26693dc292cafc9944b7ccd0();
 			}
 			else if (kind == ScriptLoader.cda(111260))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111273));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111273));
 				PreloadSound(ScriptLoader.cda(109563));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__nbda786a578491f1447d445e0();
 			}
 			else if (kind == ScriptLoader.cda(111292))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111309));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111309));
 				PreloadSound(ScriptLoader.cda(6092));
 				PreloadSound(ScriptLoader.cda(13933));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__nf7b539980ffcbc74949e42f9();
 			}
 			else if (kind == ScriptLoader.cda(111332))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111355));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111355));
 				PreloadSound(ScriptLoader.cda(111384));
 				PreloadSound(ScriptLoader.cda(109367));
 				PreloadSound(ScriptLoader.cda(5962));
@@ -674,14 +674,14 @@ public partial class DFDungeonMaster : JObject
 			}
 			else if (kind == ScriptLoader.cda(111421))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111436));
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111475));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111436));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111475));
 				PreloadSound(ScriptLoader.cda(108088));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n4b2374f9964b3865d1aab132();
 			}
 			else if (kind == ScriptLoader.cda(111530))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111547));
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111547));
 				PreloadSound(ScriptLoader.cda(13933));
 				boardMaster.__na278fcf5fb0aa30f8eaff61b().__n68685f305d16c5c340ca2913();
 			}
@@ -697,7 +697,7 @@ public partial class DFDungeonMaster : JObject
 			// with the first.
 			if (soundKind != null)
 			{
-				AnimationLibrary.rdv().__nee9040f65c341855e070ff43(records[i].__n01ba4719c80b6fe911b091a7(), records[i].__n4d7b3ef7300acf70c892d832());
+				AnimationLibrary.GetInstance().__nee9040f65c341855e070ff43(records[i].__n01ba4719c80b6fe911b091a7(), records[i].__n4d7b3ef7300acf70c892d832());
 			}
 		}
 		for (int i = AssemblyLoader.ccv(68434); i < records.Length; i += AssemblyLoader.ccv(68438))
@@ -726,19 +726,19 @@ public partial class DFDungeonMaster : JObject
 	/// </summary>
 	public virtual void ResetDungeonState()
 	{
-		GameSession.nct().__ne52d9c508c502347344d8c07().__nc3cc23dd4a7202e19f344b6a(AssemblyLoader.ccv(68442) != 0, AssemblyLoader.ccv(68446) != 0);
-		GameSession.nct().__ne52d9c508c502347344d8c07().__n0dd1a999b50e3409634e47cb(string.Empty);
-		GameSession.nct().__ne52d9c508c502347344d8c07().__n332078622e9d44ebffd2e1df();
-		GameSession.nct().__n452ba1ddef80246c48be7690();
+		GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nc3cc23dd4a7202e19f344b6a(AssemblyLoader.ccv(68442) != 0, AssemblyLoader.ccv(68446) != 0);
+		GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n0dd1a999b50e3409634e47cb(string.Empty);
+		GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n332078622e9d44ebffd2e1df();
+		GameSession.GetInstance().__n452ba1ddef80246c48be7690();
 		ResetRecords();
-		TimerQueue.cdj().__nab897fbdedfa502b2d839b6a();
+		TimerQueue.GetInstance().__nab897fbdedfa502b2d839b6a();
 		// Server data is cleared so that the next scene transition asks the server again; see
 		// BeginScene and EnterRoom.
 		hasServerData = AssemblyLoader.ccv(68450) != 0;
 		serverData = null;
 		levelGain = AssemblyLoader.ccv(68454);
-		LevelRecord[] records = GameSession.nct().__ne52d9c508c502347344d8c07().__n37421fb83261f3ac6e20752a();
-		GameRules.sxr().__nb0dc5c381a7c21a3fa9fdc2b(AssemblyLoader.ccv(68458) != 0);
+		LevelRecord[] records = GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n37421fb83261f3ac6e20752a();
+		GameRules.GetInstance().__nb0dc5c381a7c21a3fa9fdc2b(AssemblyLoader.ccv(68458) != 0);
 		string[] sounds = new string[]
 		{
 			ScriptLoader.cda(5937),
@@ -764,17 +764,17 @@ public partial class DFDungeonMaster : JObject
 		// every load starts before any clip is read.
 		foreach (string sound in sounds)
 		{
-			AnimationLibrary.rdv().__n88a570240d07fd1ed883b7b9(sound);
+			AnimationLibrary.GetInstance().__n88a570240d07fd1ed883b7b9(sound);
 		}
-		AnimationLibrary.rdv().__ne707bb0255363ce4af4d59c8(ScriptLoader.cda(13558));
+		AnimationLibrary.GetInstance().__ne707bb0255363ce4af4d59c8(ScriptLoader.cda(13558));
 		foreach (string sound in sounds)
 		{
-			audioClips.Add(AnimationLibrary.rdv().__nb0dc5c381a7c21a3fa9fdc2b(sound));
+			audioClips.Add(AnimationLibrary.GetInstance().__nb0dc5c381a7c21a3fa9fdc2b(sound));
 		}
-		audioClips.Add(AnimationLibrary.rdv().__n690ba5b8a42559f61d848e99(ScriptLoader.cda(13558)));
-		AnimationLibrary.rdv().__ne52a17ac92fe77c8d553d5a4(AssemblyLoader.ccv(68462) != 0);
+		audioClips.Add(AnimationLibrary.GetInstance().__n690ba5b8a42559f61d848e99(ScriptLoader.cda(13558)));
+		AnimationLibrary.GetInstance().__ne52a17ac92fe77c8d553d5a4(AssemblyLoader.ccv(68462) != 0);
 		PreloadRecordAssets(records);
-		LevelRecord extra = GameSession.nct().__n68aa2e2ee5dff96e3355e6c7();
+		LevelRecord extra = GameSession.GetInstance().__n68aa2e2ee5dff96e3355e6c7();
 		// The extra record is wrapped in a one-element array so that it goes through the same
 		// preload path as the main records.
 		if (extra != null)
@@ -783,34 +783,34 @@ public partial class DFDungeonMaster : JObject
 			extras[AssemblyLoader.ccv(68470)] = extra;
 			PreloadRecordAssets(extras);
 		}
-		AnimationLibrary.rdv().__ne77b9a9ae9e30b0dbdb6f510();
-		spriteAnimations.Add(AnimationLibrary.rdv().__nbd4fc42a21f1f860a1030e6e());
-		spriteCollections.Add(AnimationLibrary.rdv().__n9d1e0e2d9459d06523ad13e2());
-		AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111784));
-		AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111817));
-		AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111846));
-		AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111875));
-		AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(14096));
-		if (GameSession.nct().__ne52d9c508c502347344d8c07().__n2d88972e9536ba54deed37db())
+		AnimationLibrary.GetInstance().__ne77b9a9ae9e30b0dbdb6f510();
+		spriteAnimations.Add(AnimationLibrary.GetInstance().__nbd4fc42a21f1f860a1030e6e());
+		spriteCollections.Add(AnimationLibrary.GetInstance().__n9d1e0e2d9459d06523ad13e2());
+		AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111784));
+		AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111817));
+		AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111846));
+		AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111875));
+		AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(14096));
+		if (GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n2d88972e9536ba54deed37db())
 		{
 			PreloadSound(ScriptLoader.cda(6294));
-			AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(10275));
+			AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(10275));
 		}
-		AnimationLibrary.rdv().__n556fc67dccaa745d4770d698();
-		AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111926));
-		AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111945));
-		AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111964));
-		AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111983));
-		AnimationLibrary.rdv().__nc8375c97ff4de7ffd388c9d4(ScriptLoader.cda(6559));
-		AnimationLibrary.rdv().__nc8375c97ff4de7ffd388c9d4(ScriptLoader.cda(112002));
-		AnimationLibrary.rdv().__nc8375c97ff4de7ffd388c9d4(ScriptLoader.cda(7613));
-		AnimationLibrary.rdv().__nf5ced90fd1be73a76a863237(ScriptLoader.cda(11504));
-		AnimationLibrary.rdv().__nf5ced90fd1be73a76a863237(ScriptLoader.cda(15633));
-		AnimationLibrary.rdv().__nf5ced90fd1be73a76a863237(ScriptLoader.cda(11526));
-		AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(112017));
-		AnimationLibrary.rdv().__nc79b932e1e1da3c0e098e5ad();
-		AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(11535));
-		AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(11562));
+		AnimationLibrary.GetInstance().__n556fc67dccaa745d4770d698();
+		AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111926));
+		AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111945));
+		AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111964));
+		AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(111983));
+		AnimationLibrary.GetInstance().__nc8375c97ff4de7ffd388c9d4(ScriptLoader.cda(6559));
+		AnimationLibrary.GetInstance().__nc8375c97ff4de7ffd388c9d4(ScriptLoader.cda(112002));
+		AnimationLibrary.GetInstance().__nc8375c97ff4de7ffd388c9d4(ScriptLoader.cda(7613));
+		AnimationLibrary.GetInstance().__nf5ced90fd1be73a76a863237(ScriptLoader.cda(11504));
+		AnimationLibrary.GetInstance().__nf5ced90fd1be73a76a863237(ScriptLoader.cda(15633));
+		AnimationLibrary.GetInstance().__nf5ced90fd1be73a76a863237(ScriptLoader.cda(11526));
+		AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(112017));
+		AnimationLibrary.GetInstance().__nc79b932e1e1da3c0e098e5ad();
+		AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(11535));
+		AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(11562));
 		cutScenes.__ne8fbc046b37b15f6f6b27470();
 		header.__ne8fbc046b37b15f6f6b27470();
 		header.__nc1d6126f82e0c9693fa673c4();
@@ -820,7 +820,7 @@ public partial class DFDungeonMaster : JObject
 		{
 			DFChattingPanel.GetInstance().ResetState();
 		}
-		PlayerStats session = GameSession.nct().__ne52d9c508c502347344d8c07();
+		PlayerStats session = GameSession.GetInstance().__ne52d9c508c502347344d8c07();
 		session.__nf4078feff3099697b696ac32();
 		session.__neda563dc67296b3286dea99a();
 		session.__nc12e4186f7d657a96bedc0d0();
@@ -850,7 +850,7 @@ public partial class DFDungeonMaster : JObject
 		boardMaster.__na278fcf5fb0aa30f8eaff61b().__ne8fbc046b37b15f6f6b27470();
 		// flagEnabled keeps its earlier value unless the session check fails. SetFlag then pushes
 		// the value to the board and bottom panel either way, so they stay in step.
-		if (!GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(12640)))
+		if (!GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(12640)))
 		{
 			flagEnabled = AssemblyLoader.ccv(68546) != 0;
 		}
@@ -867,7 +867,7 @@ public partial class DFDungeonMaster : JObject
 	/// </summary>
 	public virtual IEnumerator EnterDungeonRoutine(StageData data, string sceneName, List<string> boosts)
 	{
-		GameSession.nct().__nb54c26f3f5dd6a451639c64c(data.__nab897fbdedfa502b2d839b6a());
+		GameSession.GetInstance().__nb54c26f3f5dd6a451639c64c(data.__nab897fbdedfa502b2d839b6a());
 		__n8fbd8129c92fdd46450a45ea();
 		isFinishing = AssemblyLoader.ccv(68550) != 0;
 		requestSent = AssemblyLoader.ccv(68554) != 0;
@@ -876,46 +876,46 @@ public partial class DFDungeonMaster : JObject
 		stats = null;
 		if (data != null && data.__ne52d9c508c502347344d8c07())
 		{
-			GameSession.nct().__ne52d9c508c502347344d8c07().__nb4cc09a903fa62a167ff8ad0(AssemblyLoader.ccv(68558));
+			GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nb4cc09a903fa62a167ff8ad0(AssemblyLoader.ccv(68558));
 		}
 		else if (data != null && data.__nffe679bb831c95b67dc17819() == ScriptLoader.cda(12170))
 		{
-			GameSession.nct().__ne52d9c508c502347344d8c07().__ndf1c7d07bd188b3007b2521e();
+			GameSession.GetInstance().__ne52d9c508c502347344d8c07().__ndf1c7d07bd188b3007b2521e();
 		}
 		else
 		{
-			GameSession.nct().__ne52d9c508c502347344d8c07().__n2d8a2f07b3508ed650e91220();
+			GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n2d8a2f07b3508ed650e91220();
 		}
 		spriteCollections = new List<tk2dSpriteCollectionData>();
 		spriteAnimations = new List<tk2dSpriteAnimation>();
 		cutsceneAnimations = new List<tk2dSpriteAnimation>();
 		audioClips = new List<AudioClip>();
-		AnimationLibrary.rdv().__ne707bb0255363ce4af4d59c8(ScriptLoader.cda(6452));
-		AnimationLibrary.rdv().__ne707bb0255363ce4af4d59c8(ScriptLoader.cda(6559));
-		AnimationLibrary.rdv().__ne707bb0255363ce4af4d59c8(ScriptLoader.cda(6574));
-		audioClips.Add(AnimationLibrary.rdv().__n690ba5b8a42559f61d848e99(ScriptLoader.cda(6452)));
-		audioClips.Add(AnimationLibrary.rdv().__n690ba5b8a42559f61d848e99(ScriptLoader.cda(6559)));
-		audioClips.Add(AnimationLibrary.rdv().__n690ba5b8a42559f61d848e99(ScriptLoader.cda(6574)));
+		AnimationLibrary.GetInstance().__ne707bb0255363ce4af4d59c8(ScriptLoader.cda(6452));
+		AnimationLibrary.GetInstance().__ne707bb0255363ce4af4d59c8(ScriptLoader.cda(6559));
+		AnimationLibrary.GetInstance().__ne707bb0255363ce4af4d59c8(ScriptLoader.cda(6574));
+		audioClips.Add(AnimationLibrary.GetInstance().__n690ba5b8a42559f61d848e99(ScriptLoader.cda(6452)));
+		audioClips.Add(AnimationLibrary.GetInstance().__n690ba5b8a42559f61d848e99(ScriptLoader.cda(6559)));
+		audioClips.Add(AnimationLibrary.GetInstance().__n690ba5b8a42559f61d848e99(ScriptLoader.cda(6574)));
 		// Every campaign id has to resolve in the cache, because the result is dereferenced at
 		// once. An optional effect is loaded only when it has a name.
 		string[] campaignIds = data.__nc8375c97ff4de7ffd388c9d4();
 		for (int i = AssemblyLoader.ccv(68562); i < campaignIds.Length; i += AssemblyLoader.ccv(68566))
 		{
-			CampaignDefinition campaign = GameDataCache.fou().__nc555eab45d08845ae9f10d45(campaignIds[i]);
+			CampaignDefinition campaign = GameDataCache.GetInstance().__nc555eab45d08845ae9f10d45(campaignIds[i]);
 			string animationName = campaign.__nbeead77994cf573341ec17b5();
-			AnimationLibrary.rdv().__n2b4c342f5433ebe591a1da77(animationName);
-			spriteAnimations.Add(AnimationLibrary.rdv().__n4a64a107f0cb32536e5bce6c(animationName));
+			AnimationLibrary.GetInstance().__n2b4c342f5433ebe591a1da77(animationName);
+			spriteAnimations.Add(AnimationLibrary.GetInstance().__n4a64a107f0cb32536e5bce6c(animationName));
 			string effectName = campaign.__ndbc1b4c900ffe48d575b5da5();
 			if (effectName != null)
 			{
 				string effectPath = campaign.__ne7cf46a078fed4fafd0b5e3a();
-				AnimationLibrary.rdv().__n6aed3d9583fd4a13463ca873(effectName, effectPath);
+				AnimationLibrary.GetInstance().__n6aed3d9583fd4a13463ca873(effectName, effectPath);
 			}
 		}
-		AnimationLibrary.rdv().__nca358758f6d27e6cf4527293(data.__nca358758f6d27e6cf4527293());
-		spriteCollections.Add(AnimationLibrary.rdv().__n7cb7c4547cf2653590d7a9ac(data.__nca358758f6d27e6cf4527293()));
-		AnimationLibrary.rdv().__n67586e98fad27da0b9968bc0(data.__nca358758f6d27e6cf4527293());
-		spriteAnimations.Add(AnimationLibrary.rdv().__n452ba1ddef80246c48be7690(data.__nca358758f6d27e6cf4527293()));
+		AnimationLibrary.GetInstance().__nca358758f6d27e6cf4527293(data.__nca358758f6d27e6cf4527293());
+		spriteCollections.Add(AnimationLibrary.GetInstance().__n7cb7c4547cf2653590d7a9ac(data.__nca358758f6d27e6cf4527293()));
+		AnimationLibrary.GetInstance().__n67586e98fad27da0b9968bc0(data.__nca358758f6d27e6cf4527293());
+		spriteAnimations.Add(AnimationLibrary.GetInstance().__n452ba1ddef80246c48be7690(data.__nca358758f6d27e6cf4527293()));
 		ResetDungeonState();
 		if (data != null && data.__ne52d9c508c502347344d8c07())
 		{
@@ -930,10 +930,10 @@ public partial class DFDungeonMaster : JObject
 		float fifth = AssemblyLoader.ccv(68586);
 		if (data != null && data.__nffe679bb831c95b67dc17819() == ScriptLoader.cda(12170))
 		{
-			GameSession.nct().__ne52d9c508c502347344d8c07().__n0dd1a999b50e3409634e47cb(ScriptLoader.cda(12170));
+			GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n0dd1a999b50e3409634e47cb(ScriptLoader.cda(12170));
 			if (boosts != null)
 			{
-				Dictionary<string, object> boostTable = GameDataCache.fou().__n4e94a349ac855273f3075374();
+				Dictionary<string, object> boostTable = GameDataCache.GetInstance().__n4e94a349ac855273f3075374();
 				Dictionary<string, object> entry;
 				// Each boost in the list adds its table amount, so a repeated boost adds twice. A
 				// boost missing from the table, or not recognised, is logged and contributes
@@ -967,14 +967,14 @@ public partial class DFDungeonMaster : JObject
 					Debug.LogError(ScriptLoader.cda(112058) + boosts[i]);
 				}
 			}
-			GameSession.nct().__ne52d9c508c502347344d8c07().__nc1d7ee327f42fac60c033cf6(first, second, third, fourth);
-			GameSession.nct().__ne52d9c508c502347344d8c07().__n5ec139605eb9fcef51721f0f();
+			GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nc1d7ee327f42fac60c033cf6(first, second, third, fourth);
+			GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n5ec139605eb9fcef51721f0f();
 			bottom.__n67294d0eff78c6dbf4ae9157();
 			bottom.__n4b84350f693b6609a1fcf87e(AssemblyLoader.ccv(68598) != 0);
 		}
 		else if (data != null && data.__nffe679bb831c95b67dc17819() == ScriptLoader.cda(10720) && data.__n2f0fd1e89b8de1d57292742e() == ScriptLoader.cda(102438))
 		{
-			GameSession.nct().__ne52d9c508c502347344d8c07().__n0dd1a999b50e3409634e47cb(ScriptLoader.cda(102415));
+			GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n0dd1a999b50e3409634e47cb(ScriptLoader.cda(102415));
 			if (boosts != null)
 			{
 				// In this branch the amounts come from GameRules instead of the cached table, and
@@ -984,19 +984,19 @@ public partial class DFDungeonMaster : JObject
 				{
 					if (boosts[i] == ScriptLoader.cda(20260))
 					{
-						first += GameRules.sxr().__n067ed4c6df693296a14bf61f(ScriptLoader.cda(20260));
+						first += GameRules.GetInstance().__n067ed4c6df693296a14bf61f(ScriptLoader.cda(20260));
 					}
 					else if (boosts[i] == ScriptLoader.cda(20306))
 					{
-						second += GameRules.sxr().__n067ed4c6df693296a14bf61f(ScriptLoader.cda(20306));
+						second += GameRules.GetInstance().__n067ed4c6df693296a14bf61f(ScriptLoader.cda(20306));
 					}
 					else if (boosts[i] == ScriptLoader.cda(20430))
 					{
-						fourth += GameRules.sxr().__n067ed4c6df693296a14bf61f(ScriptLoader.cda(20430));
+						fourth += GameRules.GetInstance().__n067ed4c6df693296a14bf61f(ScriptLoader.cda(20430));
 					}
 					else if (boosts[i] == ScriptLoader.cda(112117))
 					{
-						fifth += GameRules.sxr().__n067ed4c6df693296a14bf61f(ScriptLoader.cda(112117));
+						fifth += GameRules.GetInstance().__n067ed4c6df693296a14bf61f(ScriptLoader.cda(112117));
 					}
 					else
 					{
@@ -1004,14 +1004,14 @@ public partial class DFDungeonMaster : JObject
 					}
 				}
 			}
-			GameSession.nct().__ne52d9c508c502347344d8c07().__nb66a097e998ed718a95d7da0(first, second, fourth, fifth);
-			GameSession.nct().__ne52d9c508c502347344d8c07().__n332078622e9d44ebffd2e1df();
+			GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nb66a097e998ed718a95d7da0(first, second, fourth, fifth);
+			GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n332078622e9d44ebffd2e1df();
 			bottom.__n67294d0eff78c6dbf4ae9157();
 			bottom.__n4b84350f693b6609a1fcf87e(AssemblyLoader.ccv(68610) != 0);
 		}
 		else if (data.__nee9040f65c341855e070ff43() != null)
 		{
-			GameSession.nct().__ne52d9c508c502347344d8c07().__n332078622e9d44ebffd2e1df(data.__nee9040f65c341855e070ff43());
+			GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n332078622e9d44ebffd2e1df(data.__nee9040f65c341855e070ff43());
 			bottom.__n67294d0eff78c6dbf4ae9157();
 		}
 		progressBar.__ne8fbc046b37b15f6f6b27470(data.__n83891d7fe85c33e52c8b4e58());
@@ -1024,11 +1024,11 @@ public partial class DFDungeonMaster : JObject
 		}
 		else if (data != null)
 		{
-			bottom.__n4194a5dedabc2c8d12aefadf(GameSession.nct().__nd8c50d6282a1ba47f0a23430(data.__n4bf5122f344554c53bde2ebb()));
+			bottom.__n4194a5dedabc2c8d12aefadf(GameSession.GetInstance().__nd8c50d6282a1ba47f0a23430(data.__n4bf5122f344554c53bde2ebb()));
 		}
 		// Runs after the branch above, so when the rule applies it overrides any flag already set
 		// for a scene that is not yet in the session state.
-		if (GameRules.sxr().__n9eefa461c6e7babd740914c9() && data != null && !GameSession.nct().__nd8c50d6282a1ba47f0a23430(data.__n4bf5122f344554c53bde2ebb()))
+		if (GameRules.GetInstance().__n9eefa461c6e7babd740914c9() && data != null && !GameSession.GetInstance().__nd8c50d6282a1ba47f0a23430(data.__n4bf5122f344554c53bde2ebb()))
 		{
 			SetFlag(AssemblyLoader.ccv(68618) != 0);
 		}
@@ -1037,8 +1037,8 @@ public partial class DFDungeonMaster : JObject
 		// already reported its own condition.
 		if (data.__n62c5e5f8411632eb7f39af42() && !boardMaster.GetEventController().__n39ba007e4f3123afdea23f20())
 		{
-			AnimationLibrary.rdv().__ne707bb0255363ce4af4d59c8(ScriptLoader.cda(6469));
-			audioClips.Add(AnimationLibrary.rdv().__n690ba5b8a42559f61d848e99(ScriptLoader.cda(6469)));
+			AnimationLibrary.GetInstance().__ne707bb0255363ce4af4d59c8(ScriptLoader.cda(6469));
+			audioClips.Add(AnimationLibrary.GetInstance().__n690ba5b8a42559f61d848e99(ScriptLoader.cda(6469)));
 		}
 		if (!data.__ne52d9c508c502347344d8c07() && data.__nffe679bb831c95b67dc17819() == ScriptLoader.cda(7514))
 		{
@@ -1060,23 +1060,23 @@ public partial class DFDungeonMaster : JObject
 		// listed sends none.
 		if (data.__ne52d9c508c502347344d8c07())
 		{
-			DFGA.ijd().__nffe679bb831c95b67dc17819(ScriptLoader.cda(112205));
-			DFGA.ijd().__n1f18d650d205d71d934c3646(ScriptLoader.cda(112205), ScriptLoader.cda(112222), data.__n01ba4719c80b6fe911b091a7(), (long)AssemblyLoader.ccv(68622));
+			DFGA.GetInstance().__nffe679bb831c95b67dc17819(ScriptLoader.cda(112205));
+			DFGA.GetInstance().__n1f18d650d205d71d934c3646(ScriptLoader.cda(112205), ScriptLoader.cda(112222), data.__n01ba4719c80b6fe911b091a7(), (long)AssemblyLoader.ccv(68622));
 		}
 		else if (data.__nffe679bb831c95b67dc17819() == ScriptLoader.cda(7514))
 		{
-			DFGA.ijd().__nffe679bb831c95b67dc17819(ScriptLoader.cda(13650));
-			DFGA.ijd().__n1f18d650d205d71d934c3646(ScriptLoader.cda(13650), ScriptLoader.cda(112222), data.__nc555eab45d08845ae9f10d45().ToString(), (long)AssemblyLoader.ccv(68626));
+			DFGA.GetInstance().__nffe679bb831c95b67dc17819(ScriptLoader.cda(13650));
+			DFGA.GetInstance().__n1f18d650d205d71d934c3646(ScriptLoader.cda(13650), ScriptLoader.cda(112222), data.__nc555eab45d08845ae9f10d45().ToString(), (long)AssemblyLoader.ccv(68626));
 		}
 		else if (data.__nffe679bb831c95b67dc17819() == ScriptLoader.cda(13687))
 		{
-			DFGA.ijd().__nffe679bb831c95b67dc17819(ScriptLoader.cda(13702));
-			DFGA.ijd().__n1f18d650d205d71d934c3646(ScriptLoader.cda(13702), ScriptLoader.cda(112222), data.__nc555eab45d08845ae9f10d45().ToString(), (long)AssemblyLoader.ccv(68630));
+			DFGA.GetInstance().__nffe679bb831c95b67dc17819(ScriptLoader.cda(13702));
+			DFGA.GetInstance().__n1f18d650d205d71d934c3646(ScriptLoader.cda(13702), ScriptLoader.cda(112222), data.__nc555eab45d08845ae9f10d45().ToString(), (long)AssemblyLoader.ccv(68630));
 		}
 		else if (data.__nffe679bb831c95b67dc17819() == ScriptLoader.cda(10720))
 		{
-			DFGA.ijd().__nffe679bb831c95b67dc17819(ScriptLoader.cda(13676));
-			DFGA.ijd().__n1f18d650d205d71d934c3646(ScriptLoader.cda(13676), ScriptLoader.cda(112222), data.__nc555eab45d08845ae9f10d45().ToString(), (long)AssemblyLoader.ccv(68634));
+			DFGA.GetInstance().__nffe679bb831c95b67dc17819(ScriptLoader.cda(13676));
+			DFGA.GetInstance().__n1f18d650d205d71d934c3646(ScriptLoader.cda(13676), ScriptLoader.cda(112222), data.__nc555eab45d08845ae9f10d45().ToString(), (long)AssemblyLoader.ccv(68634));
 		}
 		return UnityScript.Lang.UnityRuntimeServices.EmptyEnumerator;
 	}
@@ -1129,29 +1129,29 @@ public partial class DFDungeonMaster : JObject
 	{
 		isFinishing = AssemblyLoader.ccv(68666) != 0;
 		requestSent = AssemblyLoader.ccv(68670) != 0;
-		GameSession.nct().__nb54c26f3f5dd6a451639c64c((PlayerStats)null);
+		GameSession.GetInstance().__nb54c26f3f5dd6a451639c64c((PlayerStats)null);
 		__n8fbd8129c92fdd46450a45ea();
 		stage = null;
 		offer = offerData;
 		stats = null;
-		GameSession.nct().__ne52d9c508c502347344d8c07().__n2d8a2f07b3508ed650e91220();
-		GameSession.nct().__ne7cf46a078fed4fafd0b5e3a((ScheduledEvent)null);
+		GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n2d8a2f07b3508ed650e91220();
+		GameSession.GetInstance().__ne7cf46a078fed4fafd0b5e3a((ScheduledEvent)null);
 		spriteCollections = new List<tk2dSpriteCollectionData>();
 		spriteAnimations = new List<tk2dSpriteAnimation>();
 		cutsceneAnimations = new List<tk2dSpriteAnimation>();
 		audioClips = new List<AudioClip>();
-		AnimationLibrary.rdv().__n2b4c342f5433ebe591a1da77(offerData.__n2f0fd1e89b8de1d57292742e());
-		spriteAnimations.Add(AnimationLibrary.rdv().__n4a64a107f0cb32536e5bce6c(offerData.__n2f0fd1e89b8de1d57292742e()));
-		AnimationLibrary.rdv().__n2b4c342f5433ebe591a1da77(offerData.__nbeead77994cf573341ec17b5());
-		spriteAnimations.Add(AnimationLibrary.rdv().__n4a64a107f0cb32536e5bce6c(offerData.__nbeead77994cf573341ec17b5()));
-		AnimationLibrary.rdv().__nca358758f6d27e6cf4527293(ScriptLoader.cda(7334));
-		spriteCollections.Add(AnimationLibrary.rdv().__n7cb7c4547cf2653590d7a9ac(ScriptLoader.cda(7334)));
+		AnimationLibrary.GetInstance().__n2b4c342f5433ebe591a1da77(offerData.__n2f0fd1e89b8de1d57292742e());
+		spriteAnimations.Add(AnimationLibrary.GetInstance().__n4a64a107f0cb32536e5bce6c(offerData.__n2f0fd1e89b8de1d57292742e()));
+		AnimationLibrary.GetInstance().__n2b4c342f5433ebe591a1da77(offerData.__nbeead77994cf573341ec17b5());
+		spriteAnimations.Add(AnimationLibrary.GetInstance().__n4a64a107f0cb32536e5bce6c(offerData.__nbeead77994cf573341ec17b5()));
+		AnimationLibrary.GetInstance().__nca358758f6d27e6cf4527293(ScriptLoader.cda(7334));
+		spriteCollections.Add(AnimationLibrary.GetInstance().__n7cb7c4547cf2653590d7a9ac(ScriptLoader.cda(7334)));
 		PreloadSound(ScriptLoader.cda(6369));
-		AnimationLibrary.rdv().__ne707bb0255363ce4af4d59c8(ScriptLoader.cda(6491));
-		audioClips.Add(AnimationLibrary.rdv().__n690ba5b8a42559f61d848e99(ScriptLoader.cda(6491)));
-		AnimationLibrary.rdv().__ne707bb0255363ce4af4d59c8(ScriptLoader.cda(6559));
-		audioClips.Add(AnimationLibrary.rdv().__n690ba5b8a42559f61d848e99(ScriptLoader.cda(6559)));
-		AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(112233));
+		AnimationLibrary.GetInstance().__ne707bb0255363ce4af4d59c8(ScriptLoader.cda(6491));
+		audioClips.Add(AnimationLibrary.GetInstance().__n690ba5b8a42559f61d848e99(ScriptLoader.cda(6491)));
+		AnimationLibrary.GetInstance().__ne707bb0255363ce4af4d59c8(ScriptLoader.cda(6559));
+		audioClips.Add(AnimationLibrary.GetInstance().__n690ba5b8a42559f61d848e99(ScriptLoader.cda(6559)));
+		AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(112233));
 		ResetDungeonState();
 		top.__nccbc7e295b64b8522d1a9776(offerData);
 		boardMaster.__n3e60aa79a49adc360cb6fd1b(offerData);
@@ -1160,9 +1160,9 @@ public partial class DFDungeonMaster : JObject
 		bottom.__n1b696403d8982756c236afbc();
 		NullSettings.ujc((string)null);
 		NullSettings.cqo();
-		DFGA.ijd().__nffe679bb831c95b67dc17819(ScriptLoader.cda(112266));
+		DFGA.GetInstance().__nffe679bb831c95b67dc17819(ScriptLoader.cda(112266));
 		// The value sent is the offer's number plus a constant, appended to a prefix string.
-		DFGA.ijd().__n1f18d650d205d71d934c3646(ScriptLoader.cda(112266), ScriptLoader.cda(112222), ScriptLoader.cda(112275) + (offerData.__n084fed08b978af4d7d196a74() + AssemblyLoader.ccv(68678)), (long)AssemblyLoader.ccv(68682));
+		DFGA.GetInstance().__n1f18d650d205d71d934c3646(ScriptLoader.cda(112266), ScriptLoader.cda(112222), ScriptLoader.cda(112275) + (offerData.__n084fed08b978af4d7d196a74() + AssemblyLoader.ccv(68678)), (long)AssemblyLoader.ccv(68682));
 		return UnityScript.Lang.UnityRuntimeServices.EmptyEnumerator;
 	}
 
@@ -1174,13 +1174,13 @@ public partial class DFDungeonMaster : JObject
 	{
 		isFinishing = AssemblyLoader.ccv(68686) != 0;
 		requestSent = AssemblyLoader.ccv(68690) != 0;
-		GameSession.nct().__nb54c26f3f5dd6a451639c64c((PlayerStats)null);
+		GameSession.GetInstance().__nb54c26f3f5dd6a451639c64c((PlayerStats)null);
 		__n8fbd8129c92fdd46450a45ea();
 		stage = null;
 		offer = null;
 		stats = challenge;
-		GameSession.nct().__ne52d9c508c502347344d8c07().__n2d8a2f07b3508ed650e91220();
-		GameSession.nct().__ne7cf46a078fed4fafd0b5e3a((ScheduledEvent)null);
+		GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n2d8a2f07b3508ed650e91220();
+		GameSession.GetInstance().__ne7cf46a078fed4fafd0b5e3a((ScheduledEvent)null);
 		spriteCollections = new List<tk2dSpriteCollectionData>();
 		spriteAnimations = new List<tk2dSpriteAnimation>();
 		cutsceneAnimations = new List<tk2dSpriteAnimation>();
@@ -1192,31 +1192,31 @@ public partial class DFDungeonMaster : JObject
 		{
 			background = ScriptLoader.cda(6601);
 		}
-		AnimationLibrary.rdv().__nca358758f6d27e6cf4527293(background);
-		spriteCollections.Add(AnimationLibrary.rdv().__n7cb7c4547cf2653590d7a9ac(background));
+		AnimationLibrary.GetInstance().__nca358758f6d27e6cf4527293(background);
+		spriteCollections.Add(AnimationLibrary.GetInstance().__n7cb7c4547cf2653590d7a9ac(background));
 		if (background != ScriptLoader.cda(6601))
 		{
-			AnimationLibrary.rdv().__n67586e98fad27da0b9968bc0(background);
-			spriteAnimations.Add(AnimationLibrary.rdv().__n452ba1ddef80246c48be7690(background));
+			AnimationLibrary.GetInstance().__n67586e98fad27da0b9968bc0(background);
+			spriteAnimations.Add(AnimationLibrary.GetInstance().__n452ba1ddef80246c48be7690(background));
 		}
 		ResetDungeonState();
 		// This repeats a rule set inside ResetDungeonState. It has to come after that call,
 		// because the reset would otherwise overwrite it.
-		GameRules.sxr().__nb0dc5c381a7c21a3fa9fdc2b(AssemblyLoader.ccv(68694) != 0);
-		AnimationLibrary.rdv().__ne707bb0255363ce4af4d59c8(ScriptLoader.cda(6601));
-		AnimationLibrary.rdv().__ne707bb0255363ce4af4d59c8(ScriptLoader.cda(6559));
-		AnimationLibrary.rdv().__n88a570240d07fd1ed883b7b9(ScriptLoader.cda(6392));
-		audioClips.Add(AnimationLibrary.rdv().__n690ba5b8a42559f61d848e99(ScriptLoader.cda(6601)));
-		audioClips.Add(AnimationLibrary.rdv().__n690ba5b8a42559f61d848e99(ScriptLoader.cda(6559)));
-		audioClips.Add(AnimationLibrary.rdv().__nb0dc5c381a7c21a3fa9fdc2b(ScriptLoader.cda(6392)));
+		GameRules.GetInstance().__nb0dc5c381a7c21a3fa9fdc2b(AssemblyLoader.ccv(68694) != 0);
+		AnimationLibrary.GetInstance().__ne707bb0255363ce4af4d59c8(ScriptLoader.cda(6601));
+		AnimationLibrary.GetInstance().__ne707bb0255363ce4af4d59c8(ScriptLoader.cda(6559));
+		AnimationLibrary.GetInstance().__n88a570240d07fd1ed883b7b9(ScriptLoader.cda(6392));
+		audioClips.Add(AnimationLibrary.GetInstance().__n690ba5b8a42559f61d848e99(ScriptLoader.cda(6601)));
+		audioClips.Add(AnimationLibrary.GetInstance().__n690ba5b8a42559f61d848e99(ScriptLoader.cda(6559)));
+		audioClips.Add(AnimationLibrary.GetInstance().__nb0dc5c381a7c21a3fa9fdc2b(ScriptLoader.cda(6392)));
 		if (challenge.__n2d88972e9536ba54deed37db())
 		{
 			PreloadSound(ScriptLoader.cda(6294));
-			AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(10275));
+			AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(10275));
 		}
-		GameSession.nct().__ne52d9c508c502347344d8c07().__nc3cc23dd4a7202e19f344b6a(AssemblyLoader.ccv(68698) != 0, AssemblyLoader.ccv(68702) != 0);
-		GameSession.nct().__ne52d9c508c502347344d8c07().__nc12e4186f7d657a96bedc0d0();
-		GameSession.nct().__ne52d9c508c502347344d8c07().__neda563dc67296b3286dea99a();
+		GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nc3cc23dd4a7202e19f344b6a(AssemblyLoader.ccv(68698) != 0, AssemblyLoader.ccv(68702) != 0);
+		GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nc12e4186f7d657a96bedc0d0();
+		GameSession.GetInstance().__ne52d9c508c502347344d8c07().__neda563dc67296b3286dea99a();
 		float first = AssemblyLoader.ccv(68706);
 		float second = AssemblyLoader.ccv(68710);
 		float third = AssemblyLoader.ccv(68714);
@@ -1229,19 +1229,19 @@ public partial class DFDungeonMaster : JObject
 			{
 				if (boosts[i] == ScriptLoader.cda(20260))
 				{
-					first += GameRules.sxr().__n88a570240d07fd1ed883b7b9(ScriptLoader.cda(20260));
+					first += GameRules.GetInstance().__n88a570240d07fd1ed883b7b9(ScriptLoader.cda(20260));
 				}
 				else if (boosts[i] == ScriptLoader.cda(20306))
 				{
-					second += GameRules.sxr().__n88a570240d07fd1ed883b7b9(ScriptLoader.cda(20306));
+					second += GameRules.GetInstance().__n88a570240d07fd1ed883b7b9(ScriptLoader.cda(20306));
 				}
 				else if (boosts[i] == ScriptLoader.cda(20366))
 				{
-					third += GameRules.sxr().__n88a570240d07fd1ed883b7b9(ScriptLoader.cda(20366));
+					third += GameRules.GetInstance().__n88a570240d07fd1ed883b7b9(ScriptLoader.cda(20366));
 				}
 				else if (boosts[i] == ScriptLoader.cda(112117))
 				{
-					fourth += GameRules.sxr().__n88a570240d07fd1ed883b7b9(ScriptLoader.cda(112117));
+					fourth += GameRules.GetInstance().__n88a570240d07fd1ed883b7b9(ScriptLoader.cda(112117));
 				}
 				else
 				{
@@ -1249,8 +1249,8 @@ public partial class DFDungeonMaster : JObject
 				}
 			}
 		}
-		GameSession.nct().__ne52d9c508c502347344d8c07().__n6e61200f6320e9f257233a7b(first, second, third, fourth);
-		GameSession.nct().__ne52d9c508c502347344d8c07().__n332078622e9d44ebffd2e1df();
+		GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n6e61200f6320e9f257233a7b(first, second, third, fourth);
+		GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n332078622e9d44ebffd2e1df();
 		// The same reset steps run on the challenge's own stats as on the session stats, so both
 		// start the run from the same state.
 		challenge.__nc3cc23dd4a7202e19f344b6a(AssemblyLoader.ccv(68730) != 0, AssemblyLoader.ccv(68734) != 0);
@@ -1267,8 +1267,8 @@ public partial class DFDungeonMaster : JObject
 		bottom.__n1b696403d8982756c236afbc();
 		NullSettings.ujc((string)null);
 		NullSettings.cqo();
-		DFGA.ijd().__nffe679bb831c95b67dc17819(ScriptLoader.cda(112331));
-		DFGA.ijd().__n1f18d650d205d71d934c3646(ScriptLoader.cda(112331), ScriptLoader.cda(112222), string.Empty, (long)AssemblyLoader.ccv(68746));
+		DFGA.GetInstance().__nffe679bb831c95b67dc17819(ScriptLoader.cda(112331));
+		DFGA.GetInstance().__n1f18d650d205d71d934c3646(ScriptLoader.cda(112331), ScriptLoader.cda(112222), string.Empty, (long)AssemblyLoader.ccv(68746));
 		return UnityScript.Lang.UnityRuntimeServices.EmptyEnumerator;
 	}
 
@@ -1284,11 +1284,11 @@ public partial class DFDungeonMaster : JObject
 		cursor.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(68754) != 0);
 		if (highlighted)
 		{
-			cursor.TrySetSprite(AnimationLibrary.rdv().__n9d1e0e2d9459d06523ad13e2(), ScriptLoader.cda(112338));
+			cursor.TrySetSprite(AnimationLibrary.GetInstance().__n9d1e0e2d9459d06523ad13e2(), ScriptLoader.cda(112338));
 		}
 		else
 		{
-			cursor.TrySetSprite(AnimationLibrary.rdv().__n9d1e0e2d9459d06523ad13e2(), ScriptLoader.cda(112367));
+			cursor.TrySetSprite(AnimationLibrary.GetInstance().__n9d1e0e2d9459d06523ad13e2(), ScriptLoader.cda(112367));
 		}
 		Vector2 size = cursor.__nbeead77994cf573341ec17b5();
 		Vector4 target = new Vector4((float)AssemblyLoader.ccv(68758), (float)AssemblyLoader.ccv(68762), AssemblyLoader.ccv(68766) + size.x / AssemblyLoader.uiy(68770), AssemblyLoader.ccv(68774) - size.y / AssemblyLoader.uiy(68778));
@@ -1322,20 +1322,20 @@ public partial class DFDungeonMaster : JObject
 		}
 		if (stage.__n4a64a107f0cb32536e5bce6c())
 		{
-			GameSession.nct().__n9429193a40303966886d9f1d(stage.__n4bf5122f344554c53bde2ebb());
+			GameSession.GetInstance().__n9429193a40303966886d9f1d(stage.__n4bf5122f344554c53bde2ebb());
 			if (stage.__ndbc1b4c900ffe48d575b5da5())
 			{
-				MessageSender.itf().__n2f0fd1e89b8de1d57292742e(stage.__nf299791cddd3d6664f667084());
+				MessageSender.GetInstance().__n2f0fd1e89b8de1d57292742e(stage.__nf299791cddd3d6664f667084());
 			}
 		}
 		// The level is read before the response is merged and again after, so levelGain is the
 		// increase from this response (for example 12 before and 14 after gives 2). Stages that
 		// pass the first check keep levelGain at its reset value.
-		int levelBefore = GameSession.nct().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a();
-		GameSession.nct().__n3d73c0c831c942c1996ca667(data);
-		GameSession.nct().__n2aebe12132ddb192f4a5160f(stage);
+		int levelBefore = GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a();
+		GameSession.GetInstance().__n3d73c0c831c942c1996ca667(data);
+		GameSession.GetInstance().__n2aebe12132ddb192f4a5160f(stage);
 		game.__ne95c1453fdd9f6e5a90ab8c3().__ne4c4dc8820db4972223043f6((List<string>)null);
-		int levelAfter = GameSession.nct().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a();
+		int levelAfter = GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a();
 		if (stage != null && !stage.__ne52d9c508c502347344d8c07())
 		{
 			levelGain = levelAfter - levelBefore;
@@ -1364,20 +1364,20 @@ public partial class DFDungeonMaster : JObject
 	/// </summary>
 	private void BeginScene(string sceneName)
 	{
-		GameSession.nct().__nb54c26f3f5dd6a451639c64c((PlayerStats)null);
+		GameSession.GetInstance().__nb54c26f3f5dd6a451639c64c((PlayerStats)null);
 		if (!hasServerData)
 		{
 			bool refresh = stage.__n4a64a107f0cb32536e5bce6c();
 			if (!stage.__ne52d9c508c502347344d8c07())
 			{
 				DFOverlay.GetInstance().IncreaseCountdown();
-				DFNetwork.ngo().__nc8375c97ff4de7ffd388c9d4(stage.__nbd4fc42a21f1f860a1030e6e(), stage.__nc555eab45d08845ae9f10d45(), stage.__ne7cf46a078fed4fafd0b5e3a(), refresh, GameSession.nct().__ne52d9c508c502347344d8c07().__nabaf3907d9d8ae0f0abff3e5(), DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback((error, status, response) =>
+				DFNetwork.GetInstance().__nc8375c97ff4de7ffd388c9d4(stage.__nbd4fc42a21f1f860a1030e6e(), stage.__nc555eab45d08845ae9f10d45(), stage.__ne7cf46a078fed4fafd0b5e3a(), refresh, GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nabaf3907d9d8ae0f0abff3e5(), DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback((error, status, response) =>
 				{
 					// Both a transport error and an unexpected status show the message, and the
 					// scene still runs after the message is closed.
 					if (RuntimeServices.ToBool(error) || status != AssemblyLoader.ccv(69646))
 					{
-						DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(69650)], new VoidCallback(() => RunScene(sceneName)));
+						DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(69650)], new VoidCallback(() => RunScene(sceneName)));
 					}
 					else
 					{
@@ -1416,7 +1416,7 @@ public partial class DFDungeonMaster : JObject
 
 	private void ConfirmScene(string sceneName)
 	{
-		ScheduledEvent scheduled = GameSession.nct().__n1f18d650d205d71d934c3646();
+		ScheduledEvent scheduled = GameSession.GetInstance().__n1f18d650d205d71d934c3646();
 		// The linked message shows only for a scheduled event that is not done and whose id passes
 		// the threshold. Every exit path, including a failed follow-up request, still ends in
 		// RunScene.
@@ -1427,12 +1427,12 @@ public partial class DFDungeonMaster : JObject
 			{
 				DFOverlay.GetInstance().CloseMessage();
 				DFOverlay.GetInstance().IncreaseCountdown();
-				DFNetwork.ngo().__n452ba1ddef80246c48be7690(scheduled.__nffe679bb831c95b67dc17819(), DFNetwork.EXCEPTION_CB, new ResultCallback((error, status, response) =>
+				DFNetwork.GetInstance().__n452ba1ddef80246c48be7690(scheduled.__nffe679bb831c95b67dc17819(), DFNetwork.EXCEPTION_CB, new ResultCallback((error, status, response) =>
 				{
 					DFOverlay.GetInstance().TickCountdown();
 					if (RuntimeServices.ToBool(error) || status != AssemblyLoader.ccv(69658))
 					{
-						DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(69662)], new VoidCallback(() => RunScene(sceneName)));
+						DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(69662)], new VoidCallback(() => RunScene(sceneName)));
 					}
 					else
 					{
@@ -1464,7 +1464,7 @@ public partial class DFDungeonMaster : JObject
 				{
 					Debug.LogError(!RuntimeServices.ToBool(error) ? response[ScriptLoader.cda(23047)] : error);
 				}
-				GameSession.nct().__n3d73c0c831c942c1996ca667(response);
+				GameSession.GetInstance().__n3d73c0c831c942c1996ca667(response);
 				LeaveDungeon(record, mode);
 			});
 			DFOverlay.GetInstance().TryCloseMessage();
@@ -1473,11 +1473,11 @@ public partial class DFDungeonMaster : JObject
 				DFOverlay.GetInstance().IncreaseCountdown();
 				if (refresh)
 				{
-					DFNetwork.ngo().__nc8375c97ff4de7ffd388c9d4(stage.__nbd4fc42a21f1f860a1030e6e(), stage.__nc555eab45d08845ae9f10d45(), stage.__ne7cf46a078fed4fafd0b5e3a(), AssemblyLoader.ccv(68854) != 0, GameSession.nct().__ne52d9c508c502347344d8c07().__nabaf3907d9d8ae0f0abff3e5(), DFNetwork.EXCEPTION_CB, callback);
+					DFNetwork.GetInstance().__nc8375c97ff4de7ffd388c9d4(stage.__nbd4fc42a21f1f860a1030e6e(), stage.__nc555eab45d08845ae9f10d45(), stage.__ne7cf46a078fed4fafd0b5e3a(), AssemblyLoader.ccv(68854) != 0, GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nabaf3907d9d8ae0f0abff3e5(), DFNetwork.EXCEPTION_CB, callback);
 				}
 				else
 				{
-					DFNetwork.ngo().__n332078622e9d44ebffd2e1df(stage.__nbd4fc42a21f1f860a1030e6e(), stage.__nc555eab45d08845ae9f10d45(), GameSession.nct().__ne52d9c508c502347344d8c07().__nabaf3907d9d8ae0f0abff3e5(), DFNetwork.EXCEPTION_CB, callback);
+					DFNetwork.GetInstance().__n332078622e9d44ebffd2e1df(stage.__nbd4fc42a21f1f860a1030e6e(), stage.__nc555eab45d08845ae9f10d45(), GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nabaf3907d9d8ae0f0abff3e5(), DFNetwork.EXCEPTION_CB, callback);
 				}
 			}
 			else
@@ -1496,16 +1496,16 @@ public partial class DFDungeonMaster : JObject
 	{
 		string stageId = stage.__nbd4fc42a21f1f860a1030e6e();
 		Dictionary<int, object> recordValues = new Dictionary<int, object>();
-		LevelRecord[] records = GameSession.nct().__ne52d9c508c502347344d8c07().__n37421fb83261f3ac6e20752a();
+		LevelRecord[] records = GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n37421fb83261f3ac6e20752a();
 		bool hasProgress = AssemblyLoader.ccv(68862) != 0;
 		for (int i = AssemblyLoader.ccv(68866); i < records.Length; i += AssemblyLoader.ccv(68878))
 		{
 			Dictionary<string, object> entry = new Dictionary<string, object>();
 			// Float division. A zero denominator gives infinity or NaN instead of an exception.
 			// For example 30 / 120 gives a ratio of 0.25.
-			float ratio = GameSession.nct().__ne52d9c508c502347344d8c07().__n690ba5b8a42559f61d848e99(i);
-			ratio /= GameSession.nct().__ne52d9c508c502347344d8c07().__ne707bb0255363ce4af4d59c8(i);
-			float amount = GameSession.nct().__ne52d9c508c502347344d8c07().__nc8375c97ff4de7ffd388c9d4(i);
+			float ratio = GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n690ba5b8a42559f61d848e99(i);
+			ratio /= GameSession.GetInstance().__ne52d9c508c502347344d8c07().__ne707bb0255363ce4af4d59c8(i);
+			float amount = GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nc8375c97ff4de7ffd388c9d4(i);
 			entry[ScriptLoader.cda(19827)] = ratio;
 			entry[ScriptLoader.cda(19880)] = amount;
 			// Written as a negated comparison, so a NaN ratio also counts as progress.
@@ -1572,12 +1572,12 @@ public partial class DFDungeonMaster : JObject
 				}
 			}
 			DFOverlay.GetInstance().IncreaseCountdown();
-			DFNetwork.ngo().__n5997c763bd78d24edb6c453d(stageId, isValid, complete, recordValues, slots.ToArray(), isRetry, DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback((error, status, response) =>
+			DFNetwork.GetInstance().__n5997c763bd78d24edb6c453d(stageId, isValid, complete, recordValues, slots.ToArray(), isRetry, DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback((error, status, response) =>
 			{
 				if (RuntimeServices.ToBool(error) || status != AssemblyLoader.ccv(69674))
 				{
 					DFOverlay.GetInstance().TickCountdown();
-					string message = DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, response);
+					string message = DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, response);
 					// Two server messages get their own dialogs. Any other failure returns to the
 					// start target.
 					if (message == ScriptLoader.cda(114061))
@@ -1595,7 +1595,7 @@ public partial class DFDungeonMaster : JObject
 				}
 				else
 				{
-					GameSession.nct().__n3d73c0c831c942c1996ca667(response);
+					GameSession.GetInstance().__n3d73c0c831c942c1996ca667(response);
 					// On success an invalid report leads to an exit request. A valid one goes
 					// through the batch overlay, using a different stage payload and follow-up for
 					// a retry.
@@ -1613,7 +1613,7 @@ public partial class DFDungeonMaster : JObject
 					}
 					else
 					{
-						DFNetwork.ngo().__n0356de000a28a7798a3e9289(AssemblyLoader.ccv(69690) != 0, DFNetwork.EXCEPTION_CB, new ResultCallback(OnExitResult));
+						DFNetwork.GetInstance().__n0356de000a28a7798a3e9289(AssemblyLoader.ccv(69690) != 0, DFNetwork.EXCEPTION_CB, new ResultCallback(OnExitResult));
 					}
 				}
 			}));
@@ -1671,17 +1671,17 @@ public partial class DFDungeonMaster : JObject
 	{
 		// The session value has to reach the threshold before anything is sent; otherwise only a
 		// message is shown.
-		if (GameSession.nct().__n742ef2bb209e9ea73760a276() < AssemblyLoader.ccv(68942))
+		if (GameSession.GetInstance().__n742ef2bb209e9ea73760a276() < AssemblyLoader.ccv(68942))
 		{
 			DFOverlay.GetInstance().ShowInfoMessage(ScriptLoader.cda(112605), new string[AssemblyLoader.ccv(68946)], null);
 		}
 		else if (!hasServerData)
 		{
 			// When no network instance exists, the call does nothing and no countdown is raised.
-			if (DFNetwork.ngo() != null)
+			if (DFNetwork.GetInstance() != null)
 			{
 				DFOverlay.GetInstance().IncreaseCountdown();
-				DFNetwork.ngo().__nc8375c97ff4de7ffd388c9d4(stage.__nbd4fc42a21f1f860a1030e6e(), stage.__nc555eab45d08845ae9f10d45(), stage.__ne7cf46a078fed4fafd0b5e3a(), AssemblyLoader.ccv(68950) != 0, GameSession.nct().__ne52d9c508c502347344d8c07().__nabaf3907d9d8ae0f0abff3e5(), DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback(OnDungeonFinishResult));
+				DFNetwork.GetInstance().__nc8375c97ff4de7ffd388c9d4(stage.__nbd4fc42a21f1f860a1030e6e(), stage.__nc555eab45d08845ae9f10d45(), stage.__ne7cf46a078fed4fafd0b5e3a(), AssemblyLoader.ccv(68950) != 0, GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nabaf3907d9d8ae0f0abff3e5(), DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback(OnDungeonFinishResult));
 			}
 		}
 		else
@@ -1701,22 +1701,22 @@ public partial class DFDungeonMaster : JObject
 
 	private void RequestEntry()
 	{
-		if (GameSession.nct().__n6f8e3f8a2ed1bae0b2916b0d())
+		if (GameSession.GetInstance().__n6f8e3f8a2ed1bae0b2916b0d())
 		{
 			DFOverlay.GetInstance().TickCountdown();
 			DFOverlay.GetInstance().ShowInfoMessage(ScriptLoader.cda(112656), new string[AssemblyLoader.ccv(68958)], new CoroutineCallback(StartDefaultSceneRoutine));
 		}
 		else
 		{
-			if (GameRules.sxr().__nad9ae260ecf269e84d4fa79c() && GameSession.nct().__nf4078feff3099697b696ac32())
+			if (GameRules.GetInstance().__nad9ae260ecf269e84d4fa79c() && GameSession.GetInstance().__nf4078feff3099697b696ac32())
 			{
 				DFOverlay.GetInstance().TickCountdown();
 				DFOverlay.GetInstance().ShowInfoMessage(ScriptLoader.cda(112695), new string[AssemblyLoader.ccv(68962)], new CoroutineCallback(StartSceneForEntryRoutine));
 				return;
 			}
 			int sceneId = stage.__n1f18d650d205d71d934c3646().__n7cb7c4547cf2653590d7a9ac(AssemblyLoader.ccv(68966), ScriptLoader.cda(7514));
-			GameSession.nct().__ne7cf46a078fed4fafd0b5e3a((ScheduledEvent)null);
-			DFNetwork.ngo().__nae592fea7a46588094901044(sceneId, AssemblyLoader.ccv(68970), AssemblyLoader.ccv(68974) != 0, AssemblyLoader.ccv(68978) != 0, AssemblyLoader.ccv(68982) != 0, (string[])null, AssemblyLoader.ccv(68986) != 0, DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback(OnEntryResult));
+			GameSession.GetInstance().__ne7cf46a078fed4fafd0b5e3a((ScheduledEvent)null);
+			DFNetwork.GetInstance().__nae592fea7a46588094901044(sceneId, AssemblyLoader.ccv(68970), AssemblyLoader.ccv(68974) != 0, AssemblyLoader.ccv(68978) != 0, AssemblyLoader.ccv(68982) != 0, (string[])null, AssemblyLoader.ccv(68986) != 0, DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback(OnEntryResult));
 		}
 	}
 
@@ -1754,7 +1754,7 @@ public partial class DFDungeonMaster : JObject
 			stage.__n1f18d650d205d71d934c3646().__n7cb7c4547cf2653590d7a9ac(room, stage.__n36a9e7f1c95b82ffb99743e0());
 		}
 		stage.__n1f18d650d205d71d934c3646().__n7cb7c4547cf2653590d7a9ac(room, stage.__n36a9e7f1c95b82ffb99743e0());
-		GameSession.nct().__nb54c26f3f5dd6a451639c64c((PlayerStats)null);
+		GameSession.GetInstance().__nb54c26f3f5dd6a451639c64c((PlayerStats)null);
 		// Stages that pass this check skip the cost check and the server request and go straight
 		// to processing the room.
 		if (stage.__ne52d9c508c502347344d8c07())
@@ -1769,25 +1769,25 @@ public partial class DFDungeonMaster : JObject
 			int cost = config.__ne52d9c508c502347344d8c07(room, variant);
 			if (stage.__ne7cf46a078fed4fafd0b5e3a())
 			{
-				cost *= GameRules.sxr().__nc79b932e1e1da3c0e098e5ad();
+				cost *= GameRules.GetInstance().__nc79b932e1e1da3c0e098e5ad();
 			}
 			// If the balance is below the (possibly multiplied) cost, the player only sees a
 			// message and nothing is sent.
-			if (GameSession.nct().__n5ef358b2b0d9ec7733f53e68() < cost)
+			if (GameSession.GetInstance().__n5ef358b2b0d9ec7733f53e68() < cost)
 			{
 				DFOverlay.GetInstance().ShowInfoMessage(ScriptLoader.cda(112745), new string[AssemblyLoader.ccv(69006)], null);
 			}
 			else if (!hasServerData)
 			{
-				if (DFNetwork.ngo() != null)
+				if (DFNetwork.GetInstance() != null)
 				{
 					DFOverlay.GetInstance().IncreaseCountdown();
-					DFNetwork.ngo().__nc8375c97ff4de7ffd388c9d4(stage.__nbd4fc42a21f1f860a1030e6e(), stage.__nc555eab45d08845ae9f10d45(), stage.__ne7cf46a078fed4fafd0b5e3a(), AssemblyLoader.ccv(69010) != 0, GameSession.nct().__ne52d9c508c502347344d8c07().__nabaf3907d9d8ae0f0abff3e5(), DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback((error, status, response) =>
+					DFNetwork.GetInstance().__nc8375c97ff4de7ffd388c9d4(stage.__nbd4fc42a21f1f860a1030e6e(), stage.__nc555eab45d08845ae9f10d45(), stage.__ne7cf46a078fed4fafd0b5e3a(), AssemblyLoader.ccv(69010) != 0, GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nabaf3907d9d8ae0f0abff3e5(), DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback((error, status, response) =>
 					{
 						if (RuntimeServices.ToBool(error) || status != AssemblyLoader.ccv(69694))
 						{
 							DFOverlay.GetInstance().TickCountdown();
-							DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(69698)], null);
+							DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(69698)], null);
 						}
 						else
 						{
@@ -1835,14 +1835,14 @@ public partial class DFDungeonMaster : JObject
 	/// </summary>
 	private void RequestTarget(bool advance)
 	{
-		if (GameSession.nct().__n6f8e3f8a2ed1bae0b2916b0d())
+		if (GameSession.GetInstance().__n6f8e3f8a2ed1bae0b2916b0d())
 		{
 			DFOverlay.GetInstance().TickCountdown();
 			DFOverlay.GetInstance().ShowInfoMessage(ScriptLoader.cda(112656), new string[AssemblyLoader.ccv(69018)], new CoroutineCallback(StartDefaultRoutine));
 		}
 		else
 		{
-			if (GameRules.sxr().__nad9ae260ecf269e84d4fa79c() && GameSession.nct().__nf4078feff3099697b696ac32())
+			if (GameRules.GetInstance().__nad9ae260ecf269e84d4fa79c() && GameSession.GetInstance().__nf4078feff3099697b696ac32())
 			{
 				DFOverlay.GetInstance().TickCountdown();
 				DFOverlay.GetInstance().ShowInfoMessage(ScriptLoader.cda(112695), new string[AssemblyLoader.ccv(69022)], new CoroutineCallback(StartEntrySceneRoutine));
@@ -1859,7 +1859,7 @@ public partial class DFDungeonMaster : JObject
 			}
 			int sceneId = stage.__n1f18d650d205d71d934c3646().__n7cb7c4547cf2653590d7a9ac(room, stage.__n36a9e7f1c95b82ffb99743e0());
 			StageConfig selection = stage.__n1f18d650d205d71d934c3646();
-			ScheduledEvent target = GameSession.nct().__n1f18d650d205d71d934c3646();
+			ScheduledEvent target = GameSession.GetInstance().__n1f18d650d205d71d934c3646();
 			// Without a scheduled event the request carries the default id and done flag.
 			int targetId = AssemblyLoader.ccv(69030);
 			bool targetDone = AssemblyLoader.ccv(69034) != 0;
@@ -1873,15 +1873,15 @@ public partial class DFDungeonMaster : JObject
 			bool forced = PlayerPrefs.GetInt(ScriptLoader.cda(112788), AssemblyLoader.ccv(69038)) == AssemblyLoader.ccv(69042);
 			if (!forced)
 			{
-				forced = (GameSession.nct().__nd8c50d6282a1ba47f0a23430(sceneId) ? 1 : 0) == AssemblyLoader.ccv(69046);
+				forced = (GameSession.GetInstance().__nd8c50d6282a1ba47f0a23430(sceneId) ? 1 : 0) == AssemblyLoader.ccv(69046);
 			}
-			DFNetwork.ngo().__nae592fea7a46588094901044(sceneId, targetId, targetDone, AssemblyLoader.ccv(69050) != 0, stage.__ne7cf46a078fed4fafd0b5e3a(), (string[])null, forced, DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback((error, status, response) =>
+			DFNetwork.GetInstance().__nae592fea7a46588094901044(sceneId, targetId, targetDone, AssemblyLoader.ccv(69050) != 0, stage.__ne7cf46a078fed4fafd0b5e3a(), (string[])null, forced, DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback((error, status, response) =>
 			{
 				// These fields are applied, and the event timestamp updated, before the status is
 				// checked, so they take effect even when the request failed.
 				if (response != null && response.ContainsKey(ScriptLoader.cda(114175)) && response.ContainsKey(ScriptLoader.cda(114204)))
 				{
-					GameSession.nct().__ne52a17ac92fe77c8d553d5a4(NullSettings.cqo(response[ScriptLoader.cda(114175)]), NullSettings.uje(response[ScriptLoader.cda(114204)]));
+					GameSession.GetInstance().__ne52a17ac92fe77c8d553d5a4(NullSettings.cqo(response[ScriptLoader.cda(114175)]), NullSettings.uje(response[ScriptLoader.cda(114204)]));
 				}
 				if (target != null)
 				{
@@ -1890,7 +1890,7 @@ public partial class DFDungeonMaster : JObject
 				if (RuntimeServices.ToBool(error) || status != AssemblyLoader.ccv(69706))
 				{
 					DFOverlay.GetInstance().TickCountdown();
-					string message = DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, response);
+					string message = DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, response);
 					// Only two known messages are shown. Any other failure lowers the countdown
 					// and shows nothing.
 					if (message == ScriptLoader.cda(112745))
@@ -1972,18 +1972,18 @@ public partial class DFDungeonMaster : JObject
 			{
 				DFOverlay.GetInstance().IncreaseCountdown();
 				DFOverlay.GetInstance().CloseMessage();
-				DFNetwork.ngo().__n05565904fe65aa6c49626e54(stats.__n23262ad17bb267f2cdb7101d(), stats.__n4bf5122f344554c53bde2ebb().ToString(), !isReturning ? ScriptLoader.cda(112834) : ScriptLoader.cda(112827), AssemblyLoader.ccv(69066), DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback((error, status, response) =>
+				DFNetwork.GetInstance().__n05565904fe65aa6c49626e54(stats.__n23262ad17bb267f2cdb7101d(), stats.__n4bf5122f344554c53bde2ebb().ToString(), !isReturning ? ScriptLoader.cda(112834) : ScriptLoader.cda(112827), AssemblyLoader.ccv(69066), DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback((error, status, response) =>
 				{
 					DFOverlay.GetInstance().TickCountdown();
 					if (RuntimeServices.ToBool(error) || status != AssemblyLoader.ccv(69730))
 					{
-						DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(69734)], new VoidCallback(ReturnToSelection));
+						DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(69734)], new VoidCallback(ReturnToSelection));
 					}
 					else
 					{
-						GameSession.nct().__n3d73c0c831c942c1996ca667(response);
+						GameSession.GetInstance().__n3d73c0c831c942c1996ca667(response);
 						resultPanel.ApplyProgressState(isReturning, response);
-						DFGA.ijd().__n1f18d650d205d71d934c3646(ScriptLoader.cda(112331), ScriptLoader.cda(114447), !isReturning ? ScriptLoader.cda(114461) : ScriptLoader.cda(114454), (long)AssemblyLoader.ccv(69738));
+						DFGA.GetInstance().__n1f18d650d205d71d934c3646(ScriptLoader.cda(112331), ScriptLoader.cda(114447), !isReturning ? ScriptLoader.cda(114461) : ScriptLoader.cda(114454), (long)AssemblyLoader.ccv(69738));
 						resultPanel.AddPrimaryClickHandler(new VoidCallback(() =>
 						{
 							// This runs when the panel button is clicked, not when the response
@@ -2011,7 +2011,7 @@ public partial class DFDungeonMaster : JObject
 						}));
 						if (isReturning)
 						{
-							DFFireWorks.hzz().__n97ae777c54464fb76b4a9f1f((JObject)DFOverlay.GetInstance(), AssemblyLoader.uiy(69742), AssemblyLoader.ccv(69746) != 0);
+							DFFireWorks.GetInstance().__n97ae777c54464fb76b4a9f1f((JObject)DFOverlay.GetInstance(), AssemblyLoader.uiy(69742), AssemblyLoader.ccv(69746) != 0);
 						}
 						StartCoroutine(WaitForPanel(AssemblyLoader.ccv(69750) != 0));
 					}
@@ -2027,12 +2027,12 @@ public partial class DFDungeonMaster : JObject
 				float score = stats.__n0356de000a28a7798a3e9289();
 				int level = boardMaster.GetTurn();
 				int round = boardMaster.GetRound();
-				DFNetwork.ngo().__nb8c9e440ead3ddaccf7cc7e8(stats.__nf28d714f2fcaedaf89eea0b3(), score, stats.__nfe5cf5195cdb009f63dc7c78(), level, round, DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback((error, status, response) =>
+				DFNetwork.GetInstance().__nb8c9e440ead3ddaccf7cc7e8(stats.__nf28d714f2fcaedaf89eea0b3(), score, stats.__nfe5cf5195cdb009f63dc7c78(), level, round, DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback((error, status, response) =>
 				{
 					DFOverlay.GetInstance().TickCountdown();
 					if (RuntimeServices.ToBool(error) || status != AssemblyLoader.ccv(69774))
 					{
-						DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(69778)], new VoidCallback(ResumeDungeon));
+						DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(69778)], new VoidCallback(ResumeDungeon));
 					}
 					else
 					{
@@ -2050,12 +2050,12 @@ public partial class DFDungeonMaster : JObject
 						guildHuntResultPanel.__n9eef1d31f476d5414aeb8817(new VoidCallback(() =>
 						{
 							DFOverlay.GetInstance().IncreaseCountdown();
-							DFNetwork.ngo().__n23262ad17bb267f2cdb7101d(DFNetwork.EXCEPTION_CB, new ResultCallback((countError, countStatus, countResponse) =>
+							DFNetwork.GetInstance().__n23262ad17bb267f2cdb7101d(DFNetwork.EXCEPTION_CB, new ResultCallback((countError, countStatus, countResponse) =>
 							{
 								if (RuntimeServices.ToBool(countError) || countStatus != AssemblyLoader.ccv(69754))
 								{
 									DFOverlay.GetInstance().TickCountdown();
-									DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(countError, countResponse), new string[AssemblyLoader.ccv(69758)], new VoidCallback(ExitDungeon));
+									DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(countError, countResponse), new string[AssemblyLoader.ccv(69758)], new VoidCallback(ExitDungeon));
 									return;
 								}
 								if (count > AssemblyLoader.ccv(69762))
@@ -2076,7 +2076,7 @@ public partial class DFDungeonMaster : JObject
 						}));
 						if (count > AssemblyLoader.ccv(69786))
 						{
-							DFFireWorks.hzz().__n97ae777c54464fb76b4a9f1f((JObject)DFOverlay.GetInstance(), AssemblyLoader.uiy(69790), AssemblyLoader.ccv(69794) != 0);
+							DFFireWorks.GetInstance().__n97ae777c54464fb76b4a9f1f((JObject)DFOverlay.GetInstance(), AssemblyLoader.uiy(69790), AssemblyLoader.ccv(69794) != 0);
 						}
 						StartCoroutine_Auto(ApplyResultRoutine(response));
 					}
@@ -2089,12 +2089,12 @@ public partial class DFDungeonMaster : JObject
 			{
 				DFOverlay.GetInstance().IncreaseCountdown();
 				DFOverlay.GetInstance().CloseMessage();
-				DFNetwork.ngo().__n91f2c23bfd965fd6fbf8c7b3(stats.__n959922c5ae9c15211d38f141(), !isReturning ? ScriptLoader.cda(112834) : ScriptLoader.cda(112827), AssemblyLoader.ccv(69070), DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback((error, status, response) =>
+				DFNetwork.GetInstance().__n91f2c23bfd965fd6fbf8c7b3(stats.__n959922c5ae9c15211d38f141(), !isReturning ? ScriptLoader.cda(112834) : ScriptLoader.cda(112827), AssemblyLoader.ccv(69070), DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback((error, status, response) =>
 				{
 					DFOverlay.GetInstance().TickCountdown();
 					if (RuntimeServices.ToBool(error) || status != AssemblyLoader.ccv(69798))
 					{
-						DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(69802)], new VoidCallback(RestartDungeon));
+						DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(69802)], new VoidCallback(RestartDungeon));
 					}
 					else
 					{
@@ -2109,8 +2109,8 @@ public partial class DFDungeonMaster : JObject
 							suffix = ScriptLoader.cda(112834);
 						}
 						string label = prefix + suffix;
-						DFNetwork.ngo().__nc9639fbd20b05d9d8e23967a(ScriptLoader.cda(114635) + label + ScriptLoader.cda(114654) + stats.__n01ba4719c80b6fe911b091a7() + ScriptLoader.cda(113817));
-						GameSession.nct().__n3d73c0c831c942c1996ca667(response);
+						DFNetwork.GetInstance().__nc9639fbd20b05d9d8e23967a(ScriptLoader.cda(114635) + label + ScriptLoader.cda(114654) + stats.__n01ba4719c80b6fe911b091a7() + ScriptLoader.cda(113817));
+						GameSession.GetInstance().__n3d73c0c831c942c1996ca667(response);
 						// Both outcomes go on to the same confirm request. Only the dialog shown
 						// before it differs.
 						Boo.Lang.ICallable next = new VoidCallback(RequestConfirmData);
@@ -2585,8 +2585,8 @@ public partial class DFDungeonMaster : JObject
 	internal void OnIntroFinished()
 	{
 		timer.__n952d1301c1d3a2d2d12395ac();
-		DFAudioPlayer.czt().__nbeead77994cf573341ec17b5(AssemblyLoader.uiy(69498));
-		TimerQueue.cdj().__nab897fbdedfa502b2d839b6a();
+		DFAudioPlayer.GetInstance().__nbeead77994cf573341ec17b5(AssemblyLoader.uiy(69498));
+		TimerQueue.GetInstance().__nab897fbdedfa502b2d839b6a();
 		StartLoading();
 	}
 
@@ -2603,16 +2603,16 @@ public partial class DFDungeonMaster : JObject
 	{
 		DFOverlay.GetInstance().CloseMessage();
 		DFOverlay.GetInstance().IncreaseCountdown();
-		TimerQueue.cdj().__nab897fbdedfa502b2d839b6a();
+		TimerQueue.GetInstance().__nab897fbdedfa502b2d839b6a();
 		requestSent = AssemblyLoader.ccv(69502) != 0;
-		DFNetwork.ngo().__n05565904fe65aa6c49626e54(stats.__n23262ad17bb267f2cdb7101d(), stats.__n4bf5122f344554c53bde2ebb().ToString(), ScriptLoader.cda(112834), AssemblyLoader.ccv(69506), DFNetwork.EXCEPTION_CB, new ResultCallback(OnSaveResult));
+		DFNetwork.GetInstance().__n05565904fe65aa6c49626e54(stats.__n23262ad17bb267f2cdb7101d(), stats.__n4bf5122f344554c53bde2ebb().ToString(), ScriptLoader.cda(112834), AssemblyLoader.ccv(69506), DFNetwork.EXCEPTION_CB, new ResultCallback(OnSaveResult));
 	}
 
 	internal void OnSaveResult(object error, int status, Dictionary<string, object> response)
 	{
 		if (error == null && status == AssemblyLoader.ccv(69510))
 		{
-			GameSession.nct().__n3d73c0c831c942c1996ca667(response);
+			GameSession.GetInstance().__n3d73c0c831c942c1996ca667(response);
 		}
 		FinishWithRecord(null);
 	}
@@ -2622,8 +2622,8 @@ public partial class DFDungeonMaster : JObject
 		DFOverlay.GetInstance().IncreaseCountdown();
 		DFOverlay.GetInstance().CloseMessage();
 		requestSent = AssemblyLoader.ccv(69514) != 0;
-		TimerQueue.cdj().__nab897fbdedfa502b2d839b6a();
-		DFNetwork.ngo().__nb8c9e440ead3ddaccf7cc7e8(stats.__nf28d714f2fcaedaf89eea0b3(), stats.__n0356de000a28a7798a3e9289(), stats.__nfe5cf5195cdb009f63dc7c78(), boardMaster.GetTurn(), boardMaster.GetRound(), DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback(OnLoadResult));
+		TimerQueue.GetInstance().__nab897fbdedfa502b2d839b6a();
+		DFNetwork.GetInstance().__nb8c9e440ead3ddaccf7cc7e8(stats.__nf28d714f2fcaedaf89eea0b3(), stats.__n0356de000a28a7798a3e9289(), stats.__nfe5cf5195cdb009f63dc7c78(), boardMaster.GetTurn(), boardMaster.GetRound(), DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback(OnLoadResult));
 	}
 
 	/// <summary>
@@ -2635,12 +2635,12 @@ public partial class DFDungeonMaster : JObject
 		DFOverlay.GetInstance().TickCountdown();
 		if (RuntimeServices.ToBool(error) || status != AssemblyLoader.ccv(69518))
 		{
-			DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(69522)], new VoidCallback(ReturnAfterError));
+			DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(69522)], new VoidCallback(ReturnAfterError));
 		}
 		else
 		{
 			DFOverlay.GetInstance().IncreaseCountdown();
-			DFNetwork.ngo().__n23262ad17bb267f2cdb7101d(DFNetwork.EXCEPTION_CB, new ResultCallback(OnRetryResult));
+			DFNetwork.GetInstance().__n23262ad17bb267f2cdb7101d(DFNetwork.EXCEPTION_CB, new ResultCallback(OnRetryResult));
 		}
 	}
 
@@ -2654,7 +2654,7 @@ public partial class DFDungeonMaster : JObject
 		if (RuntimeServices.ToBool(error) || status != AssemblyLoader.ccv(69526))
 		{
 			DFOverlay.GetInstance().TickCountdown();
-			DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(69530)], new VoidCallback(ReturnToMapAfterError));
+			DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(69530)], new VoidCallback(ReturnToMapAfterError));
 		}
 		else
 		{
@@ -2671,9 +2671,9 @@ public partial class DFDungeonMaster : JObject
 	{
 		DFOverlay.GetInstance().CloseMessage();
 		DFOverlay.GetInstance().IncreaseCountdown();
-		TimerQueue.cdj().__nab897fbdedfa502b2d839b6a();
+		TimerQueue.GetInstance().__nab897fbdedfa502b2d839b6a();
 		requestSent = AssemblyLoader.ccv(69534) != 0;
-		DFNetwork.ngo().__n91f2c23bfd965fd6fbf8c7b3(stats.__n959922c5ae9c15211d38f141(), ScriptLoader.cda(112834), AssemblyLoader.ccv(69538), DFNetwork.EXCEPTION_CB, new ResultCallback(OnRewardResult));
+		DFNetwork.GetInstance().__n91f2c23bfd965fd6fbf8c7b3(stats.__n959922c5ae9c15211d38f141(), ScriptLoader.cda(112834), AssemblyLoader.ccv(69538), DFNetwork.EXCEPTION_CB, new ResultCallback(OnRewardResult));
 	}
 
 	/// <summary>
@@ -2686,8 +2686,8 @@ public partial class DFDungeonMaster : JObject
 			FinishWithRecord(null);
 			return;
 		}
-		DFNetwork.ngo().__nc9639fbd20b05d9d8e23967a(ScriptLoader.cda(113718) + stats.__n01ba4719c80b6fe911b091a7() + ScriptLoader.cda(113817));
-		DFNetwork.ngo().__nad9ae260ecf269e84d4fa79c(DFNetwork.EXCEPTION_CB, new ResultCallback(OnRewardFollowUpResult));
+		DFNetwork.GetInstance().__nc9639fbd20b05d9d8e23967a(ScriptLoader.cda(113718) + stats.__n01ba4719c80b6fe911b091a7() + ScriptLoader.cda(113817));
+		DFNetwork.GetInstance().__nad9ae260ecf269e84d4fa79c(DFNetwork.EXCEPTION_CB, new ResultCallback(OnRewardFollowUpResult));
 	}
 
 	internal void OnRewardFollowUpResult(object error, int status, Dictionary<string, object> response)
@@ -2702,21 +2702,21 @@ public partial class DFDungeonMaster : JObject
 
 	internal void RestartAfterError()
 	{
-		TimerQueue.cdj().__nab897fbdedfa502b2d839b6a();
+		TimerQueue.GetInstance().__nab897fbdedfa502b2d839b6a();
 		LeaveDungeon(null, null);
 	}
 
 	internal void ReopenBattle()
 	{
 		DFOverlay.GetInstance().CloseMessage();
-		TimerQueue.cdj().__nab897fbdedfa502b2d839b6a();
+		TimerQueue.GetInstance().__nab897fbdedfa502b2d839b6a();
 		StartBattleRequest(AssemblyLoader.ccv(69550) != 0);
 	}
 
 	internal void RetryDungeonEntry()
 	{
 		DFOverlay.GetInstance().CloseMessage();
-		TimerQueue.cdj().__nab897fbdedfa502b2d839b6a();
+		TimerQueue.GetInstance().__nab897fbdedfa502b2d839b6a();
 		ShowSelectionDialog(null, null, AssemblyLoader.ccv(69554) != 0);
 	}
 
@@ -2732,7 +2732,7 @@ public partial class DFDungeonMaster : JObject
 	{
 		DFOverlay.GetInstance().CloseMessage();
 		DFOverlay.GetInstance().IncreaseCountdown();
-		DFNetwork.ngo().__n0356de000a28a7798a3e9289(AssemblyLoader.ccv(69558) != 0, DFNetwork.EXCEPTION_CB, new ResultCallback(OnFreshDataResult));
+		DFNetwork.GetInstance().__n0356de000a28a7798a3e9289(AssemblyLoader.ccv(69558) != 0, DFNetwork.EXCEPTION_CB, new ResultCallback(OnFreshDataResult));
 	}
 
 	internal void OnFreshDataResult(object error, int status, Dictionary<string, object> response)
@@ -2765,7 +2765,7 @@ public partial class DFDungeonMaster : JObject
 
 	internal Coroutine RequestPartyData()
 	{
-		return DFNetwork.ngo().__n0356de000a28a7798a3e9289(AssemblyLoader.ccv(69566) != 0, DFNetwork.EXCEPTION_CB, new ResultCallback(OnPartyDataResult));
+		return DFNetwork.GetInstance().__n0356de000a28a7798a3e9289(AssemblyLoader.ccv(69566) != 0, DFNetwork.EXCEPTION_CB, new ResultCallback(OnPartyDataResult));
 	}
 
 	internal void OnPartyDataResult(object error, int status, Dictionary<string, object> response)
@@ -2783,7 +2783,7 @@ public partial class DFDungeonMaster : JObject
 
 	internal Coroutine RequestRecovery()
 	{
-		return DFNetwork.ngo().__n0356de000a28a7798a3e9289(AssemblyLoader.ccv(69574) != 0, DFNetwork.EXCEPTION_CB, new ResultCallback(OnRecoveryResult));
+		return DFNetwork.GetInstance().__n0356de000a28a7798a3e9289(AssemblyLoader.ccv(69574) != 0, DFNetwork.EXCEPTION_CB, new ResultCallback(OnRecoveryResult));
 	}
 
 	internal void OnRecoveryResult(object error, int status, Dictionary<string, object> response)
@@ -2817,7 +2817,7 @@ public partial class DFDungeonMaster : JObject
 		if (RuntimeServices.ToBool(error) || status != AssemblyLoader.ccv(69586))
 		{
 			DFOverlay.GetInstance().TickCountdown();
-			DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(69590)], null);
+			DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(69590)], null);
 		}
 		else
 		{
@@ -2855,7 +2855,7 @@ public partial class DFDungeonMaster : JObject
 
 	internal Coroutine StartSceneForEntryRoutine()
 	{
-		return StartCoroutine(game.__n8cc9ce257862fcf6e3697359(GameSession.nct().__nc00af464cb316e706c0f8f97(), ScriptLoader.cda(113892)));
+		return StartCoroutine(game.__n8cc9ce257862fcf6e3697359(GameSession.GetInstance().__nc00af464cb316e706c0f8f97(), ScriptLoader.cda(113892)));
 	}
 
 	/// <summary>
@@ -2867,7 +2867,7 @@ public partial class DFDungeonMaster : JObject
 		if (RuntimeServices.ToBool(error) || status != AssemblyLoader.ccv(69598))
 		{
 			DFOverlay.GetInstance().TickCountdown();
-			string message = DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, response);
+			string message = DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, response);
 			DFOverlay.GetInstance().ShowInfoMessage(message, new string[AssemblyLoader.ccv(69602)], null);
 		}
 		else
@@ -2880,7 +2880,7 @@ public partial class DFDungeonMaster : JObject
 			string sceneName = (string)value;
 			StageData next = new StageData(stage.__n1f18d650d205d71d934c3646(), ScriptLoader.cda(7514), AssemblyLoader.ccv(69606), sceneName, response);
 			boardMaster.__n17fe3a39eabb7d60ae4c9e76();
-			GameSession.nct().__n3d73c0c831c942c1996ca667(response);
+			GameSession.GetInstance().__n3d73c0c831c942c1996ca667(response);
 			StartCoroutine_Auto(OpenStageRoutine(next, sceneName));
 		}
 	}
@@ -2892,7 +2892,7 @@ public partial class DFDungeonMaster : JObject
 
 	internal Coroutine StartEntrySceneRoutine()
 	{
-		return StartCoroutine(game.__n8cc9ce257862fcf6e3697359(GameSession.nct().__nc00af464cb316e706c0f8f97(), ScriptLoader.cda(113892)));
+		return StartCoroutine(game.__n8cc9ce257862fcf6e3697359(GameSession.GetInstance().__nc00af464cb316e706c0f8f97(), ScriptLoader.cda(113892)));
 	}
 
 	/// <summary>
@@ -2944,7 +2944,7 @@ public partial class DFDungeonMaster : JObject
 	{
 		DFOverlay.GetInstance().HideMessagePanels();
 		DFOverlay.GetInstance().IncreaseCountdown();
-		DFNetwork.ngo().__n9883f0e5243f679c63323ba7(DFNetwork.EXCEPTION_CB, new ResultCallback(OnStatusResult));
+		DFNetwork.GetInstance().__n9883f0e5243f679c63323ba7(DFNetwork.EXCEPTION_CB, new ResultCallback(OnStatusResult));
 	}
 
 	internal void OnStatusResult(object error, int status, Dictionary<string, object> response)
@@ -2952,7 +2952,7 @@ public partial class DFDungeonMaster : JObject
 		if (RuntimeServices.ToBool(error) || status != AssemblyLoader.ccv(69630))
 		{
 			DFOverlay.GetInstance().TickCountdown();
-			DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(69634)], new VoidCallback(ReturnToDefault));
+			DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(69634)], new VoidCallback(ReturnToDefault));
 		}
 		else
 		{
@@ -2984,7 +2984,7 @@ public partial class DFDungeonMaster : JObject
 	{
 		DFOverlay.GetInstance().HideMessagePanels();
 		DFOverlay.GetInstance().IncreaseCountdown();
-		DFNetwork.ngo().__nad9ae260ecf269e84d4fa79c(DFNetwork.EXCEPTION_CB, new ResultCallback(OnConfirmResult));
+		DFNetwork.GetInstance().__nad9ae260ecf269e84d4fa79c(DFNetwork.EXCEPTION_CB, new ResultCallback(OnConfirmResult));
 	}
 
 	internal void OnConfirmResult(object error, int status, Dictionary<string, object> response)
@@ -2992,7 +2992,7 @@ public partial class DFDungeonMaster : JObject
 		if (RuntimeServices.ToBool(error) || status != AssemblyLoader.ccv(69638))
 		{
 			DFOverlay.GetInstance().TickCountdown();
-			DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(69642)], new VoidCallback(ReturnAfterConfirm));
+			DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(69642)], new VoidCallback(ReturnAfterConfirm));
 		}
 		else
 		{
@@ -3049,7 +3049,7 @@ public partial class DFDungeonMaster : JObject
 	/// </summary>
 	public virtual DFAudioPlayer getSoundCenter()
 	{
-		return DFAudioPlayer.czt();
+		return DFAudioPlayer.GetInstance();
 	}
 
 	public virtual DFAudioPlayer GetMusicPlayer()
@@ -3093,7 +3093,7 @@ public partial class DFDungeonMaster : JObject
 	/// </summary>
 	private IEnumerator ApplyResultRoutine(Dictionary<string, object> response)
 	{
-		GameSession.nct().__n3d73c0c831c942c1996ca667(response);
+		GameSession.GetInstance().__n3d73c0c831c942c1996ca667(response);
 		guildHuntResultPanel.__naa885d1d2fc9879a4af1d726(true);
 		yield break;
 	}

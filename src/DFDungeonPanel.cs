@@ -133,59 +133,59 @@ public class DFDungeonPanel : JObject
         {
             // Quest-mode cost is the base cost times a rules multiplier. For example, a base of 12
             // with a multiplier of 3 needs 36 in the currency check below.
-            index *= GameRules.sxr().__nc79b932e1e1da3c0e098e5ad();
+            index *= GameRules.GetInstance().__nc79b932e1e1da3c0e098e5ad();
         }
-        if (GameSession.nct().__n6f8e3f8a2ed1bae0b2916b0d())
+        if (GameSession.GetInstance().__n6f8e3f8a2ed1bae0b2916b0d())
         {
             DFOverlay.GetInstance().ShowCharacterRequest();
             return;
         }
-        if (GameRules.sxr().__nad9ae260ecf269e84d4fa79c())
+        if (GameRules.GetInstance().__nad9ae260ecf269e84d4fa79c())
         {
-            if (GameSession.nct().__nf4078feff3099697b696ac32())
+            if (GameSession.GetInstance().__nf4078feff3099697b696ac32())
             {
                 DFOverlay.GetInstance().ShowDailyRequest();
                 return;
             }
         }
-        if (GameSession.nct().__n5ef358b2b0d9ec7733f53e68() < index)
+        if (GameSession.GetInstance().__n5ef358b2b0d9ec7733f53e68() < index)
         {
             DFOverlay.GetInstance().ShowThirdHint();
             return;
         }
         // A party already registered as in use blocks a second entry. Without this check the same
         // party could be sent twice while a request is in flight.
-        if (GameSession.nct().__ne52d9c508c502347344d8c07().__n92eba72bd612cf1d4846597b(master_.__n67df21b268fabeed13b2f2e4().__n730cf5cef8fe9097fe1f450c()))
+        if (GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n92eba72bd612cf1d4846597b(master_.__n67df21b268fabeed13b2f2e4().__n730cf5cef8fe9097fe1f450c()))
         {
             DFOverlay.GetInstance().ShowInfoMessage(ScriptLoader.cda(115811), new string[AssemblyLoader.ccv(70486)], null);
             return;
         }
         // Registers the party as in use before the request goes out. The check above depends on
         // this mark.
-        GameSession.nct().__ne52d9c508c502347344d8c07().__n0c5490ca2f6d61c2d410e790(master_.__n67df21b268fabeed13b2f2e4().__n730cf5cef8fe9097fe1f450c());
+        GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n0c5490ca2f6d61c2d410e790(master_.__n67df21b268fabeed13b2f2e4().__n730cf5cef8fe9097fe1f450c());
         purchase.pendingRequest = null;
         // On the first entry of these two specific stages, while the session flag is still unset,
         // a prepared stage request replaces the normal result screen. The selected friend is also
         // cleared, so no helper is used.
-        if (data_.__n084fed08b978af4d7d196a74() == ScriptLoader.cda(106705) && purchase.entryIndex == 0 && !GameSession.nct().__n9b72cde5046c103643401df8(ScriptLoader.cda(11454)))
+        if (data_.__n084fed08b978af4d7d196a74() == ScriptLoader.cda(106705) && purchase.entryIndex == 0 && !GameSession.GetInstance().__n9b72cde5046c103643401df8(ScriptLoader.cda(11454)))
         {
             purchase.pendingRequest = DataMarker.fpa();
-            GameSession.nct().__ne7cf46a078fed4fafd0b5e3a((ScheduledEvent)null);
+            GameSession.GetInstance().__ne7cf46a078fed4fafd0b5e3a((ScheduledEvent)null);
         }
         else
         {
             if (data_.__n084fed08b978af4d7d196a74() == ScriptLoader.cda(106570) && purchase.entryIndex == 0)
             {
-                if (!GameSession.nct().__n9b72cde5046c103643401df8(ScriptLoader.cda(16837)))
+                if (!GameSession.GetInstance().__n9b72cde5046c103643401df8(ScriptLoader.cda(16837)))
                 {
                     purchase.pendingRequest = DataMarker.foz();
-                    GameSession.nct().__ne7cf46a078fed4fafd0b5e3a((ScheduledEvent)null);
+                    GameSession.GetInstance().__ne7cf46a078fed4fafd0b5e3a((ScheduledEvent)null);
                 }
             }
         }
         // Server-side id of the chosen row. It is resolved with the same mode mapping as the cost.
         purchase.choiceIndex = data_.__n7cb7c4547cf2653590d7a9ac(purchase.entryIndex, !(selected_mode_ == ScriptLoader.cda(115792)) ? selected_mode_ : ScriptLoader.cda(101820));
-        purchase.targetFriend = GameSession.nct().__n1f18d650d205d71d934c3646();
+        purchase.targetFriend = GameSession.GetInstance().__n1f18d650d205d71d934c3646();
         int accuracy;
         accuracy = AssemblyLoader.ccv(70490);
         System.Boolean miss_floor;
@@ -203,7 +203,7 @@ public class DFDungeonPanel : JObject
         is_test_flag_on = UnityEngine.PlayerPrefs.GetInt(ScriptLoader.cda(112788), AssemblyLoader.ccv(70498)) == AssemblyLoader.ccv(70502);
         if (!is_test_flag_on)
         {
-            is_test_flag_on = (GameSession.nct().__nd8c50d6282a1ba47f0a23430(purchase.choiceIndex) ? 1 : 0) == AssemblyLoader.ccv(70506);
+            is_test_flag_on = (GameSession.GetInstance().__nd8c50d6282a1ba47f0a23430(purchase.choiceIndex) ? 1 : 0) == AssemblyLoader.ccv(70506);
         }
         System.Boolean is_multiple_cleared;
         is_multiple_cleared = is_test_flag_on;
@@ -211,7 +211,7 @@ public class DFDungeonPanel : JObject
         // the paths that finish the request.
         DFOverlay.GetInstance().IncreaseCountdown();
         UnityEngine.Coroutine c;
-        c = DFNetwork.ngo().__nae592fea7a46588094901044(purchase.choiceIndex, accuracy, miss_floor, AssemblyLoader.ccv(70510) != 0, selected_mode_ == ScriptLoader.cda(115792), (string[])null, is_multiple_cleared, DFNetwork.EXCEPTION_YESNO_RESET, (ICallable)(new CompilerGenerated.ResultCallback(
+        c = DFNetwork.GetInstance().__nae592fea7a46588094901044(purchase.choiceIndex, accuracy, miss_floor, AssemblyLoader.ccv(70510) != 0, selected_mode_ == ScriptLoader.cda(115792), (string[])null, is_multiple_cleared, DFNetwork.EXCEPTION_YESNO_RESET, (ICallable)(new CompilerGenerated.ResultCallback(
     new DFDungeonPanel.EntryResultHandler
 (this, purchase).HandleEntryResult)));
     }
@@ -233,11 +233,11 @@ public class DFDungeonPanel : JObject
         DFDungeonPanel.RetryState retry = new DFDungeonPanel.RetryState();
         retry.dungeonIndex = dungeonId;
         retry.onDone = ok_action;
-        retry.totalCost = GameSession.nct().__nc1d7ee327f42fac60c033cf6(retry.dungeonIndex);
+        retry.totalCost = GameSession.GetInstance().__nc1d7ee327f42fac60c033cf6(retry.dungeonIndex);
         int remain_time;
-        remain_time = GameSession.nct().__na5d1bfc41f7c667e3904d7c6();
+        remain_time = GameSession.GetInstance().__na5d1bfc41f7c667e3904d7c6();
         int decrease_minute;
-        decrease_minute = GameRules.sxr().__n3d73c0c831c942c1996ca667(retry.totalCost);
+        decrease_minute = GameRules.GetInstance().__n3d73c0c831c942c1996ca667(retry.totalCost);
         string[] args = new string[AssemblyLoader.ccv(70514)];
         args[AssemblyLoader.ccv(70518)] = decrease_minute.ToString();
         DFOverlay.GetInstance().__n68bb2b3aada0988d8fa83885(ScriptLoader.cda(115876), args, (ICallable)(new CompilerGenerated.VoidCallback(
@@ -261,7 +261,7 @@ public class DFDungeonPanel : JObject
         price_result = data_.__ne52d9c508c502347344d8c07(party.slotIndex, !(selected_mode_ == ScriptLoader.cda(115792)) ? selected_mode_ : ScriptLoader.cda(101820));
         if (selected_mode_ == ScriptLoader.cda(115792))
         {
-            price_result *= GameRules.sxr().__nc79b932e1e1da3c0e098e5ad();
+            price_result *= GameRules.GetInstance().__nc79b932e1e1da3c0e098e5ad();
         }
         int usable_flag;
         // Outside the quest mode the usable count stays at its constant default. Only quest stages
@@ -271,13 +271,13 @@ public class DFDungeonPanel : JObject
         {
             int dungeonID;
             dungeonID = data_.__n7cb7c4547cf2653590d7a9ac(party.slotIndex, ScriptLoader.cda(101820));
-            usable_flag = GameSession.nct().__n067ed4c6df693296a14bf61f(dungeonID);
+            usable_flag = GameSession.GetInstance().__n067ed4c6df693296a14bf61f(dungeonID);
         }
         int default_miss_rate;
-        default_miss_rate = GameRules.sxr().__ndee797400aead4c2408f98cb();
+        default_miss_rate = GameRules.GetInstance().__ndee797400aead4c2408f98cb();
         if (selected_mode_ == ScriptLoader.cda(115792))
         {
-            default_miss_rate = GameRules.sxr().__n04d66e3f47fcaa662e219a5d();
+            default_miss_rate = GameRules.GetInstance().__n04d66e3f47fcaa662e219a5d();
         }
         party.miniParty.__n50cff72c8e550546d661ec23(price_result, default_miss_rate, usable_flag, ScriptLoader.cda(115941), (ICallable)new CompilerGenerated.VoidCallback(new DFDungeonPanel.PartyAutoHandler(this, party).OnPartyAuto), (ICallable)new CompilerGenerated.IntCallback2(new DFDungeonPanel.PartyAmountChosenHandler(this, party).OnPartyAmount), (ICallable)new CompilerGenerated.VoidCallback(new DFDungeonPanel.PartyZeroHandler(party, this).OnPartyCancel), (ICallable)new CompilerGenerated.IntCallback2(new DFDungeonPanel.PartyAmountPickedHandler(this, party).OnPartyPicked));
         // The first callback restores this screen after the party picker closes. The second shows
@@ -295,11 +295,11 @@ public class DFDungeonPanel : JObject
         int base_price;
         base_price = data_.__ne52d9c508c502347344d8c07(fusion.rowIndex, !(selected_mode_ == ScriptLoader.cda(115792)) ? selected_mode_ : ScriptLoader.cda(101820));
         int decrease_time;
-        decrease_time = GameRules.sxr().__ndee797400aead4c2408f98cb();
+        decrease_time = GameRules.GetInstance().__ndee797400aead4c2408f98cb();
         if (selected_mode_ == ScriptLoader.cda(115792))
         {
-            base_price *= GameRules.sxr().__nc79b932e1e1da3c0e098e5ad();
-            decrease_time = GameRules.sxr().__n04d66e3f47fcaa662e219a5d();
+            base_price *= GameRules.GetInstance().__nc79b932e1e1da3c0e098e5ad();
+            decrease_time = GameRules.GetInstance().__n04d66e3f47fcaa662e219a5d();
         }
         // On the alternative path the price is scaled by the mode's rate and then reduced by a
         // session value. For example, with a base of 30, a rate of 5 and a deduction of 20, the
@@ -307,37 +307,37 @@ public class DFDungeonPanel : JObject
         if (!is_ok)
         {
             base_price *= decrease_time;
-            base_price -= GameSession.nct().__n23262ad17bb267f2cdb7101d();
+            base_price -= GameSession.GetInstance().__n23262ad17bb267f2cdb7101d();
         }
         // The count multiplies last. Continuing the example, a count of 2 gives 260. That total is
         // compared against the currency.
         base_price *= cost;
-        if (GameSession.nct().__n6f8e3f8a2ed1bae0b2916b0d())
+        if (GameSession.GetInstance().__n6f8e3f8a2ed1bae0b2916b0d())
         {
             DFOverlay.GetInstance().ShowCharacterRequest();
             return;
         }
-        if (GameRules.sxr().__nad9ae260ecf269e84d4fa79c())
+        if (GameRules.GetInstance().__nad9ae260ecf269e84d4fa79c())
         {
-            if (GameSession.nct().__nf4078feff3099697b696ac32())
+            if (GameSession.GetInstance().__nf4078feff3099697b696ac32())
             {
                 DFOverlay.GetInstance().ShowDailyRequest();
                 return;
             }
         }
-        if (GameSession.nct().__n5ef358b2b0d9ec7733f53e68() < base_price)
+        if (GameSession.GetInstance().__n5ef358b2b0d9ec7733f53e68() < base_price)
         {
             DFOverlay.GetInstance().ShowThirdHint();
             return;
         }
         // The stock check applies only on the is_ok path. The alternative path is limited by the
         // currency check alone.
-        if (GameSession.nct().__nf5ced90fd1be73a76a863237() < cost && is_ok != false)
+        if (GameSession.GetInstance().__nf5ced90fd1be73a76a863237() < cost && is_ok != false)
         {
             DFOverlay.GetInstance().ShowInfoMessage(ScriptLoader.cda(115956), new string[AssemblyLoader.ccv(70526)], null);
             return;
         }
-        if (GameSession.nct().__ne52d9c508c502347344d8c07().__n92eba72bd612cf1d4846597b(master_.__n67df21b268fabeed13b2f2e4().__n730cf5cef8fe9097fe1f450c()))
+        if (GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n92eba72bd612cf1d4846597b(master_.__n67df21b268fabeed13b2f2e4().__n730cf5cef8fe9097fe1f450c()))
         {
             DFOverlay.GetInstance().ShowInfoMessage(ScriptLoader.cda(115811), new string[AssemblyLoader.ccv(70530)], null);
             return;
@@ -345,10 +345,10 @@ public class DFDungeonPanel : JObject
         // The party id is stored in the holder, because the result handler releases this exact
         // party again.
         fusion.partyId = master_.__n67df21b268fabeed13b2f2e4().__n730cf5cef8fe9097fe1f450c();
-        GameSession.nct().__ne52d9c508c502347344d8c07().__n0c5490ca2f6d61c2d410e790(fusion.partyId);
+        GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n0c5490ca2f6d61c2d410e790(fusion.partyId);
         fusion.entryId = data_.__n7cb7c4547cf2653590d7a9ac(fusion.rowIndex, !(selected_mode_ == ScriptLoader.cda(115792)) ? selected_mode_ : ScriptLoader.cda(101820));
         DFOverlay.GetInstance().IncreaseCountdown();
-        DFNetwork.ngo().__n556fc67dccaa745d4770d698(fusion.entryId, fusion.partyId, cost, is_ok, selected_mode_ == ScriptLoader.cda(115792), DFNetwork.EXCEPTION_YESNO_RESET, (ICallable)new CompilerGenerated.ResultCallback(new DFDungeonPanel.FusionResultHandler(fusion, this).HandleFusionResult));
+        DFNetwork.GetInstance().__n556fc67dccaa745d4770d698(fusion.entryId, fusion.partyId, cost, is_ok, selected_mode_ == ScriptLoader.cda(115792), DFNetwork.EXCEPTION_YESNO_RESET, (ICallable)new CompilerGenerated.ResultCallback(new DFDungeonPanel.FusionResultHandler(fusion, this).HandleFusionResult));
     }
     /// <summary>
     /// Shows the slot picker for a row, using the same cost and rate rules as ShowPartyPanel.
@@ -364,19 +364,19 @@ public class DFDungeonPanel : JObject
         usable_flag_2 = AssemblyLoader.ccv(70534);
         if (selected_mode_ == ScriptLoader.cda(115792))
         {
-            usable_flag_2 = GameSession.nct().__n067ed4c6df693296a14bf61f(req_level);
+            usable_flag_2 = GameSession.GetInstance().__n067ed4c6df693296a14bf61f(req_level);
         }
         int price_result;
         price_result = data_.__ne52d9c508c502347344d8c07(slot.slotNumber, !(selected_mode_ == ScriptLoader.cda(115792)) ? selected_mode_ : ScriptLoader.cda(101820));
         if (selected_mode_ == ScriptLoader.cda(115792))
         {
-            price_result *= GameRules.sxr().__nc79b932e1e1da3c0e098e5ad();
+            price_result *= GameRules.GetInstance().__nc79b932e1e1da3c0e098e5ad();
         }
         int default_miss_rate;
-        default_miss_rate = GameRules.sxr().__ndee797400aead4c2408f98cb();
+        default_miss_rate = GameRules.GetInstance().__ndee797400aead4c2408f98cb();
         if (selected_mode_ == ScriptLoader.cda(115792))
         {
-            default_miss_rate = GameRules.sxr().__n04d66e3f47fcaa662e219a5d();
+            default_miss_rate = GameRules.GetInstance().__n04d66e3f47fcaa662e219a5d();
         }
         DFMiniPartyPanel party;
         party = master_.__n67df21b268fabeed13b2f2e4();
@@ -412,7 +412,7 @@ public class DFDungeonPanel : JObject
             JDynamicText statusText = txtStatusMessage1_;
             string code = ScriptLoader.cda(116011);
             string[] args = new string[AssemblyLoader.ccv(70550)];
-            args[AssemblyLoader.ccv(70554)] = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(102654) + user);
+            args[AssemblyLoader.ccv(70554)] = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(102654) + user);
             statusText.SetCode(code, args);
             normal_mainlist_.margin_ = new UnityEngine.Vector2(AssemblyLoader.ccv(70558), AssemblyLoader.ccv(70562));
             is_message_visible_ = AssemblyLoader.ccv(70566) != 0;
@@ -449,23 +449,23 @@ public class DFDungeonPanel : JObject
         // button.
         if (_.__nab897fbdedfa502b2d839b6a() == 0)
         {
-            tk_collection_data = AnimationLibrary.rdv().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(113701));
+            tk_collection_data = AnimationLibrary.GetInstance().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(113701));
         }
         else
         {
             if (_.__nab897fbdedfa502b2d839b6a() == AssemblyLoader.ccv(70598))
             {
-                tk_collection_data = AnimationLibrary.rdv().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(116127));
+                tk_collection_data = AnimationLibrary.GetInstance().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(116127));
             }
             else
             {
                 if (_.__nab897fbdedfa502b2d839b6a() == AssemblyLoader.ccv(70602))
                 {
-                    tk_collection_data = AnimationLibrary.rdv().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(116148));
+                    tk_collection_data = AnimationLibrary.GetInstance().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(116148));
                 }
                 else
                 {
-                    tk_collection_data = AnimationLibrary.rdv().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(116169));
+                    tk_collection_data = AnimationLibrary.GetInstance().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(116169));
                     ((JObject)btn_promotion_).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(70606) != 0);
                 }
             }
@@ -638,7 +638,7 @@ public class DFDungeonPanel : JObject
         }
         else
         {
-            accepted_index = GameSession.nct().__n9c85ae29c8bdc4831e0bebe9(data_.__n084fed08b978af4d7d196a74(), selected_mode_);
+            accepted_index = GameSession.GetInstance().__n9c85ae29c8bdc4831e0bebe9(data_.__n084fed08b978af4d7d196a74(), selected_mode_);
         }
         int data_len;
         data_len = default(int);
@@ -653,7 +653,7 @@ public class DFDungeonPanel : JObject
                 int t_requirement;
                 t_requirement = data_.__n7cb7c4547cf2653590d7a9ac(i, ScriptLoader.cda(101820));
                 System.String[] comments;
-                comments = GameDataCache.fou().__nd8c50d6282a1ba47f0a23430(t_requirement);
+                comments = GameDataCache.GetInstance().__nd8c50d6282a1ba47f0a23430(t_requirement);
                 if (comments != null)
                 {
                     visible_quest_index_.Add(i);
@@ -713,8 +713,8 @@ public class DFDungeonPanel : JObject
             // Maps row num to a stage through the visible list, counted from its end. With 5
             // visible stages, row 0 reads the last entry.
             reward.rewardIndex = visible_quest_index_[visible_quest_index_.Count - num - AssemblyLoader.ccv(70858)];
-            reward.rewardCost = data.__ne52d9c508c502347344d8c07(reward.rewardIndex, ScriptLoader.cda(101820)) * GameRules.sxr().__nc79b932e1e1da3c0e098e5ad();
-            is_mp_usable = GameSession.nct().__nd8c50d6282a1ba47f0a23430(data.__n7cb7c4547cf2653590d7a9ac(reward.rewardIndex, ScriptLoader.cda(101820)));
+            reward.rewardCost = data.__ne52d9c508c502347344d8c07(reward.rewardIndex, ScriptLoader.cda(101820)) * GameRules.GetInstance().__nc79b932e1e1da3c0e098e5ad();
+            is_mp_usable = GameSession.GetInstance().__nd8c50d6282a1ba47f0a23430(data.__n7cb7c4547cf2653590d7a9ac(reward.rewardIndex, ScriptLoader.cda(101820)));
             tmp_comment = data.__n01ba4719c80b6fe911b091a7(reward.rewardIndex, ScriptLoader.cda(101820));
         }
         else
@@ -723,7 +723,7 @@ public class DFDungeonPanel : JObject
             // shows the highest unlocked index.
             reward.rewardIndex = load_index_ - num - AssemblyLoader.ccv(70862);
             reward.rewardCost = data.__ne52d9c508c502347344d8c07(reward.rewardIndex, selected_mode_);
-            is_mp_usable = GameSession.nct().__nd8c50d6282a1ba47f0a23430(data.__n7cb7c4547cf2653590d7a9ac(reward.rewardIndex, selected_mode_));
+            is_mp_usable = GameSession.GetInstance().__nd8c50d6282a1ba47f0a23430(data.__n7cb7c4547cf2653590d7a9ac(reward.rewardIndex, selected_mode_));
             tmp_comment = data.__n01ba4719c80b6fe911b091a7(reward.rewardIndex, selected_mode_);
         }
         JDynamicText t1;
@@ -736,7 +736,7 @@ public class DFDungeonPanel : JObject
         comment_text = new System.String[tmp_comment.Length];
         for (int i = AssemblyLoader.ccv(70874); i < tmp_comment.Length; i += AssemblyLoader.ccv(70878))
         {
-            comment_text[i] = GameDataCache.fou().__nc555eab45d08845ae9f10d45(tmp_comment[i]).__nbeead77994cf573341ec17b5();
+            comment_text[i] = GameDataCache.GetInstance().__nc555eab45d08845ae9f10d45(tmp_comment[i]).__nbeead77994cf573341ec17b5();
         }
         int k;
         // At most a fixed number of comment icons are shown. A sprite that cannot be found logs a
@@ -813,14 +813,14 @@ public class DFDungeonPanel : JObject
         {
             JDynamicText slot_price = (JDynamicText)(object)((JObject)slot_button).__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(116542));
             JSprite slot_icon = (JSprite)(object)((JObject)slot_button).__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(1938));
-            int rate = GameRules.sxr().__ndee797400aead4c2408f98cb();
+            int rate = GameRules.GetInstance().__ndee797400aead4c2408f98cb();
             if (selected_mode_ == ScriptLoader.cda(115792))
             {
-                rate = GameRules.sxr().__n04d66e3f47fcaa662e219a5d();
+                rate = GameRules.GetInstance().__n04d66e3f47fcaa662e219a5d();
             }
             // Until the named feature is unlocked, the price is hidden and a locked icon is shown.
             // RewardSlotHandler then opens the unlock popup instead.
-            if (!GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(116580)))
+            if (!GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(116580)))
             {
                 ((JObject)slot_price).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(71014) != 0);
                 slot_icon.TrySetSprite(ScriptLoader.cda(116589));
@@ -835,7 +835,7 @@ public class DFDungeonPanel : JObject
                 slot_icon.SetScale(new UnityEngine.Vector3(AssemblyLoader.ccv(71062), AssemblyLoader.ccv(71066), AssemblyLoader.ccv(71070)));
                 ((JObject)slot_icon).__n05565904fe65aa6c49626e54(new UnityEngine.Vector2(AssemblyLoader.ccv(71074), AssemblyLoader.ccv(71078)));
                 ((JObject)slot_price).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(71082) != 0);
-                slot_price.SetText(ScriptLoader.cda(98767) + (object)(reward.rewardCost * rate - GameSession.nct().__n23262ad17bb267f2cdb7101d()));
+                slot_price.SetText(ScriptLoader.cda(98767) + (object)(reward.rewardCost * rate - GameSession.GetInstance().__n23262ad17bb267f2cdb7101d()));
             }
             ((JObject)slot_button).__n9883f0e5243f679c63323ba7(new UnityEngine.Vector4(AssemblyLoader.uiy(71086), AssemblyLoader.uiy(71090), AssemblyLoader.ccv(71094), AssemblyLoader.ccv(71098)));
             ((JObject)buy_button).__n9883f0e5243f679c63323ba7(new UnityEngine.Vector4(AssemblyLoader.uiy(71102), AssemblyLoader.uiy(71106), AssemblyLoader.ccv(71110), AssemblyLoader.ccv(71114)));
@@ -871,14 +871,14 @@ public class DFDungeonPanel : JObject
             ((JObject)slot_button).__n05565904fe65aa6c49626e54(new UnityEngine.Vector2(AssemblyLoader.ccv(71186), AssemblyLoader.ccv(71190)));
             reward.rewardId = data.__n7cb7c4547cf2653590d7a9ac(reward.rewardIndex, ScriptLoader.cda(101820));
             int usable;
-            usable = GameSession.nct().__n067ed4c6df693296a14bf61f(reward.rewardId);
-            reward.rewardKind = GameSession.nct().__nc1d7ee327f42fac60c033cf6(reward.rewardId);
+            usable = GameSession.GetInstance().__n067ed4c6df693296a14bf61f(reward.rewardId);
+            reward.rewardKind = GameSession.GetInstance().__nc1d7ee327f42fac60c033cf6(reward.rewardId);
             int remain_time;
-            remain_time = GameSession.nct().__na5d1bfc41f7c667e3904d7c6();
+            remain_time = GameSession.GetInstance().__na5d1bfc41f7c667e3904d7c6();
             int debt_gold;
-            debt_gold = GameRules.sxr().__n3d73c0c831c942c1996ca667(reward.rewardKind);
+            debt_gold = GameRules.GetInstance().__n3d73c0c831c942c1996ca667(reward.rewardKind);
             int last_floor;
-            last_floor = GameSession.nct().__nfe5cf5195cdb009f63dc7c78();
+            last_floor = GameSession.GetInstance().__nfe5cf5195cdb009f63dc7c78();
             JDynamicText price_num;
             price_num = (JDynamicText)(object)((JObject)price_button).__n25537ca1b3e6d7e7066c7690(ScriptLoader.cda(2401));
             price_num.SetText(debt_gold.ToString());
@@ -915,7 +915,7 @@ public class DFDungeonPanel : JObject
             string missrate_code = ScriptLoader.cda(116723);
             string[] missrate_args = new string[AssemblyLoader.ccv(71222)];
             missrate_args[AssemblyLoader.ccv(71226)] = usable.ToString();
-            missrate_args[AssemblyLoader.ccv(71230)] = GameRules.sxr().__nf5ced90fd1be73a76a863237().ToString();
+            missrate_args[AssemblyLoader.ccv(71230)] = GameRules.GetInstance().__nf5ced90fd1be73a76a863237().ToString();
             txt_missrate.SetCode(missrate_code, missrate_args);
         }
         else
@@ -944,7 +944,7 @@ public class DFDungeonPanel : JObject
         if (available != null)
         {
             reward.rewardId = data.__n7cb7c4547cf2653590d7a9ac(reward.rewardIndex, selected_mode_);
-            if (GameRules.sxr().__nb66a097e998ed718a95d7da0(reward.rewardId))
+            if (GameRules.GetInstance().__nb66a097e998ed718a95d7da0(reward.rewardId))
             {
                 available.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(71298) != 0);
             }
@@ -977,14 +977,14 @@ public class DFDungeonPanel : JObject
     /// </summary>
     private void LoadFriends()
     {
-        if (GameSession.nct().__n4d7b3ef7300acf70c892d832() != null)
+        if (GameSession.GetInstance().__n4d7b3ef7300acf70c892d832() != null)
         {
-            if (GameSession.nct().__n4d7b3ef7300acf70c892d832().Count > AssemblyLoader.ccv(71374) && !init_)
+            if (GameSession.GetInstance().__n4d7b3ef7300acf70c892d832().Count > AssemblyLoader.ccv(71374) && !init_)
             {
-                if (!GameSession.nct().__nf299791cddd3d6664f667084())
+                if (!GameSession.GetInstance().__nf299791cddd3d6664f667084())
                 {
                     System.Collections.Generic.List<ScheduledEvent> temp_parties_;
-                    temp_parties_ = GameSession.nct().__n4d7b3ef7300acf70c892d832();
+                    temp_parties_ = GameSession.GetInstance().__n4d7b3ef7300acf70c892d832();
                     System.Collections.Generic.List<ScheduledEvent> parties;
                     // Copies the session list before sorting, so the session's own list order is
                     // never changed.
@@ -1032,7 +1032,7 @@ public class DFDungeonPanel : JObject
                 level_name = levels[i];
                 int floor = AssemblyLoader.ccv(71438);
                 LevelRecord l1;
-                l1 = new LevelRecord(AssemblyLoader.ccv(71442), GameDataCache.fou().__nbd4fc42a21f1f860a1030e6e(level_name).__nab897fbdedfa502b2d839b6a(), floor, AssemblyLoader.ccv(71446), AssemblyLoader.ccv(71450), AssemblyLoader.ccv(71454));
+                l1 = new LevelRecord(AssemblyLoader.ccv(71442), GameDataCache.GetInstance().__nbd4fc42a21f1f860a1030e6e(level_name).__nab897fbdedfa502b2d839b6a(), floor, AssemblyLoader.ccv(71446), AssemblyLoader.ccv(71450), AssemblyLoader.ccv(71454));
                 System.String n1;
                 n1 = names[i];
                 System.Boolean a5;
@@ -1055,7 +1055,7 @@ public class DFDungeonPanel : JObject
             // Must be a fresh empty list, because OnFriendListLoaded only appends to quests_.
             quests_ = new System.Collections.Generic.List<ScheduledEvent>();
             DFOverlay.GetInstance().IncreaseCountdown();
-            DFNetwork.ngo().__nca358758f6d27e6cf4527293(DFNetwork.EXCEPTION_CB, (ICallable)new CompilerGenerated.ResultCallback(OnFriendListLoaded));
+            DFNetwork.GetInstance().__nca358758f6d27e6cf4527293(DFNetwork.EXCEPTION_CB, (ICallable)new CompilerGenerated.ResultCallback(OnFriendListLoaded));
         }
     }
     /// <summary>
@@ -1104,12 +1104,12 @@ public class DFDungeonPanel : JObject
         }
         else
         {
-            description_tag += Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(116990)) + ScriptLoader.cda(438);
+            description_tag += Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(116990)) + ScriptLoader.cda(438);
         }
         description_tag += ScriptLoader.cda(117041) + (friendState.friend.__n68aa2e2ee5dff96e3355e6c7() + AssemblyLoader.ccv(71514)) + ScriptLoader.cda(438) + friendState.friend.__n2f0fd1e89b8de1d57292742e();
         party.__n85c86101e6397fdc6ebb39cc(description_tag);
         party.__n7eb3666dad6a4825161cdcbb(friendState.friend.__ne52d9c508c502347344d8c07().__n58f7b0780592032e4d8602a3());
-        party.__n4a64a107f0cb32536e5bce6c(Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(117048)), string.Empty, friendState.friend.__n7cb7c4547cf2653590d7a9ac());
+        party.__n4a64a107f0cb32536e5bce6c(Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(117048)), string.Empty, friendState.friend.__n7cb7c4547cf2653590d7a9ac());
         if (!friendState.friend.__n58f7b0780592032e4d8602a3())
         {
             party.__nbed52485ac5a4352bc4838d2(AssemblyLoader.ccv(71518) != 0);
@@ -1127,7 +1127,7 @@ public class DFDungeonPanel : JObject
     }
     private void OnQuestButton()
     {
-        GameSession.nct().__ne7cf46a078fed4fafd0b5e3a((ScheduledEvent)null);
+        GameSession.GetInstance().__ne7cf46a078fed4fafd0b5e3a((ScheduledEvent)null);
         EnterDungeon(SELECTED_NORMAL_INDEX);
     }
     /// <summary>
@@ -1152,7 +1152,7 @@ public class DFDungeonPanel : JObject
     /// </summary>
     internal void SelectModeA()
     {
-        if (!GameSession.nct().__nf2b7ac36c085b4414e994c3a(data_.__n084fed08b978af4d7d196a74(), ScriptLoader.cda(7514)))
+        if (!GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(data_.__n084fed08b978af4d7d196a74(), ScriptLoader.cda(7514)))
         {
             DFOverlay.GetInstance().ShowInfoMessage(ScriptLoader.cda(117089), new string[AssemblyLoader.ccv(71538)], null);
             return;
@@ -1162,7 +1162,7 @@ public class DFDungeonPanel : JObject
     }
     internal void SelectModeB()
     {
-        if (!GameSession.nct().__nf2b7ac36c085b4414e994c3a(data_.__n084fed08b978af4d7d196a74(), ScriptLoader.cda(101801)))
+        if (!GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(data_.__n084fed08b978af4d7d196a74(), ScriptLoader.cda(101801)))
         {
             DFOverlay.GetInstance().ShowInfoMessage(ScriptLoader.cda(117142), new string[AssemblyLoader.ccv(71542)], null);
             return;
@@ -1172,14 +1172,14 @@ public class DFDungeonPanel : JObject
     }
     internal void SelectModeC()
     {
-        if (!GameSession.nct().__nf2b7ac36c085b4414e994c3a(data_.__n084fed08b978af4d7d196a74(), ScriptLoader.cda(101820)))
+        if (!GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(data_.__n084fed08b978af4d7d196a74(), ScriptLoader.cda(101820)))
         {
             DFOverlay.GetInstance().ShowInfoMessage(ScriptLoader.cda(117201), new string[AssemblyLoader.ccv(71546)], null);
         }
         else
         {
             // The quest mode additionally needs cached data for the stage type.
-            if (!GameDataCache.fou().__nf2b7ac36c085b4414e994c3a(data_.__n084fed08b978af4d7d196a74()))
+            if (!GameDataCache.GetInstance().__nf2b7ac36c085b4414e994c3a(data_.__n084fed08b978af4d7d196a74()))
             {
                 DFOverlay.GetInstance().ShowInfoMessage(ScriptLoader.cda(117250), new string[AssemblyLoader.ccv(71550)], null);
             }
@@ -1226,14 +1226,14 @@ public class DFDungeonPanel : JObject
         if (res == AssemblyLoader.ccv(71562))
         {
             System.Boolean updated;
-            updated = GameSession.nct().__n01ba4719c80b6fe911b091a7(body, AssemblyLoader.ccv(71566) != 0);
+            updated = GameSession.GetInstance().__n01ba4719c80b6fe911b091a7(body, AssemblyLoader.ccv(71566) != 0);
         }
         if (body.ContainsKey(ScriptLoader.cda(117316)))
         {
             displayKarmaComments = NullSettings.ujh(body[ScriptLoader.cda(117316)]);
         }
         System.Collections.Generic.List<ScheduledEvent> temp_quests;
-        temp_quests = GameSession.nct().__n4d7b3ef7300acf70c892d832();
+        temp_quests = GameSession.GetInstance().__n4d7b3ef7300acf70c892d832();
         if (temp_quests != null)
         {
             for (int i = AssemblyLoader.ccv(71570); i < temp_quests.Count; i += AssemblyLoader.ccv(71574))
@@ -1374,7 +1374,7 @@ public class DFDungeonPanel : JObject
                 // Stores the entered stage id in player preferences before the result is applied.
                 UnityEngine.PlayerPrefs.SetInt(ScriptLoader.cda(114302), purchase.choiceIndex);
                 System.Collections.Generic.List<LevelRecord> new_reward;
-                new_reward = GameSession.nct().__n3d73c0c831c942c1996ca667(body);
+                new_reward = GameSession.GetInstance().__n3d73c0c831c942c1996ca667(body);
                 panel.master_.RefreshDisplay();
                 if (purchase.targetFriend != null)
                 {
@@ -1400,7 +1400,7 @@ public class DFDungeonPanel : JObject
                 // the session first, and then the prepared request is shown instead.
                 if (purchase.pendingRequest != null)
                 {
-                    GameSession.nct().__na36cc2b5c7a3836a2e96e973(e, tmp_result);
+                    GameSession.GetInstance().__na36cc2b5c7a3836a2e96e973(e, tmp_result);
                     panel.master_.__nbe6554d953b60391e44550af(purchase.pendingRequest, (string)null, (System.Collections.Generic.List<string>)null);
                 }
                 else
@@ -1429,11 +1429,11 @@ public class DFDungeonPanel : JObject
             if (RuntimeServices.ToBool(req) || res != AssemblyLoader.ccv(71606))
             {
                 System.String msg_tag;
-                msg_tag = DFNetwork.ngo().__n5d9ae980408df9325fbc46da(req, body);
+                msg_tag = DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(req, body);
                 if (msg_tag == ScriptLoader.cda(117394))
                 {
                     int val;
-                    val = GameSession.nct().__n0356de000a28a7798a3e9289();
+                    val = GameSession.GetInstance().__n0356de000a28a7798a3e9289();
                     // Below the threshold only a plain message is shown. Otherwise a cost of zero
                     // shows the wrapped form with the time only, and any other cost shows both
                     // cost and time.
@@ -1466,7 +1466,7 @@ public class DFDungeonPanel : JObject
             else
             {
                 System.Collections.Generic.List<LevelRecord> new_reward;
-                new_reward = GameSession.nct().__n3d73c0c831c942c1996ca667(body);
+                new_reward = GameSession.GetInstance().__n3d73c0c831c942c1996ca667(body);
                 owner.master_.RefreshDisplay();
                 if (retry.onDone != null)
                 {
@@ -1499,7 +1499,7 @@ public class DFDungeonPanel : JObject
             DFOverlay.GetInstance().CloseMessage();
             DFOverlay.GetInstance().IncreaseCountdown();
             UnityEngine.Coroutine c;
-            c = DFNetwork.ngo().__nba3f41a0f9a89d07b7bfb26e(retryState.dungeonIndex, DFNetwork.EXCEPTION_YESNO_RESET, (ICallable)new CompilerGenerated.ResultCallback(new DFDungeonPanel.RetryResultHandler(retryState, host).HandleRetryResult));
+            c = DFNetwork.GetInstance().__nba3f41a0f9a89d07b7bfb26e(retryState.dungeonIndex, DFNetwork.EXCEPTION_YESNO_RESET, (ICallable)new CompilerGenerated.ResultCallback(new DFDungeonPanel.RetryResultHandler(retryState, host).HandleRetryResult));
         }
     }
     [System.Serializable]
@@ -1713,7 +1713,7 @@ public class DFDungeonPanel : JObject
             {
                 host.master_.__n67df21b268fabeed13b2f2e4().__n09320d54661bf27727577dd2(fusionState.partyId);
                 System.String msg_tag;
-                msg_tag = DFNetwork.ngo().__n5d9ae980408df9325fbc46da(req, body);
+                msg_tag = DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(req, body);
                 if (msg_tag == ScriptLoader.cda(114247))
                 {
                     host.ConfirmBoost(fusionState.entryId, (ICallable)new CompilerGenerated.VoidCallback(new DFDungeonPanel.FusionRefreshHandler(fusionState, host).ReopenFusionPanel));
@@ -1727,14 +1727,14 @@ public class DFDungeonPanel : JObject
             UnityEngine.PlayerPrefs.SetInt(ScriptLoader.cda(114302), fusionState.entryId);
             // Gold is read before the body is applied and again after it. The difference is the
             // reward shown to the player; for example, 500 before and 650 after shows 150.
-            merit.goldBefore = GameSession.nct().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a();
-            GameSession.nct().__n2d37035d29adb13da1bc43a5(ScriptLoader.cda(13650));
+            merit.goldBefore = GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a();
+            GameSession.GetInstance().__n2d37035d29adb13da1bc43a5(ScriptLoader.cda(13650));
             System.Collections.Generic.List<LevelRecord> new_reward;
-            new_reward = GameSession.nct().__n3d73c0c831c942c1996ca667(body);
+            new_reward = GameSession.GetInstance().__n3d73c0c831c942c1996ca667(body);
             host.master_.RefreshDisplay();
             host.master_.__n67df21b268fabeed13b2f2e4().__nf622c8e6c553a3bb0d8dde86();
-            merit.goldAfter = GameSession.nct().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a();
-            merit.claimedAmount = GameSession.nct().__n067ed4c6df693296a14bf61f(fusionState.entryId);
+            merit.goldAfter = GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a();
+            merit.claimedAmount = GameSession.GetInstance().__n067ed4c6df693296a14bf61f(fusionState.entryId);
             // Releases the party marked in use by LoadQuest. This must happen before the slot
             // panel reopens, so the party can be picked again.
             host.master_.__n67df21b268fabeed13b2f2e4().__n09320d54661bf27727577dd2(fusionState.partyId);
@@ -1751,7 +1751,7 @@ public class DFDungeonPanel : JObject
                         rltbl_info = reward_data[ScriptLoader.cda(117773)] as System.Collections.Generic.Dictionary<string, object>;
                         if (rltbl_info != null)
                         {
-                            GameSession.nct().__n2aebe12132ddb192f4a5160f(rltbl_info);
+                            GameSession.GetInstance().__n2aebe12132ddb192f4a5160f(rltbl_info);
                         }
                     }
                     // The gold difference is added to the reward data only when positive, so the
@@ -1867,8 +1867,8 @@ public class DFDungeonPanel : JObject
         public void OnRewardBuy()
         {
             int val;
-            val = GameSession.nct().__ne52d9c508c502347344d8c07().__n77adfc95029e73b173f60e55(AssemblyLoader.ccv(71734));
-            if (GameSession.nct().__n5ef358b2b0d9ec7733f53e68() < rewardState.rewardCost)
+            val = GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n77adfc95029e73b173f60e55(AssemblyLoader.ccv(71734));
+            if (GameSession.GetInstance().__n5ef358b2b0d9ec7733f53e68() < rewardState.rewardCost)
             {
                 DFOverlay.GetInstance().ShowThirdHint();
             }
@@ -1910,7 +1910,7 @@ public class DFDungeonPanel : JObject
         /// </summary>
         public void OnRewardSlotClicked()
         {
-            if (!GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(116580)))
+            if (!GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(116580)))
             {
                 DFOverlay.GetInstance().ShowPopupByName(ScriptLoader.cda(116580));
                 return;
@@ -1933,7 +1933,7 @@ public class DFDungeonPanel : JObject
         public void OnRewardCollect()
         {
             int remain_time;
-            remain_time = GameSession.nct().__n0356de000a28a7798a3e9289();
+            remain_time = GameSession.GetInstance().__n0356de000a28a7798a3e9289();
             if (remain_time < AssemblyLoader.ccv(71738))
             {
                 DFOverlay.GetInstance().ShowInfoMessage(ScriptLoader.cda(117463), new string[AssemblyLoader.ccv(71742)], null);
@@ -2024,7 +2024,7 @@ public class DFDungeonPanel : JObject
         /// </summary>
         public void ReselectFriend()
         {
-            GameSession.nct().__ne7cf46a078fed4fafd0b5e3a(friendState.friend);
+            GameSession.GetInstance().__ne7cf46a078fed4fafd0b5e3a(friendState.friend);
             host.EnterDungeon(host.SELECTED_NORMAL_INDEX);
         }
     }

@@ -189,18 +189,18 @@ public partial class DFDungeonResultPanel : JObject
 			// A first-clear style bonus takes the highest slot before any other reward. The flag
 			// for this stage index is read here and read again for the return value, so the two
 			// places must stay in step.
-			if (_dateRange.__ne707bb0255363ce4af4d59c8() && !GameSession.nct().__nd8c50d6282a1ba47f0a23430(_dateRange.__n4bf5122f344554c53bde2ebb()) && num4 >= 0)
+			if (_dateRange.__ne707bb0255363ce4af4d59c8() && !GameSession.GetInstance().__nd8c50d6282a1ba47f0a23430(_dateRange.__n4bf5122f344554c53bde2ebb()) && num4 >= 0)
 			{
 				// Without touch input the bonus material is held back: the slot shows empty and
 				// the ID is queued in list, to be revealed later by RevealPendingRewards.
 				if (!TouchInput.__n01ba4719c80b6fe911b091a7())
 				{
-					list.Add(GameDataCache.fou().__nbd4fc42a21f1f860a1030e6e("Material").__nffe679bb831c95b67dc17819());
+					list.Add(GameDataCache.GetInstance().__nbd4fc42a21f1f860a1030e6e("Material").__nffe679bb831c95b67dc17819());
 					rewardItems[num4].ShowEmpty();
 				}
 				else
 				{
-					rewardItems[num4].ShowItem(GameDataCache.fou().__nbd4fc42a21f1f860a1030e6e("Material").__nffe679bb831c95b67dc17819());
+					rewardItems[num4].ShowItem(GameDataCache.GetInstance().__nbd4fc42a21f1f860a1030e6e("Material").__nffe679bb831c95b67dc17819());
 				}
 				num4 -= 1;
 			}
@@ -254,7 +254,7 @@ public partial class DFDungeonResultPanel : JObject
 							// equipment was shown and the DTDungeonDebug flag is off. The same
 							// three tests pick the return value at the end, so change them
 							// together.
-							if (!TouchInput.__n01ba4719c80b6fe911b091a7() && !equipmentFound && !GameSession.nct().__na21b15937d09462bef92a1f7("DTDungeonDebug"))
+							if (!TouchInput.__n01ba4719c80b6fe911b091a7() && !equipmentFound && !GameSession.GetInstance().__na21b15937d09462bef92a1f7("DTDungeonDebug"))
 							{
 								list.Add(array2[i]);
 								rewardItems[num4].ShowEmpty();
@@ -354,7 +354,7 @@ public partial class DFDungeonResultPanel : JObject
 				rewardItems[i].__ncde0a477c1bd5d1169068fae(new ScaleTween(0, 0));
 			}
 		}
-		LevelRecord[] characters = GameSession.nct().__ne52d9c508c502347344d8c07().__n37421fb83261f3ac6e20752a();
+		LevelRecord[] characters = GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n37421fb83261f3ac6e20752a();
 		num5 = 1f;
 		// The divisor is never below 4, so a small party keeps the same spacing. With 2 members: x
 		// = 90 and 180, z = 0.25 and 0.
@@ -366,7 +366,7 @@ public partial class DFDungeonResultPanel : JObject
 		for (int i = 0; i < characters.Length; i++)
 		{
 			partyCharacter[i].__n5059b0c73676346c7545770b(characters[i].__n1f18d650d205d71d934c3646());
-			if (GameSession.nct().__ne52d9c508c502347344d8c07().__n19d2caac5b173e21e7f0e6a7(i) && _dateRange != null && _dateRange.__nffe679bb831c95b67dc17819() == "Exploration")
+			if (GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n19d2caac5b173e21e7f0e6a7(i) && _dateRange != null && _dateRange.__nffe679bb831c95b67dc17819() == "Exploration")
 			{
 				partyCharacter[i].__ndd6af8bada4675afa01944c6("WaitCharacterY", true);
 			}
@@ -419,16 +419,16 @@ public partial class DFDungeonResultPanel : JObject
 		int zidx = _dateRange.__n4bf5122f344554c53bde2ebb();
 		// The state for this stage index is set only for the duration of the ranking lookup below
 		// and undone at line 399, so the session is left as it was found.
-		bool boolSaveManager = GameSession.nct().__nd8c50d6282a1ba47f0a23430(zidx);
+		bool boolSaveManager = GameSession.GetInstance().__nd8c50d6282a1ba47f0a23430(zidx);
 		if (!boolSaveManager)
 		{
-			GameSession.nct().__n9429193a40303966886d9f1d(zidx);
+			GameSession.GetInstance().__n9429193a40303966886d9f1d(zidx);
 		}
-		bool rank1 = GameSession.nct().__n7b04aa5d13ef647e8dc57637(true) != null;
+		bool rank1 = GameSession.GetInstance().__n7b04aa5d13ef647e8dc57637(true) != null;
 		bool challenge = true;
 		if (!rank1)
 		{
-			RewardDescriptor jk2 = GameSession.nct().__n0da8535d16484edc2b956f76();
+			RewardDescriptor jk2 = GameSession.GetInstance().__n0da8535d16484edc2b956f76();
 			if (jk2 != null)
 			{
 				// Only these four difficulty names count as ranked. Any other reward descriptor
@@ -445,7 +445,7 @@ public partial class DFDungeonResultPanel : JObject
 		}
 		if (!boolSaveManager)
 		{
-			GameSession.nct().__nae73cbf5ed35a09a919057d9(zidx);
+			GameSession.GetInstance().__nae73cbf5ed35a09a919057d9(zidx);
 		}
 		bool canRank2 = _dateRange.__n1f18d650d205d71d934c3646().__nab897fbdedfa502b2d839b6a() < 18;
 		// Continuing needs the stage flag. It also needs either the second flag or a ranking, and
@@ -538,14 +538,14 @@ public partial class DFDungeonResultPanel : JObject
 		int[] result;
 		// Returns null when nothing is held back. Otherwise it returns the single bonus material
 		// or the queued material IDs, using the same conditions as the filling code above.
-		if (TouchInput.__n01ba4719c80b6fe911b091a7() || equipmentFound || GameSession.nct().__na21b15937d09462bef92a1f7("DTDungeonDebug"))
+		if (TouchInput.__n01ba4719c80b6fe911b091a7() || equipmentFound || GameSession.GetInstance().__na21b15937d09462bef92a1f7("DTDungeonDebug"))
 		{
 			result = null;
 		}
-		else if ((_dateRange.__ne707bb0255363ce4af4d59c8() && !GameSession.nct().__nd8c50d6282a1ba47f0a23430(_dateRange.__n4bf5122f344554c53bde2ebb())))
+		else if ((_dateRange.__ne707bb0255363ce4af4d59c8() && !GameSession.GetInstance().__nd8c50d6282a1ba47f0a23430(_dateRange.__n4bf5122f344554c53bde2ebb())))
 		{
 			result = new int[1];
-			result[0] = GameDataCache.fou().__nbd4fc42a21f1f860a1030e6e("Material").__nffe679bb831c95b67dc17819();
+			result[0] = GameDataCache.GetInstance().__nbd4fc42a21f1f860a1030e6e("Material").__nffe679bb831c95b67dc17819();
 		}
 		else
 		{
@@ -614,7 +614,7 @@ public partial class DFDungeonResultPanel : JObject
 		string text;
 		if (num2 > 0)
 		{
-			text = string.Format(Localizer.exg().__n8f11b05da785e43e713d0377("DTdungeonLogQuest"), num2.ToString());
+			text = string.Format(Localizer.GetInstance().__n8f11b05da785e43e713d0377("DTdungeonLogQuest"), num2.ToString());
 			// The achievement point change is shown signed. A negative value is written with its
 			// sign added by hand after negating it.
 			if (num3 < 0)
@@ -627,7 +627,7 @@ public partial class DFDungeonResultPanel : JObject
 			}
 			else
 			{
-				text += Localizer.exg().__n8f11b05da785e43e713d0377("DTdungeonLogSame");
+				text += Localizer.GetInstance().__n8f11b05da785e43e713d0377("DTdungeonLogSame");
 			}
 			UImisc6Value.SetText(text);
 		}
@@ -653,7 +653,7 @@ public partial class DFDungeonResultPanel : JObject
 		{
 			UImisc5Value.SetText("---");
 		}
-		System.Collections.Generic.Dictionary<string, object>[] array = GameRules.sxr().__ne707bb0255363ce4af4d59c8();
+		System.Collections.Generic.Dictionary<string, object>[] array = GameRules.GetInstance().__ne707bb0255363ce4af4d59c8();
 		System.Collections.Generic.Dictionary<string, object> dictionary2 = null;
 		float num6 = 0f;
 		int num7 = 0;
@@ -738,7 +738,7 @@ public partial class DFDungeonResultPanel : JObject
 			// about 53.3 further on.
 			rewardItems[i].__n9883f0e5243f679c63323ba7(new Vector4(320f / (float)rewardItems.Length * ((float)i + 0.5f), 0f, (0f - num) * 18f / (float)rewardItems.Length * ((float)i + 0.5f) + num, -0.01f));
 		}
-		LevelRecord[] characters = GameSession.nct().__ne52d9c508c502347344d8c07().__n37421fb83261f3ac6e20752a();
+		LevelRecord[] characters = GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n37421fb83261f3ac6e20752a();
 		num = 1f;
 		int num8 = characters.Length;
 		if (num8 < 4)
@@ -776,7 +776,7 @@ public partial class DFDungeonResultPanel : JObject
 	
 	public virtual void RefreshBoardCharacters()
 	{
-		LevelRecord[] array = GameSession.nct().__ne52d9c508c502347344d8c07().__n37421fb83261f3ac6e20752a();
+		LevelRecord[] array = GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n37421fb83261f3ac6e20752a();
 		for (int i = 0; i < array.Length; i++)
 		{
 			partyCharacter[i].__n5059b0c73676346c7545770b(array[i].__n1f18d650d205d71d934c3646());

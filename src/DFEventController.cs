@@ -179,14 +179,14 @@ public partial class DFEventController : JObject {
 
 		// delete any game objects at the key if the value exists
 		if ( SpawnedObjects[ key ] ) {
-			Core.AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155( SpawnedObjects[ key ], cjs );
+			Core.AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155( SpawnedObjects[ key ], cjs );
 			// Cleared before the new spawn so a failed spawn leaves the slot empty instead of
 			// holding the removed object.
 			SpawnedObjects[ key ] = null;	
 		}
 						
 		// instantiate the prefab
-		SpawnedObjects[ key ] = Core.AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e( prefabName, cjs );
+		SpawnedObjects[ key ] = Core.AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e( prefabName, cjs );
 		// The spawn result may be null, so the active state is only set when an object actually
 		// came back.
 		if ( SpawnedObjects[ key ] ) SpawnedObjects[ key ].SetActive( Core.AssemblyLoader.ccv( 74134 ) != 0 );
@@ -194,7 +194,7 @@ public partial class DFEventController : JObject {
 
 
 	bool CheckSlotCondition( System.Int32 index ) {
-		Core.StageConfig[] configs = Core.GameDataCache.fou().__n2d37035d29adb13da1bc43a5( Core.ScriptLoader.cda( 7514 ) );
+		Core.StageConfig[] configs = Core.GameDataCache.GetInstance().__n2d37035d29adb13da1bc43a5( Core.ScriptLoader.cda( 7514 ) );
 		int result;
 		// An index below the lower bound or at or past the number of stage configs never reaches
 		// the configs array and takes the fixed result instead.

@@ -20,7 +20,7 @@ public class DFFireWorks
 
 	private const string EFFECT = "fireworks";
 
-	public static DFFireWorks hzz()
+	public static DFFireWorks GetInstance()
 	{
 		if (instance_ == null)
 			instance_ = new DFFireWorks();
@@ -29,17 +29,12 @@ public class DFFireWorks
 
 	public static DFFireWorks getInstance()
 	{
-		return hzz();
-	}
-
-	public static DFFireWorks GetInstance()
-	{
-		return hzz();
+		return GetInstance();
 	}
 
 	public static DFFireWorks Instance()
 	{
-		return hzz();
+		return GetInstance();
 	}
 
 	/// <summary>

@@ -203,7 +203,7 @@ public partial class DFFusionPanel : JObject
 	{
 		// Analytics fire only for a visible panel, and never for the first custom parent, which
 		// animates in instead.
-		if (customParent != Core.ScriptLoader.cda(115941)) if (visible_) DFGA.ijd().__n2f0fd1e89b8de1d57292742e();
+		if (customParent != Core.ScriptLoader.cda(115941)) if (visible_) DFGA.GetInstance().__n2f0fd1e89b8de1d57292742e();
 		
 		this.__n7f5465b4bea12e7c94f8ff2e();
 		setupSection.__n7f5465b4bea12e7c94f8ff2e();
@@ -227,7 +227,7 @@ public partial class DFFusionPanel : JObject
 		tributeHeroes.Clear();
 		tributes.Clear();
 		
-		Core.GameSession g = Core.GameSession.nct();
+		Core.GameSession g = Core.GameSession.GetInstance();
 		string element = g.__na7f9045547466ec8dd4ae6db();
 		// IndexOf returns -1 when the session element is not in the table. The check below then
 		// falls back to a default index.
@@ -244,17 +244,17 @@ public partial class DFFusionPanel : JObject
 			heroClickableCallback = new CompilerGenerated.HeroPredicate(ulr);
 			setupEvolveView( hero );
 			mode = fusionMode;
-			DFGA.ijd().__ne52d9c508c502347344d8c07( Core.ScriptLoader.cda(136667) );
+			DFGA.GetInstance().__ne52d9c508c502347344d8c07( Core.ScriptLoader.cda(136667) );
 		} else if ( fusionMode == Core.ScriptLoader.cda(102464) ) {
 			heroClickableCallback = new CompilerGenerated.HeroPredicate(canLevelUpWith);
 			setupLevelUpView( hero );
 			mode = fusionMode;
-			DFGA.ijd().__ne52d9c508c502347344d8c07( Core.ScriptLoader.cda(136700) );
+			DFGA.GetInstance().__ne52d9c508c502347344d8c07( Core.ScriptLoader.cda(136700) );
 		} else {
 			heroClickableCallback = new CompilerGenerated.HeroPredicate(ulp);
 			setupTributeView( hero );
 			mode = Core.ScriptLoader.cda(8420);
-			DFGA.ijd().__ne52d9c508c502347344d8c07( Core.ScriptLoader.cda(136737) );
+			DFGA.GetInstance().__ne52d9c508c502347344d8c07( Core.ScriptLoader.cda(136737) );
 		}
 		
 		// The section is shown before its placement is chosen, so the following transition starts
@@ -324,7 +324,7 @@ public partial class DFFusionPanel : JObject
 		requirementTxt.SetCode( Core.ScriptLoader.cda(136811) );
 		// The hero must meet both the star requirement and the level-based requirement. Otherwise
 		// the requirement text shows and the confirm button moves to make room.
-		if ( hero.__ne77b9a9ae9e30b0dbdb6f510() < Core.GameRules.sxr().__nffe679bb831c95b67dc17819() || hero.__nba3f41a0f9a89d07b7bfb26e() < Core.GameRules.sxr().__nab897fbdedfa502b2d839b6a(Core.AssemblyLoader.ccv(109657)) ) {
+		if ( hero.__ne77b9a9ae9e30b0dbdb6f510() < Core.GameRules.GetInstance().__nffe679bb831c95b67dc17819() || hero.__nba3f41a0f9a89d07b7bfb26e() < Core.GameRules.GetInstance().__nab897fbdedfa502b2d839b6a(Core.AssemblyLoader.ccv(109657)) ) {
 			((JObject)requirementTxt).__naa885d1d2fc9879a4af1d726( Core.AssemblyLoader.ccv(109661) != 0 );
 			((JObject)SetupConfirmBtn).__n05565904fe65aa6c49626e54( new Vector2(Core.AssemblyLoader.ccv(109665), Core.AssemblyLoader.ccv(109669)) );
 		} else {
@@ -354,7 +354,7 @@ public partial class DFFusionPanel : JObject
 			// When panelMode is evolve, the star and level gate is skipped and the button state
 			// does not depend on them.
 			if ( panelMode != Core.ScriptLoader.cda(6764) ) {
-				if ( dragHero.__ne77b9a9ae9e30b0dbdb6f510() < Core.GameRules.sxr().__nffe679bb831c95b67dc17819() || dragHero.__nba3f41a0f9a89d07b7bfb26e() < Core.GameRules.sxr().__nab897fbdedfa502b2d839b6a(Core.AssemblyLoader.ccv(109781)) )
+				if ( dragHero.__ne77b9a9ae9e30b0dbdb6f510() < Core.GameRules.GetInstance().__nffe679bb831c95b67dc17819() || dragHero.__nba3f41a0f9a89d07b7bfb26e() < Core.GameRules.GetInstance().__nab897fbdedfa502b2d839b6a(Core.AssemblyLoader.ccv(109781)) )
 					SetupConfirmBtn.__n8aabab9ba98811ca008e8883( Core.AssemblyLoader.ccv(109785) != 0 );
 				else
 					SetupConfirmBtn.__n8aabab9ba98811ca008e8883( Core.AssemblyLoader.ccv(109789) != 0 );
@@ -364,8 +364,8 @@ public partial class DFFusionPanel : JObject
 			// The cost is looked up by the hero's tier value. It turns the alternate color when it
 			// exceeds the session's coins but stays clickable; affordability is checked again on
 			// confirm.
-			int cost = Core.GameRules.sxr().__n67586e98fad27da0b9968bc0( dragHero.__n8f11b05da785e43e713d0377() );
-			if ( cost > Core.GameSession.nct().__nc555eab45d08845ae9f10d45() ) {
+			int cost = Core.GameRules.GetInstance().__n67586e98fad27da0b9968bc0( dragHero.__n8f11b05da785e43e713d0377() );
+			if ( cost > Core.GameSession.GetInstance().__nc555eab45d08845ae9f10d45() ) {
 				SetupConfirmBtnCoins.SetBaseColor( new Color(Core.AssemblyLoader.ccv(109797), Core.AssemblyLoader.ccv(109801), Core.AssemblyLoader.ccv(109805)) );
 			} else {
 				SetupConfirmBtnCoins.SetBaseColor( new Color(Core.AssemblyLoader.ccv(109809), Core.AssemblyLoader.ccv(109813), Core.AssemblyLoader.ccv(109817)) );
@@ -412,7 +412,7 @@ public partial class DFFusionPanel : JObject
 			((JObject)prevPortrait2).__naa885d1d2fc9879a4af1d726( Core.AssemblyLoader.ccv(109861) != 0 );
 			((JObject)costReward).__naa885d1d2fc9879a4af1d726( Core.AssemblyLoader.ccv(109865) != 0 );
 			Dictionary<string, object> reward = new Dictionary<string, object>();
-			reward[Core.ScriptLoader.cda(137040)] = Core.GameRules.sxr().__n2d37035d29adb13da1bc43a5();
+			reward[Core.ScriptLoader.cda(137040)] = Core.GameRules.GetInstance().__n2d37035d29adb13da1bc43a5();
 			costReward.__nbabbe814463230d8abf59ea5( reward );
 		} else {
 			((JObject)prevPortrait2).__naa885d1d2fc9879a4af1d726( Core.AssemblyLoader.ccv(109869) != 0 );
@@ -424,7 +424,7 @@ public partial class DFFusionPanel : JObject
 		populateHeroList();
 		refreshLevelUpView();
 		
-		if ( hero.__ne77b9a9ae9e30b0dbdb6f510() < Core.GameRules.sxr().__nffe679bb831c95b67dc17819() || hero.__nba3f41a0f9a89d07b7bfb26e() < Core.GameRules.sxr().__nab897fbdedfa502b2d839b6a(Core.AssemblyLoader.ccv(109881)) ) {
+		if ( hero.__ne77b9a9ae9e30b0dbdb6f510() < Core.GameRules.GetInstance().__nffe679bb831c95b67dc17819() || hero.__nba3f41a0f9a89d07b7bfb26e() < Core.GameRules.GetInstance().__nab897fbdedfa502b2d839b6a(Core.AssemblyLoader.ccv(109881)) ) {
 			((JObject)requirementTxt).__naa885d1d2fc9879a4af1d726( Core.AssemblyLoader.ccv(109885) != 0 );
 			((JObject)SetupConfirmBtn).__n05565904fe65aa6c49626e54( new Vector2(Core.AssemblyLoader.ccv(109889), Core.AssemblyLoader.ccv(109893)) );
 		} else {
@@ -453,16 +453,16 @@ public partial class DFFusionPanel : JObject
 		if ( prevHero >= Core.AssemblyLoader.ccv(110001) ) {
 			prevPortrait1.SetPortrait( prevTribute );
 			
-			if ( dragHero.__ne77b9a9ae9e30b0dbdb6f510() < Core.GameRules.sxr().__nffe679bb831c95b67dc17819() || dragHero.__nba3f41a0f9a89d07b7bfb26e() < Core.GameRules.sxr().__nab897fbdedfa502b2d839b6a(Core.AssemblyLoader.ccv(110005)) )
+			if ( dragHero.__ne77b9a9ae9e30b0dbdb6f510() < Core.GameRules.GetInstance().__nffe679bb831c95b67dc17819() || dragHero.__nba3f41a0f9a89d07b7bfb26e() < Core.GameRules.GetInstance().__nab897fbdedfa502b2d839b6a(Core.AssemblyLoader.ccv(110005)) )
 				SetupConfirmBtn.__n8aabab9ba98811ca008e8883( Core.AssemblyLoader.ccv(110009) != 0 );
 			else
 				SetupConfirmBtn.__n8aabab9ba98811ca008e8883( Core.AssemblyLoader.ccv(110013) != 0 );
 			
 			int cost;
-			if ( dragHero.__n8f11b05da785e43e713d0377() < Core.AssemblyLoader.ccv(110017) ) cost = Core.GameRules.sxr().__n452ba1ddef80246c48be7690( dragHero.__n8f11b05da785e43e713d0377() );
-			else cost = Core.GameRules.sxr().__nc8375c97ff4de7ffd388c9d4();
+			if ( dragHero.__n8f11b05da785e43e713d0377() < Core.AssemblyLoader.ccv(110017) ) cost = Core.GameRules.GetInstance().__n452ba1ddef80246c48be7690( dragHero.__n8f11b05da785e43e713d0377() );
+			else cost = Core.GameRules.GetInstance().__nc8375c97ff4de7ffd388c9d4();
 			
-			if ( cost > Core.GameSession.nct().__nc555eab45d08845ae9f10d45() ) {
+			if ( cost > Core.GameSession.GetInstance().__nc555eab45d08845ae9f10d45() ) {
 				SetupConfirmBtnCoins.SetBaseColor( new Color(Core.AssemblyLoader.ccv(110021), Core.AssemblyLoader.ccv(110025), Core.AssemblyLoader.ccv(110029)) );
 			} else {
 				SetupConfirmBtnCoins.SetBaseColor( new Color(Core.AssemblyLoader.ccv(110033), Core.AssemblyLoader.ccv(110037), Core.AssemblyLoader.ccv(110041)) );
@@ -485,7 +485,7 @@ public partial class DFFusionPanel : JObject
 	{
 		setupListCaption.SetCode( Core.ScriptLoader.cda(137063) );
 		
-		bool atMaxStars = hero.__ne77b9a9ae9e30b0dbdb6f510() == Core.GameRules.sxr().__nffe679bb831c95b67dc17819();
+		bool atMaxStars = hero.__ne77b9a9ae9e30b0dbdb6f510() == Core.GameRules.GetInstance().__nffe679bb831c95b67dc17819();
 		
 		if ( atMaxStars ) {
 			Dictionary< string, object > heroStats = new Dictionary< string, object >();
@@ -526,7 +526,7 @@ public partial class DFFusionPanel : JObject
 	/// </summary>
 	void refreshTributeView()
 	{
-		bool atMaxStars = dragHero.__ne77b9a9ae9e30b0dbdb6f510() == Core.GameRules.sxr().__nffe679bb831c95b67dc17819();
+		bool atMaxStars = dragHero.__ne77b9a9ae9e30b0dbdb6f510() == Core.GameRules.GetInstance().__nffe679bb831c95b67dc17819();
 		// The hero's time value is scaled and then rounded, so the text shows whole units.
 		int evol_time = (int)Mathf.Round( dragHero.__nbd4fc42a21f1f860a1030e6e() * Core.AssemblyLoader.ccv(110173) );
 		int cost;
@@ -550,8 +550,8 @@ public partial class DFFusionPanel : JObject
 			}
 			
 			CommitFusionBtn.__n8aabab9ba98811ca008e8883( Core.AssemblyLoader.ccv(110217) != 0 );
-			cost = Core.GameRules.sxr().__nca358758f6d27e6cf4527293( dragHero.__n8f11b05da785e43e713d0377(), dragHero.__ne77b9a9ae9e30b0dbdb6f510() );
-			if ( cost > Core.GameSession.nct().__nc555eab45d08845ae9f10d45() ) {
+			cost = Core.GameRules.GetInstance().__nca358758f6d27e6cf4527293( dragHero.__n8f11b05da785e43e713d0377(), dragHero.__ne77b9a9ae9e30b0dbdb6f510() );
+			if ( cost > Core.GameSession.GetInstance().__nc555eab45d08845ae9f10d45() ) {
 				CommitFusionBtnCost.SetBaseColor( new Color(Core.AssemblyLoader.ccv(110221), Core.AssemblyLoader.ccv(110225), Core.AssemblyLoader.ccv(110229)) );
 			} else {
 				CommitFusionBtnCost.SetBaseColor( new Color(Core.AssemblyLoader.ccv(110233), Core.AssemblyLoader.ccv(110237), Core.AssemblyLoader.ccv(110241)) );
@@ -561,7 +561,7 @@ public partial class DFFusionPanel : JObject
 			AltFusionBtn.__n8aabab9ba98811ca008e8883( Core.AssemblyLoader.ccv(110245) != 0 );
 			AltFusionBtnCost.SetText( Core.ScriptLoader.cda(1526) );
 			
-			rest_time = (int)Mathf.Round( Core.GameRules.sxr().__n58f7b0780592032e4d8602a3( dragHero.__n8f11b05da785e43e713d0377(), prevTribute.__n8f11b05da785e43e713d0377() ) * Core.AssemblyLoader.ccv(110249) );
+			rest_time = (int)Mathf.Round( Core.GameRules.GetInstance().__n58f7b0780592032e4d8602a3( dragHero.__n8f11b05da785e43e713d0377(), prevTribute.__n8f11b05da785e43e713d0377() ) * Core.AssemblyLoader.ccv(110249) );
 			
 			string[] resultArgs = new string[Core.AssemblyLoader.ccv(110253)];
 			resultArgs[Core.AssemblyLoader.ccv(110257)] = Core.ScriptLoader.cda(19877);
@@ -587,8 +587,8 @@ public partial class DFFusionPanel : JObject
 				resultsTxt.SetCode( Core.ScriptLoader.cda(137186) );
 			} else {
 				CommitFusionBtn.__n8aabab9ba98811ca008e8883( Core.AssemblyLoader.ccv(110293) != 0 );
-				cost = Core.GameRules.sxr().__nca358758f6d27e6cf4527293( dragHero.__n8f11b05da785e43e713d0377(), dragHero.__ne77b9a9ae9e30b0dbdb6f510() );
-				if ( cost > Core.GameSession.nct().__nc555eab45d08845ae9f10d45() ) {
+				cost = Core.GameRules.GetInstance().__nca358758f6d27e6cf4527293( dragHero.__n8f11b05da785e43e713d0377(), dragHero.__ne77b9a9ae9e30b0dbdb6f510() );
+				if ( cost > Core.GameSession.GetInstance().__nc555eab45d08845ae9f10d45() ) {
 					CommitFusionBtnCost.SetBaseColor( new Color(Core.AssemblyLoader.ccv(110297), Core.AssemblyLoader.ccv(110301), Core.AssemblyLoader.ccv(110305)) );
 				} else {
 					CommitFusionBtnCost.SetBaseColor( new Color(Core.AssemblyLoader.ccv(110309), Core.AssemblyLoader.ccv(110313), Core.AssemblyLoader.ccv(110317)) );
@@ -598,7 +598,7 @@ public partial class DFFusionPanel : JObject
 				AltFusionBtn.__n8aabab9ba98811ca008e8883( Core.AssemblyLoader.ccv(110321) != 0 );
 				AltFusionBtnCost.SetText( Core.ScriptLoader.cda(1526) );
 				
-				rest_time = (int)Mathf.Round( Core.GameRules.sxr().__n58f7b0780592032e4d8602a3( dragHero.__n8f11b05da785e43e713d0377(), prevTribute.__n8f11b05da785e43e713d0377() ) * Core.AssemblyLoader.ccv(110325) );
+				rest_time = (int)Mathf.Round( Core.GameRules.GetInstance().__n58f7b0780592032e4d8602a3( dragHero.__n8f11b05da785e43e713d0377(), prevTribute.__n8f11b05da785e43e713d0377() ) * Core.AssemblyLoader.ccv(110325) );
 				
 				string[] resultArgs = new string[Core.AssemblyLoader.ccv(110329)];
 				resultArgs[Core.AssemblyLoader.ccv(110333)] = rest_time.ToString();
@@ -634,9 +634,9 @@ public partial class DFFusionPanel : JObject
 	void populateHeroList()
 	{
 		string element = Core.ElementNames.rzi[ descIndex % Core.ElementNames.rzi.Length ];
-		Core.GameSession.nct().__nab34c342b3b99152861b162b( element, heroClickableCallback );
+		Core.GameSession.GetInstance().__nab34c342b3b99152861b162b( element, heroClickableCallback );
 		
-		List< Core.LevelRecord > allHeroes = Core.GameSession.nct().__ne52d9c508c502347344d8c07().__ne7cf46a078fed4fafd0b5e3a();
+		List< Core.LevelRecord > allHeroes = Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__ne7cf46a078fed4fafd0b5e3a();
 		setupListPool.Populate( allHeroes.Count, new CompilerGenerated.IntCallback3(fillHeroPortrait) );
 	}
 	
@@ -646,7 +646,7 @@ public partial class DFFusionPanel : JObject
 	/// </summary>
 	void fillHeroPortrait( int index, DFHeroPortrait poolPortrait )
 	{
-		List< Core.LevelRecord > heroes = Core.GameSession.nct().__ne52d9c508c502347344d8c07().__ne7cf46a078fed4fafd0b5e3a();
+		List< Core.LevelRecord > heroes = Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__ne7cf46a078fed4fafd0b5e3a();
 		int uniqueId = heroes[index].__nbeead77994cf573341ec17b5();
 		
 		poolPortrait.SetPortrait( heroes[index] );
@@ -658,7 +658,7 @@ public partial class DFFusionPanel : JObject
 		if ( prevHero == uniqueId || is_tribute_already_in >= Core.AssemblyLoader.ccv(110381) ) poolPortrait.SetFrame( Core.AssemblyLoader.ccv(110385) != 0 );
 		else poolPortrait.SetFrame( Core.AssemblyLoader.ccv(110389) != 0 );
 		
-		if ( Core.GameSession.nct().__ne52d9c508c502347344d8c07().__n60f36778672960a29dea1793(heroes[index]) ) poolPortrait.SetBorderVisible( Core.AssemblyLoader.ccv(110393) != 0 );
+		if ( Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n60f36778672960a29dea1793(heroes[index]) ) poolPortrait.SetBorderVisible( Core.AssemblyLoader.ccv(110393) != 0 );
 		else poolPortrait.SetBorderVisible( Core.AssemblyLoader.ccv(110397) != 0 );
 		
 		object[] callArgs = new object[Core.AssemblyLoader.ccv(110401)];
@@ -684,10 +684,10 @@ public partial class DFFusionPanel : JObject
 	/// </summary>
 	void heroClicked( int clickedIndex )
 	{
-		List< Core.LevelRecord > heroSite = Core.GameSession.nct().__ne52d9c508c502347344d8c07().__ne7cf46a078fed4fafd0b5e3a();
+		List< Core.LevelRecord > heroSite = Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__ne7cf46a078fed4fafd0b5e3a();
 		int su = heroSite[clickedIndex].__nbeead77994cf573341ec17b5();
 		int cTribute = tributes.IndexOf( su );
-		bool atMaxStars = dragHero.__ne77b9a9ae9e30b0dbdb6f510() == Core.GameRules.sxr().__nffe679bb831c95b67dc17819();
+		bool atMaxStars = dragHero.__ne77b9a9ae9e30b0dbdb6f510() == Core.GameRules.GetInstance().__nffe679bb831c95b67dc17819();
 		
 		if ( su == prevHero ) {
 			prevHero = Core.AssemblyLoader.ccv(110417);
@@ -768,9 +768,9 @@ public partial class DFFusionPanel : JObject
 	{
 		if ( poolHero.__nbeead77994cf573341ec17b5() == dragHero.__nbeead77994cf573341ec17b5() ) return Core.AssemblyLoader.ccv(110489) != 0;
 		if ( dragHero.__n8f11b05da785e43e713d0377() != poolHero.__n8f11b05da785e43e713d0377() ) return Core.AssemblyLoader.ccv(110493) != 0;
-		if ( poolHero.__nba3f41a0f9a89d07b7bfb26e() < Core.GameRules.sxr().__nab897fbdedfa502b2d839b6a(Core.AssemblyLoader.ccv(110497)) ) return Core.AssemblyLoader.ccv(110501) != 0;
-		if ( poolHero.__ne77b9a9ae9e30b0dbdb6f510() < Core.GameRules.sxr().__nffe679bb831c95b67dc17819() ) return Core.AssemblyLoader.ccv(110505) != 0;
-		if ( poolHero.__nbeead77994cf573341ec17b5() == 0 ) if ( !Core.GameSession.nct().__na21b15937d09462bef92a1f7( Core.ScriptLoader.cda(6764) ) ) return Core.AssemblyLoader.ccv(110509) != 0;
+		if ( poolHero.__nba3f41a0f9a89d07b7bfb26e() < Core.GameRules.GetInstance().__nab897fbdedfa502b2d839b6a(Core.AssemblyLoader.ccv(110497)) ) return Core.AssemblyLoader.ccv(110501) != 0;
+		if ( poolHero.__ne77b9a9ae9e30b0dbdb6f510() < Core.GameRules.GetInstance().__nffe679bb831c95b67dc17819() ) return Core.AssemblyLoader.ccv(110505) != 0;
+		if ( poolHero.__nbeead77994cf573341ec17b5() == 0 ) if ( !Core.GameSession.GetInstance().__na21b15937d09462bef92a1f7( Core.ScriptLoader.cda(6764) ) ) return Core.AssemblyLoader.ccv(110509) != 0;
 		return Core.AssemblyLoader.ccv(110513) != 0;
 	}
 	
@@ -813,14 +813,14 @@ public partial class DFFusionPanel : JObject
 		if ( prevTribute == null || dragHero == null ) return;
 		
 		if ( panelMode == Core.ScriptLoader.cda(8420) ) {
-			if ( prevTribute.__n36a9e7f1c95b82ffb99743e0() ) Core.GameSession.nct().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( prevTribute );
+			if ( prevTribute.__n36a9e7f1c95b82ffb99743e0() ) Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( prevTribute );
 			onFusionDone( Core.AssemblyLoader.ccv(110545) != 0, Core.AssemblyLoader.ccv(110549) );
 			dragHero.__n2b4c342f5433ebe591a1da77();
 		} else {
-			int cost = Core.GameRules.sxr().__nca358758f6d27e6cf4527293( dragHero.__n8f11b05da785e43e713d0377(), dragHero.__ne77b9a9ae9e30b0dbdb6f510() );
+			int cost = Core.GameRules.GetInstance().__nca358758f6d27e6cf4527293( dragHero.__n8f11b05da785e43e713d0377(), dragHero.__ne77b9a9ae9e30b0dbdb6f510() );
 			// Coins are checked before any confirmation, so a player who cannot pay sees the hint
 			// instead of a dialog.
-			if ( cost > Core.GameSession.nct().__nc555eab45d08845ae9f10d45() ) {
+			if ( cost > Core.GameSession.GetInstance().__nc555eab45d08845ae9f10d45() ) {
 				DFOverlay.GetInstance().ShowFirstHint();
 			} else if ( tributes.Count > Core.AssemblyLoader.ccv(110553) ) {
 				string[] msgArgs = new string[Core.AssemblyLoader.ccv(110557)];
@@ -842,7 +842,7 @@ public partial class DFFusionPanel : JObject
 	void sendFusion()
 	{
 		DFOverlay.GetInstance().IncreaseCountdown();
-		DFNetwork.ngo().__n0ad8e0b335efc1a90ca24b03( dragHero.__nbeead77994cf573341ec17b5(), prevTribute.__nbeead77994cf573341ec17b5(), DFNetwork.EXCEPTION_YESNO_RESET, new CompilerGenerated.ResultCallback(OnFuseResponse) );
+		DFNetwork.GetInstance().__n0ad8e0b335efc1a90ca24b03( dragHero.__nbeead77994cf573341ec17b5(), prevTribute.__nbeead77994cf573341ec17b5(), DFNetwork.EXCEPTION_YESNO_RESET, new CompilerGenerated.ResultCallback(OnFuseResponse) );
 	}
 	
 	/// <summary>
@@ -910,7 +910,7 @@ public partial class DFFusionPanel : JObject
 	void sendEvolve()
 	{
 		DFOverlay.GetInstance().IncreaseCountdown();
-		DFNetwork.ngo().__n70c756aca20fa6fa9a13a080( dragHero.__nbeead77994cf573341ec17b5(), prevTribute.__nbeead77994cf573341ec17b5(), DFNetwork.EXCEPTION_YESNO_RESET, new CompilerGenerated.ResultCallback(OnLoadResponse) );
+		DFNetwork.GetInstance().__n70c756aca20fa6fa9a13a080( dragHero.__nbeead77994cf573341ec17b5(), prevTribute.__nbeead77994cf573341ec17b5(), DFNetwork.EXCEPTION_YESNO_RESET, new CompilerGenerated.ResultCallback(OnLoadResponse) );
 	}
 	
 	void showNewHero( Core.LevelRecord hero )
@@ -923,7 +923,7 @@ public partial class DFFusionPanel : JObject
 		DFOverlay.GetInstance().IncreaseCountdown();
 		// The request carries the star value looked up for the hero's target id, not the partner's
 		// id.
-		DFNetwork.ngo().__nf25a3ecbac0116fdbb747757( Core.ScriptLoader.cda(6764), Core.GameDataCache.fou().__nbd4fc42a21f1f860a1030e6e( dragHero.__ne7cf46a078fed4fafd0b5e3a() ).__nffe679bb831c95b67dc17819(), (string)null, DFNetwork.EXCEPTION_YESNO_RESET, new CompilerGenerated.ResultCallback(OnFetchResponse) );
+		DFNetwork.GetInstance().__nf25a3ecbac0116fdbb747757( Core.ScriptLoader.cda(6764), Core.GameDataCache.GetInstance().__nbd4fc42a21f1f860a1030e6e( dragHero.__ne7cf46a078fed4fafd0b5e3a() ).__nffe679bb831c95b67dc17819(), (string)null, DFNetwork.EXCEPTION_YESNO_RESET, new CompilerGenerated.ResultCallback(OnFetchResponse) );
 	}
 	
 	/// <summary>
@@ -932,8 +932,8 @@ public partial class DFFusionPanel : JObject
 	/// </summary>
 	void discardAndReturn()
 	{
-		Core.GameSession.nct().__n4453bce9f539534b4ec33ab5( (string)null );
-		Core.GameSession.nct().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( prevTribute );
+		Core.GameSession.GetInstance().__n4453bce9f539534b4ec33ab5( (string)null );
+		Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( prevTribute );
 		_lobby.OnPurchase();
 	}
 	
@@ -952,10 +952,10 @@ public partial class DFFusionPanel : JObject
 		}
 		
 		int cost;
-		if ( dragHero.__n8f11b05da785e43e713d0377() < Core.AssemblyLoader.ccv(110657) ) cost = Core.GameRules.sxr().__n452ba1ddef80246c48be7690( dragHero.__n8f11b05da785e43e713d0377() );
-		else cost = Core.GameRules.sxr().__nc8375c97ff4de7ffd388c9d4();
+		if ( dragHero.__n8f11b05da785e43e713d0377() < Core.AssemblyLoader.ccv(110657) ) cost = Core.GameRules.GetInstance().__n452ba1ddef80246c48be7690( dragHero.__n8f11b05da785e43e713d0377() );
+		else cost = Core.GameRules.GetInstance().__nc8375c97ff4de7ffd388c9d4();
 		
-		if ( cost > Core.GameSession.nct().__nc555eab45d08845ae9f10d45() ) {
+		if ( cost > Core.GameSession.GetInstance().__nc555eab45d08845ae9f10d45() ) {
 			DFOverlay.GetInstance().ShowFirstHint();
 			return;
 		}
@@ -966,7 +966,7 @@ public partial class DFFusionPanel : JObject
 		
 		bool needsWarning = Core.AssemblyLoader.ccv(110681) != 0;
 		// The warning is raised when the session check is true for either the partner or the hero.
-		if ( Core.GameSession.nct().__ne52d9c508c502347344d8c07().__n60f36778672960a29dea1793( prevTribute ) || Core.GameSession.nct().__ne52d9c508c502347344d8c07().__n60f36778672960a29dea1793( dragHero ) ) needsWarning = Core.AssemblyLoader.ccv(110685) != 0;
+		if ( Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n60f36778672960a29dea1793( prevTribute ) || Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n60f36778672960a29dea1793( dragHero ) ) needsWarning = Core.AssemblyLoader.ccv(110685) != 0;
 		
 		if ( dragHero.__n8f11b05da785e43e713d0377() < Core.AssemblyLoader.ccv(110689) ) {
 			string[] msgArgs = new string[Core.AssemblyLoader.ccv(110693)];
@@ -988,7 +988,7 @@ public partial class DFFusionPanel : JObject
 			string[] msgArgs = new string[Core.AssemblyLoader.ccv(110705)];
 			msgArgs[Core.AssemblyLoader.ccv(110709)] = dragHero.__n77adfc95029e73b173f60e55();
 			msgArgs[Core.AssemblyLoader.ccv(110713)] = prevTribute.__n77adfc95029e73b173f60e55();
-			msgArgs[Core.AssemblyLoader.ccv(110717)] = Core.GameRules.sxr().__n2d37035d29adb13da1bc43a5().ToString();
+			msgArgs[Core.AssemblyLoader.ccv(110717)] = Core.GameRules.GetInstance().__n2d37035d29adb13da1bc43a5().ToString();
 			DFOverlay.GetInstance().__n68bb2b3aada0988d8fa83885( Core.ScriptLoader.cda(137715), msgArgs, new CompilerGenerated.VoidCallback(delegate() {
 				DFOverlay.GetInstance().CloseMessage();
 				if ( needsWarning ) {
@@ -1007,7 +1007,7 @@ public partial class DFFusionPanel : JObject
 	void sendLevelUp()
 	{
 		DFOverlay.GetInstance().IncreaseCountdown();
-		DFNetwork.ngo().__n0f6cb7d0e44b643c213ddd9c( dragHero.__nbeead77994cf573341ec17b5(), prevTribute.__nbeead77994cf573341ec17b5(), DFNetwork.EXCEPTION_YESNO_RESET, new CompilerGenerated.ResultCallback(OnReleaseResponse) );
+		DFNetwork.GetInstance().__n0f6cb7d0e44b643c213ddd9c( dragHero.__nbeead77994cf573341ec17b5(), prevTribute.__nbeead77994cf573341ec17b5(), DFNetwork.EXCEPTION_YESNO_RESET, new CompilerGenerated.ResultCallback(OnReleaseResponse) );
 	}
 	
 	void showReleasedHero( Core.LevelRecord hero )
@@ -1018,7 +1018,7 @@ public partial class DFFusionPanel : JObject
 	void sendMaxLevelUp()
 	{
 		DFOverlay.GetInstance().IncreaseCountdown();
-		DFNetwork.ngo().__n8fbd8129c92fdd46450a45ea( dragHero.__nbeead77994cf573341ec17b5(), prevTribute.__nbeead77994cf573341ec17b5(), DFNetwork.EXCEPTION_YESNO_RESET, new CompilerGenerated.ResultCallback(OnSpendResponse) );
+		DFNetwork.GetInstance().__n8fbd8129c92fdd46450a45ea( dragHero.__nbeead77994cf573341ec17b5(), prevTribute.__nbeead77994cf573341ec17b5(), DFNetwork.EXCEPTION_YESNO_RESET, new CompilerGenerated.ResultCallback(OnSpendResponse) );
 	}
 	
 	public virtual void SetMode( string newMode )
@@ -1040,7 +1040,7 @@ public partial class DFFusionPanel : JObject
 			if ( dragHero.__n8f11b05da785e43e713d0377() == Core.AssemblyLoader.ccv(110725) ) {
 				code = Core.ScriptLoader.cda(137793);
 				string[] levelArgs = new string[Core.AssemblyLoader.ccv(110729)];
-				levelArgs[Core.AssemblyLoader.ccv(110733)] = Core.GameRules.sxr().__n2d37035d29adb13da1bc43a5().ToString();
+				levelArgs[Core.AssemblyLoader.ccv(110733)] = Core.GameRules.GetInstance().__n2d37035d29adb13da1bc43a5().ToString();
 				msgArgs = levelArgs;
 			}
 			else code = Core.ScriptLoader.cda(137816);
@@ -1137,7 +1137,7 @@ public partial class DFFusionPanel : JObject
 	{
 		if ( Boo.Lang.Runtime.RuntimeServices.ToBool(error) || status != Core.AssemblyLoader.ccv(110785) ) {
 			DFOverlay.GetInstance().TickCountdown();
-			DFOverlay.GetInstance().ShowInfoMessage( DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[Core.AssemblyLoader.ccv(110789)], null );
+			DFOverlay.GetInstance().ShowInfoMessage( DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[Core.AssemblyLoader.ccv(110789)], null );
 		}
 		else {
 			float time_on = Core.AssemblyLoader.ccv(110793);
@@ -1147,7 +1147,7 @@ public partial class DFFusionPanel : JObject
 			if ( instant ) {
 				dragHero.__n2b4c342f5433ebe591a1da77();
 				dragHero.__n9d1e0e2d9459d06523ad13e2( Core.AssemblyLoader.ccv(110797) );
-				DFGA.ijd().__n1f18d650d205d71d934c3646( Core.ScriptLoader.cda(137999), Core.ScriptLoader.cda(138018), dragHero.__ndbc1b4c900ffe48d575b5da5().ToString(), dragHero.__n8f11b05da785e43e713d0377() );
+				DFGA.GetInstance().__n1f18d650d205d71d934c3646( Core.ScriptLoader.cda(137999), Core.ScriptLoader.cda(138018), dragHero.__ndbc1b4c900ffe48d575b5da5().ToString(), dragHero.__n8f11b05da785e43e713d0377() );
 			}
 			else {
 				float evoTime = Core.NullSettings.uje( data[Core.ScriptLoader.cda(138049)] );
@@ -1155,12 +1155,12 @@ public partial class DFFusionPanel : JObject
 				// and new 160 gives 60, which is passed to the animation.
 				time_on = evoTime - previousTime;
 				dragHero.__n9d1e0e2d9459d06523ad13e2( evoTime );
-				DFGA.ijd().__n1f18d650d205d71d934c3646( Core.ScriptLoader.cda(137999), Core.ScriptLoader.cda(138082), dragHero.__ndbc1b4c900ffe48d575b5da5().ToString(), dragHero.__n8f11b05da785e43e713d0377() );
+				DFGA.GetInstance().__n1f18d650d205d71d934c3646( Core.ScriptLoader.cda(137999), Core.ScriptLoader.cda(138082), dragHero.__ndbc1b4c900ffe48d575b5da5().ToString(), dragHero.__n8f11b05da785e43e713d0377() );
 			}
 			
-			Core.GameSession.nct().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( prevTribute );
-			Core.GameSession.nct().__nc8375c97ff4de7ffd388c9d4( Core.ScriptLoader.cda(138113) );
-			Core.GameSession.nct().__n3d73c0c831c942c1996ca667( data );
+			Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( prevTribute );
+			Core.GameSession.GetInstance().__nc8375c97ff4de7ffd388c9d4( Core.ScriptLoader.cda(138113) );
+			Core.GameSession.GetInstance().__n3d73c0c831c942c1996ca667( data );
 			
 			_lobby.RefreshDisplay();
 			
@@ -1172,7 +1172,7 @@ public partial class DFFusionPanel : JObject
 	{
 		DFOverlay.GetInstance().CloseMessage();
 		DFOverlay.GetInstance().IncreaseCountdown();
-		DFNetwork.ngo().__n078518fe2a4de331183b7ea3( dragHero.__nbeead77994cf573341ec17b5(), prevTribute.__nbeead77994cf573341ec17b5(), DFNetwork.EXCEPTION_YESNO_RESET, new CompilerGenerated.ResultCallback(OnSacrificeResponse) );
+		DFNetwork.GetInstance().__n078518fe2a4de331183b7ea3( dragHero.__nbeead77994cf573341ec17b5(), prevTribute.__nbeead77994cf573341ec17b5(), DFNetwork.EXCEPTION_YESNO_RESET, new CompilerGenerated.ResultCallback(OnSacrificeResponse) );
 	}
 	
 	/// <summary>
@@ -1183,16 +1183,16 @@ public partial class DFFusionPanel : JObject
 	{
 		if ( Boo.Lang.Runtime.RuntimeServices.ToBool(error) || status != Core.AssemblyLoader.ccv(110801) ) {
 			DFOverlay.GetInstance().TickCountdown();
-			DFOverlay.GetInstance().ShowInfoMessage( DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[Core.AssemblyLoader.ccv(110805)], null );
+			DFOverlay.GetInstance().ShowInfoMessage( DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[Core.AssemblyLoader.ccv(110805)], null );
 		}
 		else {
-			DFGA.ijd().__n1f18d650d205d71d934c3646( Core.ScriptLoader.cda(137999), Core.ScriptLoader.cda(138128), dragHero.__ndbc1b4c900ffe48d575b5da5().ToString(), dragHero.__n8f11b05da785e43e713d0377() );
+			DFGA.GetInstance().__n1f18d650d205d71d934c3646( Core.ScriptLoader.cda(137999), Core.ScriptLoader.cda(138128), dragHero.__ndbc1b4c900ffe48d575b5da5().ToString(), dragHero.__n8f11b05da785e43e713d0377() );
 			
 			int gained = Core.NullSettings.cqo( data[Core.ScriptLoader.cda(138151)] );
 			dragHero.__nae592fea7a46588094901044( gained );
 			
-			Core.GameSession.nct().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( prevTribute );
-			Core.GameSession.nct().__n3d73c0c831c942c1996ca667( data );
+			Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( prevTribute );
+			Core.GameSession.GetInstance().__n3d73c0c831c942c1996ca667( data );
 			
 			_lobby.RefreshDisplay();
 			
@@ -1214,15 +1214,15 @@ public partial class DFFusionPanel : JObject
 	{
 		if ( Boo.Lang.Runtime.RuntimeServices.ToBool(error) || status != Core.AssemblyLoader.ccv(110809) ) {
 			DFOverlay.GetInstance().TickCountdown();
-			DFOverlay.GetInstance().ShowInfoMessage( DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[Core.AssemblyLoader.ccv(110813)], null );
+			DFOverlay.GetInstance().ShowInfoMessage( DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[Core.AssemblyLoader.ccv(110813)], null );
 		}
 		else {
-			DFGA.ijd().__n1f18d650d205d71d934c3646( Core.ScriptLoader.cda(137999), Core.ScriptLoader.cda(138184), dragHero.__ndbc1b4c900ffe48d575b5da5().ToString(), dragHero.__n8f11b05da785e43e713d0377() );
+			DFGA.GetInstance().__n1f18d650d205d71d934c3646( Core.ScriptLoader.cda(137999), Core.ScriptLoader.cda(138184), dragHero.__ndbc1b4c900ffe48d575b5da5().ToString(), dragHero.__n8f11b05da785e43e713d0377() );
 			
-			Core.GameSession.nct().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( prevTribute );
-			Core.GameSession.nct().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( dragHero );
-			Core.GameSession.nct().__nc8375c97ff4de7ffd388c9d4( Core.ScriptLoader.cda(138184) );
-			Core.GameSession.nct().__n3d73c0c831c942c1996ca667( data );
+			Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( prevTribute );
+			Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( dragHero );
+			Core.GameSession.GetInstance().__nc8375c97ff4de7ffd388c9d4( Core.ScriptLoader.cda(138184) );
+			Core.GameSession.GetInstance().__n3d73c0c831c942c1996ca667( data );
 			
 			_lobby.RefreshDisplay();
 			
@@ -1230,7 +1230,7 @@ public partial class DFFusionPanel : JObject
 			Core.LevelRecord newHero = new Core.LevelRecord( Core.AssemblyLoader.ccv(110817), Core.NullSettings.cqo( results[Core.AssemblyLoader.ccv(110821)][Core.ScriptLoader.cda(22611)] ), Core.AssemblyLoader.ccv(110825) );
 			// Heroes at or above the tier threshold trigger an extra network call carrying the new
 			// hero's value.
-			if ( newHero.__n8f11b05da785e43e713d0377() >= Core.AssemblyLoader.ccv(110829) ) DFNetwork.ngo().__n0da8535d16484edc2b956f76( Core.ScriptLoader.cda(138226) + newHero.__ndbc1b4c900ffe48d575b5da5() + Core.ScriptLoader.cda(138277) );
+			if ( newHero.__n8f11b05da785e43e713d0377() >= Core.AssemblyLoader.ccv(110829) ) DFNetwork.GetInstance().__n0da8535d16484edc2b956f76( Core.ScriptLoader.cda(138226) + newHero.__ndbc1b4c900ffe48d575b5da5() + Core.ScriptLoader.cda(138277) );
 			
 			showNewHero( newHero );
 		}
@@ -1242,18 +1242,18 @@ public partial class DFFusionPanel : JObject
 		// also routes to discardAndReturn.
 		if ( Boo.Lang.Runtime.RuntimeServices.ToBool(error) || status != Core.AssemblyLoader.ccv(110833) || !data.ContainsKey( Core.ScriptLoader.cda(138197) ) ) {
 			DFOverlay.GetInstance().TickCountdown();
-			DFOverlay.GetInstance().ShowInfoMessage( DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[Core.AssemblyLoader.ccv(110837)], new CompilerGenerated.VoidCallback(CloseAfterError) );
+			DFOverlay.GetInstance().ShowInfoMessage( DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[Core.AssemblyLoader.ccv(110837)], new CompilerGenerated.VoidCallback(CloseAfterError) );
 			return;
 		}
 		
-		Core.GameSession.nct().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( prevTribute );
-		Core.GameSession.nct().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( dragHero );
-		Core.GameSession.nct().__n3d73c0c831c942c1996ca667( data );
+		Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( prevTribute );
+		Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( dragHero );
+		Core.GameSession.GetInstance().__n3d73c0c831c942c1996ca667( data );
 		
 		_lobby.RefreshDisplay();
 		
 		Dictionary<string, object>[] results = data[Core.ScriptLoader.cda(138197)] as Dictionary<string, object>[];
-		Core.GameSession.nct().__n39683ac8c67cfb38c4500bd2( Core.NullSettings.cqo( results[Core.AssemblyLoader.ccv(110841)][Core.ScriptLoader.cda(22611)] ) );
+		Core.GameSession.GetInstance().__n39683ac8c67cfb38c4500bd2( Core.NullSettings.cqo( results[Core.AssemblyLoader.ccv(110841)][Core.ScriptLoader.cda(22611)] ) );
 		
 		showNewHero( new Core.LevelRecord( Core.AssemblyLoader.ccv(110845), Core.NullSettings.cqo( results[Core.AssemblyLoader.ccv(110849)][Core.ScriptLoader.cda(22611)] ), Core.AssemblyLoader.ccv(110853) ) );
 	}
@@ -1291,21 +1291,21 @@ public partial class DFFusionPanel : JObject
 	{
 		if ( Boo.Lang.Runtime.RuntimeServices.ToBool(error) || status != Core.AssemblyLoader.ccv(110857) ) {
 			DFOverlay.GetInstance().TickCountdown();
-			DFOverlay.GetInstance().ShowInfoMessage( DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[Core.AssemblyLoader.ccv(110861)], null );
+			DFOverlay.GetInstance().ShowInfoMessage( DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[Core.AssemblyLoader.ccv(110861)], null );
 		}
 		else {
-			DFGA.ijd().__n1f18d650d205d71d934c3646( Core.ScriptLoader.cda(137999), Core.ScriptLoader.cda(138280), dragHero.__ndbc1b4c900ffe48d575b5da5().ToString(), dragHero.__n8f11b05da785e43e713d0377() );
+			DFGA.GetInstance().__n1f18d650d205d71d934c3646( Core.ScriptLoader.cda(137999), Core.ScriptLoader.cda(138280), dragHero.__ndbc1b4c900ffe48d575b5da5().ToString(), dragHero.__n8f11b05da785e43e713d0377() );
 			
-			Core.GameSession.nct().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( prevTribute );
-			Core.GameSession.nct().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( dragHero );
-			Core.GameSession.nct().__nc8375c97ff4de7ffd388c9d4( Core.ScriptLoader.cda(138280) );
-			Core.GameSession.nct().__n3d73c0c831c942c1996ca667( data );
+			Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( prevTribute );
+			Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( dragHero );
+			Core.GameSession.GetInstance().__nc8375c97ff4de7ffd388c9d4( Core.ScriptLoader.cda(138280) );
+			Core.GameSession.GetInstance().__n3d73c0c831c942c1996ca667( data );
 			
 			_lobby.RefreshDisplay();
 			
 			Dictionary<string, object>[] results = data[Core.ScriptLoader.cda(138197)] as Dictionary<string, object>[];
 			Core.LevelRecord newHero = new Core.LevelRecord( Core.AssemblyLoader.ccv(110865), Core.NullSettings.cqo( results[Core.AssemblyLoader.ccv(110869)][Core.ScriptLoader.cda(22611)] ), Core.AssemblyLoader.ccv(110873) );
-			if ( newHero.__n8f11b05da785e43e713d0377() >= Core.AssemblyLoader.ccv(110877) ) DFNetwork.ngo().__n0da8535d16484edc2b956f76( Core.ScriptLoader.cda(138295) + newHero.__ndbc1b4c900ffe48d575b5da5() + Core.ScriptLoader.cda(138277) );
+			if ( newHero.__n8f11b05da785e43e713d0377() >= Core.AssemblyLoader.ccv(110877) ) DFNetwork.GetInstance().__n0da8535d16484edc2b956f76( Core.ScriptLoader.cda(138295) + newHero.__ndbc1b4c900ffe48d575b5da5() + Core.ScriptLoader.cda(138277) );
 			
 			showReleasedHero( newHero );
 		}
@@ -1319,15 +1319,15 @@ public partial class DFFusionPanel : JObject
 		DFOverlay.GetInstance().TickCountdown();
 		
 		if ( Boo.Lang.Runtime.RuntimeServices.ToBool(error) || status != Core.AssemblyLoader.ccv(110881) ) {
-			DFOverlay.GetInstance().ShowInfoMessage( DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[Core.AssemblyLoader.ccv(110885)], null );
+			DFOverlay.GetInstance().ShowInfoMessage( DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[Core.AssemblyLoader.ccv(110885)], null );
 		}
 		else {
-			DFGA.ijd().__n1f18d650d205d71d934c3646( Core.ScriptLoader.cda(137999), Core.ScriptLoader.cda(138348), dragHero.__ndbc1b4c900ffe48d575b5da5().ToString(), dragHero.__n8f11b05da785e43e713d0377() );
+			DFGA.GetInstance().__n1f18d650d205d71d934c3646( Core.ScriptLoader.cda(137999), Core.ScriptLoader.cda(138348), dragHero.__ndbc1b4c900ffe48d575b5da5().ToString(), dragHero.__n8f11b05da785e43e713d0377() );
 			
-			Core.GameSession.nct().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( prevTribute );
-			Core.GameSession.nct().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( dragHero );
-			Core.GameSession.nct().__nc8375c97ff4de7ffd388c9d4( Core.ScriptLoader.cda(138348) );
-			Core.GameSession.nct().__n3d73c0c831c942c1996ca667( data );
+			Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( prevTribute );
+			Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( dragHero );
+			Core.GameSession.GetInstance().__nc8375c97ff4de7ffd388c9d4( Core.ScriptLoader.cda(138348) );
+			Core.GameSession.GetInstance().__n3d73c0c831c942c1996ca667( data );
 			
 			_lobby.RefreshDisplay();
 			

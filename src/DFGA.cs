@@ -16,21 +16,16 @@ public class DFGA
 
 	private string screen_;
 
-	public static DFGA ijd()
+	public static DFGA GetInstance()
 	{
 		if (instance_ == null)
 			instance_ = new DFGA();
 		return instance_;
 	}
 
-	public static DFGA GetInstance()
-	{
-		return ijd();
-	}
-
 	public static DFGA Instance()
 	{
-		return ijd();
+		return GetInstance();
 	}
 
 	private void Record(string entry)

@@ -181,7 +181,7 @@ public class DFHeroPanel : JObject
 			sectionHeaders[i].__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(123778) != 0);
 			sectionLabels[i].__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(123782) != 0);
 		}
-		GameSession session = GameSession.nct();
+		GameSession session = GameSession.GetInstance();
 		string sortKey = session.__na7f9045547466ec8dd4ae6db();
 		// Array.IndexOf returns -1 when the saved sort key is not in the list, for example a key
 		// stored by another build of the data. The check below replaces any such out-of-range
@@ -198,7 +198,7 @@ public class DFHeroPanel : JObject
 		}
 		// While a tutorial step is active, the pool steps back instead of taking its normal
 		// refresh path.
-		if (DFUITutorial.tkh().__n45c04f355207740cd6f585ae() != null)
+		if (DFUITutorial.GetInstance().__n45c04f355207740cd6f585ae() != null)
 		{
 			portraitPool.StepBackward();
 		}
@@ -222,7 +222,7 @@ public class DFHeroPanel : JObject
 		// because those actions only apply to the session's own roster.
 		expandButton.__n8aabab9ba98811ca008e8883(roster == null);
 		synthModeButton.__n8aabab9ba98811ca008e8883(roster == null);
-		DFGA.ijd().__ne52d9c508c502347344d8c07(ScriptLoader.cda(161926));
+		DFGA.GetInstance().__ne52d9c508c502347344d8c07(ScriptLoader.cda(161926));
 	}
 
 	public override void Close()
@@ -269,7 +269,7 @@ public class DFHeroPanel : JObject
 		mainPanel.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.ccv(124054), AssemblyLoader.ccv(124058), AssemblyLoader.ccv(124062), AssemblyLoader.ccv(124066)));
 		lobbyMaster.__n8698e368cbabe386561902bb(AssemblyLoader.ccv(124070) != 0);
 		__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(124074) != 0);
-		DFGA.ijd().__ne52d9c508c502347344d8c07(ScriptLoader.cda(161972));
+		DFGA.GetInstance().__ne52d9c508c502347344d8c07(ScriptLoader.cda(161972));
 	}
 
 	public virtual void CloseInstant()
@@ -318,7 +318,7 @@ public class DFHeroPanel : JObject
 		portraitPool.SetScrollPosition(AssemblyLoader.ccv(124274));
 		mainPanel.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.ccv(124278), AssemblyLoader.ccv(124282), AssemblyLoader.ccv(124286), AssemblyLoader.ccv(124290)));
 		__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(124294) != 0);
-		DFGA.ijd().__ne52d9c508c502347344d8c07(ScriptLoader.cda(161972));
+		DFGA.GetInstance().__ne52d9c508c502347344d8c07(ScriptLoader.cda(161972));
 	}
 
 	/// <summary>
@@ -336,7 +336,7 @@ public class DFHeroPanel : JObject
 		// visible.
 		if (command != ScriptLoader.cda(115941) && visible_)
 		{
-			DFGA.ijd().__n2f0fd1e89b8de1d57292742e();
+			DFGA.GetInstance().__n2f0fd1e89b8de1d57292742e();
 		}
 		__n65d0cdc55364cc2d9439ebcf();
 		__n17fe3a39eabb7d60ae4c9e76();
@@ -386,7 +386,7 @@ public class DFHeroPanel : JObject
 		// elsewhere. It does not guard against a negative value, which is why Show clamps the
 		// IndexOf result first.
 		string sortKey = ElementNames.rzi[sortIndex % ElementNames.rzi.Length];
-		GameSession.nct().__nab34c342b3b99152861b162b(sortKey, GetRoster());
+		GameSession.GetInstance().__nab34c342b3b99152861b162b(sortKey, GetRoster());
 		List<LevelRecord> records = GetRoster().__ne7cf46a078fed4fafd0b5e3a();
 		portraitPool.margin_ = new Vector2(AssemblyLoader.ccv(124410), AssemblyLoader.ccv(124414));
 		portraitPool.Populate(records.Count, new IntCallback3(BindRosterSlot));
@@ -398,7 +398,7 @@ public class DFHeroPanel : JObject
 		}
 		else
 		{
-			int capacity = GameSession.nct().__n25537ca1b3e6d7e7066c7690();
+			int capacity = GameSession.GetInstance().__n25537ca1b3e6d7e7066c7690();
 			// The label format switches once the owned count exceeds capacity. Equal counts use
 			// the normal format.
 			if (capacity < records.Count)
@@ -421,7 +421,7 @@ public class DFHeroPanel : JObject
 	private void BuildStageList()
 	{
 		List<LevelRecord> allRecords = new List<LevelRecord>();
-		List<ItemRecord2> items = GameDataCache.fou().__n9d1e0e2d9459d06523ad13e2();
+		List<ItemRecord2> items = GameDataCache.GetInstance().__n9d1e0e2d9459d06523ad13e2();
 		List<int> sectionRows = new List<int>();
 		int section;
 		for (section = AssemblyLoader.ccv(124442); section < sectionHeaders.Length; section += AssemblyLoader.ccv(124454))
@@ -506,10 +506,10 @@ public class DFHeroPanel : JObject
 				}
 				if (matches)
 				{
-					sectionRecords.Add(new LevelRecord(AssemblyLoader.ccv(124610), items[index].__nffe679bb831c95b67dc17819(), AssemblyLoader.ccv(124614), GameRules.sxr().__nffe679bb831c95b67dc17819(), AssemblyLoader.ccv(124618), AssemblyLoader.ccv(124622)));
+					sectionRecords.Add(new LevelRecord(AssemblyLoader.ccv(124610), items[index].__nffe679bb831c95b67dc17819(), AssemblyLoader.ccv(124614), GameRules.GetInstance().__nffe679bb831c95b67dc17819(), AssemblyLoader.ccv(124618), AssemblyLoader.ccv(124622)));
 					total += AssemblyLoader.ccv(124626);
 					sectionTotal += AssemblyLoader.ccv(124630);
-					if (GameSession.nct().__n330f727f4b59150983aa6292(items[index].__nffe679bb831c95b67dc17819()))
+					if (GameSession.GetInstance().__n330f727f4b59150983aa6292(items[index].__nffe679bb831c95b67dc17819()))
 					{
 						cleared += AssemblyLoader.ccv(124634);
 						sectionCleared += AssemblyLoader.ccv(124638);
@@ -580,7 +580,7 @@ public class DFHeroPanel : JObject
 	private void BuildRecruitList()
 	{
 		List<LevelRecord> records = new List<LevelRecord>();
-		List<ItemRecord2> items = GameDataCache.fou().__n9d1e0e2d9459d06523ad13e2();
+		List<ItemRecord2> items = GameDataCache.GetInstance().__n9d1e0e2d9459d06523ad13e2();
 		for (int i = AssemblyLoader.ccv(124798); i < items.Count; i += AssemblyLoader.ccv(124826))
 		{
 			// An item is recruitable only when its level meets the threshold, the excluded flag is
@@ -588,7 +588,7 @@ public class DFHeroPanel : JObject
 			// that it is skipped rather than thrown on.
 			if (items[i].__ne52d9c508c502347344d8c07() >= AssemblyLoader.ccv(124802) && !items[i].__n3d73c0c831c942c1996ca667() && items[i].__nc8375c97ff4de7ffd388c9d4() != null && items[i].__nc8375c97ff4de7ffd388c9d4().Count > AssemblyLoader.ccv(124806))
 			{
-				records.Add(new LevelRecord(AssemblyLoader.ccv(124810), items[i].__nffe679bb831c95b67dc17819(), AssemblyLoader.ccv(124814), GameRules.sxr().__nffe679bb831c95b67dc17819(), AssemblyLoader.ccv(124818), AssemblyLoader.ccv(124822)));
+				records.Add(new LevelRecord(AssemblyLoader.ccv(124810), items[i].__nffe679bb831c95b67dc17819(), AssemblyLoader.ccv(124814), GameRules.GetInstance().__nffe679bb831c95b67dc17819(), AssemblyLoader.ccv(124818), AssemblyLoader.ccv(124822)));
 			}
 		}
 		recruitRecords = records;
@@ -607,8 +607,8 @@ public class DFHeroPanel : JObject
 	private void OnExpandClicked()
 	{
 		string[] args = new string[AssemblyLoader.ccv(124834)];
-		args[AssemblyLoader.ccv(124838)] = GameRules.sxr().__n4e94a349ac855273f3075374().ToString();
-		args[AssemblyLoader.ccv(124842)] = GameRules.sxr().__nf103e2441261d2d3dc3805f4().ToString();
+		args[AssemblyLoader.ccv(124838)] = GameRules.GetInstance().__n4e94a349ac855273f3075374().ToString();
+		args[AssemblyLoader.ccv(124842)] = GameRules.GetInstance().__nf103e2441261d2d3dc3805f4().ToString();
 		DFOverlay.GetInstance().__n68bb2b3aada0988d8fa83885(ScriptLoader.cda(162410), args, new VoidCallback(OnLoadComplete), null);
 	}
 
@@ -626,7 +626,7 @@ public class DFHeroPanel : JObject
 			synthModeButton.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(124854) != 0);
 			selectedIndices.Clear();
 			synthPanel.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(124858) != 0);
-			DFGA.ijd().__ne52d9c508c502347344d8c07(ScriptLoader.cda(162459));
+			DFGA.GetInstance().__ne52d9c508c502347344d8c07(ScriptLoader.cda(162459));
 			portraitPool.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.ccv(124862), AssemblyLoader.ccv(124866), AssemblyLoader.ccv(124870), AssemblyLoader.ccv(124874)));
 			portraitPool.__n0ce3940bebf2b22a5d2108ec(new Vector4(AssemblyLoader.ccv(124878), AssemblyLoader.ccv(124882), AssemblyLoader.ccv(124886), AssemblyLoader.ccv(124890)));
 		}
@@ -639,7 +639,7 @@ public class DFHeroPanel : JObject
 			// Every pooled portrait gets SelectPortrait's frame state before the selection is
 			// cleared.
 			portraitPool.__n96a3248e333f607d15a6dfef(new PoolCallback(SelectPortrait));
-			DFGA.ijd().__n2f0fd1e89b8de1d57292742e();
+			DFGA.GetInstance().__n2f0fd1e89b8de1d57292742e();
 			portraitPool.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.ccv(124910), AssemblyLoader.ccv(124914), AssemblyLoader.ccv(124918), AssemblyLoader.ccv(124922)));
 			portraitPool.__n0ce3940bebf2b22a5d2108ec(new Vector4(AssemblyLoader.ccv(124926), AssemblyLoader.ccv(124930), AssemblyLoader.ccv(124934), AssemblyLoader.ccv(124938)));
 			ClearSelectionState();
@@ -668,7 +668,7 @@ public class DFHeroPanel : JObject
 		}
 		if (synthMode)
 		{
-			if (stats.__n60f36778672960a29dea1793(records[index]) || records[index].__n70c756aca20fa6fa9a13a080().__n8f11b05da785e43e713d0377() == ScriptLoader.cda(103820) || !GameSession.nct().__n9b72cde5046c103643401df8(ScriptLoader.cda(6764)) && records[index].__nbeead77994cf573341ec17b5() == 0)
+			if (stats.__n60f36778672960a29dea1793(records[index]) || records[index].__n70c756aca20fa6fa9a13a080().__n8f11b05da785e43e713d0377() == ScriptLoader.cda(103820) || !GameSession.GetInstance().__n9b72cde5046c103643401df8(ScriptLoader.cda(6764)) && records[index].__nbeead77994cf573341ec17b5() == 0)
 			{
 				portrait.__n8aabab9ba98811ca008e8883(AssemblyLoader.ccv(124970) != 0);
 			}
@@ -715,7 +715,7 @@ public class DFHeroPanel : JObject
 				// This refuses selection under the same ownership and gate conditions that disable
 				// the portrait in BindRosterSlot. Returning early leaves the cost, the count and
 				// the frame untouched.
-				if (stats.__n60f36778672960a29dea1793(records[index]) || !GameSession.nct().__n9b72cde5046c103643401df8(ScriptLoader.cda(6764)) && records[index].__nbeead77994cf573341ec17b5() == 0)
+				if (stats.__n60f36778672960a29dea1793(records[index]) || !GameSession.GetInstance().__n9b72cde5046c103643401df8(ScriptLoader.cda(6764)) && records[index].__nbeead77994cf573341ec17b5() == 0)
 				{
 					return;
 				}
@@ -745,7 +745,7 @@ public class DFHeroPanel : JObject
 			portrait.__nf4419dbf1274a2c4edf174d1(AssemblyLoader.ccv(125006) != 0);
 			portrait.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(125010) != 0);
 			portrait.SetBorderVisible(AssemblyLoader.ccv(125014) != 0);
-			if (GameSession.nct().__n330f727f4b59150983aa6292(stageRecords[index].__ndbc1b4c900ffe48d575b5da5()))
+			if (GameSession.GetInstance().__n330f727f4b59150983aa6292(stageRecords[index].__ndbc1b4c900ffe48d575b5da5()))
 			{
 				portrait.__nf4419dbf1274a2c4edf174d1(AssemblyLoader.ccv(125018) != 0);
 			}
@@ -779,8 +779,8 @@ public class DFHeroPanel : JObject
 			// the session. The loop stops at the first match.
 			for (int i = AssemblyLoader.ccv(125062); i < recruitRecords[index].__n25537ca1b3e6d7e7066c7690().Count; i += AssemblyLoader.ccv(125070))
 			{
-				ItemRecord2 item = GameDataCache.fou().__ndbc1b4c900ffe48d575b5da5(recruitRecords[index].__n25537ca1b3e6d7e7066c7690()[i]);
-				if (item.__n078518fe2a4de331183b7ea3() && !GameSession.nct().__n05565904fe65aa6c49626e54(recruitRecords[index].__n25537ca1b3e6d7e7066c7690()[i]))
+				ItemRecord2 item = GameDataCache.GetInstance().__ndbc1b4c900ffe48d575b5da5(recruitRecords[index].__n25537ca1b3e6d7e7066c7690()[i]);
+				if (item.__n078518fe2a4de331183b7ea3() && !GameSession.GetInstance().__n05565904fe65aa6c49626e54(recruitRecords[index].__n25537ca1b3e6d7e7066c7690()[i]))
 				{
 					animated = AssemblyLoader.ccv(125066) != 0;
 					break;
@@ -803,7 +803,7 @@ public class DFHeroPanel : JObject
 			return;
 		}
 		List<LevelRecord> selected = new List<LevelRecord>();
-		GameSession session = GameSession.nct();
+		GameSession session = GameSession.GetInstance();
 		// Selected indices are resolved against the session roster list here. They were recorded
 		// against the list order produced by the last PopulateRoster sort.
 		List<LevelRecord> records = session.__ne52d9c508c502347344d8c07().__ne7cf46a078fed4fafd0b5e3a();
@@ -858,7 +858,7 @@ public class DFHeroPanel : JObject
 		{
 			ids[i] = records[i].__nbeead77994cf573341ec17b5();
 		}
-		DFNetwork.ngo().__n9d1e0e2d9459d06523ad13e2(ids, DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback((error, status, data) => OnRecruitResult(records, error, status, data)));
+		DFNetwork.GetInstance().__n9d1e0e2d9459d06523ad13e2(ids, DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback((error, status, data) => OnRecruitResult(records, error, status, data)));
 	}
 
 	private void OnRecruitResult(List<LevelRecord> records, object error, int status, Dictionary<string, object> data)
@@ -868,14 +868,14 @@ public class DFHeroPanel : JObject
 		// The roster and the selection are then left unchanged.
 		if (RuntimeServices.ToBool(error) || status != AssemblyLoader.ccv(125222))
 		{
-			DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(125226)], null);
+			DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(125226)], null);
 		}
 		else
 		{
 			// The session is updated from the response data before the local roster is touched, so
 			// RefreshDisplay sees the server state.
-			GameSession.nct().__n2d37035d29adb13da1bc43a5(ScriptLoader.cda(162716));
-			GameSession.nct().__n3d73c0c831c942c1996ca667(data);
+			GameSession.GetInstance().__n2d37035d29adb13da1bc43a5(ScriptLoader.cda(162716));
+			GameSession.GetInstance().__n3d73c0c831c942c1996ca667(data);
 			for (int i = AssemblyLoader.ccv(125230); i < records.Count; i += AssemblyLoader.ccv(125234))
 			{
 				GetRoster().__n36a9e7f1c95b82ffb99743e0(records[i]);
@@ -920,7 +920,7 @@ public class DFHeroPanel : JObject
 		{
 			// Records skipped here are neither toggled by the filter nor counted in the cost, even
 			// if they are already in selectedIndices.
-			if (stats.__n60f36778672960a29dea1793(records[i]) || records[i].__n70c756aca20fa6fa9a13a080().__n8f11b05da785e43e713d0377() == ScriptLoader.cda(103820) || (!GameSession.nct().__n9b72cde5046c103643401df8(ScriptLoader.cda(6764)) && records[i].__nbeead77994cf573341ec17b5() == 0) || records[i].__nba3f41a0f9a89d07b7bfb26e() > AssemblyLoader.ccv(125254) || records[i].__n70c756aca20fa6fa9a13a080().__n8f11b05da785e43e713d0377() == ScriptLoader.cda(98949))
+			if (stats.__n60f36778672960a29dea1793(records[i]) || records[i].__n70c756aca20fa6fa9a13a080().__n8f11b05da785e43e713d0377() == ScriptLoader.cda(103820) || (!GameSession.GetInstance().__n9b72cde5046c103643401df8(ScriptLoader.cda(6764)) && records[i].__nbeead77994cf573341ec17b5() == 0) || records[i].__nba3f41a0f9a89d07b7bfb26e() > AssemblyLoader.ccv(125254) || records[i].__n70c756aca20fa6fa9a13a080().__n8f11b05da785e43e713d0377() == ScriptLoader.cda(98949))
 			{
 				continue;
 			}
@@ -976,7 +976,7 @@ public class DFHeroPanel : JObject
 	/// </summary>
 	private PlayerStats GetRoster()
 	{
-		return roster == null ? GameSession.nct().__ne52d9c508c502347344d8c07() : roster;
+		return roster == null ? GameSession.GetInstance().__ne52d9c508c502347344d8c07() : roster;
 	}
 
 	internal void OnPageLeft()
@@ -1004,14 +1004,14 @@ public class DFHeroPanel : JObject
 		DFOverlay.GetInstance().CloseMessage();
 		// When the session value is already at or past the rule cap, a hint is shown and no
 		// request is sent.
-		if (GameRules.sxr().__nf103e2441261d2d3dc3805f4() > GameSession.nct().__nbd4fc42a21f1f860a1030e6e())
+		if (GameRules.GetInstance().__nf103e2441261d2d3dc3805f4() > GameSession.GetInstance().__nbd4fc42a21f1f860a1030e6e())
 		{
 			DFOverlay.GetInstance().ShowSecondHint();
 		}
 		else
 		{
 			DFOverlay.GetInstance().IncreaseCountdown();
-			DFNetwork.ngo().__n88a570240d07fd1ed883b7b9(DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback(OnRecruitResponse));
+			DFNetwork.GetInstance().__n88a570240d07fd1ed883b7b9(DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback(OnRecruitResponse));
 		}
 	}
 
@@ -1020,14 +1020,14 @@ public class DFHeroPanel : JObject
 		DFOverlay.GetInstance().TickCountdown();
 		if (error != null || status != AssemblyLoader.ccv(125154))
 		{
-			DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(125158)], null);
+			DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(125158)], null);
 		}
 		else
 		{
-			GameSession.nct().__nc8375c97ff4de7ffd388c9d4(ScriptLoader.cda(162547));
-			GameSession.nct().__n3d73c0c831c942c1996ca667(data);
+			GameSession.GetInstance().__nc8375c97ff4de7ffd388c9d4(ScriptLoader.cda(162547));
+			GameSession.GetInstance().__n3d73c0c831c942c1996ca667(data);
 			lobbyMaster.RefreshDisplay();
-			int capacity = GameSession.nct().__n25537ca1b3e6d7e7066c7690();
+			int capacity = GameSession.GetInstance().__n25537ca1b3e6d7e7066c7690();
 			int count = GetRoster().__ne7cf46a078fed4fafd0b5e3a().Count;
 			// The same capacity comparison as in PopulateRoster, repeated so the label reflects
 			// the new capacity without a full repopulate.
@@ -1047,7 +1047,7 @@ public class DFHeroPanel : JObject
 			}
 			DFOverlay.GetInstance().PlayFireworks();
 			string[] info = new string[AssemblyLoader.ccv(125186)];
-			info[AssemblyLoader.ccv(125190)] = GameRules.sxr().__n4e94a349ac855273f3075374().ToString();
+			info[AssemblyLoader.ccv(125190)] = GameRules.GetInstance().__n4e94a349ac855273f3075374().ToString();
 			DFOverlay.GetInstance().ShowInfoMessage(ScriptLoader.cda(162582), info, null);
 		}
 	}

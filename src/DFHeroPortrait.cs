@@ -74,7 +74,7 @@ public class DFHeroPortrait : DFButton2
 		public virtual void RefreshPortrait()
 		{
 			this.__nf4078feff3099697b696ac32((this.portrait_scale_));
-			sprite_avatar_.TrySetSprite(AnimationLibrary.rdv().__nab897fbdedfa502b2d839b6a(), ScriptLoader.cda(162847));
+			sprite_avatar_.TrySetSprite(AnimationLibrary.GetInstance().__nab897fbdedfa502b2d839b6a(), ScriptLoader.cda(162847));
 			if (sprite_face_)
 			{
 				((JObject)(((JSprite)(this.sprite_face_)))).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(125262) != 0);
@@ -246,7 +246,7 @@ public class DFHeroPortrait : DFButton2
 			this.RefreshPortrait();
 			if (@append)
 			{
-				sprite_avatar_.TrySetSprite(AnimationLibrary.rdv().__nab897fbdedfa502b2d839b6a(), ScriptLoader.cda(162895));
+				sprite_avatar_.TrySetSprite(AnimationLibrary.GetInstance().__nab897fbdedfa502b2d839b6a(), ScriptLoader.cda(162895));
 			}
 		}
 		
@@ -258,16 +258,16 @@ public class DFHeroPortrait : DFButton2
 		/// </summary>
 		private void set_avatar(string avatar_set_name, int hero_id, int hero_level, int hero_class_id, int hero_face_id)
 		{
-			ItemRecord2 hero = GameDataCache.fou().__nbd4fc42a21f1f860a1030e6e(avatar_set_name);
-			tk2dSpriteCollectionData[] spriteCollections = AnimationLibrary.rdv().__n873003201bf934ec46e1bb3e();
+			ItemRecord2 hero = GameDataCache.GetInstance().__nbd4fc42a21f1f860a1030e6e(avatar_set_name);
+			tk2dSpriteCollectionData[] spriteCollections = AnimationLibrary.GetInstance().__n873003201bf934ec46e1bb3e();
 			// hero can be null here for names other than the indexed set, so every later use of
 			// hero is guarded separately.
 			if ((RuntimeServices.op_Equality((System.Array)spriteCollections, (System.Array)(null)) || RuntimeServices.EqualityOperator(hero, (null))) && !((avatar_set_name == ScriptLoader.cda(122523))))
 			{
-				sprite_avatar_.TrySetSprite(AnimationLibrary.rdv().__nab897fbdedfa502b2d839b6a(), ScriptLoader.cda(162847));
+				sprite_avatar_.TrySetSprite(AnimationLibrary.GetInstance().__nab897fbdedfa502b2d839b6a(), ScriptLoader.cda(162847));
 			} else if (avatar_set_name == ScriptLoader.cda(122523))
 			{
-				sprite_avatar_.TrySetSprite(AnimationLibrary.rdv().__nab897fbdedfa502b2d839b6a(), ScriptLoader.cda(162930));
+				sprite_avatar_.TrySetSprite(AnimationLibrary.GetInstance().__nab897fbdedfa502b2d839b6a(), ScriptLoader.cda(162930));
 			} else
 			{
 				bool found = AssemblyLoader.ccv(125402) != 0;
@@ -288,7 +288,7 @@ public class DFHeroPortrait : DFButton2
 				// indexed set rather than staying unchanged.
 				if (!(found))
 				{
-					sprite_avatar_.TrySetSprite(AnimationLibrary.rdv().__nab897fbdedfa502b2d839b6a(), ScriptLoader.cda(162930));
+					sprite_avatar_.TrySetSprite(AnimationLibrary.GetInstance().__nab897fbdedfa502b2d839b6a(), ScriptLoader.cda(162930));
 				}
 			}
 			
@@ -422,7 +422,7 @@ public class DFHeroPortrait : DFButton2
 		/// </summary>
 		public virtual void SetPortrait(int hero_id)
 		{
-			ItemRecord2 hero = GameDataCache.fou().__ndbc1b4c900ffe48d575b5da5(hero_id);
+			ItemRecord2 hero = GameDataCache.GetInstance().__ndbc1b4c900ffe48d575b5da5(hero_id);
 			if (RuntimeServices.EqualityOperator(hero, (null)))
 			{
 				UnityEngine.Debug.LogError(ScriptLoader.cda(163045) + hero_id);
@@ -445,7 +445,7 @@ public class DFHeroPortrait : DFButton2
 				return ;
 			}
 			this.__nf4078feff3099697b696ac32((this.portrait_scale_));
-			ItemRecord2 hero = GameDataCache.fou().__nbd4fc42a21f1f860a1030e6e(hero_code);
+			ItemRecord2 hero = GameDataCache.GetInstance().__nbd4fc42a21f1f860a1030e6e(hero_code);
 			if (RuntimeServices.EqualityOperator(hero, (null)))
 			{
 				// When the code is unknown, a null set name still runs set_avatar, so every badge
@@ -466,7 +466,7 @@ public class DFHeroPortrait : DFButton2
 				return ;
 			}
 			this.__nf4078feff3099697b696ac32((this.portrait_scale_));
-			ItemRecord2 hero = GameDataCache.fou().__nbd4fc42a21f1f860a1030e6e(hero_code);
+			ItemRecord2 hero = GameDataCache.GetInstance().__nbd4fc42a21f1f860a1030e6e(hero_code);
 			if (RuntimeServices.EqualityOperator(hero, (null)))
 			{
 				this.set_avatar(null, AssemblyLoader.ccv(125542), AssemblyLoader.ccv(125546), AssemblyLoader.ccv(125550), AssemblyLoader.ccv(125554));

@@ -98,13 +98,13 @@ public partial class DFLobbyMaster : JObject
 
 			// The key's asset is passed to the library before the path-based load below, and the
 			// clip is then fetched with the same prefixed path.
-			Core.AnimationLibrary.rdv().__n2f0fd1e89b8de1d57292742e(key);
-			Core.AnimationLibrary.rdv().__n88a570240d07fd1ed883b7b9(Core.ScriptLoader.cda(11134) + Core.GameDataCache.fou().__nbd4fc42a21f1f860a1030e6e(key).__n8655173af1ec080de2dae0c6());
+			Core.AnimationLibrary.GetInstance().__n2f0fd1e89b8de1d57292742e(key);
+			Core.AnimationLibrary.GetInstance().__n88a570240d07fd1ed883b7b9(Core.ScriptLoader.cda(11134) + Core.GameDataCache.GetInstance().__nbd4fc42a21f1f860a1030e6e(key).__n8655173af1ec080de2dae0c6());
 
 			// audioClips only grows here; with uniqueKeys persisting, each key adds at most one
 			// clip across calls.
-			audioClips.Add(Core.AnimationLibrary.rdv().__nb0dc5c381a7c21a3fa9fdc2b(
-				Core.ScriptLoader.cda(11134) + Core.GameDataCache.fou().__nbd4fc42a21f1f860a1030e6e(key).__n8655173af1ec080de2dae0c6()));
+			audioClips.Add(Core.AnimationLibrary.GetInstance().__nb0dc5c381a7c21a3fa9fdc2b(
+				Core.ScriptLoader.cda(11134) + Core.GameDataCache.GetInstance().__nbd4fc42a21f1f860a1030e6e(key).__n8655173af1ec080de2dae0c6()));
 		}
 	}
 
@@ -135,8 +135,8 @@ public partial class DFLobbyMaster : JObject
 				return Core.AssemblyLoader.ccv(132587);
 		}
 
-		int firstRank = Core.GameSession.nct().__ne52d9c508c502347344d8c07().__n2aebe12132ddb192f4a5160f(first);
-		int secondRank = Core.GameSession.nct().__ne52d9c508c502347344d8c07().__n2aebe12132ddb192f4a5160f(second);
+		int firstRank = Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n2aebe12132ddb192f4a5160f(first);
+		int secondRank = Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n2aebe12132ddb192f4a5160f(second);
 
 		// Ranks at or above the threshold are mirrored against GameRules.srl before comparing, so
 		// their order is reversed relative to lower ranks.
@@ -173,7 +173,7 @@ public partial class DFLobbyMaster : JObject
 
 	public virtual IEnumerator PlayLobbyMusic()
 	{
-		DFAudioPlayer.czt().__n4d7b3ef7300acf70c892d832(Core.ScriptLoader.cda(107993), Core.AssemblyLoader.ccv(132627), Core.AssemblyLoader.uiy(132631), Core.AssemblyLoader.ccv(132635) != 0);
+		DFAudioPlayer.GetInstance().__n4d7b3ef7300acf70c892d832(Core.ScriptLoader.cda(107993), Core.AssemblyLoader.ccv(132627), Core.AssemblyLoader.uiy(132631), Core.AssemblyLoader.ccv(132635) != 0);
 
 		// All work happens synchronously above; callers get an enumerator that yields nothing.
 		return UnityScript.Lang.UnityRuntimeServices.EmptyEnumerator;
@@ -195,11 +195,11 @@ public partial class DFLobbyMaster : JObject
 	/// </summary>
 	public virtual void RefreshDisplay()
 	{
-		var session = Core.GameSession.nct();
+		var session = Core.GameSession.GetInstance();
 		levelText.SetText(session.__nc555eab45d08845ae9f10d45().ToString());
 		rankText.SetText(session.__nbd4fc42a21f1f860a1030e6e().ToString());
 
-		int maxStamina = Core.GameSession.nct().__n6e61200f6320e9f257233a7b();
+		int maxStamina = Core.GameSession.GetInstance().__n6e61200f6320e9f257233a7b();
 		int stamina = session.__n5ef358b2b0d9ec7733f53e68();
 		// Shown as current value, separator, maximum, e.g. 37, separator, 50.
 		progressText.SetText(stamina + Core.ScriptLoader.cda(360) + maxStamina);
@@ -222,7 +222,7 @@ public partial class DFLobbyMaster : JObject
 
 		mainButton.__nf2b7ac36c085b4414e994c3a(Core.ScriptLoader.cda(158006)).__naa885d1d2fc9879a4af1d726(session.__nca358758f6d27e6cf4527293());
 
-		if (Core.GameSession.nct().__n434437dd2e551013d4d24b6c())
+		if (Core.GameSession.GetInstance().__n434437dd2e551013d4d24b6c())
 		{
 			var timerState = new DialogPanel();
 
@@ -231,7 +231,7 @@ public partial class DFLobbyMaster : JObject
 
 			// Compared against local DateTime.Now, so the session's time must be in local time for
 			// this check to agree.
-			if (Core.GameSession.nct().__nf25a3ecbac0116fdbb747757() <= System.DateTime.Now)
+			if (Core.GameSession.GetInstance().__nf25a3ecbac0116fdbb747757() <= System.DateTime.Now)
 			{
 				refreshButton.__nf2b7ac36c085b4414e994c3a(Core.ScriptLoader.cda(17390)).__naa885d1d2fc9879a4af1d726(Core.AssemblyLoader.ccv(132699) != 0);
 				refreshButton.__nf2b7ac36c085b4414e994c3a(Core.ScriptLoader.cda(158006)).__naa885d1d2fc9879a4af1d726(Core.AssemblyLoader.ccv(132703) != 0);
@@ -250,7 +250,7 @@ public partial class DFLobbyMaster : JObject
 				timerState.Timer.Refresh();
 				((JDynamicText)(timerState.Timer)).SetCode(String.Empty);
 				// The target is the session time plus a fixed configured number of seconds.
-				timerState.Timer.SetTargetTime(Core.GameSession.nct().__nf25a3ecbac0116fdbb747757().AddSeconds((double)Core.AssemblyLoader.ccv(132715)));
+				timerState.Timer.SetTargetTime(Core.GameSession.GetInstance().__nf25a3ecbac0116fdbb747757().AddSeconds((double)Core.AssemblyLoader.ccv(132715)));
 				// When the countdown fires, PanelPresenter receives this timerState and this
 				// lobby.
 				timerState.Timer.SetCallback((Boo.Lang.ICallable)new CompilerGenerated.CountdownCallback(new PanelPresenter(timerState, this).Present));
@@ -265,7 +265,7 @@ public partial class DFLobbyMaster : JObject
 		
 		// The gift button state is true when either session flag is true.
 		giftButton.__nf2b7ac36c085b4414e994c3a(Core.ScriptLoader.cda(158006)).__naa885d1d2fc9879a4af1d726(
-		(Core.GameSession.nct().__nb4cc09a903fa62a167ff8ad0() || Core.GameSession.nct().__n97593e9d571686f39790eeee()));
+		(Core.GameSession.GetInstance().__nb4cc09a903fa62a167ff8ad0() || Core.GameSession.GetInstance().__n97593e9d571686f39790eeee()));
 	}
 
 	public virtual void SetLevel(int level)
@@ -453,7 +453,7 @@ public partial class DFLobbyMaster : JObject
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
 			yield return null;
-			Core.GameSession.nct().__nf038decc242e73ab95e6a7bc(data);
+			Core.GameSession.GetInstance().__nf038decc242e73ab95e6a7bc(data);
 			owner.RefreshDisplay();
 		}
 	}

@@ -18,19 +18,19 @@ public partial class DFLobbyMaster : JObject
 		// panel gets a further multiplied copy of it.
 		float scale = refreshCooldown;
 		float npcScale = scale;
-		bool showQuest = GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(170501));
+		bool showQuest = GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(170501));
 		if (showQuest)
 		{
 			// The null test becomes 0 or 1 and is compared with an integer, so whether the quest
 			// panel stays on depends on the value ccv returns here.
-			showQuest = (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(GameRules.sxr().__ne03a8233d0128c8a4c6cb905(), null) ? 1 : 0) == AssemblyLoader.ccv(132731);
+			showQuest = (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(GameRules.GetInstance().__ne03a8233d0128c8a4c6cb905(), null) ? 1 : 0) == AssemblyLoader.ccv(132731);
 		}
-		bool showGuild = GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(170530));
+		bool showGuild = GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(170530));
 		if (showGuild)
 		{
-			showGuild = GameRules.sxr().__nbfce63de1d968e6fe96eeff1();
+			showGuild = GameRules.GetInstance().__nbfce63de1d968e6fe96eeff1();
 		}
-		bool showExtra = GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(12170));
+		bool showExtra = GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(12170));
 		// layout is a sum of per-feature increments. The branches below compare it against exact
 		// sums, and any sum they don't list falls to the final else.
 		int layout = AssemblyLoader.ccv(132735);
@@ -183,7 +183,7 @@ public partial class DFLobbyMaster : JObject
 		{
 			guideNpc.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(133507) != 0);
 			guideNpc.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.ccv(133511), AssemblyLoader.ccv(133515), AssemblyLoader.ccv(133519), AssemblyLoader.ccv(133523)) * scale);
-			guideNpc.__n681952bf0a0f7ca811b5e07c(ScriptLoader.cda(170553), GameSession.nct().__n1d862ab0c2c6246bdfa5a7e5(), npcScale, scale);
+			guideNpc.__n681952bf0a0f7ca811b5e07c(ScriptLoader.cda(170553), GameSession.GetInstance().__n1d862ab0c2c6246bdfa5a7e5(), npcScale, scale);
 			merchantNpc.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(133527) != 0);
 			tertiaryNpc.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(133531) != 0);
 			quaternaryNpc.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(133535) != 0);
@@ -196,7 +196,7 @@ public partial class DFLobbyMaster : JObject
 		{
 			merchantNpc.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(133555) != 0);
 			merchantNpc.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.ccv(133559), AssemblyLoader.ccv(133563), AssemblyLoader.ccv(133567), AssemblyLoader.ccv(133571)) * scale);
-			merchantNpc.__n681952bf0a0f7ca811b5e07c(ScriptLoader.cda(170584), GameSession.nct().__ncde0a477c1bd5d1169068fae(), npcScale, scale);
+			merchantNpc.__n681952bf0a0f7ca811b5e07c(ScriptLoader.cda(170584), GameSession.GetInstance().__ncde0a477c1bd5d1169068fae(), npcScale, scale);
 			guideNpc.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(133575) != 0);
 			tertiaryNpc.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(133579) != 0);
 			quaternaryNpc.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(133583) != 0);
@@ -209,7 +209,7 @@ public partial class DFLobbyMaster : JObject
 		{
 			tertiaryNpc.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(133603) != 0);
 			tertiaryNpc.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.ccv(133607), AssemblyLoader.ccv(133611), AssemblyLoader.ccv(133615), AssemblyLoader.ccv(133619)) * scale);
-			tertiaryNpc.__n681952bf0a0f7ca811b5e07c(ScriptLoader.cda(170609), GameSession.nct().__n7f5465b4bea12e7c94f8ff2e(), npcScale, scale);
+			tertiaryNpc.__n681952bf0a0f7ca811b5e07c(ScriptLoader.cda(170609), GameSession.GetInstance().__n7f5465b4bea12e7c94f8ff2e(), npcScale, scale);
 			guideNpc.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(133623) != 0);
 			merchantNpc.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(133627) != 0);
 			quaternaryNpc.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(133631) != 0);
@@ -222,7 +222,7 @@ public partial class DFLobbyMaster : JObject
 		{
 			quaternaryNpc.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(133651) != 0);
 			quaternaryNpc.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.ccv(133655), AssemblyLoader.ccv(133659), AssemblyLoader.ccv(133663), AssemblyLoader.ccv(133667)) * scale);
-			quaternaryNpc.__n681952bf0a0f7ca811b5e07c(ScriptLoader.cda(170646), GameSession.nct().__n65d0cdc55364cc2d9439ebcf(), npcScale, scale);
+			quaternaryNpc.__n681952bf0a0f7ca811b5e07c(ScriptLoader.cda(170646), GameSession.GetInstance().__n65d0cdc55364cc2d9439ebcf(), npcScale, scale);
 			guideNpc.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(133671) != 0);
 			tertiaryNpc.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(133675) != 0);
 			merchantNpc.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(133679) != 0);
@@ -237,10 +237,10 @@ public partial class DFLobbyMaster : JObject
 			// quaternary and event depend on lookups.
 			guideNpc.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(133699) != 0);
 			guideNpc.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.ccv(133703), AssemblyLoader.ccv(133707), AssemblyLoader.ccv(133711), AssemblyLoader.ccv(133715)) * scale);
-			guideNpc.__n681952bf0a0f7ca811b5e07c(ScriptLoader.cda(123331), GameSession.nct().__n1d862ab0c2c6246bdfa5a7e5(), npcScale, scale);
+			guideNpc.__n681952bf0a0f7ca811b5e07c(ScriptLoader.cda(123331), GameSession.GetInstance().__n1d862ab0c2c6246bdfa5a7e5(), npcScale, scale);
 			merchantNpc.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(133719) != 0);
 			merchantNpc.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.ccv(133723), AssemblyLoader.ccv(133727), AssemblyLoader.ccv(133731), AssemblyLoader.ccv(133735)) * scale);
-			merchantNpc.__n681952bf0a0f7ca811b5e07c(ScriptLoader.cda(168182), GameSession.nct().__ncde0a477c1bd5d1169068fae(), npcScale, scale);
+			merchantNpc.__n681952bf0a0f7ca811b5e07c(ScriptLoader.cda(168182), GameSession.GetInstance().__ncde0a477c1bd5d1169068fae(), npcScale, scale);
 			if (showQuest)
 			{
 				questNpc.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(133739) != 0);
@@ -300,7 +300,7 @@ public partial class DFLobbyMaster : JObject
 				}
 				extraNpc.__n681952bf0a0f7ca811b5e07c(ScriptLoader.cda(170681), DateTime.MinValue, npcScale, scale);
 			}
-			if (GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(168189)))
+			if (GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(168189)))
 			{
 				tertiaryNpc.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(133903) != 0);
 				if (layout < AssemblyLoader.ccv(133907))
@@ -311,26 +311,26 @@ public partial class DFLobbyMaster : JObject
 				{
 					tertiaryNpc.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.ccv(133927), AssemblyLoader.ccv(133931), AssemblyLoader.ccv(133935), AssemblyLoader.ccv(133939)) * scale);
 				}
-				tertiaryNpc.__n681952bf0a0f7ca811b5e07c(ScriptLoader.cda(168189), GameSession.nct().__n7f5465b4bea12e7c94f8ff2e(), npcScale, scale);
+				tertiaryNpc.__n681952bf0a0f7ca811b5e07c(ScriptLoader.cda(168189), GameSession.GetInstance().__n7f5465b4bea12e7c94f8ff2e(), npcScale, scale);
 				// Moves the merchant panel a second time and overrides the rect set above. It must
 				// stay after the first merchant call.
 				merchantNpc.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.ccv(133943), AssemblyLoader.ccv(133947), AssemblyLoader.ccv(133951), AssemblyLoader.ccv(133955)) * scale);
 			}
-			if (GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(168208)))
+			if (GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(168208)))
 			{
 				quaternaryNpc.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(133959) != 0);
 				quaternaryNpc.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.ccv(133963), AssemblyLoader.ccv(133967), AssemblyLoader.ccv(133971), AssemblyLoader.ccv(133975)) * scale);
 				// Only the quaternary panel gets npcScale times a further factor.
-				quaternaryNpc.__n681952bf0a0f7ca811b5e07c(ScriptLoader.cda(168208), GameSession.nct().__n65d0cdc55364cc2d9439ebcf(), npcScale * AssemblyLoader.uiy(133979), scale);
+				quaternaryNpc.__n681952bf0a0f7ca811b5e07c(ScriptLoader.cda(168208), GameSession.GetInstance().__n65d0cdc55364cc2d9439ebcf(), npcScale * AssemblyLoader.uiy(133979), scale);
 			}
-			string eventName = GameDataCache.fou().__n078518fe2a4de331183b7ea3();
+			string eventName = GameDataCache.GetInstance().__n078518fe2a4de331183b7ea3();
 			// A null or empty event name hides the event panel.
 			if (!string.IsNullOrEmpty(eventName))
 			{
 				eventNpc.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.ccv(133983), AssemblyLoader.ccv(133987), AssemblyLoader.ccv(133991), AssemblyLoader.ccv(133995)) * scale);
 				// This overload takes just the name and a value from GameDataCache, without the
 				// two scales.
-				eventNpc.__n681952bf0a0f7ca811b5e07c(eventName, GameDataCache.fou().__n0f6cb7d0e44b643c213ddd9c());
+				eventNpc.__n681952bf0a0f7ca811b5e07c(eventName, GameDataCache.GetInstance().__n0f6cb7d0e44b643c213ddd9c());
 				eventNpc.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(133999) != 0);
 			}
 			else
@@ -437,7 +437,7 @@ public partial class DFLobbyMaster : JObject
 		StartCoroutine_Auto(game.__n1d3ca788db08546310207f0e(pendingLabel));
 		// Runs after the started routine has reached its first yield, because StartCoroutine_Auto
 		// runs it that far before returning.
-		DFGA.ijd().__n2f0fd1e89b8de1d57292742e();
+		DFGA.GetInstance().__n2f0fd1e89b8de1d57292742e();
 	}
 	/// <summary>
 	/// Starts the special battle of this id through the pending routine.
@@ -490,10 +490,10 @@ public partial class DFLobbyMaster : JObject
 		// Calls that find the queue already empty return early above. This block therefore fires
 		// only on the call that pops the last handler, and only if no tutorial item is returned
 		// and the network check holds.
-		if (closeHandlers.Count == 0 && DFUITutorial.tkh().__n45c04f355207740cd6f585ae() == null && DFNetwork.ngo().__n1d88e9361d2516fcec3294ae())
+		if (closeHandlers.Count == 0 && DFUITutorial.GetInstance().__n45c04f355207740cd6f585ae() == null && DFNetwork.GetInstance().__n1d88e9361d2516fcec3294ae())
 		{
-			DFNetwork.ngo().__n067ed4c6df693296a14bf61f();
-			DFNetwork.ngo().__nab897fbdedfa502b2d839b6a(ScriptLoader.cda(170883));
+			DFNetwork.GetInstance().__n067ed4c6df693296a14bf61f();
+			DFNetwork.GetInstance().__nab897fbdedfa502b2d839b6a(ScriptLoader.cda(170883));
 		}
 	}
 

@@ -872,7 +872,7 @@ public partial class DFLobbyMaster : JObject {
         }
         public override IEnumerator<Coroutine> GetEnumerator() {
             yield return null;
-            if (data != null) GameSession.nct().__nf038decc242e73ab95e6a7bc(data);
+            if (data != null) GameSession.GetInstance().__nf038decc242e73ab95e6a7bc(data);
             owner.RefreshDisplay();
             owner.ResetIdleBoard();
         }
@@ -904,7 +904,7 @@ public partial class DFLobbyMaster : JObject {
             this.owner = owner;
         }
         public override IEnumerator<Coroutine> GetEnumerator() {
-            GameSession.nct().__nf038decc242e73ab95e6a7bc(data);
+            GameSession.GetInstance().__nf038decc242e73ab95e6a7bc(data);
             owner.storePanel.Open();
             owner.PushHandlers(new VoidCallback(owner.RunOpenQuestsOnShow), new ListCallback(owner.OpenStoreList));
             yield return null;

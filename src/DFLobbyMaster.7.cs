@@ -917,7 +917,7 @@ public partial class DFLobbyMaster : JObject
 	{
 		DFOverlay.GetInstance().TickCountdown();
 		if (json_data != null)
-			GameSession.nct().__nf038decc242e73ab95e6a7bc(json_data);
+			GameSession.GetInstance().__nf038decc242e73ab95e6a7bc(json_data);
 	}
 
 	/// <summary>
@@ -941,7 +941,7 @@ public partial class DFLobbyMaster : JObject
 			if (json_data != null)
 			{
 				DFOverlay.GetInstance().TickCountdown();
-				GameSession.nct().__nf038decc242e73ab95e6a7bc(json_data);
+				GameSession.GetInstance().__nf038decc242e73ab95e6a7bc(json_data);
 			}
 			owner.pvpPanel.ShowPanel();
 			owner.PushHandlers(new VoidCallback(owner.RunOpenEventMap), new ListCallback(owner.OpenPvpPanel));

@@ -275,7 +275,7 @@ public partial class DFLobbyMaster : JObject
         fusionPanel.Refresh();
         FireworksRoot.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(136120) != 0);
         ((JObject)emblemSprite).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(136124) != 0);
-        DFFireWorks.hzz().__n01ba4719c80b6fe911b091a7();
+        DFFireWorks.GetInstance().__n01ba4719c80b6fe911b091a7();
     }
 
     internal void OpenSkillTree(List<tk2dSpriteCollectionData> collections, List<tk2dSpriteAnimation> animations)
@@ -307,12 +307,12 @@ public partial class DFLobbyMaster : JObject
         // message and returns.
         if (RuntimeServices.ToBool(error) || code != AssemblyLoader.ccv(136128))
         {
-            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(136132)], null);
+            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(136132)], null);
             return;
         }
         // The parsed records are not used here; the call is kept for its effect on the session
         // state before the display refresh reads it.
-        List<LevelRecord> entries = GameSession.nct().__n3d73c0c831c942c1996ca667(data);
+        List<LevelRecord> entries = GameSession.GetInstance().__n3d73c0c831c942c1996ca667(data);
         // Display refresh must follow the session update so the lobby shows the new values; the
         // idle board reset comes last.
         RefreshDisplay();
@@ -504,7 +504,7 @@ public partial class DFLobbyMaster : JObject
         DFOverlay.GetInstance().TickCountdown();
         if (RuntimeServices.ToBool(error) || code != AssemblyLoader.ccv(136156))
         {
-            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(136160)], null);
+            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(136160)], null);
             return;
         }
         // Only a successful reply updates lastCheck; failures leave the previous time in place.
@@ -651,7 +651,7 @@ public partial class DFLobbyMaster : JObject
     {
         if (RuntimeServices.ToBool(error) || code != AssemblyLoader.ccv(136168))
         {
-            UnityEngine.Debug.LogError(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data));
+            UnityEngine.Debug.LogError(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data));
             return;
         }
         // Each key is optional; a missing key leaves the matching header state unchanged rather
@@ -662,7 +662,7 @@ public partial class DFLobbyMaster : JObject
         }
         if (data.ContainsKey(ScriptLoader.cda(171912)))
         {
-            GameSession.nct().__n7cb7c4547cf2653590d7a9ac(NullSettings.ujh(data[ScriptLoader.cda(171912)]));
+            GameSession.GetInstance().__n7cb7c4547cf2653590d7a9ac(NullSettings.ujh(data[ScriptLoader.cda(171912)]));
         }
         // The display is refreshed even when neither key is present.
         RefreshDisplay();
@@ -677,7 +677,7 @@ public partial class DFLobbyMaster : JObject
         DFOverlay.GetInstance().TickCountdown();
         if (RuntimeServices.ToBool(error) || code != AssemblyLoader.ccv(136172))
         {
-            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(136176)], null);
+            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(136176)], null);
         }
         else
         {
@@ -730,7 +730,7 @@ public partial class DFLobbyMaster : JObject
     /// </summary>
     internal void RequestSessionLogin()
     {
-        GameSession.nct().__ne52d9c508c502347344d8c07().__n0c5490ca2f6d61c2d410e790(AssemblyLoader.ccv(136184));
+        GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n0c5490ca2f6d61c2d410e790(AssemblyLoader.ccv(136184));
         accountSession.__nb4cc09a903fa62a167ff8ad0(accountSession.__n9d1e0e2d9459d06523ad13e2());
         accountSession.__nf299791cddd3d6664f667084(AssemblyLoader.ccv(136188));
         __nd388221116240aed3ee378a5(accountSession, null);
@@ -746,7 +746,7 @@ public partial class DFLobbyMaster : JObject
         if (RuntimeServices.ToBool(error) || code != AssemblyLoader.ccv(136192))
         {
             DFOverlay.GetInstance().TickCountdown();
-            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(136196)], null);
+            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(136196)], null);
         }
         else
         {
@@ -798,10 +798,10 @@ public partial class DFLobbyMaster : JObject
         if (RuntimeServices.ToBool(error) || code != AssemblyLoader.ccv(136208))
         {
             DFOverlay.GetInstance().TickCountdown();
-            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(136212)], null);
+            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(136212)], null);
             return;
         }
-        GameSession.nct().__nf038decc242e73ab95e6a7bc(data);
+        GameSession.GetInstance().__nf038decc242e73ab95e6a7bc(data);
         StartCoroutine_Auto(dFLobbyMaster.MagiclabRoutine(data));
     }
 
@@ -826,10 +826,10 @@ public partial class DFLobbyMaster : JObject
         if (RuntimeServices.ToBool(error) || code != AssemblyLoader.ccv(136216))
         {
             DFOverlay.GetInstance().TickCountdown();
-            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(136220)], null);
+            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(136220)], null);
             return;
         }
-        GameSession.nct().__nf038decc242e73ab95e6a7bc(data);
+        GameSession.GetInstance().__nf038decc242e73ab95e6a7bc(data);
         StartCoroutine_Auto(dFLobbyMaster.PvpRoutine(data));
     }
 
@@ -853,7 +853,7 @@ public partial class DFLobbyMaster : JObject
         DFLobbyMaster dFLobbyMaster = this;
         if (RuntimeServices.ToBool(error) || code != AssemblyLoader.ccv(136224))
         {
-            string text = DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data);
+            string text = DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data);
             // Any other error text ends the request with a dialog and the countdown ticked.
             if (text != ScriptLoader.cda(171959))
             {
@@ -899,7 +899,7 @@ public partial class DFLobbyMaster : JObject
         if (RuntimeServices.ToBool(error) || code != AssemblyLoader.ccv(136236))
         {
             DFOverlay.GetInstance().TickCountdown();
-            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(136240)], null);
+            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(136240)], null);
         }
         else
         {
@@ -927,7 +927,7 @@ public partial class DFLobbyMaster : JObject
         if (RuntimeServices.ToBool(error) || code != AssemblyLoader.ccv(136244))
         {
             DFOverlay.GetInstance().TickCountdown();
-            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(136248)], null);
+            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(136248)], null);
         }
         else
         {
@@ -966,21 +966,21 @@ public partial class DFLobbyMaster : JObject
         DFOverlay.GetInstance().TickCountdown();
         if (RuntimeServices.ToBool(error) || code != AssemblyLoader.ccv(136252))
         {
-            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(136256)], null);
+            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(136256)], null);
             return;
         }
         // The session is updated from the reply before the display refresh and the server-data
         // check below, which read the session.
-        GameSession.nct().__n2d37035d29adb13da1bc43a5(ScriptLoader.cda(171984));
-        GameSession.nct().__nc79b932e1e1da3c0e098e5ad(data);
-        List<LevelRecord> list = GameSession.nct().__n3d73c0c831c942c1996ca667(data);
+        GameSession.GetInstance().__n2d37035d29adb13da1bc43a5(ScriptLoader.cda(171984));
+        GameSession.GetInstance().__nc79b932e1e1da3c0e098e5ad(data);
+        List<LevelRecord> list = GameSession.GetInstance().__n3d73c0c831c942c1996ca667(data);
         RefreshDisplay();
         // A non-null dictionary leads to the attendance day view and the server data routine; null
         // leads to the attendance reward view.
-        Dictionary<string, object> dictionary = GameSession.nct().__na4189a3ea2a3a65ff645917d();
+        Dictionary<string, object> dictionary = GameSession.GetInstance().__na4189a3ea2a3a65ff645917d();
         if (dictionary != null)
         {
-            DFOverlay.GetInstance().ShowAttendanceDay(GameSession.nct().__n5997c763bd78d24edb6c453d());
+            DFOverlay.GetInstance().ShowAttendanceDay(GameSession.GetInstance().__n5997c763bd78d24edb6c453d());
             dFLobbyMaster.StartCoroutine_Auto(dFLobbyMaster.ApplyServerData(dictionary));
         }
         else
@@ -1001,7 +1001,7 @@ public partial class DFLobbyMaster : JObject
         if (RuntimeServices.ToBool(error) || code != AssemblyLoader.ccv(136268))
         {
             DFOverlay.GetInstance().TickCountdown();
-            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(136272)], null);
+            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(136272)], null);
         }
         else
         {
@@ -1050,7 +1050,7 @@ public partial class DFLobbyMaster : JObject
         if (RuntimeServices.ToBool(error) || code != AssemblyLoader.ccv(136276))
         {
             DFOverlay.GetInstance().TickCountdown();
-            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(136280)], null);
+            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(136280)], null);
         }
         else
         {

@@ -384,7 +384,7 @@ public partial class DFLobbyMaster : JObject {
         this.isPending = AssemblyLoader.ccv(132231) != 0;
         // This is the last step, so whatever GameSession does with this lobby finds every field
         // above already assigned.
-        GameSession.nct().__n084fed08b978af4d7d196a74(this);
+        GameSession.GetInstance().__n084fed08b978af4d7d196a74(this);
     }
 
     public override DFGame GetGame() => game;

@@ -154,6 +154,6 @@ public class DFMiniPartyPanel : JObject
 	/// </summary>
 	public virtual PlayerStats GetParty()
 	{
-		return GameSession.nct().__ne52d9c508c502347344d8c07();
+		return GameSession.GetInstance().__ne52d9c508c502347344d8c07();
 	}
 }

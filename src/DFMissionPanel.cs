@@ -127,13 +127,13 @@ public partial class DFMissionPanel : JObject
 
 	public virtual void RefreshHeaderText()
 	{
-		GameSession session = GameSession.nct();
+		GameSession session = GameSession.GetInstance();
 
 		// Header
 		dateText.SetText(session.__nc555eab45d08845ae9f10d45().ToString());
 		refreshCountText.SetText(session.__nbd4fc42a21f1f860a1030e6e().ToString());
 
-		int a = GameSession.nct().__n6e61200f6320e9f257233a7b();
+		int a = GameSession.GetInstance().__n6e61200f6320e9f257233a7b();
 		int b = session.__n5ef358b2b0d9ec7733f53e68();
 		headerTitle.SetText(""+b + "." + a);
 	}
@@ -173,7 +173,7 @@ public partial class DFMissionPanel : JObject
 
 			if (missionsBlock.ContainsKey(keys[i]))
 			{
-				display = GameDataCache.fou().__n9652595f37edd08c51dfa265(NullSettings.cqo(keys[i])).GetDisplay();
+				display = GameDataCache.GetInstance().__n9652595f37edd08c51dfa265(NullSettings.cqo(keys[i])).GetDisplay();
 			}
 
 			if (display == null)
@@ -262,7 +262,7 @@ public partial class DFMissionPanel : JObject
 
 			if (missionsBlock.ContainsKey(keys[i]))
 			{
-				display = GameDataCache.fou().__n9652595f37edd08c51dfa265(NullSettings.cqo(keys[i])).GetDisplay();
+				display = GameDataCache.GetInstance().__n9652595f37edd08c51dfa265(NullSettings.cqo(keys[i])).GetDisplay();
 			}
 
 			if (display == null)
@@ -285,7 +285,7 @@ public partial class DFMissionPanel : JObject
 		// can shift entries.
 		List<string> keys = new List<string>(availableMissions.Keys);
 
-		DFMissionData query = GameDataCache.fou().__n9652595f37edd08c51dfa265(NullSettings.cqo(keys[index]));
+		DFMissionData query = GameDataCache.GetInstance().__n9652595f37edd08c51dfa265(NullSettings.cqo(keys[index]));
 
 		Dictionary<string, object> displayTable = query.GetDisplay();
 
@@ -426,7 +426,7 @@ public partial class DFMissionPanel : JObject
 		string key = null;
 		if (table != null)
 		{
-			string keyType = Localizer.exg().__ne7cf46a078fed4fafd0b5e3a();
+			string keyType = Localizer.GetInstance().__ne7cf46a078fed4fafd0b5e3a();
 			if (table.ContainsKey(keyType))
 			{
 				key = table[keyType] as string;
@@ -457,7 +457,7 @@ public partial class DFMissionPanel : JObject
 				{
 					// Get missioninfo from Mission library via query_id
 
-					Dictionary<string, object> display = GameDataCache.fou().__n9652595f37edd08c51dfa265(NullSettings.cqo(list[i])).GetDisplay();
+					Dictionary<string, object> display = GameDataCache.GetInstance().__n9652595f37edd08c51dfa265(NullSettings.cqo(list[i])).GetDisplay();
 
 					string spriteKey = GetSpriteKey(display);
 

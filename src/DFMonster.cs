@@ -133,8 +133,8 @@ public class DFMonster : DFTarget
 	public virtual void loadBossAtlas(string name)
 	{
 		atlasName = name;
-		atlas = AnimationLibrary.rdv().__n36a9e7f1c95b82ffb99743e0(name);
-		animations = AnimationLibrary.rdv().__n8f11b05da785e43e713d0377(name);
+		atlas = AnimationLibrary.GetInstance().__n36a9e7f1c95b82ffb99743e0(name);
+		animations = AnimationLibrary.GetInstance().__n8f11b05da785e43e713d0377(name);
 	}
 
 	public virtual void CreateSpriteObject()

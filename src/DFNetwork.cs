@@ -51,11 +51,6 @@ public class DFNetwork : MonoBehaviour
 		return GetInstance();
 	}
 
-	public static DFNetwork ngo()
-	{
-		return GetInstance();
-	}
-
 	private void Awake()
 	{
 		instance_ = this;

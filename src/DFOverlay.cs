@@ -129,12 +129,12 @@ public class DFOverlay : JObject
 	{
 		string message = ScriptLoader.cda(199973) + name;
 		string[] args = new string[AssemblyLoader.ccv(159120)];
-		args[AssemblyLoader.ccv(159124)] = GameSession.nct().__nccbc7e295b64b8522d1a9776(name);
+		args[AssemblyLoader.ccv(159124)] = GameSession.GetInstance().__nccbc7e295b64b8522d1a9776(name);
 		this.ShowInfoMessage(message, args, (ICallable)null);
 	}
 	public virtual void PlayFireworks()
 	{
-		DFFireWorks.hzz().__n97ae777c54464fb76b4a9f1f(this.tooltips_normal_obj, AssemblyLoader.uiy(159128));
+		DFFireWorks.GetInstance().__n97ae777c54464fb76b4a9f1f(this.tooltips_normal_obj, AssemblyLoader.uiy(159128));
 	}
 	/// <summary>
 	/// Only data containing the id-list key opens the loading list. Null data, or data without that
@@ -184,7 +184,7 @@ public class DFOverlay : JObject
 		// are not passed on.
 		Dictionary<string, object> dataSend = new Dictionary<string, object>();
 		dataSend[ScriptLoader.cda(97425)] = data[ScriptLoader.cda(97425)];
-		DFFireWorks.hzz().__n97ae777c54464fb76b4a9f1f(this.overlay_mail_obj, AssemblyLoader.uiy(159140));
+		DFFireWorks.GetInstance().__n97ae777c54464fb76b4a9f1f(this.overlay_mail_obj, AssemblyLoader.uiy(159140));
 		string[] param_keys = new string[AssemblyLoader.ccv(159144)];
 		param_keys[AssemblyLoader.ccv(159148)] = MathUtil.sxy(dataSend);
 		this.ShowLoadingMask(funcName, param_keys, dataSend, (ICallable)new VoidCallback(delegate()
@@ -275,7 +275,7 @@ public class DFOverlay : JObject
 	/// </summary>
 	private ICallable BindLoadingItem(int index, DFMonsterSoul soul)
 	{
-		soul.__nbeb1cba7bb164b27c3aa07b1(GameDataCache.fou().__ne77b9a9ae9e30b0dbdb6f510(this.stage_reward_periodic_mer_id_list[index]), AssemblyLoader.ccv(159212));
+		soul.__nbeb1cba7bb164b27c3aa07b1(GameDataCache.GetInstance().__ne77b9a9ae9e30b0dbdb6f510(this.stage_reward_periodic_mer_id_list[index]), AssemblyLoader.ccv(159212));
 		soul.__n662bb6846ad57116d123d130(AssemblyLoader.ccv(159216) != 0);
 		((DFButton2)soul).__n1e41fa5a397c649fafed65ef();
 		return null;
@@ -1256,12 +1256,12 @@ public class DFOverlay : JObject
 	{
 		Dictionary<string, object> data = new Dictionary<string, object>();
 		data[ScriptLoader.cda(117725)] = level;
-		DFFireWorks.hzz().__n97ae777c54464fb76b4a9f1f(this.tooltips_normal_obj, AssemblyLoader.uiy(160612));
+		DFFireWorks.GetInstance().__n97ae777c54464fb76b4a9f1f(this.tooltips_normal_obj, AssemblyLoader.uiy(160612));
 		string code = ScriptLoader.cda(199998);
 		string[] args = new string[AssemblyLoader.ccv(160616)];
 		args[AssemblyLoader.ccv(160620)] = level.ToString();
 		this.ShowStatusMessage(code, args, data, callback);
-		MessageSender.itf().__ne52d9c508c502347344d8c07(GameSession.nct().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a() + AssemblyLoader.ccv(160624));
+		MessageSender.GetInstance().__ne52d9c508c502347344d8c07(GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a() + AssemblyLoader.ccv(160624));
 	}
 	/// <summary>
 	/// A null reward falls back to a plain info message with the same callback, so callers need not
@@ -2117,7 +2117,7 @@ public class DFOverlay : JObject
 		this.ApplyDepthLayout();
 		this.purgatory_result.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(161444) != 0);
 		int waveIndex = wave.__ne7cf46a078fed4fafd0b5e3a();
-		int[] scores = GameSession.nct().__n4e94a349ac855273f3075374();
+		int[] scores = GameSession.GetInstance().__n4e94a349ac855273f3075374();
 		int clearedIndex = AssemblyLoader.ccv(161448);
 		if (scores[waveIndex] > AssemblyLoader.ccv(161452))
 		{
@@ -2143,10 +2143,10 @@ public class DFOverlay : JObject
 			string code = ScriptLoader.cda(201803);
 			string[] args = new string[AssemblyLoader.ccv(161496)];
 			args[AssemblyLoader.ccv(161500)] = wave.__ne52d9c508c502347344d8c07();
-			args[AssemblyLoader.ccv(161504)] = GameRules.sxr().__n3ff9292ba5f21031dff50cc2(waveIndex).ToString();
+			args[AssemblyLoader.ccv(161504)] = GameRules.GetInstance().__n3ff9292ba5f21031dff50cc2(waveIndex).ToString();
 			this.purgatory_score_lable.SetCode(code, args);
 			this.purgatory_result_score_obj.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(161508) != 0);
-			this.purgatory_result_score_lable.SetText(GameRules.sxr().__n3ff9292ba5f21031dff50cc2(waveIndex).ToString());
+			this.purgatory_result_score_lable.SetText(GameRules.GetInstance().__n3ff9292ba5f21031dff50cc2(waveIndex).ToString());
 			((JObject)this.purgatory_result_header_lable).__n05565904fe65aa6c49626e54(new Vector2((float)AssemblyLoader.ccv(161512), (float)AssemblyLoader.ccv(161516)));
 		}
 		if (stageCallback != null)
@@ -2226,7 +2226,7 @@ public class DFOverlay : JObject
 	}
 	internal void OnDailyRequest()
 	{
-		this.lobby.OnDetailRequested(GameSession.nct().__nc00af464cb316e706c0f8f97());
+		this.lobby.OnDetailRequested(GameSession.GetInstance().__nc00af464cb316e706c0f8f97());
 	}
 	/// <summary>
 	/// Refreshes only the balloons that are visible.

@@ -83,8 +83,8 @@ public class DFPackagesPanel : JObject {
 			}
 			float elapsedSeconds = (float)(DateTime.Now - lastReportTime).TotalSeconds;
 			if (elapsedSeconds > AssemblyLoader.ccv(161968)) {
-				string price = ScriptState.kgw().__n084fed08b978af4d7d196a74(ScriptLoader.cda(202170));
-				if (price == null) DFGA.ijd().__n1f18d650d205d71d934c3646(ScriptLoader.cda(21206), ScriptLoader.cda(202187), ScriptLoader.cda(112736), AssemblyLoader.ccv(161972)); else {
+				string price = ScriptState.GetInstance().__n084fed08b978af4d7d196a74(ScriptLoader.cda(202170));
+				if (price == null) DFGA.GetInstance().__n1f18d650d205d71d934c3646(ScriptLoader.cda(21206), ScriptLoader.cda(202187), ScriptLoader.cda(112736), AssemblyLoader.ccv(161972)); else {
 					string pattern = ScriptLoader.cda(202220);
 					Regex regex = new Regex(pattern);
 					// The regex removes every match from the localized price string, leaving the
@@ -92,7 +92,7 @@ public class DFPackagesPanel : JObject {
 					// only when a price was found, so a missing price is reported again on later
 					// calls rather than being throttled.
 					string amount = regex.Replace(price, string.Empty);
-					DFGA.ijd().__n1f18d650d205d71d934c3646(ScriptLoader.cda(21206), ScriptLoader.cda(202187), (Language.Country + ScriptLoader.cda(441)) + amount, AssemblyLoader.ccv(161976));
+					DFGA.GetInstance().__n1f18d650d205d71d934c3646(ScriptLoader.cda(21206), ScriptLoader.cda(202187), (Language.Country + ScriptLoader.cda(441)) + amount, AssemblyLoader.ccv(161976));
 					PlayerPrefs.SetString(ScriptLoader.cda(202127), DateTime.Now.ToString());
 				}
 			} else {
@@ -101,7 +101,7 @@ public class DFPackagesPanel : JObject {
 		} catch (Exception e) {
 			Debug.LogError(e);
 		}
-		if (Localizer.exg() != null && Localizer.exg().__ne7cf46a078fed4fafd0b5e3a() == ScriptLoader.cda(23465)) {
+		if (Localizer.GetInstance() != null && Localizer.GetInstance().__ne7cf46a078fed4fafd0b5e3a() == ScriptLoader.cda(23465)) {
 			helpLink.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(161980) != 0);
 		} else {
 			helpLink.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(161984) != 0);
@@ -209,10 +209,10 @@ public class DFPackagesPanel : JObject {
 	/// every call, so it must run after any session update to show the new counts.
 	/// </summary>
 	private void RefreshCurrencies() {
-		GameSession session = GameSession.nct();
+		GameSession session = GameSession.GetInstance();
 		primaryAmountText.SetText(session.__nc555eab45d08845ae9f10d45().ToString());
 		secondaryAmountText.SetText(session.__nbd4fc42a21f1f860a1030e6e().ToString());
-		int total = GameSession.nct().__n6e61200f6320e9f257233a7b();
+		int total = GameSession.GetInstance().__n6e61200f6320e9f257233a7b();
 		int current = session.__n5ef358b2b0d9ec7733f53e68();
 		ratioText.SetText(((current + ScriptLoader.cda(360)) + total));
 	}
@@ -327,10 +327,10 @@ public class DFPackagesPanel : JObject {
 										if (level <= stage) {
 											continue;
 										}
-										if (level > GameSession.nct().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
+										if (level > GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
 											break;
 										}
-										if (level <= GameSession.nct().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
+										if (level <= GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
 											unlocked = AssemblyLoader.ccv(162196) != 0;
 											break;
 										}
@@ -456,10 +456,10 @@ public class DFPackagesPanel : JObject {
 										if (level <= stage) {
 											continue;
 										}
-										if (level > GameSession.nct().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
+										if (level > GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
 											break;
 										}
-										if (level <= GameSession.nct().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
+										if (level <= GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
 											unlocked = AssemblyLoader.ccv(162300) != 0;
 											break;
 										}
@@ -522,7 +522,7 @@ public class DFPackagesPanel : JObject {
 			}
 		} else {
 			float extraMargin = AssemblyLoader.ccv(162416);
-			if (Localizer.exg() != null && Localizer.exg().__ne7cf46a078fed4fafd0b5e3a() == ScriptLoader.cda(23465)) {
+			if (Localizer.GetInstance() != null && Localizer.GetInstance().__ne7cf46a078fed4fafd0b5e3a() == ScriptLoader.cda(23465)) {
 				extraMargin = AssemblyLoader.ccv(162420);
 			}
 			itemPool.margin_ = new Vector2(AssemblyLoader.ccv(162424), AssemblyLoader.ccv(162428) + extraMargin);
@@ -588,7 +588,7 @@ public class DFPackagesPanel : JObject {
 			if (row.rowData.ContainsKey(ScriptLoader.cda(103343))) {
 				Dictionary<string, object> layouts = (row.rowData[ScriptLoader.cda(103343)] as Dictionary<string, object>);
 				Dictionary<string, object> layout = null;
-				string language = Localizer.exg().__ne7cf46a078fed4fafd0b5e3a();
+				string language = Localizer.GetInstance().__ne7cf46a078fed4fafd0b5e3a();
 				if (layouts.ContainsKey(language + ScriptLoader.cda(103455))) {
 					layout = (layouts[language + ScriptLoader.cda(103455)] as Dictionary<string, object>);
 				} else if (layouts.ContainsKey(ScriptLoader.cda(103468))) {
@@ -872,11 +872,11 @@ public class DFPackagesPanel : JObject {
 									if (row.currentLevel <= row.stage) {
 										row.completedCount = row.completedCount + AssemblyLoader.ccv(163060);
 									} else {
-										if (row.lastLevel < AssemblyLoader.ccv(163064) && row.currentLevel > GameSession.nct().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
+										if (row.lastLevel < AssemblyLoader.ccv(163064) && row.currentLevel > GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
 											row.selectedTier = (levels[key] as Dictionary<string, object>);
 											break;
 										}
-										if (row.currentLevel <= GameSession.nct().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
+										if (row.currentLevel <= GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
 											row.selectedTier = (levels[key] as Dictionary<string, object>);
 										}
 										row.lastLevel = row.currentLevel;
@@ -957,14 +957,14 @@ public class DFPackagesPanel : JObject {
 								if (row.currentLevel <= row.stage) {
 									continue;
 								}
-								if (row.lastLevel < AssemblyLoader.ccv(163188) && row.currentLevel > GameSession.nct().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
+								if (row.lastLevel < AssemblyLoader.ccv(163188) && row.currentLevel > GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
 									string[] nextArgs = new string[AssemblyLoader.ccv(163192)];
 									nextArgs[AssemblyLoader.ccv(163196)] = (row.currentLevel + AssemblyLoader.ccv(163200)).ToString();
 									row.countText.SetCode(ScriptLoader.cda(202842), nextArgs);
 									row.actionButton.__n8aabab9ba98811ca008e8883(AssemblyLoader.ccv(163204) != 0);
 									break;
 								}
-								if (row.currentLevel <= GameSession.nct().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
+								if (row.currentLevel <= GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
 									string[] readyArgs = new string[AssemblyLoader.ccv(163208)];
 									readyArgs[AssemblyLoader.ccv(163212)] = (row.currentLevel + AssemblyLoader.ccv(163216)).ToString();
 									row.countText.SetCode(ScriptLoader.cda(202842), readyArgs);
@@ -1073,7 +1073,7 @@ public class DFPackagesPanel : JObject {
 			return;
 		}
 		DFOverlay.GetInstance().IncreaseCountdown();
-		ScriptState.kgw().__n2f0fd1e89b8de1d57292742e(productId, priceKey, new CompilerGenerated.ResultCallback(new DFPackagesPanel.PackagesLoadedHandler(this, request).OnPackagesLoaded));
+		ScriptState.GetInstance().__n2f0fd1e89b8de1d57292742e(productId, priceKey, new CompilerGenerated.ResultCallback(new DFPackagesPanel.PackagesLoadedHandler(this, request).OnPackagesLoaded));
 	}
 
 	private System.Collections.IEnumerator LoadRewards(int fromIndex, int toIndex, Dictionary<string, object> data) {
@@ -1154,7 +1154,7 @@ public class DFPackagesPanel : JObject {
 		if (package.ContainsKey(ScriptLoader.cda(103343))) {
 			Dictionary<string, object> images = (package[ScriptLoader.cda(103343)] as Dictionary<string, object>);
 			if (images != null) {
-				string language = Localizer.exg().__ne7cf46a078fed4fafd0b5e3a();
+				string language = Localizer.GetInstance().__ne7cf46a078fed4fafd0b5e3a();
 				if (images.ContainsKey(language)) {
 					url = (images[language] as string);
 				} else if (images.ContainsKey(ScriptLoader.cda(1291))) {
@@ -1173,7 +1173,7 @@ public class DFPackagesPanel : JObject {
 		string title = null;
 		if (package.ContainsKey(ScriptLoader.cda(202891))) {
 			Dictionary<string, object> titles = (package[ScriptLoader.cda(202891)] as Dictionary<string, object>);
-			string language = Localizer.exg().__ne7cf46a078fed4fafd0b5e3a();
+			string language = Localizer.GetInstance().__ne7cf46a078fed4fafd0b5e3a();
 			if (titles != null) {
 				if (titles.ContainsKey(language)) {
 					title = (titles[language] as string);
@@ -1183,7 +1183,7 @@ public class DFPackagesPanel : JObject {
 			}
 		}
 		if (title == null) {
-			title = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(202902));
+			title = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(202902));
 		}
 		return title;
 	}
@@ -1201,11 +1201,11 @@ public class DFPackagesPanel : JObject {
 			priceKey = (package[ScriptLoader.cda(100368)] as string);
 		}
 		if (!string.IsNullOrEmpty(priceKey)) {
-			text = ScriptState.kgw().__n084fed08b978af4d7d196a74(priceKey);
+			text = ScriptState.GetInstance().__n084fed08b978af4d7d196a74(priceKey);
 		} else if (package.ContainsKey(ScriptLoader.cda(100390))) {
 			int price = NullSettings.cqp((package[ScriptLoader.cda(100390)]), AssemblyLoader.ccv(163364));
 			if (price > AssemblyLoader.ccv(163368)) {
-				text = string.Format(Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(202957)), price);
+				text = string.Format(Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(202957)), price);
 			} else {
 				text = string.Empty;
 			}
@@ -1228,14 +1228,14 @@ public class DFPackagesPanel : JObject {
 		if (!(ratioBase >= AssemblyLoader.ccv(163380)) && package.ContainsKey(ScriptLoader.cda(202992))) {
 			int originalPrice = NullSettings.cqp((package[ScriptLoader.cda(202992)]), AssemblyLoader.ccv(163384));
 			if (originalPrice > AssemblyLoader.ccv(163388)) {
-				return string.Format(Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(202957)), originalPrice);
+				return string.Format(Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(202957)), originalPrice);
 			}
 		}
 		int productKey = AssemblyLoader.ccv(163392);
 		if (package.ContainsKey(ScriptLoader.cda(203027))) {
 			productKey = NullSettings.cqo((package[ScriptLoader.cda(203027)]));
 		}
-		float price = ScriptState.kgw().__ne52d9c508c502347344d8c07(productKey);
+		float price = ScriptState.GetInstance().__ne52d9c508c502347344d8c07(productKey);
 		float ratio = price / ratioBase;
 		string text = GetPriceText(package);
 		// When the price text contains any of the listed markers, it is normalized before the
@@ -1276,7 +1276,7 @@ public class DFPackagesPanel : JObject {
 		if (package.ContainsKey(ScriptLoader.cda(203027))) {
 			productKey = NullSettings.cqo((package[ScriptLoader.cda(203027)]));
 		}
-		float price = ScriptState.kgw().__ne52d9c508c502347344d8c07(productKey);
+		float price = ScriptState.GetInstance().__ne52d9c508c502347344d8c07(productKey);
 		float ratio = price / ratioBase;
 		int percent = ((int) (ratio * AssemblyLoader.ccv(163456)));
 		int discount = AssemblyLoader.ccv(163460) - percent;
@@ -1381,7 +1381,7 @@ public class DFPackagesPanel : JObject {
 		if (RuntimeServices.ToBool(error) || status != AssemblyLoader.ccv(163516)) {
 			lobbyMaster.__nd10c8375d0a88efd1bb0fa1a();
 		} else {
-			GameSession.nct().__nf038decc242e73ab95e6a7bc(response);
+			GameSession.GetInstance().__nf038decc242e73ab95e6a7bc(response);
 			DFOverlay.GetInstance().TickCountdown();
 			ShowPackages(response, AssemblyLoader.ccv(163520) != 0);
 		}
@@ -1661,7 +1661,7 @@ public class DFPackagesPanel : JObject {
 		public void OnPurchased(object error, int status, Dictionary<string, object> response) {
 			DFOverlay.GetInstance().TickCountdown();
 			if (RuntimeServices.ToBool(error) || status != AssemblyLoader.ccv(163576)) {
-				DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(163580)], null);
+				DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(163580)], null);
 				return;
 			}
 			Dictionary<string, object> rewards = null;
@@ -1695,13 +1695,13 @@ public class DFPackagesPanel : JObject {
 							foreach (string key in levels.Keys) {
 								if (RuntimeServices.ToBool(levels[key])) {
 									row.currentLevel = NullSettings.cqo(key);
-									if (row.currentLevel <= GameSession.nct().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) row.completedCount = row.completedCount + AssemblyLoader.ccv(163600);
+									if (row.currentLevel <= GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) row.completedCount = row.completedCount + AssemblyLoader.ccv(163600);
 									else {
-										if (row.lastLevel < AssemblyLoader.ccv(163604) && row.currentLevel > GameSession.nct().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
+										if (row.lastLevel < AssemblyLoader.ccv(163604) && row.currentLevel > GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
 											row.selectedTier = (levels[key] as Dictionary<string, object>);
 											break;
 										}
-										if (row.currentLevel <= GameSession.nct().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
+										if (row.currentLevel <= GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
 											row.selectedTier = (levels[key] as Dictionary<string, object>);
 										}
 										row.lastLevel = row.currentLevel;
@@ -1738,12 +1738,12 @@ public class DFPackagesPanel : JObject {
 				// The new stage is written into the tier entry held inside packageData, and
 				// packageData is pushed back to the session. A later rebuild from that data
 				// therefore starts from the updated stage.
-				row.stage = GameSession.nct().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a();
+				row.stage = GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a();
 				if (owner.rows[row.rowIndex].ContainsKey(ScriptLoader.cda(202371))) {
 					entry = (owner.rows[row.rowIndex][ScriptLoader.cda(202371)] as Dictionary<string, object>);
 					if (entry != null) {
 						entry[ScriptLoader.cda(202270)] = row.stage;
-						GameSession.nct().__nf038decc242e73ab95e6a7bc(owner.packageData);
+						GameSession.GetInstance().__nf038decc242e73ab95e6a7bc(owner.packageData);
 					}
 				}
 			}
@@ -1758,14 +1758,14 @@ public class DFPackagesPanel : JObject {
 			// are saved into the tier entry the same way the stage is.
 			if (response.ContainsKey(ScriptLoader.cda(184186))) {
 				row.remainingSeconds = NullSettings.uje((response[ScriptLoader.cda(184186)]));
-				string pushTitle = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(134435));
-				string pushBody = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(203175));
+				string pushTitle = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(134435));
+				string pushBody = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(203175));
 				HiveBinder.send_local_push(pushTitle, pushBody, AssemblyLoader.ccv(163684), (long) row.remainingSeconds);
 				if (owner.rows[row.rowIndex].ContainsKey(ScriptLoader.cda(202371))) {
 					entry = (owner.rows[row.rowIndex][ScriptLoader.cda(202371)] as Dictionary<string, object>);
 					if (entry != null) {
 						entry[ScriptLoader.cda(184186)] = row.remainingSeconds;
-						GameSession.nct().__nf038decc242e73ab95e6a7bc(owner.packageData);
+						GameSession.GetInstance().__nf038decc242e73ab95e6a7bc(owner.packageData);
 					}
 				}
 			}
@@ -1802,8 +1802,8 @@ public class DFPackagesPanel : JObject {
 			owner.rows[row.rowIndex][ScriptLoader.cda(202328)] = row.tierIndex;
 			owner.rows[row.rowIndex][ScriptLoader.cda(202346)] = row.remainingSeconds;
 			if (owner.rows[row.rowIndex].ContainsKey(ScriptLoader.cda(202270))) owner.rows[row.rowIndex][ScriptLoader.cda(202270)] = row.stage;
-			GameSession.nct().__n2d37035d29adb13da1bc43a5(ScriptLoader.cda(203230));
-			GameSession.nct().__n3d73c0c831c942c1996ca667(response);
+			GameSession.GetInstance().__n2d37035d29adb13da1bc43a5(ScriptLoader.cda(203230));
+			GameSession.GetInstance().__n3d73c0c831c942c1996ca667(response);
 			owner.lobbyMaster.RefreshDisplay();
 			owner.RefreshCurrencies();
 		}
@@ -1826,7 +1826,7 @@ public class DFPackagesPanel : JObject {
 		/// </summary>
 		public void RequestPurchase() {
 			DFOverlay.GetInstance().IncreaseCountdown();
-			DFNetwork.ngo().__neda563dc67296b3286dea99a(owner.rows[row.rowIndex][ScriptLoader.cda(1837)] as string, owner.rows[row.rowIndex][ScriptLoader.cda(192953)] as string, DFNetwork.EXCEPTION_YESNO_RESET, new CompilerGenerated.ResultCallback(new DFPackagesPanel.PurchaseResultHandler(owner, row).OnPurchased));
+			DFNetwork.GetInstance().__neda563dc67296b3286dea99a(owner.rows[row.rowIndex][ScriptLoader.cda(1837)] as string, owner.rows[row.rowIndex][ScriptLoader.cda(192953)] as string, DFNetwork.EXCEPTION_YESNO_RESET, new CompilerGenerated.ResultCallback(new DFPackagesPanel.PurchaseResultHandler(owner, row).OnPurchased));
 		}
 
 	}
@@ -1978,7 +1978,7 @@ public class DFPackagesPanel : JObject {
 			if (RuntimeServices.ToBool(error) || status != AssemblyLoader.ccv(163812)) {
 				response = null;
 			}
-			GameSession.nct().__nf038decc242e73ab95e6a7bc(response);
+			GameSession.GetInstance().__nf038decc242e73ab95e6a7bc(response);
 			int tier = AssemblyLoader.ccv(163816);
 			float seconds = AssemblyLoader.ccv(163820);
 			if (progress.resultData.ContainsKey(ScriptLoader.cda(203152))) {
@@ -1986,8 +1986,8 @@ public class DFPackagesPanel : JObject {
 			}
 			if (progress.resultData.ContainsKey(ScriptLoader.cda(184186))) {
 				seconds = NullSettings.uje((progress.resultData[ScriptLoader.cda(184186)]));
-				string pushTitle = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(134435));
-				string pushBody = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(203175));
+				string pushTitle = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(134435));
+				string pushBody = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(203175));
 				HiveBinder.send_local_push(pushTitle, pushBody, AssemblyLoader.ccv(163824), (long) seconds);
 			}
 			if (tier > AssemblyLoader.ccv(163828) && seconds > AssemblyLoader.ccv(163832)) {
@@ -2039,7 +2039,7 @@ public class DFPackagesPanel : JObject {
 		public void OnCallbackReady() {
 			DFOverlay.GetInstance().HideMessagePanels();
 			DFOverlay.GetInstance().IncreaseCountdown();
-			DFNetwork.ngo().__n92eba72bd612cf1d4846597b(DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(new DFPackagesPanel.FetchResultHandler(owner, requestHolder, progress).OnFetched));
+			DFNetwork.GetInstance().__n92eba72bd612cf1d4846597b(DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(new DFPackagesPanel.FetchResultHandler(owner, requestHolder, progress).OnFetched));
 		}
 
 	}
@@ -2059,7 +2059,7 @@ public class DFPackagesPanel : JObject {
 			if (RuntimeServices.ToBool(error) || status != AssemblyLoader.ccv(163860)) {
 				response = null;
 			}
-			GameSession.nct().__nf038decc242e73ab95e6a7bc(response);
+			GameSession.GetInstance().__nf038decc242e73ab95e6a7bc(response);
 			if (progress.startIndex < progress.endIndex) {
 				DFOverlay.GetInstance().TickCountdown();
 				owner.StartCoroutine(owner.LoadRewards(progress.startIndex, progress.endIndex, response));
@@ -2087,7 +2087,7 @@ public class DFPackagesPanel : JObject {
 		public void RetryFetch() {
 			DFOverlay.GetInstance().HideMessagePanels();
 			DFOverlay.GetInstance().IncreaseCountdown();
-			DFNetwork.ngo().__n92eba72bd612cf1d4846597b(DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(new DFPackagesPanel.RetryResultHandler(owner, progress).OnRetried));
+			DFNetwork.GetInstance().__n92eba72bd612cf1d4846597b(DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(new DFPackagesPanel.RetryResultHandler(owner, progress).OnRetried));
 		}
 
 	}
@@ -2114,19 +2114,19 @@ public class DFPackagesPanel : JObject {
 			progress.resultData = response;
 			if (RuntimeServices.ToBool(error) || status != AssemblyLoader.ccv(163868)) {
 				DFOverlay.GetInstance().TickCountdown();
-				DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, progress.resultData), new string[AssemblyLoader.ccv(163872)], null);
+				DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, progress.resultData), new string[AssemblyLoader.ccv(163872)], null);
 			} else {
 				if (request.requestData != null) {
 					if (request.requestData.ContainsKey(ScriptLoader.cda(203027))) {
-						DFGA.ijd().__n1f18d650d205d71d934c3646(ScriptLoader.cda(21206), ScriptLoader.cda(203255), string.Empty, (long) (ScriptState.kgw().__ne52d9c508c502347344d8c07(NullSettings.cqo((request.requestData[ScriptLoader.cda(203027)]))) * AssemblyLoader.ccv(163876)));
+						DFGA.GetInstance().__n1f18d650d205d71d934c3646(ScriptLoader.cda(21206), ScriptLoader.cda(203255), string.Empty, (long) (ScriptState.GetInstance().__ne52d9c508c502347344d8c07(NullSettings.cqo((request.requestData[ScriptLoader.cda(203027)]))) * AssemblyLoader.ccv(163876)));
 					}
 				}
-				progress.startIndex = GameSession.nct().__naa885d1d2fc9879a4af1d726();
-				GameSession.nct().__n2d37035d29adb13da1bc43a5(ScriptLoader.cda(203230));
-				GameSession.nct().__n3d73c0c831c942c1996ca667(progress.resultData);
+				progress.startIndex = GameSession.GetInstance().__naa885d1d2fc9879a4af1d726();
+				GameSession.GetInstance().__n2d37035d29adb13da1bc43a5(ScriptLoader.cda(203230));
+				GameSession.GetInstance().__n3d73c0c831c942c1996ca667(progress.resultData);
 				owner.lobbyMaster.RefreshDisplay();
 				owner.RefreshCurrencies();
-				progress.endIndex = GameSession.nct().__naa885d1d2fc9879a4af1d726();
+				progress.endIndex = GameSession.GetInstance().__naa885d1d2fc9879a4af1d726();
 				hasTiers = AssemblyLoader.ccv(163880) != 0;
 				Dictionary<string, object> rewards = null;
 				Dictionary<string, object> tierRewards = null;
@@ -2159,7 +2159,7 @@ public class DFPackagesPanel : JObject {
 						levels = (rewards[ScriptLoader.cda(102164)] as Dictionary<string, object>);
 						foreach (string key in levels.Keys) {
 							int level = NullSettings.cqo(key);
-							if (level <= GameSession.nct().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
+							if (level <= GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
 								Dictionary<string, object> levelRewards = (levels[key] as Dictionary<string, object>);
 								foreach (string rewardKey in levelRewards.Keys) {
 									if (tierRewards.ContainsKey(rewardKey)) {
@@ -2186,7 +2186,7 @@ public class DFPackagesPanel : JObject {
 					DFOverlay.GetInstance().HandleBatchResponse(MathUtil.sxy(rewards, progress.resultData), ScriptLoader.cda(21232), new CompilerGenerated.VoidCallback(new DFPackagesPanel.RetryFetchAction(owner, progress).RetryFetch));
 				} else {
 					if (hasTiers) owner.restoreScroll = AssemblyLoader.ccv(163896) != 0;
-					DFNetwork.ngo().__n92eba72bd612cf1d4846597b(DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(owner.OnPurchaseConfirmed));
+					DFNetwork.GetInstance().__n92eba72bd612cf1d4846597b(DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(owner.OnPurchaseConfirmed));
 				}
 			}
 		}

@@ -144,7 +144,7 @@ public partial class DFPartyPanel : JObject
     private void RefreshHeroList()
     {
         string element = ElementNames.rzi[elementIndex % ElementNames.rzi.Length];
-        GameSession.nct().__nab34c342b3b99152861b162b(element);
+        GameSession.GetInstance().__nab34c342b3b99152861b162b(element);
         PlayerStats party = GetParty();
         heroPool.Populate(party.__ne7cf46a078fed4fafd0b5e3a().Count, new IntCallback3(SetupHeroItem));
     }
@@ -243,16 +243,16 @@ public partial class DFPartyPanel : JObject
     {
         partyPortraits[index].__n92eba72bd612cf1d4846597b(new VoidCallback(() =>
         {
-            if (!GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185311)) && index == AssemblyLoader.ccv(165588) && partyData == null)
+            if (!GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185311)) && index == AssemblyLoader.ccv(165588) && partyData == null)
             {
                 DFOverlay.GetInstance().ShowPopupByName(ScriptLoader.cda(185311));
                 return;
             }
-            if (!GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185334)) && index == AssemblyLoader.ccv(165592) && partyData == null)
+            if (!GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185334)) && index == AssemblyLoader.ccv(165592) && partyData == null)
             {
                 DFOverlay.GetInstance().ShowPopupByName(ScriptLoader.cda(185334));
             }
-            else if (!GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185355)) && index == AssemblyLoader.ccv(165596) && partyData == null)
+            else if (!GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185355)) && index == AssemblyLoader.ccv(165596) && partyData == null)
             {
                 DFOverlay.GetInstance().ShowPopupByName(ScriptLoader.cda(185355));
             }
@@ -278,7 +278,7 @@ public partial class DFPartyPanel : JObject
     {
         // Players without this unlock get its popup and cannot page. The check applies only to the
         // session's own parties, not when partyData is set.
-        if (!GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(179130)) && partyData == null)
+        if (!GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(179130)) && partyData == null)
         {
             DFOverlay.GetInstance().ShowPopupByName(ScriptLoader.cda(179130));
             return;
@@ -324,7 +324,7 @@ public partial class DFPartyPanel : JObject
         partyView.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.ccv(164860), AssemblyLoader.ccv(164864), AssemblyLoader.ccv(164868), AssemblyLoader.ccv(164872)));
         nextButton.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(164876) != 0);
         prevButton.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(164880) != 0);
-        if (uou() && GameSession.nct().__nbbd1748549b34a7a5d455ebf() < AssemblyLoader.ccv(164884))
+        if (uou() && GameSession.GetInstance().__nbbd1748549b34a7a5d455ebf() < AssemblyLoader.ccv(164884))
         {
             editButton.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.uiy(164888), AssemblyLoader.ccv(164892), AssemblyLoader.ccv(164896), AssemblyLoader.ccv(164900)));
             if (buyButton != null) buyButton.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(164904) != 0);
@@ -347,13 +347,13 @@ public partial class DFPartyPanel : JObject
         __naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(164976) != 0);
         root.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.ccv(164980), AssemblyLoader.ccv(164984), AssemblyLoader.ccv(164988), AssemblyLoader.ccv(164992)));
         root.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(164996) != 0);
-        string element = GameSession.nct().__na7f9045547466ec8dd4ae6db();
+        string element = GameSession.GetInstance().__na7f9045547466ec8dd4ae6db();
         // IndexOf returns -1 when the session's element is not in the table, and a fixed default
         // is used instead. The label is still built from the raw session string.
         elementIndex = System.Array.IndexOf(ElementNames.rzi, element);
         if (elementIndex < AssemblyLoader.ccv(165000)) elementIndex = AssemblyLoader.ccv(165004);
         elementText.SetCode(ScriptLoader.cda(136632) + element);
-        DFGA.ijd().__ne52d9c508c502347344d8c07(ScriptLoader.cda(203701));
+        DFGA.GetInstance().__ne52d9c508c502347344d8c07(ScriptLoader.cda(203701));
         for (int i = AssemblyLoader.ccv(165008); i < slotPortraits.Length; i += AssemblyLoader.ccv(165012))
             slotPortraits[i].__n1e41fa5a397c649fafed65ef();
         heroPool.__n96a3248e333f607d15a6dfef(new PoolCallback(ClearPortrait));
@@ -396,12 +396,12 @@ public partial class DFPartyPanel : JObject
         __naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(165096) != 0);
         root.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.ccv(165100), AssemblyLoader.ccv(165104), AssemblyLoader.ccv(165108), AssemblyLoader.ccv(165112)));
         root.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(165116) != 0);
-        string element = GameSession.nct().__na7f9045547466ec8dd4ae6db();
+        string element = GameSession.GetInstance().__na7f9045547466ec8dd4ae6db();
         elementIndex = System.Array.IndexOf(ElementNames.rzi, element);
         if (elementIndex < AssemblyLoader.ccv(165120)) elementIndex = AssemblyLoader.ccv(165124);
         elementText.SetCode(ScriptLoader.cda(136632) + element);
         RefreshHeroList();
-        DFGA.ijd().__ne52d9c508c502347344d8c07(ScriptLoader.cda(203701));
+        DFGA.GetInstance().__ne52d9c508c502347344d8c07(ScriptLoader.cda(203701));
         for (int i = AssemblyLoader.ccv(165128); i < slotPortraits.Length; i += AssemblyLoader.ccv(165132))
             slotPortraits[i].__n1e41fa5a397c649fafed65ef();
         heroPool.__n96a3248e333f607d15a6dfef(new PoolCallback(ResetPortrait));
@@ -415,7 +415,7 @@ public partial class DFPartyPanel : JObject
     /// </summary>
     public virtual void OnStateChanged(string state)
     {
-        if (state != ScriptLoader.cda(115941) && visible_) DFGA.ijd().__n2f0fd1e89b8de1d57292742e();
+        if (state != ScriptLoader.cda(115941) && visible_) DFGA.GetInstance().__n2f0fd1e89b8de1d57292742e();
         __n65d0cdc55364cc2d9439ebcf();
         __n17fe3a39eabb7d60ae4c9e76();
         __nf0f639189843668f480629df();
@@ -429,7 +429,7 @@ public partial class DFPartyPanel : JObject
 
     public virtual void ClosePanel()
     {
-        if (visible_) DFGA.ijd().__n2f0fd1e89b8de1d57292742e();
+        if (visible_) DFGA.GetInstance().__n2f0fd1e89b8de1d57292742e();
         __n65d0cdc55364cc2d9439ebcf();
         __n17fe3a39eabb7d60ae4c9e76();
         __nf0f639189843668f480629df();
@@ -442,7 +442,7 @@ public partial class DFPartyPanel : JObject
     /// </summary>
     public virtual void ReopenPanel()
     {
-        string element = GameSession.nct().__na7f9045547466ec8dd4ae6db();
+        string element = GameSession.GetInstance().__na7f9045547466ec8dd4ae6db();
         elementIndex = System.Array.IndexOf(ElementNames.rzi, element);
         if (elementIndex < AssemblyLoader.ccv(165160)) elementIndex = AssemblyLoader.ccv(165164);
         elementText.SetCode(ScriptLoader.cda(136632) + element);
@@ -507,9 +507,9 @@ public partial class DFPartyPanel : JObject
         DFHeroPortrait[][] groups = new DFHeroPortrait[AssemblyLoader.ccv(165212)][];
         groups[AssemblyLoader.ccv(165216)] = partyPortraits;
         groups[AssemblyLoader.ccv(165220)] = slotPortraits;
-        bool thirdUnlocked = GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185355));
-        bool secondUnlocked = GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185334));
-        bool firstUnlocked = GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185311));
+        bool thirdUnlocked = GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185355));
+        bool secondUnlocked = GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185334));
+        bool firstUnlocked = GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185311));
         for (int g = AssemblyLoader.ccv(165224); g < AssemblyLoader.ccv(165272); g += AssemblyLoader.ccv(165268))
         {
             for (int d = AssemblyLoader.ccv(165228); d < groups[g].Length; d += AssemblyLoader.ccv(165264))
@@ -572,7 +572,7 @@ public partial class DFPartyPanel : JObject
         // Starts every edit session with no changes recorded, so confirming without changes makes
         // no network call.
         changed = AssemblyLoader.ccv(165328) != 0;
-        DFGA.ijd().__ne52d9c508c502347344d8c07(ScriptLoader.cda(203822));
+        DFGA.GetInstance().__ne52d9c508c502347344d8c07(ScriptLoader.cda(203822));
     }
 
     /// <summary>
@@ -596,9 +596,9 @@ public partial class DFPartyPanel : JObject
                     List<int[]> parties = new List<int[]>();
                     // Sends one id array per owned party, counted from the session. Indices past
                     // partyData's own party count are never read.
-                    for (int i = AssemblyLoader.ccv(165700); i < GameSession.nct().__nbbd1748549b34a7a5d455ebf(); i += AssemblyLoader.ccv(165704))
+                    for (int i = AssemblyLoader.ccv(165700); i < GameSession.GetInstance().__nbbd1748549b34a7a5d455ebf(); i += AssemblyLoader.ccv(165704))
                         parties.Add(party.__n5ea6d85d0fbe5fe428c0ac09(i).ToArray());
-                    DFNetwork.ngo().__ndbc1b4c900ffe48d575b5da5(parties, DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback((error, status, response) => OnPartiesSaved(party, error, status, response)));
+                    DFNetwork.GetInstance().__ndbc1b4c900ffe48d575b5da5(parties, DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback((error, status, response) => OnPartiesSaved(party, error, status, response)));
                 }
                 else
                 {
@@ -628,7 +628,7 @@ public partial class DFPartyPanel : JObject
             heroGroup.__ncde0a477c1bd5d1169068fae(new TintTween(new Vector4(AssemblyLoader.ccv(165816), AssemblyLoader.ccv(165820), AssemblyLoader.ccv(165824), AssemblyLoader.ccv(165828)), AssemblyLoader.uiy(165832), new VoidCallback(ShowDetailsD)));
             partyGroup.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(165836) != 0);
         }
-        DFGA.ijd().__n2f0fd1e89b8de1d57292742e();
+        DFGA.GetInstance().__n2f0fd1e89b8de1d57292742e();
     }
 
     /// <summary>
@@ -650,7 +650,7 @@ public partial class DFPartyPanel : JObject
         }
         else
         {
-            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(165648)], new VoidCallback(() =>
+            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(165648)], new VoidCallback(() =>
             {
                 // Only the parties list is restored here. The current-party snapshot is not
                 // reapplied.
@@ -738,7 +738,7 @@ public partial class DFPartyPanel : JObject
     /// partyData, when set, replaces the session's party data. Unlock popups and the buy button are
     /// gated only when it is null.
     /// </summary>
-    private PlayerStats GetParty() => partyData == null ? GameSession.nct().__ne52d9c508c502347344d8c07() : partyData;
+    private PlayerStats GetParty() => partyData == null ? GameSession.GetInstance().__ne52d9c508c502347344d8c07() : partyData;
 
     /// <summary>
     /// Paged mode reads the party at partyIndex, which can be null; single-party mode reads its own
@@ -772,10 +772,10 @@ public partial class DFPartyPanel : JObject
     {
         if (partyData != null) return AssemblyLoader.ccv(165420) != 0;
         if (buyButton == null) return AssemblyLoader.ccv(165424) != 0;
-        int count = GameSession.nct().__nbbd1748549b34a7a5d455ebf();
-        if (GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185376)) && count <= AssemblyLoader.ccv(165428)) return AssemblyLoader.ccv(165432) != 0;
-        if (GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185403)) && count <= AssemblyLoader.ccv(165436)) return AssemblyLoader.ccv(165440) != 0;
-        return GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185430)) && count <= AssemblyLoader.ccv(165444)
+        int count = GameSession.GetInstance().__nbbd1748549b34a7a5d455ebf();
+        if (GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185376)) && count <= AssemblyLoader.ccv(165428)) return AssemblyLoader.ccv(165432) != 0;
+        if (GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185403)) && count <= AssemblyLoader.ccv(165436)) return AssemblyLoader.ccv(165440) != 0;
+        return GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185430)) && count <= AssemblyLoader.ccv(165444)
             ? AssemblyLoader.ccv(165448) != 0
             : AssemblyLoader.ccv(165452) != 0;
     }
@@ -787,8 +787,8 @@ public partial class DFPartyPanel : JObject
     {
         if (CanBuySlot())
         {
-            int[] costs = GameRules.sxr().__n05565904fe65aa6c49626e54();
-            int count = GameSession.nct().__nbbd1748549b34a7a5d455ebf();
+            int[] costs = GameRules.GetInstance().__n05565904fe65aa6c49626e54();
+            int count = GameSession.GetInstance().__nbbd1748549b34a7a5d455ebf();
             // Mathf.Max keeps the price index from going below its floor when the count is small.
             int cost = costs[Mathf.Max(count - AssemblyLoader.ccv(165456), AssemblyLoader.ccv(165460))];
             DFOverlay overlay = DFOverlay.GetInstance();
@@ -800,7 +800,7 @@ public partial class DFPartyPanel : JObject
                 DFOverlay.GetInstance().CloseMessage();
                 // The price is checked against the player's balance on the client first, so the
                 // request is not sent when funds are too low.
-                if (cost > GameSession.nct().__nbd4fc42a21f1f860a1030e6e())
+                if (cost > GameSession.GetInstance().__nbd4fc42a21f1f860a1030e6e())
                 {
                     DFOverlay.GetInstance().ShowSecondHint();
                 }
@@ -808,19 +808,19 @@ public partial class DFPartyPanel : JObject
                 {
                     // Balanced by TickCountdown at the start of HandleServerResponse.
                     DFOverlay.GetInstance().IncreaseCountdown();
-                    DFNetwork.ngo().__nb0dc5c381a7c21a3fa9fdc2b(DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback(HandleServerResponse));
+                    DFNetwork.GetInstance().__nb0dc5c381a7c21a3fa9fdc2b(DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback(HandleServerResponse));
                 }
             }), null);
         }
-        else if (!GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185376)))
+        else if (!GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185376)))
         {
             DFOverlay.GetInstance().ShowPopupByName(ScriptLoader.cda(185376));
         }
-        else if (!GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185403)))
+        else if (!GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185403)))
         {
             DFOverlay.GetInstance().ShowPopupByName(ScriptLoader.cda(185403));
         }
-        else if (!GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185430)))
+        else if (!GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185430)))
         {
             DFOverlay.GetInstance().ShowPopupByName(ScriptLoader.cda(185430));
         }
@@ -845,17 +845,17 @@ public partial class DFPartyPanel : JObject
         {
             // Slots tied to unlock flags show that unlock's popup instead of acting, but only for
             // the session's own parties.
-            if (!GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185311)) && slot == AssemblyLoader.ccv(165568) && partyData == null)
+            if (!GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185311)) && slot == AssemblyLoader.ccv(165568) && partyData == null)
             {
                 DFOverlay.GetInstance().ShowPopupByName(ScriptLoader.cda(185311));
                 return;
             }
-            if (!GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185334)) && slot == AssemblyLoader.ccv(165572) && partyData == null)
+            if (!GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185334)) && slot == AssemblyLoader.ccv(165572) && partyData == null)
             {
                 DFOverlay.GetInstance().ShowPopupByName(ScriptLoader.cda(185334));
                 return;
             }
-            if (!GameSession.nct().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185355)) && slot == AssemblyLoader.ccv(165576) && partyData == null)
+            if (!GameSession.GetInstance().__na21b15937d09462bef92a1f7(ScriptLoader.cda(185355)) && slot == AssemblyLoader.ccv(165576) && partyData == null)
             {
                 DFOverlay.GetInstance().ShowPopupByName(ScriptLoader.cda(185355));
                 return;
@@ -961,12 +961,12 @@ public partial class DFPartyPanel : JObject
         DFOverlay.GetInstance().TickCountdown();
         if (error != null || status != AssemblyLoader.ccv(165540))
         {
-            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(165544)], null);
+            DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, response), new string[AssemblyLoader.ccv(165544)], null);
         }
         else
         {
-            GameSession.nct().__nc8375c97ff4de7ffd388c9d4(ScriptLoader.cda(203927));
-            GameSession.nct().__n3d73c0c831c942c1996ca667(response);
+            GameSession.GetInstance().__nc8375c97ff4de7ffd388c9d4(ScriptLoader.cda(203927));
+            GameSession.GetInstance().__n3d73c0c831c942c1996ca667(response);
             lobby.RefreshDisplay();
             DFOverlay.GetInstance().PlayFireworks();
             DFOverlay.GetInstance().ShowInfoMessage(ScriptLoader.cda(203954), new string[AssemblyLoader.ccv(165548)], new VoidCallback(OnPurchaseSuccess));

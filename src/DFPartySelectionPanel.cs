@@ -151,7 +151,7 @@ public class DFPartySelectionPanel : JObject
 			float hp_max = 5000f;
 			// The experience bar scale defaults to 5000 and switches to the cached value only when
 			// that value is 1080 or more, so smaller readings never shrink the bar.
-			if (!(GameDataCache.fou().__n2200a331609a8a933b4c3205() < 1080)) hp_max = GameDataCache.fou().__n2200a331609a8a933b4c3205();
+			if (!(GameDataCache.GetInstance().__n2200a331609a8a933b4c3205() < 1080)) hp_max = GameDataCache.GetInstance().__n2200a331609a8a933b4c3205();
 			float hp_cur = 0;
 			float hp_per = hp_max;
 			if(multiplayer_chars!=null)
@@ -177,7 +177,7 @@ public class DFPartySelectionPanel : JObject
 		// chosen style is pushed to the session before repopulating, so newly filled portraits use
 		// it.
 		string portrait_style = ElementNames.rzi[this.portrait_sort_button_state % ElementNames.rzi.Length];
-		GameSession.nct().__nab34c342b3b99152861b162b(portrait_style);
+		GameSession.GetInstance().__nab34c342b3b99152861b162b(portrait_style);
 		PlayerStats lobby = this.GetLobby();
 		
 		if (this.multiplayer_mode)
@@ -365,7 +365,7 @@ public class DFPartySelectionPanel : JObject
 		this.header_text.SetCode("labelPartyFormation");
 		this.RefreshPortraits();
 		this.__naa885d1d2fc9879a4af1d726(true);
-		string portrait_style = GameSession.nct().__na7f9045547466ec8dd4ae6db();
+		string portrait_style = GameSession.GetInstance().__na7f9045547466ec8dd4ae6db();
 		// A stored style missing from the table yields -1 and is reset to 0. The label still uses
 		// the raw stored name.
 		this.portrait_sort_button_state = System.Array.IndexOf<string>(ElementNames.rzi, portrait_style);
@@ -427,9 +427,9 @@ public class DFPartySelectionPanel : JObject
 		System.Collections.Generic.List<int> this_party_group = GetPartyIds();
 		// Unlock flags are read once per refresh. Empty slots 0, 1 and 2 are each gated by one of
 		// the flags below.
-		bool usedGold = GameSession.nct().__na21b15937d09462bef92a1f7("UsedGold");
-		bool usedSilver = GameSession.nct().__na21b15937d09462bef92a1f7("UsedSilver");
-		bool usedBronze = GameSession.nct().__na21b15937d09462bef92a1f7("UsedBronze");
+		bool usedGold = GameSession.GetInstance().__na21b15937d09462bef92a1f7("UsedGold");
+		bool usedSilver = GameSession.GetInstance().__na21b15937d09462bef92a1f7("UsedSilver");
+		bool usedBronze = GameSession.GetInstance().__na21b15937d09462bef92a1f7("UsedBronze");
 		var hero_portrait_counter = 0;
 
 		while (hero_portrait_counter < this.hero_portrait_slots.Length)
@@ -463,7 +463,7 @@ public class DFPartySelectionPanel : JObject
 					if (multiplayer_mode)
 					{
 						float hp_max = 5000f;
-						if (!(GameDataCache.fou().__n2200a331609a8a933b4c3205() < 1080)) hp_max = GameDataCache.fou().__n2200a331609a8a933b4c3205();
+						if (!(GameDataCache.GetInstance().__n2200a331609a8a933b4c3205() < 1080)) hp_max = GameDataCache.GetInstance().__n2200a331609a8a933b4c3205();
 						float hp_cur = 0;
 						float hp_per = hp_max;
 						if (multiplayer_chars != null)
@@ -521,7 +521,7 @@ public class DFPartySelectionPanel : JObject
 	
 	private PlayerStats GetLobby()
 	{
-		return GameSession.nct().__ne52d9c508c502347344d8c07();
+		return GameSession.GetInstance().__ne52d9c508c502347344d8c07();
 	}
 	
 	private void UpdateStatusText()
@@ -597,13 +597,13 @@ public class DFPartySelectionPanel : JObject
 		{
 			// The bronze check returns early. The silver and gold checks are else-if branches, so
 			// each locked slot shows only its own popup.
-			if(!GameSession.nct().__na21b15937d09462bef92a1f7("UsedBronze") && this.Slot.SlotIndex == 2){
+			if(!GameSession.GetInstance().__na21b15937d09462bef92a1f7("UsedBronze") && this.Slot.SlotIndex == 2){
 				DFOverlay.GetInstance().ShowPopupByName("UsedBronze");
 				return;
 			}
-			if(!GameSession.nct().__na21b15937d09462bef92a1f7("UsedSilver") && this.Slot.SlotIndex == 1)
+			if(!GameSession.GetInstance().__na21b15937d09462bef92a1f7("UsedSilver") && this.Slot.SlotIndex == 1)
 				DFOverlay.GetInstance().ShowPopupByName("UsedSilver");
-			else if(!GameSession.nct().__na21b15937d09462bef92a1f7("UsedGold") && this.Slot.SlotIndex == 0)
+			else if(!GameSession.GetInstance().__na21b15937d09462bef92a1f7("UsedGold") && this.Slot.SlotIndex == 0)
 				DFOverlay.GetInstance().ShowPopupByName("UsedGold");
 			else
 			{

@@ -596,7 +596,7 @@ public partial class DFPartySkill : JObject
         if (UnityEngine.Random.value < AssemblyLoader.uiy(167344))
             atemptname = ScriptLoader.cda(8362);
 
-        Dictionary<string, object> save = GameRules.sxr().__n36a9e7f1c95b82ffb99743e0(null);
+        Dictionary<string, object> save = GameRules.GetInstance().__n36a9e7f1c95b82ffb99743e0(null);
         int[] probs = null;
         // The weights are read only if the saved data holds the key. Otherwise probs stays null
         // and rnd keeps its initial value.
@@ -707,8 +707,8 @@ public partial class DFPartySkill : JObject
     {
         if (effectObject)
             return;
-        effectObject = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108197), cjs);
-        highlightObject = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108142), cjs);
+        effectObject = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108197), cjs);
+        highlightObject = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108142), cjs);
         // The effects are created inactive and are shown only when played.
         effectObject.SetActive(AssemblyLoader.ccv(167464) != 0);
         highlightObject.SetActive(AssemblyLoader.ccv(167468) != 0);
@@ -726,12 +726,12 @@ public partial class DFPartySkill : JObject
         // no-op and a later load fetches new objects.
         if (effectObject)
         {
-            AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(effectObject, cjs);
+            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(effectObject, cjs);
             effectObject = null;
         }
         if (highlightObject)
         {
-            AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(highlightObject, cjs);
+            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(highlightObject, cjs);
             highlightObject = null;
         }
     }
@@ -741,12 +741,12 @@ public partial class DFPartySkill : JObject
         if (auraEffect)
             return;
         // Like the shot effect, this loads only once. The array length comes from GameRules.srl.
-        auraEffect = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108006), cjs);
+        auraEffect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108006), cjs);
         auraEffect.SetActive(AssemblyLoader.ccv(167472) != 0);
         auraEffects = new GameObject[GameRules.srl];
         for (int i = AssemblyLoader.ccv(167476); i < auraEffects.Length; i += AssemblyLoader.ccv(167484))
         {
-            auraEffects[i] = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108043), cjs);
+            auraEffects[i] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108043), cjs);
             auraEffects[i].SetActive(AssemblyLoader.ccv(167480) != 0);
         }
     }
@@ -760,7 +760,7 @@ public partial class DFPartySkill : JObject
     {
         if (auraEffect)
         {
-            AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(auraEffect, cjs);
+            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(auraEffect, cjs);
             auraEffect = null;
         }
         // Every slot is filled by the load loop, so the release loop returns each element without
@@ -768,13 +768,13 @@ public partial class DFPartySkill : JObject
         if (auraEffects != null)
         {
             for (int i = AssemblyLoader.ccv(167488); i < auraEffects.Length; i += AssemblyLoader.ccv(167492))
-                AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(auraEffects[i], cjs);
+                AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(auraEffects[i], cjs);
 
             auraEffects = null;
         }
         if (arrowObject)
         {
-            AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(arrowObject, cjs);
+            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(arrowObject, cjs);
             arrowObject = null;
         }
     }
@@ -786,7 +786,7 @@ public partial class DFPartySkill : JObject
     {
         if (glowEffect)
             return;
-        glowEffect = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108257), cjs);
+        glowEffect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108257), cjs);
         glowEffect.SetActive(AssemblyLoader.ccv(167496) != 0);
     }
 
@@ -799,12 +799,12 @@ public partial class DFPartySkill : JObject
     {
         if (glowEffect)
         {
-            AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(glowEffect, cjs);
+            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(glowEffect, cjs);
             glowEffect = null;
         }
         if (descriptionObject)
         {
-            AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(descriptionObject, cjs);
+            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(descriptionObject, cjs);
             descriptionObject = null;
         }
     }
@@ -817,12 +817,12 @@ public partial class DFPartySkill : JObject
     {
         if (ringEffect)
             return;
-        ringEffect = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108320), cjs);
+        ringEffect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108320), cjs);
         ringEffect.SetActive(AssemblyLoader.ccv(167500) != 0);
         ringEffects = new GameObject[GameRules.srl];
         for (int i = AssemblyLoader.ccv(167504); i < ringEffects.Length; i += AssemblyLoader.ccv(167512))
         {
-            ringEffects[i] = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108353), cjs);
+            ringEffects[i] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108353), cjs);
             ringEffects[i].SetActive(AssemblyLoader.ccv(167508) != 0);
         }
     }

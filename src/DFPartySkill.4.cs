@@ -16,7 +16,7 @@ public partial class DFPartySkill : JObject
 		}
 		// The effect is created hidden and stays cached until ReleaseCastEffect, so repeated casts
 		// reuse one instance instead of loading it each time.
-		castEffect = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110339), cjs);
+		castEffect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110339), cjs);
 		castEffect.SetActive(AssemblyLoader.ccv(168488) != 0);
 	}
 
@@ -31,7 +31,7 @@ public partial class DFPartySkill : JObject
 	{
 		if (castEffect)
 		{
-			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(castEffect, cjs);
+			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(castEffect, cjs);
 			// Setting the field to null is what lets PrepareCastEffect load the effect again.
 			// Without it the guard there would see the stale reference.
 			castEffect = null;
@@ -46,7 +46,7 @@ public partial class DFPartySkill : JObject
 		}
 		// This follows the same prepare and release pattern as the cast effect. ReleaseHitEffect
 		// must run before this can load a new instance.
-		cooldownText = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110356), cjs);
+		cooldownText = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110356), cjs);
 		cooldownText.SetActive(AssemblyLoader.ccv(168492) != 0);
 	}
 
@@ -59,7 +59,7 @@ public partial class DFPartySkill : JObject
 	{
 		if (cooldownText)
 		{
-			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(cooldownText, cjs);
+			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(cooldownText, cjs);
 			cooldownText = null;
 		}
 	}
@@ -70,7 +70,7 @@ public partial class DFPartySkill : JObject
 		{
 			return;
 		}
-		followEffect = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110432), cjs);
+		followEffect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110432), cjs);
 		followEffect.SetActive(AssemblyLoader.ccv(168496) != 0);
 	}
 
@@ -83,7 +83,7 @@ public partial class DFPartySkill : JObject
 	{
 		if (followEffect)
 		{
-			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(followEffect, cjs);
+			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(followEffect, cjs);
 			followEffect = null;
 		}
 	}
@@ -94,7 +94,7 @@ public partial class DFPartySkill : JObject
 		{
 			return;
 		}
-		flashObject = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110954), cjs);
+		flashObject = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110954), cjs);
 		flashObject.SetActive(AssemblyLoader.ccv(168500) != 0);
 	}
 
@@ -107,7 +107,7 @@ public partial class DFPartySkill : JObject
 	{
 		if (flashObject)
 		{
-			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(flashObject, cjs);
+			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(flashObject, cjs);
 			flashObject = null;
 		}
 	}
@@ -118,7 +118,7 @@ public partial class DFPartySkill : JObject
 		{
 			return;
 		}
-		arrowFrame = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110902), cjs);
+		arrowFrame = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110902), cjs);
 		arrowFrame.SetActive(AssemblyLoader.ccv(168504) != 0);
 	}
 
@@ -131,7 +131,7 @@ public partial class DFPartySkill : JObject
 	{
 		if (arrowFrame)
 		{
-			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(arrowFrame, cjs);
+			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(arrowFrame, cjs);
 			arrowFrame = null;
 		}
 	}
@@ -142,7 +142,7 @@ public partial class DFPartySkill : JObject
 		{
 			return;
 		}
-		arrowObject = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110844), cjs);
+		arrowObject = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110844), cjs);
 		arrowObject.SetActive(AssemblyLoader.ccv(168508) != 0);
 	}
 
@@ -172,7 +172,7 @@ public partial class DFPartySkill : JObject
 	/// </summary>
 	public virtual void LoadSpriteAssets(string name, List<tk2dSpriteCollectionData> collections, List<tk2dSpriteAnimation> animations, List<AudioClip> clips)
 	{
-		CurveData data = GameDataCache.fou().__n21fd949f7935c73e159508bb(name);
+		CurveData data = GameDataCache.GetInstance().__n21fd949f7935c73e159508bb(name);
 		if ((object)data == null)
 		{
 			return;
@@ -195,8 +195,8 @@ public partial class DFPartySkill : JObject
 			// only once.
 			if (false == objectsByName.ContainsKey(temp))
 			{
-				AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(temp);
-				GameObject go = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(temp, cjs);
+				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(temp);
+				GameObject go = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(temp, cjs);
 				// A failed load is logged and not cached, so a later call with the same name tries
 				// the load again.
 				if (go)
@@ -215,8 +215,8 @@ public partial class DFPartySkill : JObject
 			// A clip is appended on every call, with no check for duplicates. Loading the same
 			// name twice adds it to the list twice.
 			string temp = values[ScriptLoader.cda(204470)] as string;
-			AnimationLibrary.rdv().__n88a570240d07fd1ed883b7b9(temp);
-			clips.Add(AnimationLibrary.rdv().__nb0dc5c381a7c21a3fa9fdc2b(temp));
+			AnimationLibrary.GetInstance().__n88a570240d07fd1ed883b7b9(temp);
+			clips.Add(AnimationLibrary.GetInstance().__nb0dc5c381a7c21a3fa9fdc2b(temp));
 		}
 	}
 
@@ -293,7 +293,7 @@ public partial class DFPartySkill : JObject
 			while (iter.MoveNext())
 			{
 				temp = (string)iter.Current;
-				AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(objectsByName[temp], cjs);
+				AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(objectsByName[temp], cjs);
 				UnityScript.Lang.UnityRuntimeServices.Update(iter, temp);
 				objectsByName[temp] = (GameObject)null;
 				UnityScript.Lang.UnityRuntimeServices.Update(iter, temp);
@@ -332,7 +332,7 @@ public partial class DFPartySkill : JObject
 		burstEffects = new GameObject[AssemblyLoader.ccv(168516)];
 		for (int i = AssemblyLoader.ccv(168520); i < burstEffects.Length; i += AssemblyLoader.ccv(168528))
 		{
-			burstEffects[i] = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111194), cjs);
+			burstEffects[i] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111194), cjs);
 			burstEffects[i].SetActive(AssemblyLoader.ccv(168524) != 0);
 		}
 	}
@@ -343,7 +343,7 @@ public partial class DFPartySkill : JObject
 		{
 			return;
 		}
-		overlayObject = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111273), cjs);
+		overlayObject = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111273), cjs);
 		overlayObject.SetActive(AssemblyLoader.ccv(168532) != 0);
 	}
 
@@ -358,7 +358,7 @@ public partial class DFPartySkill : JObject
 		overlayObjects = new GameObject[AssemblyLoader.ccv(168536)];
 		for (int i = AssemblyLoader.ccv(168540); i < overlayObjects.Length; i += AssemblyLoader.ccv(168548))
 		{
-			overlayObjects[i] = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111309), cjs);
+			overlayObjects[i] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111309), cjs);
 			overlayObjects[i].SetActive(AssemblyLoader.ccv(168544) != 0);
 		}
 	}
@@ -369,7 +369,7 @@ public partial class DFPartySkill : JObject
 		{
 			for (int i = AssemblyLoader.ccv(168552); i < burstEffects.Length; i += AssemblyLoader.ccv(168556))
 			{
-				AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(burstEffects[i], cjs);
+				AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(burstEffects[i], cjs);
 			}
 			burstEffects = null;
 		}
@@ -379,7 +379,7 @@ public partial class DFPartySkill : JObject
 	{
 		if (overlayObject)
 		{
-			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(overlayObject, cjs);
+			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(overlayObject, cjs);
 			overlayObject = null;
 		}
 	}
@@ -390,7 +390,7 @@ public partial class DFPartySkill : JObject
 		{
 			for (int i = AssemblyLoader.ccv(168560); i < overlayObjects.Length; i += AssemblyLoader.ccv(168564))
 			{
-				AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(overlayObjects[i], cjs);
+				AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(overlayObjects[i], cjs);
 			}
 			overlayObjects = null;
 		}
@@ -506,7 +506,7 @@ public partial class DFPartySkill : JObject
 		{
 			return;
 		}
-		descriptionObject = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111355), cjs);
+		descriptionObject = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111355), cjs);
 		descriptionObject.SetActive(AssemblyLoader.ccv(168652) != 0);
 	}
 
@@ -523,14 +523,14 @@ public partial class DFPartySkill : JObject
 		{
 			return;
 		}
-		descriptionText = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111436), cjs);
+		descriptionText = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111436), cjs);
 		descriptionText.SetActive(AssemblyLoader.ccv(168656) != 0);
 		// The ring array is sized by a game rule, not by a fixed count. Changing that rule changes
 		// how many ring objects are created.
 		descriptionObjects = new GameObject[GameRules.srl];
 		for (int i = AssemblyLoader.ccv(168660); i < descriptionObjects.Length; i += AssemblyLoader.ccv(168668))
 		{
-			descriptionObjects[i] = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111475), cjs);
+			descriptionObjects[i] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111475), cjs);
 			descriptionObjects[i].SetActive(AssemblyLoader.ccv(168664) != 0);
 		}
 	}
@@ -541,7 +541,7 @@ public partial class DFPartySkill : JObject
 		// cleaned up.
 		if (descriptionText)
 		{
-			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(descriptionText, cjs);
+			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(descriptionText, cjs);
 			descriptionText = null;
 		}
 		if (((object)descriptionObjects) == null)
@@ -550,7 +550,7 @@ public partial class DFPartySkill : JObject
 		}
 		for (int i = AssemblyLoader.ccv(168672); i < descriptionObjects.Length; i += AssemblyLoader.ccv(168676))
 		{
-			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(descriptionObjects[i], cjs);
+			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(descriptionObjects[i], cjs);
 		}
 		descriptionObjects = null;
 	}
@@ -579,7 +579,7 @@ public partial class DFPartySkill : JObject
 		{
 			return;
 		}
-		haloEffect = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111547), cjs);
+		haloEffect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111547), cjs);
 		haloEffect.SetActive(AssemblyLoader.ccv(168692) != 0);
 	}
 
@@ -592,7 +592,7 @@ public partial class DFPartySkill : JObject
 	{
 		if (haloEffect)
 		{
-			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(haloEffect, cjs);
+			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(haloEffect, cjs);
 			haloEffect = null;
 		}
 	}
@@ -601,7 +601,7 @@ public partial class DFPartySkill : JObject
 	{
 		// Every sound method goes through the shared audio player. None of them holds an audio
 		// source of its own.
-		DFAudioPlayer.czt().__nf299791cddd3d6664f667084(ScriptLoader.cda(5937), AssemblyLoader.uiy(168696));
+		DFAudioPlayer.GetInstance().__nf299791cddd3d6664f667084(ScriptLoader.cda(5937), AssemblyLoader.uiy(168696));
 	}
 
 	internal void SetCastVisible()
@@ -624,32 +624,32 @@ public partial class DFPartySkill : JObject
 
 	internal void PlayHitSound()
 	{
-		DFAudioPlayer.czt().__nf299791cddd3d6664f667084(ScriptLoader.cda(5937), AssemblyLoader.uiy(168708));
+		DFAudioPlayer.GetInstance().__nf299791cddd3d6664f667084(ScriptLoader.cda(5937), AssemblyLoader.uiy(168708));
 	}
 
 	internal void PlayFollowSound()
 	{
-		DFAudioPlayer.czt().__n58f7b0780592032e4d8602a3(ScriptLoader.cda(109169));
+		DFAudioPlayer.GetInstance().__n58f7b0780592032e4d8602a3(ScriptLoader.cda(109169));
 	}
 
 	internal void PlayGuardSound()
 	{
-		DFAudioPlayer.czt().__nf299791cddd3d6664f667084(ScriptLoader.cda(109710));
+		DFAudioPlayer.GetInstance().__nf299791cddd3d6664f667084(ScriptLoader.cda(109710));
 	}
 
 	internal void PlayShieldSound()
 	{
-		DFAudioPlayer.czt().__n67586e98fad27da0b9968bc0(AssemblyLoader.uiy(168712));
+		DFAudioPlayer.GetInstance().__n67586e98fad27da0b9968bc0(AssemblyLoader.uiy(168712));
 	}
 
 	internal void PlayAuraSound()
 	{
-		DFAudioPlayer.czt().__n67586e98fad27da0b9968bc0(AssemblyLoader.uiy(168716));
+		DFAudioPlayer.GetInstance().__n67586e98fad27da0b9968bc0(AssemblyLoader.uiy(168716));
 	}
 
 	internal void PlayRingSound()
 	{
-		DFAudioPlayer.czt().__nf299791cddd3d6664f667084(ScriptLoader.cda(13933), AssemblyLoader.uiy(168720));
+		DFAudioPlayer.GetInstance().__nf299791cddd3d6664f667084(ScriptLoader.cda(13933), AssemblyLoader.uiy(168720));
 	}
 
 	/// <summary>
@@ -821,7 +821,7 @@ public partial class DFPartySkill : JObject
 
 		public void PlaySound()
 		{
-			DFAudioPlayer.czt().__n58f7b0780592032e4d8602a3(soundData.soundName);
+			DFAudioPlayer.GetInstance().__n58f7b0780592032e4d8602a3(soundData.soundName);
 		}
 	}
 
@@ -837,7 +837,7 @@ public partial class DFPartySkill : JObject
 
 		public void PlayVoice()
 		{
-			DFAudioPlayer.czt().__n58f7b0780592032e4d8602a3(voiceData.voiceName);
+			DFAudioPlayer.GetInstance().__n58f7b0780592032e4d8602a3(voiceData.voiceName);
 		}
 	}
 
@@ -856,7 +856,7 @@ public partial class DFPartySkill : JObject
 		/// </summary>
 		public void RunSoundedHit()
 		{
-			DFAudioPlayer.czt().__nf299791cddd3d6664f667084(ScriptLoader.cda(111225), AssemblyLoader.uiy(168784));
+			DFAudioPlayer.GetInstance().__nf299791cddd3d6664f667084(ScriptLoader.cda(111225), AssemblyLoader.uiy(168784));
 			DFTarget target = hitData.target;
 			int[] values = new int[AssemblyLoader.ccv(168788)];
 			values[AssemblyLoader.ccv(168792)] = hitData.damage;

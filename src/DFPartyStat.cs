@@ -348,11 +348,11 @@ public class DFPartyStat : JObject{
             // The level is parsed from a fixed position in the perk string, so the key text ahead
             // of it has a fixed length.
             int perkLevel = UnityBuiltins.parseInt(perk.Substring(AssemblyLoader.ccv(180020)));
-            float ratio = GameRules.sxr().__na7c8b8d447cd4c99415c906a(perkLevel);
+            float ratio = GameRules.GetInstance().__na7c8b8d447cd4c99415c906a(perkLevel);
             // Mathf.Round rounds halves to even. A scaled value of 12.5 shows as 12 and 13.5 as
             // 14. The same holds for every percent on this sheet.
             int percent = (int)Mathf.Round(ratio * AssemblyLoader.ccv(180024));
-            if (perkLevel >= GameRules.sxr().__n92eba72bd612cf1d4846597b()){
+            if (perkLevel >= GameRules.GetInstance().__n92eba72bd612cf1d4846597b()){
                string[] args = new string[AssemblyLoader.ccv(180028)];
                args[AssemblyLoader.ccv(180032)] = percent.ToString();
                this.perkText.SetCode(ScriptLoader.cda(206642), args);
@@ -365,7 +365,7 @@ public class DFPartyStat : JObject{
          }
          else if (perk.IndexOf(ScriptLoader.cda(180649)) >= AssemblyLoader.ccv(180044)){
             int perkLevel = UnityBuiltins.parseInt(perk.Substring(AssemblyLoader.ccv(180048)));
-            float ratio = GameRules.sxr().__na7f9045547466ec8dd4ae6db(perkLevel);
+            float ratio = GameRules.GetInstance().__na7f9045547466ec8dd4ae6db(perkLevel);
             int percent = (int)Mathf.Round(ratio * AssemblyLoader.ccv(180052));
             string[] args = new string[AssemblyLoader.ccv(180056)];
             args[AssemblyLoader.ccv(180060)] = percent.ToString();
@@ -373,7 +373,7 @@ public class DFPartyStat : JObject{
          }
          else if (perk.IndexOf(ScriptLoader.cda(180844)) >= AssemblyLoader.ccv(180064)){
             int perkLevel = UnityBuiltins.parseInt(perk.Substring(AssemblyLoader.ccv(180068)));
-            float ratio = GameRules.sxr().__n6d2bae4fd9f6892ec95bdbc8(perkLevel);
+            float ratio = GameRules.GetInstance().__n6d2bae4fd9f6892ec95bdbc8(perkLevel);
             int percent = (int)Mathf.Round(ratio * AssemblyLoader.ccv(180072));
             // A second substring of the same perk string chooses between the two message codes.
             // The level in both is parsed the same way.
@@ -392,8 +392,8 @@ public class DFPartyStat : JObject{
          if (perk.IndexOf(ScriptLoader.cda(206988)) >= AssemblyLoader.ccv(180104))this.perkText.SetCode(ScriptLoader.cda(206997));else 
          if (perk.IndexOf(ScriptLoader.cda(180624)) >= AssemblyLoader.ccv(180108)){
             int perkLevel = UnityBuiltins.parseInt(perk.Substring(AssemblyLoader.ccv(180112)));
-            int amount = GameRules.sxr().__n330f727f4b59150983aa6292(perkLevel);
-            float ratio = GameRules.sxr().__nab34c342b3b99152861b162b(perkLevel);
+            int amount = GameRules.GetInstance().__n330f727f4b59150983aa6292(perkLevel);
+            float ratio = GameRules.GetInstance().__nab34c342b3b99152861b162b(perkLevel);
             int percent = (int)Mathf.Round(ratio * AssemblyLoader.ccv(180116));
             string[] args = new string[AssemblyLoader.ccv(180120)];
             args[AssemblyLoader.ccv(180124)] = amount.ToString();
@@ -402,7 +402,7 @@ public class DFPartyStat : JObject{
          }
          else if (perk.IndexOf(ScriptLoader.cda(11437)) >= AssemblyLoader.ccv(180132)){
             int perkLevel = UnityBuiltins.parseInt(perk.Substring(AssemblyLoader.ccv(180136)));
-            float ratio = GameRules.sxr().__na8d5dd63fba471ebcb1f3e8f(perkLevel);
+            float ratio = GameRules.GetInstance().__na8d5dd63fba471ebcb1f3e8f(perkLevel);
             int percent = (int)Mathf.Round(ratio * AssemblyLoader.ccv(180140));
             string[] args = new string[AssemblyLoader.ccv(180144)];
             args[AssemblyLoader.ccv(180148)] = percent.ToString();
@@ -410,15 +410,15 @@ public class DFPartyStat : JObject{
          }
          else if (perk.IndexOf(ScriptLoader.cda(207162)) >= AssemblyLoader.ccv(180152)){
             int perkLevel = UnityBuiltins.parseInt(perk.Substring(AssemblyLoader.ccv(180156)));
-            int percent = (int)Mathf.Round(GameRules.sxr().__n9429193a40303966886d9f1d(perkLevel) * AssemblyLoader.ccv(180160));
+            int percent = (int)Mathf.Round(GameRules.GetInstance().__n9429193a40303966886d9f1d(perkLevel) * AssemblyLoader.ccv(180160));
             string[] args = new string[AssemblyLoader.ccv(180164)];
             args[AssemblyLoader.ccv(180168)] = percent.ToString();
             this.perkText.SetCode(ScriptLoader.cda(207177), args);
          }
          else if (perk.IndexOf(ScriptLoader.cda(207230)) >= AssemblyLoader.ccv(180172)){
             int perkLevel = UnityBuiltins.parseInt(perk.Substring(AssemblyLoader.ccv(180176)));
-            int firstPercent = (int)Mathf.Round(GameRules.sxr().__nae73cbf5ed35a09a919057d9(perkLevel) * AssemblyLoader.ccv(180180));
-            int secondPercent = (int)Mathf.Round(GameRules.sxr().__n9c85ae29c8bdc4831e0bebe9(perkLevel) * AssemblyLoader.ccv(180184));
+            int firstPercent = (int)Mathf.Round(GameRules.GetInstance().__nae73cbf5ed35a09a919057d9(perkLevel) * AssemblyLoader.ccv(180180));
+            int secondPercent = (int)Mathf.Round(GameRules.GetInstance().__n9c85ae29c8bdc4831e0bebe9(perkLevel) * AssemblyLoader.ccv(180184));
             string[] args = new string[AssemblyLoader.ccv(180188)];
             args[AssemblyLoader.ccv(180192)] = firstPercent.ToString();
             args[AssemblyLoader.ccv(180196)] = secondPercent.ToString();
@@ -704,7 +704,7 @@ public class DFPartyStat : JObject{
             int curveLevel = NullSettings.cqo(values[ScriptLoader.cda(206263)]);
             int curveRank = curve.__nab897fbdedfa502b2d839b6a();
             string curveId = curve.__nef6cbd2161eaea7943ce8693();
-            string description = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(207647) + curveId);
+            string description = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(207647) + curveId);
             this.curveText.__n0ce3940bebf2b22a5d2108ec(
                new Vector4(
                   AssemblyLoader.ccv(180772), 
@@ -769,10 +769,10 @@ public class DFPartyStat : JObject{
                // This id replaces the description with a fixed key and passes an empty argument
                // array.
                descriptionArgs = new string[AssemblyLoader.ccv(180936)];
-               description = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(207672));
+               description = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(207672));
             }else 
             if (curveId == ScriptLoader.cda(164116)){
-               description = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(207727));
+               description = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(207727));
                string[] args = new string[AssemblyLoader.ccv(180940)];
                args[AssemblyLoader.ccv(180944)] = Mathf.Round(curve.__n084fed08b978af4d7d196a74(curveLevel, AssemblyLoader.ccv(180948)) * AssemblyLoader.ccv(180952)).ToString();
                descriptionArgs = args;
@@ -799,8 +799,8 @@ public class DFPartyStat : JObject{
                args[AssemblyLoader.ccv(181044)] = Mathf.Round(curve.__n084fed08b978af4d7d196a74(curveLevel, AssemblyLoader.ccv(181048)) * AssemblyLoader.ccv(181052)).ToString();
                descriptionArgs = args;
             }
-            string curveLine = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(207778));
-            string levelFormat = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(204491) + curve.__nef6cbd2161eaea7943ce8693());
+            string curveLine = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(207778));
+            string levelFormat = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(204491) + curve.__nef6cbd2161eaea7943ce8693());
             // If a curve has no level format, an error is logged and the line is still built
             // without the level.
             if (!string.IsNullOrEmpty(levelFormat)){
@@ -820,7 +820,7 @@ public class DFPartyStat : JObject{
                curveLine = curveLine + (ScriptLoader.cda(207822) + description);
             }
             string separatorText = ScriptLoader.cda(438);
-            string rankFormat = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(207827));
+            string rankFormat = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(207827));
             string[] rankArgs = new string[AssemblyLoader.ccv(181072)];
             rankArgs[AssemblyLoader.ccv(181076)] = curveRank.ToString();
             curveLine = curveLine + (separatorText + string.Format(rankFormat, rankArgs));
@@ -856,7 +856,7 @@ public class DFPartyStat : JObject{
                      break;
                   }
                   string line =
-                  Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(207872)) + 
+                  Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(207872)) + 
                   ScriptLoader.cda(207822) + 
                   lines[i];
                   JDynamicText target;
@@ -963,56 +963,56 @@ public class DFPartyStat : JObject{
       List<string> lines = new List<string>();
       int bonus0 = (int)Mathf.Round(table.__nef6cbd2161eaea7943ce8693() * AssemblyLoader.ccv(181232));
       if (bonus0 > AssemblyLoader.ccv(181236)){
-         string format = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(207904));
+         string format = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(207904));
          string[] args = new string[AssemblyLoader.ccv(181240)];
          args[AssemblyLoader.ccv(181244)] = bonus0.ToString();
          lines.Add(string.Format(format, args));
       }
       int bonus1 = (int)Mathf.Round(table.__n084fed08b978af4d7d196a74() * AssemblyLoader.ccv(181248));
       if (bonus1 > AssemblyLoader.ccv(181252)){
-         string format = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(207951));
+         string format = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(207951));
          string[] args = new string[AssemblyLoader.ccv(181256)];
          args[AssemblyLoader.ccv(181260)] = bonus1.ToString();
          lines.Add(string.Format(format, args));
       }
       int bonus2 = (int)Mathf.Round(table.__nab897fbdedfa502b2d839b6a() * AssemblyLoader.ccv(181264));
       if (bonus2 > AssemblyLoader.ccv(181268)){
-         string format = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(207998));
+         string format = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(207998));
          string[] args = new string[AssemblyLoader.ccv(181272)];
          args[AssemblyLoader.ccv(181276)] = bonus2.ToString();
          lines.Add(string.Format(format, args));
       }
       int bonus3 = (int)Mathf.Round(table.__ne52d9c508c502347344d8c07() * AssemblyLoader.ccv(181280));
       if (bonus3 > AssemblyLoader.ccv(181284)){
-         string format = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208043));
+         string format = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208043));
          string[] args = new string[AssemblyLoader.ccv(181288)];
          args[AssemblyLoader.ccv(181292)] = bonus3.ToString();
          lines.Add(string.Format(format, args));
       }
       int bonus4 = (int)Mathf.Round(table.__n4d7b3ef7300acf70c892d832(ScriptLoader.cda(11504)) * AssemblyLoader.ccv(181296));
       if (bonus4 > AssemblyLoader.ccv(181300)){
-         string format = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208106));
+         string format = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208106));
          string[] args = new string[AssemblyLoader.ccv(181304)];
          args[AssemblyLoader.ccv(181308)] = bonus4.ToString();
          lines.Add(string.Format(format, args));
       }
       int bonus5 = (int)Mathf.Round(table.__n4d7b3ef7300acf70c892d832(ScriptLoader.cda(11526)) * AssemblyLoader.ccv(181312));
       if (bonus5 > AssemblyLoader.ccv(181316)){
-         string format = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208155));
+         string format = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208155));
          string[] args = new string[AssemblyLoader.ccv(181320)];
          args[AssemblyLoader.ccv(181324)] = bonus5.ToString();
          lines.Add(string.Format(format, args));
       }
       int bonus6 = (int)Mathf.Round(table.__n4d7b3ef7300acf70c892d832(ScriptLoader.cda(15633)) * AssemblyLoader.ccv(181328));
       if (bonus6 > AssemblyLoader.ccv(181332)){
-         string format = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208204));
+         string format = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208204));
          string[] args = new string[AssemblyLoader.ccv(181336)];
          args[AssemblyLoader.ccv(181340)] = bonus6.ToString();
          lines.Add(string.Format(format, args));
       }
       int bonus7 = (int)Mathf.Round(table.__n1f18d650d205d71d934c3646() * AssemblyLoader.ccv(181344));
       if (bonus7 > AssemblyLoader.ccv(181348)){
-         string format = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208255));
+         string format = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208255));
          string[] args = new string[AssemblyLoader.ccv(181352)];
          args[AssemblyLoader.ccv(181356)] = bonus7.ToString();
          lines.Add(string.Format(format, args));
@@ -1022,7 +1022,7 @@ public class DFPartyStat : JObject{
       for (int index = AssemblyLoader.ccv(181360); index < GameRules.srl; index = index + AssemblyLoader.ccv(181396)){
          if (!(table.__n01ba4719c80b6fe911b091a7(index + AssemblyLoader.ccv(181364)) <= AssemblyLoader.ccv(181368))){
             int bonus = (int)Mathf.Round(table.__n01ba4719c80b6fe911b091a7(index + AssemblyLoader.ccv(181372)) * AssemblyLoader.ccv(181376));
-            string format = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208322));
+            string format = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208322));
             string[] args = new string[AssemblyLoader.ccv(181380)];
             args[AssemblyLoader.ccv(181384)] = bonus.ToString();
             args[AssemblyLoader.ccv(181388)] = (index + AssemblyLoader.ccv(181392)).ToString();
@@ -1031,42 +1031,42 @@ public class DFPartyStat : JObject{
       }
       int bonus8 = (int)Mathf.Round(table.__nffe679bb831c95b67dc17819() * AssemblyLoader.ccv(181400));
       if (bonus8 > AssemblyLoader.ccv(181404)){
-         string format = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208385));
+         string format = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208385));
          string[] args = new string[AssemblyLoader.ccv(181408)];
          args[AssemblyLoader.ccv(181412)] = bonus8.ToString();
          lines.Add(string.Format(format, args));
       }
       int bonus9 = (int)Mathf.Round(table.__n2f0fd1e89b8de1d57292742e() * AssemblyLoader.ccv(181416));
       if (bonus9 > AssemblyLoader.ccv(181420)){
-         string format = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208448));
+         string format = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208448));
          string[] args = new string[AssemblyLoader.ccv(181424)];
          args[AssemblyLoader.ccv(181428)] = bonus9.ToString();
          lines.Add(string.Format(format, args));
       }
       int bonus10 = (int)Mathf.Round(table.__nbeead77994cf573341ec17b5() * AssemblyLoader.ccv(181432));
       if (bonus10 > AssemblyLoader.ccv(181436)){
-         string format = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208503));
+         string format = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208503));
          string[] args = new string[AssemblyLoader.ccv(181440)];
          args[AssemblyLoader.ccv(181444)] = bonus10.ToString();
          lines.Add(string.Format(format, args));
       }
       int bonus11 = (int)Mathf.Round(table.__n8f11b05da785e43e713d0377() * AssemblyLoader.ccv(181448));
       if (bonus11 > AssemblyLoader.ccv(181452)){
-         string format = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208570));
+         string format = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208570));
          string[] args = new string[AssemblyLoader.ccv(181456)];
          args[AssemblyLoader.ccv(181460)] = bonus11.ToString();
          lines.Add(string.Format(format, args));
       }
       int bonus12 = (int)Mathf.Round(table.__n68aa2e2ee5dff96e3355e6c7() * AssemblyLoader.ccv(181464));
       if (bonus12 > AssemblyLoader.ccv(181468)){
-         string format = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208629));
+         string format = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208629));
          string[] args = new string[AssemblyLoader.ccv(181472)];
          args[AssemblyLoader.ccv(181476)] = bonus12.ToString();
          lines.Add(string.Format(format, args));
       }
       int bonus13 = (int)Mathf.Round(table.__ne7cf46a078fed4fafd0b5e3a() * AssemblyLoader.ccv(181480));
       if (bonus13 > AssemblyLoader.ccv(181484)){
-         string format = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208690));
+         string format = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208690));
          string[] args = new string[AssemblyLoader.ccv(181488)];
          args[AssemblyLoader.ccv(181492)] = bonus13.ToString();
          lines.Add(string.Format(format, args));
@@ -1080,7 +1080,7 @@ public class DFPartyStat : JObject{
                int bonus = (int)Mathf.Round(
                   UnityBuiltins.parseFloat((float)extraBonuses[index]) * AssemblyLoader.ccv(181504)
                );
-               string format = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208749));
+               string format = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208749));
                string[] args = new string[AssemblyLoader.ccv(181508)];
                args[AssemblyLoader.ccv(181512)] = bonus.ToString();
                lines.Add(string.Format(format, args));

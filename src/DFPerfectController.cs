@@ -49,7 +49,7 @@ public partial class DFPerfectController : JObject
 			for (int m = AssemblyLoader.ccv(186972); m < indieTroopFollowers.Length; m += AssemblyLoader.ccv(186980)) {
 				// Every slot is requested from the shared AnimationLibrary under this object's cjs
 				// transform. Cleanup hands each one back to the same library.
-				indieTroopFollowers[m] = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111784), cjs);
+				indieTroopFollowers[m] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111784), cjs);
 				indieTroopFollowers[m].SetActive(AssemblyLoader.ccv(186976) != 0);
 			}
 		}
@@ -57,17 +57,17 @@ public partial class DFPerfectController : JObject
 		if (indieSpellFollowers == null) {
 			indieSpellFollowers = new GameObject[AssemblyLoader.ccv(186984)];
 			for (int n = AssemblyLoader.ccv(186988); n < indieSpellFollowers.Length; n += AssemblyLoader.ccv(186996)) {
-				indieSpellFollowers[n] = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111817), cjs);
+				indieSpellFollowers[n] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111817), cjs);
 				indieSpellFollowers[n].SetActive(AssemblyLoader.ccv(186992) != 0);
 			}
 		}
 
 		// The flying sprites are requested again on every Setup call, unlike the follower pools
 		// above.
-		flyingTroop = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111846), cjs);
+		flyingTroop = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111846), cjs);
 		flyingTroop.SetActive(AssemblyLoader.ccv(187000) != 0);
 
-		flyingSpell = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111875), cjs);
+		flyingSpell = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111875), cjs);
 		flyingSpell.SetActive(AssemblyLoader.ccv(187004) != 0);
 
 		((JObject)this).__nee9040f65c341855e070ff43(AssemblyLoader.ccv(187008) != 0);
@@ -234,25 +234,25 @@ public partial class DFPerfectController : JObject
 			for (i = AssemblyLoader.ccv(187080); i < indieTroopFollowers.Length; i += AssemblyLoader.ccv(187084)) {
 				// Each follower goes back to the library with the same parent it was requested
 				// under in Setup.
-				AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(indieTroopFollowers[i], cjs);
+				AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(indieTroopFollowers[i], cjs);
 			}
 			// Nulling the arrays makes the next Setup rebuild the pools.
 			indieTroopFollowers = null;
 		}
 		if (indieSpellFollowers != null) {
 			for (i = AssemblyLoader.ccv(187088); i < indieSpellFollowers.Length; i += AssemblyLoader.ccv(187092)) {
-				AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(indieSpellFollowers[i], cjs);
+				AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(indieSpellFollowers[i], cjs);
 			}
 			indieSpellFollowers = null;
 		}
 		// UnityEngine.Object's bool conversion is false for destroyed objects as well as null, so
 		// an already destroyed sprite is not handed back.
 		if (flyingTroop) {
-			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(flyingTroop, cjs);
+			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(flyingTroop, cjs);
 			flyingTroop = null;
 		}
 		if (flyingSpell) {
-			AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(flyingSpell, cjs);
+			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(flyingSpell, cjs);
 			flyingSpell = null;
 		}
 	}
@@ -557,8 +557,8 @@ public partial class DFPerfectController : JObject
 				Data.Marker.SetActive(AssemblyLoader.ccv(187340) != 0);
 				Data.Marker.SetActive(AssemblyLoader.ccv(187344) != 0);
 			}
-			DFAudioPlayer.czt().__n4bf5122f344554c53bde2ebb(ScriptLoader.cda(5962));
-			DFAudioPlayer.czt().__nf299791cddd3d6664f667084(ScriptLoader.cda(5962));
+			DFAudioPlayer.GetInstance().__n4bf5122f344554c53bde2ebb(ScriptLoader.cda(5962));
+			DFAudioPlayer.GetInstance().__nf299791cddd3d6664f667084(ScriptLoader.cda(5962));
 			for (a = AssemblyLoader.ccv(187348); a < Data.Targets.Length; a += AssemblyLoader.ccv(187404)) {
 				// Targets that pass this check are skipped and receive no damage or effects.
 				if (Data.Targets[a].__n929f712bdbcee4ef549745c0()) {
@@ -569,7 +569,7 @@ public partial class DFPerfectController : JObject
 				rate = AssemblyLoader.ccv(187352);
 				// CriticalFlags is indexed in parallel with Targets and must be at least as long.
 				if (Data.CriticalFlags[a]) {
-					rate *= GameRules.sxr().__n0ce3940bebf2b22a5d2108ec();
+					rate *= GameRules.GetInstance().__n0ce3940bebf2b22a5d2108ec();
 				}
 				// Truncates toward zero. With a rate of 1, a critical multiplier of 1.5 and a
 				// Power of 15, damage is 22.
@@ -591,7 +591,7 @@ public partial class DFPerfectController : JObject
 				}
 			}
 			if (Data.UseEffects) {
-				TimerQueue.cdj().__nef6cbd2161eaea7943ce8693(AssemblyLoader.uiy(187408), ScriptLoader.cda(209153), AssemblyLoader.ccv(187412) != 0);
+				TimerQueue.GetInstance().__nef6cbd2161eaea7943ce8693(AssemblyLoader.uiy(187408), ScriptLoader.cda(209153), AssemblyLoader.ccv(187412) != 0);
 			}
 			// The attacking character is updated after every target has been processed.
 			Data.Characters[Data.Index].__n835caae41adc78fb8fd05768();

@@ -94,7 +94,7 @@ public partial class DFPreviewPanel : JObject
         shopButton.__n6f8e3f8a2ed1bae0b2916b0d().__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(189600) != 0);
         // The help link is shown or hidden depending on whether the active locale equals one
         // configured value. It is also hidden when there is no localizer.
-        if (Localizer.exg() != null && Localizer.exg().__ne7cf46a078fed4fafd0b5e3a() == ScriptLoader.cda(23465)) helpText.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(189604) != 0); else helpText.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(189608) != 0);
+        if (Localizer.GetInstance() != null && Localizer.GetInstance().__ne7cf46a078fed4fafd0b5e3a() == ScriptLoader.cda(23465)) helpText.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(189604) != 0); else helpText.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(189608) != 0);
     }
 
     public virtual void SetDetailActive(bool active) => detailPanel.__naa885d1d2fc9879a4af1d726(active);
@@ -147,7 +147,7 @@ public partial class DFPreviewPanel : JObject
                 lobby.__nb81e891b59d623f0d364dc15();
                 lobby.OnUnitMoved(unit);
             }));
-            moveButton.__naa885d1d2fc9879a4af1d726(GameRules.sxr().__nbfce63de1d968e6fe96eeff1());
+            moveButton.__naa885d1d2fc9879a4af1d726(GameRules.GetInstance().__nbfce63de1d968e6fe96eeff1());
         }
         else moveButton.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(189640) != 0);
         heroPanel.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(189644) != 0);
@@ -187,7 +187,7 @@ public partial class DFPreviewPanel : JObject
             // The first slot is the unit's own costume only when it is set (above the threshold)
             // and the session reports it as held. Otherwise the first slot is derived from the
             // unit's base id through MathUtil.syb, so the list always starts with one entry.
-            if (unit.__n6f8e3f8a2ed1bae0b2916b0d() > AssemblyLoader.ccv(189660) && GameSession.nct().__n05565904fe65aa6c49626e54(unit.__n6f8e3f8a2ed1bae0b2916b0d())) ids.Add(unit.__n6f8e3f8a2ed1bae0b2916b0d());
+            if (unit.__n6f8e3f8a2ed1bae0b2916b0d() > AssemblyLoader.ccv(189660) && GameSession.GetInstance().__n05565904fe65aa6c49626e54(unit.__n6f8e3f8a2ed1bae0b2916b0d())) ids.Add(unit.__n6f8e3f8a2ed1bae0b2916b0d());
             else ids.Add(MathUtil.syb(unit.__ndbc1b4c900ffe48d575b5da5())); 
             // Skip the unit's current costume so it is not listed twice after it was already
             // placed in the first slot.
@@ -221,13 +221,13 @@ public partial class DFPreviewPanel : JObject
 
     private void SetupCostumeItem(int index, DFCostumeItem item)
     {
-        ItemRecord2 record = GameDataCache.fou().__ndbc1b4c900ffe48d575b5da5(costumeIds[index]);
+        ItemRecord2 record = GameDataCache.GetInstance().__ndbc1b4c900ffe48d575b5da5(costumeIds[index]);
         item.__n064b59039fc2d97b04d82933(AssemblyLoader.ccv(189704) != 0);
         item.__n43f49fdc2a29a7892a8ecf82(AssemblyLoader.ccv(189708) != 0);
         item.__n48986d85f8c0a0601ef7c44a(costumeIds[index]);
         // The slot flag is set only when the record flag is true and the session does not report
         // the costume as held. The comparison turns the held state into 0 or 1 first.
-        item.__nc3aefc14ee1131201d705d4d(record.__n078518fe2a4de331183b7ea3() && (GameSession.nct().__n05565904fe65aa6c49626e54(costumeIds[index]) ? 1 : 0) == AssemblyLoader.ccv(189712));
+        item.__nc3aefc14ee1131201d705d4d(record.__n078518fe2a4de331183b7ea3() && (GameSession.GetInstance().__n05565904fe65aa6c49626e54(costumeIds[index]) ? 1 : 0) == AssemblyLoader.ccv(189712));
         item.__n92eba72bd612cf1d4846597b(new CompilerGenerated.VoidCallback(delegate
         {
             FocusSlot(index);
@@ -237,11 +237,11 @@ public partial class DFPreviewPanel : JObject
 
     private void ShowCostume(int costumeId)
     {
-        ItemRecord2 record = GameDataCache.fou().__ndbc1b4c900ffe48d575b5da5(costumeId);
+        ItemRecord2 record = GameDataCache.GetInstance().__ndbc1b4c900ffe48d575b5da5(costumeId);
         lobby.__n9121e263e00250c9ea36a82f(record.__n2f0fd1e89b8de1d57292742e(), record.__n8fbd8129c92fdd46450a45ea());
         UpdateEquipButton(costumeId);
         // This is a throwaway unit built only for the stat preview. It is never stored.
-        LevelRecord previewUnit = new LevelRecord(AssemblyLoader.ccv(189716), record.__nffe679bb831c95b67dc17819(), AssemblyLoader.ccv(189720), GameRules.sxr().__nffe679bb831c95b67dc17819(), AssemblyLoader.ccv(189724), AssemblyLoader.ccv(189728));
+        LevelRecord previewUnit = new LevelRecord(AssemblyLoader.ccv(189716), record.__nffe679bb831c95b67dc17819(), AssemblyLoader.ccv(189720), GameRules.GetInstance().__nffe679bb831c95b67dc17819(), AssemblyLoader.ccv(189724), AssemblyLoader.ccv(189728));
         DFPartyStat stats = (DFPartyStat) listPanel.__n25537ca1b3e6d7e7066c7690(ScriptLoader.cda(209770));
         // The preview unit decides which stat view is shown: stat changes applied to the preview,
         // or base stats with an optional hero-offer button.
@@ -263,7 +263,7 @@ public partial class DFPreviewPanel : JObject
             // this costume.
             if (previewUnit.__n6f8e3f8a2ed1bae0b2916b0d() > AssemblyLoader.ccv(189756))
             {
-                ItemRecord2 heroRecord = GameDataCache.fou().__ndbc1b4c900ffe48d575b5da5(record.__n332078622e9d44ebffd2e1df());
+                ItemRecord2 heroRecord = GameDataCache.GetInstance().__ndbc1b4c900ffe48d575b5da5(record.__n332078622e9d44ebffd2e1df());
                 ((JDynamicText) stats.__n25537ca1b3e6d7e7066c7690(ScriptLoader.cda(209888))).SetText(heroRecord.__n70c756aca20fa6fa9a13a080().ToString());
                 (stats.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(209859)) as DFButton2).__n92eba72bd612cf1d4846597b(new CompilerGenerated.VoidCallback(delegate
                 {
@@ -286,10 +286,10 @@ public partial class DFPreviewPanel : JObject
         JDynamicText label = equipButton.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(1927)) as JDynamicText;
         JDynamicText priceText = (JDynamicText) equipButton.__n25537ca1b3e6d7e7066c7690(ScriptLoader.cda(2401));
         JSprite currencyIcon = (JSprite) equipButton.__n25537ca1b3e6d7e7066c7690(ScriptLoader.cda(209959));
-        ItemRecord2 record = GameDataCache.fou().__ndbc1b4c900ffe48d575b5da5(costumeId);
+        ItemRecord2 record = GameDataCache.GetInstance().__ndbc1b4c900ffe48d575b5da5(costumeId);
         // Held costumes, and records whose flag is off, get the equip or remove state. Everything
         // else falls through to the purchase state.
-        if (GameSession.nct().__n05565904fe65aa6c49626e54(costumeId) || !record.__n3d73c0c831c942c1996ca667())
+        if (GameSession.GetInstance().__n05565904fe65aa6c49626e54(costumeId) || !record.__n3d73c0c831c942c1996ca667())
         {
             SetEquippedLabel(AssemblyLoader.ccv(189760) != 0);
             label.__n9883f0e5243f679c63323ba7(new UnityEngine.Vector4(AssemblyLoader.uiy(189764), AssemblyLoader.uiy(189768), AssemblyLoader.ccv(189772), AssemblyLoader.ccv(189776)));
@@ -320,7 +320,7 @@ public partial class DFPreviewPanel : JObject
                     // costume and the request that sets costumeId.
                     if (!record.__n3d73c0c831c942c1996ca667())
                     {
-                        Coroutine request = DFNetwork.ngo().__nf4078feff3099697b696ac32(
+                        Coroutine request = DFNetwork.GetInstance().__nf4078feff3099697b696ac32(
                             unitId,
                             DFNetwork.EXCEPTION_YESNO_RESET,
                             new CompilerGenerated.ResultCallback(delegate(object error, int code, Dictionary<string, object> data) {
@@ -328,7 +328,7 @@ public partial class DFPreviewPanel : JObject
                                 // A truthy error or any code other than the expected one is
                                 // treated as failure. The server message is shown and local state
                                 // is left unchanged.
-                                if (RuntimeServices.ToBool(error) || code != AssemblyLoader.ccv(190084)) DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(190088)], null);
+                                if (RuntimeServices.ToBool(error) || code != AssemblyLoader.ccv(190084)) DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(190088)], null);
                                 else
                                 {
                                     // Local unit state is changed only after the server confirms.
@@ -343,13 +343,13 @@ public partial class DFPreviewPanel : JObject
                     }
                     else
                     {
-                        Coroutine request = DFNetwork.ngo().__n6f8e3f8a2ed1bae0b2916b0d(
+                        Coroutine request = DFNetwork.GetInstance().__n6f8e3f8a2ed1bae0b2916b0d(
                             unitId,
                             costumeId,
                             DFNetwork.EXCEPTION_YESNO_RESET,
                             new CompilerGenerated.ResultCallback(delegate(object error, int code, Dictionary<string, object> data) {
                                 DFOverlay.GetInstance().TickCountdown();
-                                if (RuntimeServices.ToBool(error) || code != AssemblyLoader.ccv(190092)) DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(190096)], null);
+                                if (RuntimeServices.ToBool(error) || code != AssemblyLoader.ccv(190092)) DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(190096)], null);
                                 else
                                 {
                                     currentUnit.__nffe679bb831c95b67dc17819(costumeId);
@@ -362,7 +362,7 @@ public partial class DFPreviewPanel : JObject
                 }));
                 else
                 {
-                    List<LevelRecord> units = GameSession.nct().__ne52d9c508c502347344d8c07().__ne7cf46a078fed4fafd0b5e3a();
+                    List<LevelRecord> units = GameSession.GetInstance().__ne52d9c508c502347344d8c07().__ne7cf46a078fed4fafd0b5e3a();
                     List<int> matchingIds = new List<int>();
                     List<LevelRecord> matchingUnits = new List<LevelRecord>();
                     // Units match when MathUtil.syb of their costume field equals MathUtil.syb of
@@ -396,9 +396,9 @@ public partial class DFPreviewPanel : JObject
                             DFOverlay.GetInstance().IncreaseCountdown();
                             if (!record.__n3d73c0c831c942c1996ca667())
                             {
-                                Coroutine request = DFNetwork.ngo().__nf4078feff3099697b696ac32(matchingIds.ToArray(), DFNetwork.EXCEPTION_YESNO_RESET, new CompilerGenerated.ResultCallback(delegate(object error, int code, Dictionary<string, object> data) {
+                                Coroutine request = DFNetwork.GetInstance().__nf4078feff3099697b696ac32(matchingIds.ToArray(), DFNetwork.EXCEPTION_YESNO_RESET, new CompilerGenerated.ResultCallback(delegate(object error, int code, Dictionary<string, object> data) {
                                     DFOverlay.GetInstance().TickCountdown();
-                                    if (RuntimeServices.ToBool(error) || code != AssemblyLoader.ccv(190112)) DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(190116)], null);
+                                    if (RuntimeServices.ToBool(error) || code != AssemblyLoader.ccv(190112)) DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(190116)], null);
                                     else
                                     {
                                         // Every matched unit is updated locally only after one
@@ -412,9 +412,9 @@ public partial class DFPreviewPanel : JObject
                                 }
                                 )); 
                             }
-                            else DFNetwork.ngo().__n6f8e3f8a2ed1bae0b2916b0d(matchingIds.ToArray(), costumeId, DFNetwork.EXCEPTION_YESNO_RESET, new CompilerGenerated.ResultCallback(delegate(object error, int code, Dictionary<string, object> data) {
+                            else DFNetwork.GetInstance().__n6f8e3f8a2ed1bae0b2916b0d(matchingIds.ToArray(), costumeId, DFNetwork.EXCEPTION_YESNO_RESET, new CompilerGenerated.ResultCallback(delegate(object error, int code, Dictionary<string, object> data) {
                                 DFOverlay.GetInstance().TickCountdown();
-                                if (RuntimeServices.ToBool(error) || code != AssemblyLoader.ccv(190132)) DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(190136)], null);
+                                if (RuntimeServices.ToBool(error) || code != AssemblyLoader.ccv(190132)) DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(190136)], null);
                                 else
                                 {
                                     for (int unitIndex = AssemblyLoader.ccv(190140); unitIndex < matchingUnits.Count; unitIndex = unitIndex + AssemblyLoader.ccv(190144)) matchingUnits[unitIndex].__nffe679bb831c95b67dc17819(costumeId);
@@ -443,7 +443,7 @@ public partial class DFPreviewPanel : JObject
             // ScriptState. A null key means a gold price read from the record.
             if (record.__n0ad8e0b335efc1a90ca24b03() != null)
             {
-                priceText.SetText(ScriptState.kgw().__n084fed08b978af4d7d196a74(record.__n0ad8e0b335efc1a90ca24b03()));
+                priceText.SetText(ScriptState.GetInstance().__n084fed08b978af4d7d196a74(record.__n0ad8e0b335efc1a90ca24b03()));
                 currencyIcon.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(189868) != 0);
                 priceText.__n9883f0e5243f679c63323ba7(new UnityEngine.Vector4(AssemblyLoader.uiy(189872), AssemblyLoader.ccv(189876), AssemblyLoader.ccv(189880), AssemblyLoader.ccv(189884)));
                 equipButton.__n92eba72bd612cf1d4846597b(new CompilerGenerated.VoidCallback(delegate
@@ -451,7 +451,7 @@ public partial class DFPreviewPanel : JObject
                     DFOverlay overlay = DFOverlay.GetInstance();
                     string[] args = new string[AssemblyLoader.ccv(190168)];
                     args[AssemblyLoader.ccv(190172)] = record.__n62c5e5f8411632eb7f39af42();
-                    args[AssemblyLoader.ccv(190176)] = ScriptState.kgw().__n084fed08b978af4d7d196a74(record.__n0ad8e0b335efc1a90ca24b03());
+                    args[AssemblyLoader.ccv(190176)] = ScriptState.GetInstance().__n084fed08b978af4d7d196a74(record.__n0ad8e0b335efc1a90ca24b03());
                     overlay.__n68bb2b3aada0988d8fa83885(ScriptLoader.cda(210386), args, new CompilerGenerated.VoidCallback(delegate
                     {
                         DFOverlay.GetInstance().CloseMessage();
@@ -465,7 +465,7 @@ public partial class DFPreviewPanel : JObject
                 // A gold price above the player's current gold is wrapped in extra markup strings.
                 // The number itself is unchanged, so 500 shown against 300 gold keeps the digits
                 // 500.
-                if (record.__n70c756aca20fa6fa9a13a080() > GameSession.nct().__nbd4fc42a21f1f860a1030e6e()) price = RuntimeServices.op_Addition(RuntimeServices.op_Addition(ScriptLoader.cda(23091), price), ScriptLoader.cda(885));
+                if (record.__n70c756aca20fa6fa9a13a080() > GameSession.GetInstance().__nbd4fc42a21f1f860a1030e6e()) price = RuntimeServices.op_Addition(RuntimeServices.op_Addition(ScriptLoader.cda(23091), price), ScriptLoader.cda(885));
                 priceText.SetText(price);
                 currencyIcon.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(189888) != 0);
                 priceText.__n9883f0e5243f679c63323ba7(new UnityEngine.Vector4(AssemblyLoader.uiy(189892), AssemblyLoader.ccv(189896), AssemblyLoader.ccv(189900), AssemblyLoader.ccv(189904)));
@@ -516,9 +516,9 @@ public partial class DFPreviewPanel : JObject
         portrait.SetLocked(AssemblyLoader.ccv(189992) != 0);
         portrait.SetDimmed(AssemblyLoader.ccv(189996) != 0);
         portrait.SetAnimated(AssemblyLoader.ccv(190000) != 0);
-        ItemRecord2 record = GameDataCache.fou().__ndbc1b4c900ffe48d575b5da5(heroId);
+        ItemRecord2 record = GameDataCache.GetInstance().__ndbc1b4c900ffe48d575b5da5(heroId);
         // Stats in the hero panel are previewed on a temporary unit built from the hero record.
-        LevelRecord previewUnit = new LevelRecord(AssemblyLoader.ccv(190004), record.__nffe679bb831c95b67dc17819(), AssemblyLoader.ccv(190008), GameRules.sxr().__nffe679bb831c95b67dc17819(), AssemblyLoader.ccv(190012), AssemblyLoader.ccv(190016));
+        LevelRecord previewUnit = new LevelRecord(AssemblyLoader.ccv(190004), record.__nffe679bb831c95b67dc17819(), AssemblyLoader.ccv(190008), GameRules.GetInstance().__nffe679bb831c95b67dc17819(), AssemblyLoader.ccv(190012), AssemblyLoader.ccv(190016));
         record.__n70c756aca20fa6fa9a13a080();
         ((JDynamicText) heroPanel.__n25537ca1b3e6d7e7066c7690(ScriptLoader.cda(209888))).SetText(record.__n70c756aca20fa6fa9a13a080().ToString());
         (heroPanel.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(209859)) as DFButton2).__n92eba72bd612cf1d4846597b(new CompilerGenerated.VoidCallback(delegate
@@ -554,18 +554,18 @@ public partial class DFPreviewPanel : JObject
         DFOverlay.GetInstance().IncreaseCountdown();
         // Only gold purchases are checked against current gold locally. Real-money products always
         // go on to the purchase request.
-        if (productKey == null) if (price > GameSession.nct().__nbd4fc42a21f1f860a1030e6e())
+        if (productKey == null) if (price > GameSession.GetInstance().__nbd4fc42a21f1f860a1030e6e())
         {
             DFOverlay.GetInstance().ShowSecondHint();
             return;
         }
-        ScriptState.kgw().__nbeead77994cf573341ec17b5(itemId, productKey, new CompilerGenerated.ResultCallback(delegate(object error, int code, Dictionary<string, object> data) {
+        ScriptState.GetInstance().__nbeead77994cf573341ec17b5(itemId, productKey, new CompilerGenerated.ResultCallback(delegate(object error, int code, Dictionary<string, object> data) {
             // On failure, the countdown is ticked and the message is shown. No analytics event is
             // sent and the session is not changed.
             if (RuntimeServices.ToBool(error) || code != AssemblyLoader.ccv(190200))
             {
                 DFOverlay.GetInstance().TickCountdown();
-                DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(190204)], null);
+                DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[AssemblyLoader.ccv(190204)], null);
             }
             else {
                 // usdPrice starts from a configured default. It is replaced only for real-money
@@ -577,13 +577,13 @@ public partial class DFPreviewPanel : JObject
                     // Revenue is reported only for a price above the threshold. The dollar value
                     // is scaled and truncated to a long, so the result depends on the configured
                     // factor.
-                    if (!(usdPrice <= AssemblyLoader.ccv(190212))) DFGA.ijd().__n1f18d650d205d71d934c3646(ScriptLoader.cda(21206), ScriptLoader.cda(203255), string.Empty, (long) (NullSettings.cqo(usdPrice) * AssemblyLoader.ccv(190216)));
+                    if (!(usdPrice <= AssemblyLoader.ccv(190212))) DFGA.GetInstance().__n1f18d650d205d71d934c3646(ScriptLoader.cda(21206), ScriptLoader.cda(203255), string.Empty, (long) (NullSettings.cqo(usdPrice) * AssemblyLoader.ccv(190216)));
                 }
                 DFOverlay.GetInstance().TickCountdown();
                 // The level is read before the session is updated from the response, so a later
                 // rise can be found by comparing the two values.
-                int previousLevel = GameSession.nct().__naa885d1d2fc9879a4af1d726();
-                GameSession.nct().__n2d37035d29adb13da1bc43a5(ScriptLoader.cda(210678));
+                int previousLevel = GameSession.GetInstance().__naa885d1d2fc9879a4af1d726();
+                GameSession.GetInstance().__n2d37035d29adb13da1bc43a5(ScriptLoader.cda(210678));
                 // Rewards are shown only when the response carries them. The panel and costume
                 // updates below run either way.
                 if (data.ContainsKey(ScriptLoader.cda(210701)))
@@ -617,10 +617,10 @@ public partial class DFPreviewPanel : JObject
                             DFOverlay.GetInstance().HandleBatchResponse(changes, ScriptLoader.cda(21232), new CompilerGenerated.VoidCallback(delegate
                             {
                                 DFOverlay.GetInstance().HideMessagePanels();
-                                List<LevelRecord> units = GameSession.nct().__n3d73c0c831c942c1996ca667(data);
+                                List<LevelRecord> units = GameSession.GetInstance().__n3d73c0c831c942c1996ca667(data);
                                 lobby.RefreshDisplay();
                                 RefreshGold();
-                                int currentLevel = GameSession.nct().__naa885d1d2fc9879a4af1d726();
+                                int currentLevel = GameSession.GetInstance().__naa885d1d2fc9879a4af1d726();
                                 // The level-up sequence runs only when the level rose. It receives
                                 // both levels so it can step from the old level to the new one.
                                 if (currentLevel > previousLevel) StartCoroutine(ShowVipProgress(previousLevel, currentLevel));
@@ -640,7 +640,7 @@ public partial class DFPreviewPanel : JObject
                 }
                 // The item is recorded in the session before ShowCostume runs, so the equip button
                 // redraws in its owned state.
-                GameSession.nct().__n0ce3940bebf2b22a5d2108ec(itemId);
+                GameSession.GetInstance().__n0ce3940bebf2b22a5d2108ec(itemId);
                 ShowCostume(itemId);
             }
         }
@@ -682,7 +682,7 @@ public partial class DFPreviewPanel : JObject
 
     public virtual void RefreshGold()
     {
-        GameSession session = GameSession.nct();
+        GameSession session = GameSession.GetInstance();
         ((JDynamicText) shopButton.__n25537ca1b3e6d7e7066c7690(ScriptLoader.cda(210204))).SetText(session.__nbd4fc42a21f1f860a1030e6e().ToString());
     }
 

@@ -73,7 +73,7 @@ public class DFRewardTierPanel : JObject
 		set_cancel_label( null, 0f );
 		claim_btn_.__n8aabab9ba98811ca008e8883(false);
 		
-		Dictionary<string,object>[] all_tiers = GameRules.sxr().__ne707bb0255363ce4af4d59c8();
+		Dictionary<string,object>[] all_tiers = GameRules.GetInstance().__ne707bb0255363ce4af4d59c8();
 		// The tier list is built only on the first call and cached after that. Later refreshes
 		// reuse the same rows and expiry values even if the rules data has changed.
 		if ( info1_all_ == null )

@@ -66,7 +66,7 @@ public class DFSpecialDungeonPanel : JObject
         fourth_button.__n92eba72bd612cf1d4846597b(new CompilerGenerated.VoidCallback(delegate() {
             // The fourth difficulty shares one key for the unlock check, the popup name and the
             // run type. Changing one means changing all three.
-            bool unlocked = Core.GameSession.nct().__na21b15937d09462bef92a1f7(((string)Core.ScriptLoader.cda(185457)));
+            bool unlocked = Core.GameSession.GetInstance().__na21b15937d09462bef92a1f7(((string)Core.ScriptLoader.cda(185457)));
             if (!unlocked)
             {
                 DFOverlay.GetInstance().ShowPopupByName(((string)Core.ScriptLoader.cda(185457)));
@@ -225,22 +225,22 @@ public class DFSpecialDungeonPanel : JObject
         this.dungeon_index_ = this.Index_now_() % (int)Core.AssemblyLoader.ccv(206489);
         // town_data can come back null. run_dungeon_ checks for that and shows a message instead
         // of entering.
-        this.town_data = Core.GameDataCache.fou().__n873003201bf934ec46e1bb3e(stage_keys[this.dungeon_index_]);
+        this.town_data = Core.GameDataCache.GetInstance().__n873003201bf934ec46e1bb3e(stage_keys[this.dungeon_index_]);
         // The countdown target is recomputed on every ShowDungeon, so reopening the panel corrects
         // any drift since the last open.
         this.timer_.SetTargetTime(System.DateTime.Now.AddSeconds((double)this.Time_to_next_()));
         // The large dungeon icon reuses the sprite of the boss loot icon at the current index, not
         // a separate asset.
         this.dungeon_icon_.__n9883f0e5243f679c63323ba7(((JObject)this.boss_loot_icons[this.dungeon_index_]).__n37421fb83261f3ac6e20752a());
-        this.minimum_level_text_.SetText(Core.GameSession.nct().__nb0dc5c381a7c21a3fa9fdc2b(((string)Core.ScriptLoader.cda(224300))).ToString());
-        this.level_cap_text_.SetText(Core.GameSession.nct().__nb0dc5c381a7c21a3fa9fdc2b(((string)Core.ScriptLoader.cda(224374))).ToString());
-        this.gem_cost_text_.SetText(Core.GameSession.nct().__nb0dc5c381a7c21a3fa9fdc2b(((string)Core.ScriptLoader.cda(224452))).ToString());
-        this.gold_cost_text_.SetText(Core.GameSession.nct().__nb0dc5c381a7c21a3fa9fdc2b(((string)Core.ScriptLoader.cda(224528))).ToString());
-        this.dungeon_energy_cost_text_.SetText(Core.GameSession.nct().__nb0dc5c381a7c21a3fa9fdc2b(((string)Core.ScriptLoader.cda(224604))).ToString());
+        this.minimum_level_text_.SetText(Core.GameSession.GetInstance().__nb0dc5c381a7c21a3fa9fdc2b(((string)Core.ScriptLoader.cda(224300))).ToString());
+        this.level_cap_text_.SetText(Core.GameSession.GetInstance().__nb0dc5c381a7c21a3fa9fdc2b(((string)Core.ScriptLoader.cda(224374))).ToString());
+        this.gem_cost_text_.SetText(Core.GameSession.GetInstance().__nb0dc5c381a7c21a3fa9fdc2b(((string)Core.ScriptLoader.cda(224452))).ToString());
+        this.gold_cost_text_.SetText(Core.GameSession.GetInstance().__nb0dc5c381a7c21a3fa9fdc2b(((string)Core.ScriptLoader.cda(224528))).ToString());
+        this.dungeon_energy_cost_text_.SetText(Core.GameSession.GetInstance().__nb0dc5c381a7c21a3fa9fdc2b(((string)Core.ScriptLoader.cda(224604))).ToString());
         // Preselects the difficulty saved by the last successful entry. It falls back to the same
         // default run type the first button uses. run_dungeon_ writes this key only on success.
         this.SelectDifficulty(UnityEngine.PlayerPrefs.GetString(((string)Core.ScriptLoader.cda(239189)), ((string)Core.ScriptLoader.cda(7514))));
-        DFGA.ijd().__ne52d9c508c502347344d8c07(((string)Core.ScriptLoader.cda(239248)));
+        DFGA.GetInstance().__ne52d9c508c502347344d8c07(((string)Core.ScriptLoader.cda(239248)));
     }
     
     /// <summary>
@@ -308,7 +308,7 @@ public class DFSpecialDungeonPanel : JObject
             }
             index += (int)Core.AssemblyLoader.ccv(206577);
         }
-        this.dungeon_name_.SetText(Core.GameSession.nct().__ne707bb0255363ce4af4d59c8(this.dungeon_run_type_).ToString());
+        this.dungeon_name_.SetText(Core.GameSession.GetInstance().__ne707bb0255363ce4af4d59c8(this.dungeon_run_type_).ToString());
         // Exactly one entry per stage key is added to boss_items and reward_lists, even when a
         // stage has no reward entries. This keeps them aligned with boss_loot_icons and
         // dungeon_index_.
@@ -325,7 +325,7 @@ public class DFSpecialDungeonPanel : JObject
         index = (int)Core.AssemblyLoader.ccv(206613);
         while (index < ((System.Array)stage_keys).Length)
         {
-            Core.StageConfig stage = Core.GameDataCache.fou().__n873003201bf934ec46e1bb3e(stage_keys[index]);
+            Core.StageConfig stage = Core.GameDataCache.GetInstance().__n873003201bf934ec46e1bb3e(stage_keys[index]);
             System.Collections.Generic.Dictionary<string, object>[] entries = stage.__n452ba1ddef80246c48be7690(((int)Core.AssemblyLoader.ccv(206617)), this.dungeon_run_type_);
             // boss_item starts at a sentinel. Later code treats values below a threshold as "no
             // boss item" and falls back to the last plain reward.
@@ -422,7 +422,7 @@ public class DFSpecialDungeonPanel : JObject
         // panel is not recorded.
         if (this.visible_)
         {
-            DFGA.ijd().__n2f0fd1e89b8de1d57292742e();
+            DFGA.GetInstance().__n2f0fd1e89b8de1d57292742e();
         }
         if (action == ((string)Core.ScriptLoader.cda(20955)))
         {
@@ -475,21 +475,21 @@ public class DFSpecialDungeonPanel : JObject
         {
             DFOverlay.GetInstance().ShowInfoMessage(((string)Core.ScriptLoader.cda(19926)), null, null);
         }
-        else if (Core.GameSession.nct().__n6f8e3f8a2ed1bae0b2916b0d())
+        else if (Core.GameSession.GetInstance().__n6f8e3f8a2ed1bae0b2916b0d())
         {
             DFOverlay.GetInstance().ShowCharacterRequest();
         }
         else
         {
-            if (Core.GameRules.sxr().__nad9ae260ecf269e84d4fa79c())
+            if (Core.GameRules.GetInstance().__nad9ae260ecf269e84d4fa79c())
             {
-                if (Core.GameSession.nct().__nf4078feff3099697b696ac32())
+                if (Core.GameSession.GetInstance().__nf4078feff3099697b696ac32())
                 {
                     DFOverlay.GetInstance().ShowDailyRequest();
                     return;
                 }
             }
-            if (Core.GameSession.nct().__ne52d9c508c502347344d8c07().__n92eba72bd612cf1d4846597b(this.lobby_master_.__n67df21b268fabeed13b2f2e4().__n730cf5cef8fe9097fe1f450c()))
+            if (Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n92eba72bd612cf1d4846597b(this.lobby_master_.__n67df21b268fabeed13b2f2e4().__n730cf5cef8fe9097fe1f450c()))
             {
                 DFOverlay.GetInstance().ShowInfoMessage(((string)Core.ScriptLoader.cda(115811)), new string[(int)Core.AssemblyLoader.ccv(206741)], null);
             }
@@ -497,30 +497,30 @@ public class DFSpecialDungeonPanel : JObject
             {
                 // This call on the session is made before the request is sent, with the same party
                 // value that was just checked.
-                Core.GameSession.nct().__ne52d9c508c502347344d8c07().__n0c5490ca2f6d61c2d410e790(this.lobby_master_.__n67df21b268fabeed13b2f2e4().__n730cf5cef8fe9097fe1f450c());
+                Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n0c5490ca2f6d61c2d410e790(this.lobby_master_.__n67df21b268fabeed13b2f2e4().__n730cf5cef8fe9097fe1f450c());
                 int stage_code = this.town_data.__n7cb7c4547cf2653590d7a9ac((int)Core.AssemblyLoader.ccv(206745), this.dungeon_run_type_);
                 int entry_mode = (int)Core.AssemblyLoader.ccv(206749);
                 bool skip_sm_animation = Core.AssemblyLoader.ccv(206753) != 0;
-                Core.GameSession.nct().__ne7cf46a078fed4fafd0b5e3a(null);
+                Core.GameSession.GetInstance().__ne7cf46a078fed4fafd0b5e3a(null);
                 // The overlay countdown is raised before the request. Every path that ends the
                 // request has to lower it again. The error branch below does this with
                 // TickCountdown.
                 DFOverlay.GetInstance().IncreaseCountdown();
-                UnityEngine.Coroutine coroutine = DFNetwork.ngo().__nae592fea7a46588094901044(stage_code, entry_mode, skip_sm_animation, use_premium, Core.AssemblyLoader.ccv(206757) != 0, null, Core.AssemblyLoader.ccv(206761) != 0, DFNetwork.EXCEPTION_YESNO_RESET, new CompilerGenerated.ResultCallback(delegate(object error, int status, System.Collections.Generic.Dictionary<string, object> dict)
+                UnityEngine.Coroutine coroutine = DFNetwork.GetInstance().__nae592fea7a46588094901044(stage_code, entry_mode, skip_sm_animation, use_premium, Core.AssemblyLoader.ccv(206757) != 0, null, Core.AssemblyLoader.ccv(206761) != 0, DFNetwork.EXCEPTION_YESNO_RESET, new CompilerGenerated.ResultCallback(delegate(object error, int status, System.Collections.Generic.Dictionary<string, object> dict)
                 {
                     // A truthy error and any unexpected status are treated the same way.
                     if (RuntimeServices.ToBool(error) || status != Core.AssemblyLoader.ccv(206781))
                     {
                         DFOverlay.GetInstance().TickCountdown();
-                        string text = DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, dict);
+                        string text = DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, dict);
                         // Only for a non-premium run, this particular server error opens a yes/no
                         // prompt showing the run type's name and a value from the game rules.
                         // Confirming it goes to ConfirmEnterDungeon.
                         if (text == ((string)Core.ScriptLoader.cda(239344)) && !use_premium)
                         {
                             string[] message_args = new string[(int)Core.AssemblyLoader.ccv(206785)];
-                            message_args[(int)Core.AssemblyLoader.ccv(206789)] = Core.Localizer.exg().__n8f11b05da785e43e713d0377(RuntimeServices.op_Addition(((string)Core.ScriptLoader.cda(102625)), this.dungeon_run_type_));
-                            message_args[(int)Core.AssemblyLoader.ccv(206793)] = Core.GameRules.sxr().__n0356de000a28a7798a3e9289(this.dungeon_run_type_).ToString();
+                            message_args[(int)Core.AssemblyLoader.ccv(206789)] = Core.Localizer.GetInstance().__n8f11b05da785e43e713d0377(RuntimeServices.op_Addition(((string)Core.ScriptLoader.cda(102625)), this.dungeon_run_type_));
+                            message_args[(int)Core.AssemblyLoader.ccv(206793)] = Core.GameRules.GetInstance().__n0356de000a28a7798a3e9289(this.dungeon_run_type_).ToString();
                             DFOverlay.GetInstance().__n68bb2b3aada0988d8fa83885(((string)Core.ScriptLoader.cda(239415)), message_args, new CompilerGenerated.VoidCallback(this.ConfirmEnterDungeon), null);
                         }
                         else
@@ -530,7 +530,7 @@ public class DFSpecialDungeonPanel : JObject
                     }
                     else
                     {
-                        System.Collections.Generic.List<Core.LevelRecord> records = Core.GameSession.nct().__n3d73c0c831c942c1996ca667(dict);
+                        System.Collections.Generic.List<Core.LevelRecord> records = Core.GameSession.GetInstance().__n3d73c0c831c942c1996ca667(dict);
                         this.lobby_master_.RefreshDisplay();
                         // The server value may arrive as a non-string. It is coerced so that
                         // StageData and the lobby always get a string id.

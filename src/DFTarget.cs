@@ -95,7 +95,7 @@ public class DFTarget : JObject
 	{
 		int total = SumDamage(damages, modifiers);
 		if (critical)
-			total = (int)(total * GameRules.sxr().__n0ce3940bebf2b22a5d2108ec());
+			total = (int)(total * GameRules.GetInstance().__n0ce3940bebf2b22a5d2108ec());
 		TakeDamage(total, effect, kind);
 	}
 

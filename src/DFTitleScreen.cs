@@ -422,14 +422,14 @@ public partial class DFTitleScreen : JObject
         holder.ServerName = Language.ServerName;
         if (_logindata != null) holder.ServerName = _logindata["last_server_name"] as string;
         videoUuidMap = null;
-        Coroutine response_cb = DFNetwork.ngo().__nc12e4186f7d657a96bedc0d0(holder.ServerName, uuid, server_name, DFNetwork.EXCEPTION_FORCE_RESET, new CompilerGenerated.ResultCallback(new ServerNameCallbackHandler(this, holder).OnResponse));
+        Coroutine response_cb = DFNetwork.GetInstance().__nc12e4186f7d657a96bedc0d0(holder.ServerName, uuid, server_name, DFNetwork.EXCEPTION_FORCE_RESET, new CompilerGenerated.ResultCallback(new ServerNameCallbackHandler(this, holder).OnResponse));
     }
 
     public virtual void ShowRetryDialog()
     {
         // The counter keeps growing across retries and is shown in the popup text.
         loginRetryCount += 1;
-        DFGA.ijd().__n1f18d650d205d71d934c3646("resource_conduct", "error", "failed_to_facebook_login", 1L);
+        DFGA.GetInstance().__n1f18d650d205d71d934c3646("resource_conduct", "error", "failed_to_facebook_login", 1L);
         DFTitleScreen screen = this;
         string a = ScriptLoader.cda(253410);
         string[] b = new string[1];
@@ -440,7 +440,7 @@ public partial class DFTitleScreen : JObject
     public virtual void ShowLoginFailDialog()
     {
         DFTitleScreen screen = this;
-        DFGA.ijd().__n1f18d650d205d71d934c3646("resource_conduct", "error", "failed_to_google_login", 1L);
+        DFGA.GetInstance().__n1f18d650d205d71d934c3646("resource_conduct", "error", "failed_to_google_login", 1L);
         screen.ShowPopup("Google login failed!\n(Retry Count: 0)", new string[] { }, new CompilerGenerated.VoidCallback(LogoutThroughSns));
     }
 
@@ -491,8 +491,8 @@ public partial class DFTitleScreen : JObject
             if (Language.ServerName != first)
             {
                 Debug.Log("Language.ServerName is changed.");
-                Localizer.exg().__n2f0fd1e89b8de1d57292742e();
-                DFNetwork.ngo().__n8f11b05da785e43e713d0377();
+                Localizer.GetInstance().__n2f0fd1e89b8de1d57292742e();
+                DFNetwork.GetInstance().__n8f11b05da785e43e713d0377();
             }
         }
         else
@@ -670,10 +670,10 @@ public partial class DFTitleScreen : JObject
         HiveBinder.initialize_fail_cb += new HiveBinder.HiveInitCallBack(ShowRetryDialog);
         HiveBinder.hive_login_fail_cb += new HiveBinder.HiveInitCallBack(ShowLoginFailDialog);
         snsButton.__n92eba72bd612cf1d4846597b(new CompilerGenerated.VoidCallback(SnsLogin));
-        serverNameRequest = DFNetwork.ngo().RequestServerName(DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(OnServerNameResponse));
+        serverNameRequest = DFNetwork.GetInstance().RequestServerName(DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(OnServerNameResponse));
         while (serverNameRequest != null)
             yield return null;
-        versionCheckRequest = DFNetwork.ngo().CheckVersion(versionCode, DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(OnVersionCheckResponse));
+        versionCheckRequest = DFNetwork.GetInstance().CheckVersion(versionCode, DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(OnVersionCheckResponse));
         while (versionCheckRequest != null)
             yield return null;
         if (versionErrorMessage != null)
@@ -722,7 +722,7 @@ public partial class DFTitleScreen : JObject
     {
         ServerLoginData data = new ServerLoginData();
         new LoginDataCapture(data).Capture(string.IsNullOrEmpty(server_name) ? Language.ServerName : server_name, null);
-        yield return DFNetwork.ngo().__nc12e4186f7d657a96bedc0d0(data.ServerName, uuid, server_name, DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(new LoginCallbackHandler(data, this).OnLoginResult));
+        yield return DFNetwork.GetInstance().__nc12e4186f7d657a96bedc0d0(data.ServerName, uuid, server_name, DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(new LoginCallbackHandler(data, this).OnLoginResult));
     }
 
     /// <summary>
@@ -848,7 +848,7 @@ public partial class DFTitleScreen : JObject
                 }
                 else
                 {
-                    Owner.ShowPopup(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(a, c), new string[] { }, new CompilerGenerated.VoidCallback(Owner.ShowNetworkErrorPanel));
+                    Owner.ShowPopup(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(a, c), new string[] { }, new CompilerGenerated.VoidCallback(Owner.ShowNetworkErrorPanel));
                     // Logging out after the popup forces a fresh login attempt.
                     HiveBinder.sns_logout();
                 }
@@ -870,8 +870,8 @@ public partial class DFTitleScreen : JObject
                     // The log slice needs the key to be at least 8 characters long. A shorter
                     // value throws here.
                     Debug.Log("Will use_zip_ " + valueDownloadZip.Substring(4, 4) + " in " + LoginData.ServerName);
-                    Localizer.exg().__n2f0fd1e89b8de1d57292742e();
-                    DFNetwork.ngo().__n8f11b05da785e43e713d0377();
+                    Localizer.GetInstance().__n2f0fd1e89b8de1d57292742e();
+                    DFNetwork.GetInstance().__n8f11b05da785e43e713d0377();
                 }
                 // All Hive callbacks of this screen are removed before the intro, so a later Hive
                 // event cannot restart login.
@@ -996,8 +996,8 @@ public partial class DFTitleScreen : JObject
                 PlayerPrefs.SetString("socialservice_sname", ServerHolder.ServerName);
                 PlayerPrefs.Save();
                 Debug.Log("Will use_zip_ " + valueDownloadZip.Substring(4, 4) + " in " + ServerHolder.ServerName);
-                Localizer.exg().__n2f0fd1e89b8de1d57292742e();
-                DFNetwork.ngo().__n8f11b05da785e43e713d0377();
+                Localizer.GetInstance().__n2f0fd1e89b8de1d57292742e();
+                DFNetwork.GetInstance().__n8f11b05da785e43e713d0377();
                 Owner.ShowTitleIntro();
             }
         }

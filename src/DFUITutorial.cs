@@ -20,16 +20,11 @@ public class DFUITutorial
 	/// </summary>
 	private const float MESSAGE_TIME = 2f;
 
-	public static DFUITutorial tkh()
+	public static DFUITutorial GetInstance()
 	{
 		if (instance_ == null)
 			instance_ = new DFUITutorial();
 		return instance_;
-	}
-
-	public static DFUITutorial GetInstance()
-	{
-		return tkh();
 	}
 
 	public string GetActiveStep()

@@ -71,7 +71,7 @@ public partial class DFVipPanel : JObject
 		// This is matched by TickCountdown in HandlePurchaseResponse, which runs on both success
 		// and error.
 		DFOverlay.GetInstance().IncreaseCountdown();
-		DFNetwork.ngo().__na7c8b8d447cd4c99415c906a(purchaseContext.productId, DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback(new PurchaseResponseHandler(this, purchaseContext).HandlePurchaseResponse));
+		DFNetwork.GetInstance().__na7c8b8d447cd4c99415c906a(purchaseContext.productId, DFNetwork.EXCEPTION_YESNO_RESET, new ResultCallback(new PurchaseResponseHandler(this, purchaseContext).HandlePurchaseResponse));
 	}
 
 	public override void SetLobbyMaster(DFLobbyMaster lobbyMaster)
@@ -82,12 +82,12 @@ public partial class DFVipPanel : JObject
 	public virtual void RefreshPanel(string messageName)
 	{
 		((JObject) this).__n7f5465b4bea12e7c94f8ff2e();
-		int vipLevel = GameSession.nct().__na5d1bfc41f7c667e3904d7c6();
-		int vipExp = GameSession.nct().__naa885d1d2fc9879a4af1d726() - GameRules.sxr().__n873003201bf934ec46e1bb3e(vipLevel);
+		int vipLevel = GameSession.GetInstance().__na5d1bfc41f7c667e3904d7c6();
+		int vipExp = GameSession.GetInstance().__naa885d1d2fc9879a4af1d726() - GameRules.GetInstance().__n873003201bf934ec46e1bb3e(vipLevel);
 		// This is the span between the current level's threshold and the next one. If the
 		// thresholds are 100 and 250, levelExp is 150. A total of 180 then gives vipExp = 80, and
 		// the text shows 70 still needed.
-		int levelExp = GameRules.sxr().__n873003201bf934ec46e1bb3e(vipLevel + 1) - GameRules.sxr().__n873003201bf934ec46e1bb3e(vipLevel);
+		int levelExp = GameRules.GetInstance().__n873003201bf934ec46e1bb3e(vipLevel + 1) - GameRules.GetInstance().__n873003201bf934ec46e1bb3e(vipLevel);
 		// A zero or negative span, as past the last defined level, is forced to 1 so the meter
 		// maximum is never zero or below.
 		if ((levelExp <= 0))
@@ -145,7 +145,7 @@ public partial class DFVipPanel : JObject
 	/// </summary>
 	private string GetVipBenefitText(int vipIndex)
 	{
-		Dictionary<string, object> benefits = GameDataCache.fou().__n690ba5b8a42559f61d848e99(vipIndex);
+		Dictionary<string, object> benefits = GameDataCache.GetInstance().__n690ba5b8a42559f61d848e99(vipIndex);
 		// With no benefit data for this level, the benefit text is empty.
 		if ((benefits == null))
 		{
@@ -179,7 +179,7 @@ public partial class DFVipPanel : JObject
 						// from 1.
 						args[0] = (i + 1).ToString();
 						args[(1)] = benefits[(key)];
-						benefitText += string.Format(Localizer.exg().__n8f11b05da785e43e713d0377(textKey), args) + " \n";
+						benefitText += string.Format(Localizer.GetInstance().__n8f11b05da785e43e713d0377(textKey), args) + " \n";
 						break;
 					}
 					case "money_buf":
@@ -192,7 +192,7 @@ public partial class DFVipPanel : JObject
 						// Buff values go through NullSettings.uje before formatting, unlike the
 						// plain stat values above.
 						args[(1)] = NullSettings.uje(benefits[(key)]).ToString("");
-						benefitText += string.Format(Localizer.exg().__n8f11b05da785e43e713d0377(textKey), args) + " \n";
+						benefitText += string.Format(Localizer.GetInstance().__n8f11b05da785e43e713d0377(textKey), args) + " \n";
 						break;
 					}
 				}
@@ -223,7 +223,7 @@ public partial class DFVipPanel : JObject
 		}
 		// The right button is hidden at the last index the rules allow, matching the guard in
 		// ActionVipBenefitNext.
-		if (curVipIndex >= GameRules.sxr().__ne52a17ac92fe77c8d553d5a4() - 1)
+		if (curVipIndex >= GameRules.GetInstance().__ne52a17ac92fe77c8d553d5a4() - 1)
 		{
 			((JObject) m_pRightButton).__naa885d1d2fc9879a4af1d726(false);
 		}
@@ -244,7 +244,7 @@ public partial class DFVipPanel : JObject
 
 	private void ActionVipBenefitNext()
 	{
-		if ((m_nCurVipLv < (GameRules.sxr().__ne52a17ac92fe77c8d553d5a4() - 1)))
+		if ((m_nCurVipLv < (GameRules.GetInstance().__ne52a17ac92fe77c8d553d5a4() - 1)))
 		{
 			m_nCurVipLv += (1);
 			SetCurrentVipData(m_nCurVipLv);
@@ -253,7 +253,7 @@ public partial class DFVipPanel : JObject
 
 	private void SetTimeLimitText()
 	{
-		DateTime expireTime = GameSession.nct().__n421dd6c30feb9149b349ae67();
+		DateTime expireTime = GameSession.GetInstance().__n421dd6c30feb9149b349ae67();
 		// An expiry at or before the current local time shows the static text. A later expiry
 		// shows a countdown to it instead.
 		if ((expireTime <= DateTime.Now))
@@ -271,8 +271,8 @@ public partial class DFVipPanel : JObject
 
 	private void SetVipLevelData()
 	{
-		string[] renewTypes = GameRules.sxr().__n2d88972e9536ba54deed37db();
-		Dictionary<string, int> infos = GameSession.nct().__n0ad8e0b335efc1a90ca24b03();
+		string[] renewTypes = GameRules.GetInstance().__n2d88972e9536ba54deed37db();
+		Dictionary<string, int> infos = GameSession.GetInstance().__n0ad8e0b335efc1a90ca24b03();
 		// Each renew type writes into m_pVipBenefit[i], so the rules must supply at most 10 types.
 		// More would throw IndexOutOfRangeException.
 		for (int i = (0); i < renewTypes.Length; i += (1))
@@ -400,14 +400,14 @@ public partial class DFVipPanel : JObject
 			Dictionary<string, int> infos;
 			DateTime expireTime;
 			ProductListContext productListContext = new ProductListContext();
-			productListContext.productIds = GameRules.sxr().__n2d88972e9536ba54deed37db();
+			productListContext.productIds = GameRules.GetInstance().__n2d88972e9536ba54deed37db();
 			// A slot index can exceed the product list length, because there are 10 slots and the
 			// rules' list may be shorter. Out-of-range clicks do nothing.
 			if (productListContext.productIds == null || indexContext.rewardIndex < 0 || indexContext.rewardIndex >= productListContext.productIds.Length)
 			{
 				return;
 			}
-			infos = GameSession.nct().__n0ad8e0b335efc1a90ca24b03();
+			infos = GameSession.GetInstance().__n0ad8e0b335efc1a90ca24b03();
 			string recvKey = "recv_" + productListContext.productIds[indexContext.rewardIndex];
 			// With no received package of this type (missing key or count 0 or below), only an
 			// info message is shown and no request is made.
@@ -416,8 +416,8 @@ public partial class DFVipPanel : JObject
 				DFOverlay.GetInstance().ShowInfoMessage("vip_message_1", new string[0], null);
 				return;
 			}
-			expireTime = GameSession.nct().__n421dd6c30feb9149b349ae67();
-			string productName = Localizer.exg().__n8f11b05da785e43e713d0377("product_name_" + productListContext.productIds[indexContext.rewardIndex]);
+			expireTime = GameSession.GetInstance().__n421dd6c30feb9149b349ae67();
+			string productName = Localizer.GetInstance().__n8f11b05da785e43e713d0377("product_name_" + productListContext.productIds[indexContext.rewardIndex]);
 			// An expired membership and an active one get different confirmation texts. Either way
 			// the callback leads to RequestPurchase.
 			if (expireTime <= DateTime.Now)
@@ -451,21 +451,21 @@ public partial class DFVipPanel : JObject
 			// A response counts as failed if there is an error object or any nonzero status.
 			if (error != null || status != 0)
 			{
-				DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.ngo().__n5d9ae980408df9325fbc46da(error, data), new string[0], null);
+				DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(error, data), new string[0], null);
 			}
 			else
 			{
 				// The session is updated from the response before the panel redraws, so the counts
 				// and expiry shown come from the new data.
-				GameSession.nct().__n3d73c0c831c942c1996ca667(data);
+				GameSession.GetInstance().__n3d73c0c831c942c1996ca667(data);
 				panel.SetVipLevelData();
 				panel.SetTimeLimitText();
 				Dictionary<string, object> statusData = new Dictionary<string, object>();
 				// The level is read after the update, so the status message carries the level
 				// reached by the renewal.
-				statusData["vip_lv"] = GameSession.nct().__na5d1bfc41f7c667e3904d7c6();
+				statusData["vip_lv"] = GameSession.GetInstance().__na5d1bfc41f7c667e3904d7c6();
 				DFOverlay.GetInstance().PlayFireworks();
-				string productName = Localizer.exg().__n8f11b05da785e43e713d0377("product_name_" + purchaseContext.productId);
+				string productName = Localizer.GetInstance().__n8f11b05da785e43e713d0377("product_name_" + purchaseContext.productId);
 				DFOverlay.GetInstance().ShowStatusMessage("vip_message_4", new string[] { productName }, statusData, null);
 				// A UnityEngine.Object tests false when null or destroyed, so the banner is only
 				// updated on a live lobby master.
@@ -553,16 +553,16 @@ public partial class DFVipPanel : JObject
 				{
 					case 0:
 						panel.RefreshPanel("help");
-						lastIndex = GameRules.sxr().__ne52a17ac92fe77c8d553d5a4() - 1;
-						for (stepIndex = 0; stepIndex < lastIndex && GameRules.sxr().__n873003201bf934ec46e1bb3e(stepIndex + 1) <= generatorStart; stepIndex += 1)
+						lastIndex = GameRules.GetInstance().__ne52a17ac92fe77c8d553d5a4() - 1;
+						for (stepIndex = 0; stepIndex < lastIndex && GameRules.GetInstance().__n873003201bf934ec46e1bb3e(stepIndex + 1) <= generatorStart; stepIndex += 1)
 						{
 						}
 						itemIndex = generatorStart;
 						goto case 1;
 					case 1:
 						// As in RefreshPanel, a span of 0 or below (past the last level) counts as 1.
-						loopIndex = GameRules.sxr().__n873003201bf934ec46e1bb3e(stepIndex);
-						pageIndex = Math.Max(GameRules.sxr().__n873003201bf934ec46e1bb3e(stepIndex + 1) - loopIndex, 1);
+						loopIndex = GameRules.GetInstance().__n873003201bf934ec46e1bb3e(stepIndex);
+						pageIndex = Math.Max(GameRules.GetInstance().__n873003201bf934ec46e1bb3e(stepIndex + 1) - loopIndex, 1);
 						((JMeter) panel.m_pVipExpMeter).__n907fc8ee5625eb4ce539e155((float)pageIndex);
 						((JMeter) panel.m_pVipExpMeter).__ne707bb0255363ce4af4d59c8((float)(itemIndex - loopIndex), 0f);
 						itemIndex = (stepIndex < lastIndex) ? Math.Min(generatorEnd, loopIndex + pageIndex) : generatorEnd;

@@ -357,12 +357,12 @@ public partial class DFWorldMap : JObject
 
         if (isWorld)
         {
-            AnimationLibrary.rdv().__ndc0e9c3658a1a3ed1ec94274(ScriptLoader.cda(113701));
-            collection = AnimationLibrary.rdv().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(113701));
+            AnimationLibrary.GetInstance().__ndc0e9c3658a1a3ed1ec94274(ScriptLoader.cda(113701));
+            collection = AnimationLibrary.GetInstance().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(113701));
             labels = worldStageKeys;
             layouts = worldLayouts;
             offsets = worldLabelOffsets;
-            if (GameSession.nct().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7126), ScriptLoader.cda(7514)))
+            if (GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7126), ScriptLoader.cda(7514)))
             {
                 navigationPanel.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(222767) != 0);
                 labelDestination.SetCode(ScriptLoader.cda(264270));
@@ -371,7 +371,7 @@ public partial class DFWorldMap : JObject
                 // destinations.
                 buttonLeaveTown.__n92eba72bd612cf1d4846597b(new VoidCallback(() =>
                 {
-                    if (GameRules.sxr().__nb8c9e440ead3ddaccf7cc7e8() && GameSession.nct().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7246), ScriptLoader.cda(7514)))
+                    if (GameRules.GetInstance().__nb8c9e440ead3ddaccf7cc7e8() && GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7246), ScriptLoader.cda(7514)))
                     {
                         StartCoroutine(RunCallbackSequence(onSelect, AssemblyLoader.ccv(226307)));
                         return;
@@ -389,8 +389,8 @@ public partial class DFWorldMap : JObject
         }
         else if (mode == AssemblyLoader.ccv(222779))
         {
-            AnimationLibrary.rdv().__ndc0e9c3658a1a3ed1ec94274(ScriptLoader.cda(116127));
-            collection = AnimationLibrary.rdv().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(116127));
+            AnimationLibrary.GetInstance().__ndc0e9c3658a1a3ed1ec94274(ScriptLoader.cda(116127));
+            collection = AnimationLibrary.GetInstance().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(116127));
             labels = regionStageKeys;
             layouts = regionLayouts;
             offsets = regionLabelOffsets;
@@ -399,7 +399,7 @@ public partial class DFWorldMap : JObject
             buttonLeaveTown.__n92eba72bd612cf1d4846597b(new CoroutineCallback(() => StartCoroutine(RunCallbackSequence(onSelect, AssemblyLoader.ccv(226319)))));
             buttonTravel.__n92eba72bd612cf1d4846597b(new VoidCallback(() =>
             {
-                if (GameRules.sxr().__nb8c9e440ead3ddaccf7cc7e8() && GameSession.nct().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7246), ScriptLoader.cda(7514)))
+                if (GameRules.GetInstance().__nb8c9e440ead3ddaccf7cc7e8() && GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7246), ScriptLoader.cda(7514)))
                 {
                     StartCoroutine(RunCallbackSequence(onSelect, AssemblyLoader.ccv(226323)));
                     return;
@@ -411,8 +411,8 @@ public partial class DFWorldMap : JObject
         }
         else if (mode == AssemblyLoader.ccv(222791))
         {
-            AnimationLibrary.rdv().__ndc0e9c3658a1a3ed1ec94274(ScriptLoader.cda(116148));
-            collection = AnimationLibrary.rdv().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(116148));
+            AnimationLibrary.GetInstance().__ndc0e9c3658a1a3ed1ec94274(ScriptLoader.cda(116148));
+            collection = AnimationLibrary.GetInstance().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(116148));
             labels = dungeonStageKeys;
             layouts = dungeonLayouts;
             offsets = dungeonLabelOffsets;
@@ -435,17 +435,17 @@ public partial class DFWorldMap : JObject
         // progress. The checks run from the furthest stage down, so the largest unlocked map wins.
         if (mode == AssemblyLoader.ccv(222827))
         {
-            if (GameSession.nct().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7246), ScriptLoader.cda(7514)))
+            if (GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7246), ScriptLoader.cda(7514)))
             {
                 mapSize = new Vector2(AssemblyLoader.ccv(222831), keepMapHeight);
                 mapOffset = new Vector2(AssemblyLoader.ccv(222835), AssemblyLoader.ccv(222839));
             }
-            else if (GameSession.nct().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7219), ScriptLoader.cda(7514)))
+            else if (GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7219), ScriptLoader.cda(7514)))
             {
                 mapSize = new Vector2(AssemblyLoader.ccv(222843), templeMapHeight);
                 mapOffset = new Vector2(AssemblyLoader.ccv(222847), AssemblyLoader.ccv(222851));
             }
-            else if (GameSession.nct().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7111), ScriptLoader.cda(7514)))
+            else if (GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7111), ScriptLoader.cda(7514)))
             {
                 mapSize = new Vector2(AssemblyLoader.ccv(222855), wideMapHeight);
                 mapOffset = new Vector2(AssemblyLoader.ccv(222859), AssemblyLoader.ccv(222863));
@@ -480,13 +480,13 @@ public partial class DFWorldMap : JObject
             button.__n92eba72bd612cf1d4846597b(new VoidCallback(() =>
             {
                 if (callback == null) return;
-                StageConfig selected = GameDataCache.fou().__n62c5e5f8411632eb7f39af42(labels[index]);
+                StageConfig selected = GameDataCache.GetInstance().__n62c5e5f8411632eb7f39af42(labels[index]);
                 // A key with no stage config shows a localized message instead of calling back, so
                 // a missing config cannot reach the callback as null.
                 if (selected == null)
                 {
                     string[] messageArgs = new string[AssemblyLoader.ccv(226339)];
-                    messageArgs[AssemblyLoader.ccv(226343)] = Localizer.exg().__n8f11b05da785e43e713d0377(ScriptLoader.cda(102654) + labels[index]);
+                    messageArgs[AssemblyLoader.ccv(226343)] = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(102654) + labels[index]);
                     DFOverlay.GetInstance().ShowInfoMessage(ScriptLoader.cda(264874), messageArgs, (Boo.Lang.ICallable)null);
                 }
                 else
@@ -502,9 +502,9 @@ public partial class DFWorldMap : JObject
         // previousUnlocked chains through the loop. Each stage's gate depends on whether the stage
         // before it was cleared, so the order of the keys is the order in which stages unlock.
         bool previousUnlocked = AssemblyLoader.ccv(222915) != 0;
-        bool keepUnlocked = GameSession.nct().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(6955), ScriptLoader.cda(7514));
-        bool extendedUnlocked = GameSession.nct().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7111), ScriptLoader.cda(7514));
-        bool extraUnlocked = GameSession.nct().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7145), ScriptLoader.cda(7514));
+        bool keepUnlocked = GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(6955), ScriptLoader.cda(7514));
+        bool extendedUnlocked = GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7111), ScriptLoader.cda(7514));
+        bool extraUnlocked = GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7145), ScriptLoader.cda(7514));
 
         // Stage buttons
         int i = AssemblyLoader.ccv(222919);
@@ -567,7 +567,7 @@ public partial class DFWorldMap : JObject
                 mapSections[i].__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(223043) != 0);
 
             // This reads the cleared state of this stage, which gates the next one.
-            previousUnlocked = GameSession.nct().__nf2b7ac36c085b4414e994c3a(labels[i], ScriptLoader.cda(7514));
+            previousUnlocked = GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(labels[i], ScriptLoader.cda(7514));
             i += AssemblyLoader.ccv(223047);
         }
         // Leftover pool buttons beyond this mode's key count are hidden, so a shorter mode shows
@@ -611,7 +611,7 @@ public partial class DFWorldMap : JObject
             for (int n = AssemblyLoader.ccv(223095); n < AssemblyLoader.ccv(223115); n += AssemblyLoader.ccv(223111))
             {
                 JSprite mark = (JSprite)buttonContinent1.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(264551) + n);
-                bool cleared = GameSession.nct().__nf2b7ac36c085b4414e994c3a(regionStageKeys[n], ScriptLoader.cda(7514));
+                bool cleared = GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(regionStageKeys[n], ScriptLoader.cda(7514));
                 mark.__n7f5465b4bea12e7c94f8ff2e();
                 mark.__na5d1bfc41f7c667e3904d7c6(AssemblyLoader.ccv(223099));
                 if (cleared)
@@ -643,7 +643,7 @@ public partial class DFWorldMap : JObject
             buttonContinent1.__ncde0a477c1bd5d1169068fae(new JAnimatorOscillator(AssemblyLoader.ccv(223155), AssemblyLoader.ccv(223159)));
 
             buttonContinent2.__n7f5465b4bea12e7c94f8ff2e();
-            if (GameSession.nct().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7246), ScriptLoader.cda(7514)))
+            if (GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7246), ScriptLoader.cda(7514)))
             {
                 buttonContinent2.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(223163) != 0);
                 (buttonContinent2.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(14074)) as JSprite).TrySetSprite(collection, ScriptLoader.cda(264643));
@@ -656,7 +656,7 @@ public partial class DFWorldMap : JObject
                 buttonContinent2.cjs.localPosition = keepPosition;
                 buttonContinent2.__ncde0a477c1bd5d1169068fae(new JAnimatorOscillator(AssemblyLoader.ccv(223175), AssemblyLoader.ccv(223179)));
             }
-            else if (GameSession.nct().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7219), ScriptLoader.cda(7514)))
+            else if (GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7219), ScriptLoader.cda(7514)))
             {
                 buttonContinent2.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(223183) != 0);
                 (buttonContinent2.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(14074)) as JSprite).TrySetSprite(collection, ScriptLoader.cda(264676));
@@ -680,15 +680,15 @@ public partial class DFWorldMap : JObject
         }
 
         // Party marker animation
-        int stageId = GameSession.nct().__ne52d9c508c502347344d8c07().__ne77b9a9ae9e30b0dbdb6f510(AssemblyLoader.ccv(223215))[AssemblyLoader.ccv(223219)];
+        int stageId = GameSession.GetInstance().__ne52d9c508c502347344d8c07().__ne77b9a9ae9e30b0dbdb6f510(AssemblyLoader.ccv(223215))[AssemblyLoader.ccv(223219)];
         string animationName = ScriptLoader.cda(4067);
-        if (GameSession.nct().__ne52d9c508c502347344d8c07().__n9652595f37edd08c51dfa265(stageId) != null)
-            animationName = GameSession.nct().__ne52d9c508c502347344d8c07().__n9652595f37edd08c51dfa265(stageId).__n58f7b0780592032e4d8602a3();
+        if (GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n9652595f37edd08c51dfa265(stageId) != null)
+            animationName = GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n9652595f37edd08c51dfa265(stageId).__n58f7b0780592032e4d8602a3();
         locationIndicatorRecord = animationName;
         // The animation is requested and then fetched. Its name is kept in locationIndicatorRecord
         // so that CollectAssets can release it later.
-        AnimationLibrary.rdv().__n2f0fd1e89b8de1d57292742e(animationName);
-        AnimationLibrary.rdv().__n8f11b05da785e43e713d0377(animationName);
+        AnimationLibrary.GetInstance().__n2f0fd1e89b8de1d57292742e(animationName);
+        AnimationLibrary.GetInstance().__n8f11b05da785e43e713d0377(animationName);
         character.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(223223) != 0);
         character.__n5059b0c73676346c7545770b(animationName, AssemblyLoader.ccv(223227) != 0, AssemblyLoader.ccv(223231) != 0);
         character.__nf1833f8544fdcd7c59e04a15();
@@ -709,7 +709,7 @@ public partial class DFWorldMap : JObject
             meter = (DFPartyHPMeter)mapSections[i].__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(117952));
             levelText = (JDynamicText)mapSections[i].__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(10237));
             levelIcon = mapSections[i].__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(15265));
-            stage = GameDataCache.fou().__n62c5e5f8411632eb7f39af42(labels[i]);
+            stage = GameDataCache.GetInstance().__n62c5e5f8411632eb7f39af42(labels[i]);
             // Only a reachable stage with a config gets a meter and a level label. The last such
             // index becomes currentIndex, which anchors the party marker.
             if (previousUnlocked && stage != null)
@@ -765,7 +765,7 @@ public partial class DFWorldMap : JObject
                     star.__n05565904fe65aa6c49626e54(offsets[i]);
                     star.__naa885d1d2fc9879a4af1d726(previousUnlocked);
                 }
-                previousUnlocked = GameSession.nct().__nf2b7ac36c085b4414e994c3a(labels[i], ScriptLoader.cda(7514));
+                previousUnlocked = GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(labels[i], ScriptLoader.cda(7514));
             }
             else
             {
@@ -841,7 +841,7 @@ public partial class DFWorldMap : JObject
             meter = (DFPartyHPMeter)buttonContinent0.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(117952));
             levelText = (JDynamicText)buttonContinent0.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(10237));
             levelIcon = buttonContinent0.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(15265));
-            stage = GameDataCache.fou().__n62c5e5f8411632eb7f39af42(ScriptLoader.cda(7126));
+            stage = GameDataCache.GetInstance().__n62c5e5f8411632eb7f39af42(ScriptLoader.cda(7126));
             meter.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.ccv(223547), AssemblyLoader.ccv(223551), AssemblyLoader.ccv(223555), AssemblyLoader.ccv(223559)));
             meter.__n0ce3940bebf2b22a5d2108ec(new Vector4(AssemblyLoader.ccv(223563), AssemblyLoader.ccv(223567), AssemblyLoader.ccv(223571), AssemblyLoader.ccv(223575)));
             meter.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(223579) != 0);
@@ -861,7 +861,7 @@ public partial class DFWorldMap : JObject
             buttonContinent0.__n92eba72bd612cf1d4846597b(new VoidCallback(() =>
             {
                 if (onSelect == null) return;
-                StageConfig target = GameDataCache.fou().__n62c5e5f8411632eb7f39af42(ScriptLoader.cda(7126));
+                StageConfig target = GameDataCache.GetInstance().__n62c5e5f8411632eb7f39af42(ScriptLoader.cda(7126));
                 object[] entryArgs = new object[AssemblyLoader.ccv(226363)];
                 entryArgs[AssemblyLoader.ccv(226367)] = target;
                 // Entry callbacks pass the stage and its level plus the same offset used for the
@@ -888,19 +888,19 @@ public partial class DFWorldMap : JObject
             character.__n8f11b05da785e43e713d0377((float)AssemblyLoader.ccv(223683));
             character.__n9883f0e5243f679c63323ba7(buttonContinent0.__n37421fb83261f3ac6e20752a() - new Vector4(AssemblyLoader.ccv(223687), AssemblyLoader.ccv(223691), AssemblyLoader.ccv(223695) + offsetX, offsetY + AssemblyLoader.ccv(223699)));
             character.__nc6ec5f2115913eda9ab851d9(buttonContinent0.cjs.localPosition.z - depthOffset - AssemblyLoader.uiy(223703));
-            previousUnlocked = GameSession.nct().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7126), ScriptLoader.cda(7514));
+            previousUnlocked = GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7126), ScriptLoader.cda(7514));
             if (previousUnlocked) unlockedCount += AssemblyLoader.ccv(223707);
         }
         else if (mode == AssemblyLoader.ccv(223711))
         {
             // The temple block needs the region's last stage to be cleared. Otherwise the button
             // is switched off with the same call that switches it on here.
-            if (GameSession.nct().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7196), ScriptLoader.cda(7514)))
+            if (GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7196), ScriptLoader.cda(7514)))
             {
                 meter = (DFPartyHPMeter)buttonContinent1.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(117952));
                 levelText = (JDynamicText)buttonContinent1.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(10237));
                 levelIcon = buttonContinent1.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(15265));
-                stage = GameDataCache.fou().__n62c5e5f8411632eb7f39af42(ScriptLoader.cda(7219));
+                stage = GameDataCache.GetInstance().__n62c5e5f8411632eb7f39af42(ScriptLoader.cda(7219));
                 meter.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.ccv(223715), AssemblyLoader.ccv(223719), AssemblyLoader.ccv(223723), AssemblyLoader.ccv(223727)));
                 meter.__n0ce3940bebf2b22a5d2108ec(new Vector4(AssemblyLoader.ccv(223731), AssemblyLoader.ccv(223735), AssemblyLoader.ccv(223739), AssemblyLoader.ccv(223743)));
                 meter.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(223747) != 0);
@@ -919,7 +919,7 @@ public partial class DFWorldMap : JObject
                 buttonContinent1.__n92eba72bd612cf1d4846597b(new VoidCallback(() =>
                 {
                     if (onSelect == null) return;
-                    StageConfig target = GameDataCache.fou().__n62c5e5f8411632eb7f39af42(ScriptLoader.cda(7219));
+                    StageConfig target = GameDataCache.GetInstance().__n62c5e5f8411632eb7f39af42(ScriptLoader.cda(7219));
                     object[] entryArgs = new object[AssemblyLoader.ccv(226379)];
                     entryArgs[AssemblyLoader.ccv(226383)] = target;
                     entryArgs[AssemblyLoader.ccv(226387)] = target.__nef6cbd2161eaea7943ce8693() + AssemblyLoader.ccv(226391);
@@ -946,7 +946,7 @@ public partial class DFWorldMap : JObject
                 character.__n9883f0e5243f679c63323ba7(buttonContinent1.__n37421fb83261f3ac6e20752a() - new Vector4(AssemblyLoader.ccv(223859), AssemblyLoader.ccv(223863), AssemblyLoader.ccv(223867) + offsetX, offsetY + AssemblyLoader.ccv(223871)));
                 character.__nc6ec5f2115913eda9ab851d9(buttonContinent1.cjs.localPosition.z - depthOffset - AssemblyLoader.uiy(223875));
                 character.__ncde0a477c1bd5d1169068fae(new JAnimatorOscillator(AssemblyLoader.ccv(223879), AssemblyLoader.ccv(223883)));
-                previousUnlocked = GameSession.nct().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7219), ScriptLoader.cda(7514));
+                previousUnlocked = GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7219), ScriptLoader.cda(7514));
                 if (previousUnlocked) unlockedCount += AssemblyLoader.ccv(223887);
             }
             else
@@ -954,12 +954,12 @@ public partial class DFWorldMap : JObject
 
             // The keep checks run from the furthest stage down, matching the height choice above,
             // so only one keep layout is applied.
-            if (GameSession.nct().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7246), ScriptLoader.cda(7514)))
+            if (GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7246), ScriptLoader.cda(7514)))
             {
                 meter = (DFPartyHPMeter)buttonContinent2.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(117952));
                 levelText = (JDynamicText)buttonContinent2.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(10237));
                 levelIcon = buttonContinent2.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(15265));
-                stage = GameDataCache.fou().__n62c5e5f8411632eb7f39af42(ScriptLoader.cda(7246));
+                stage = GameDataCache.GetInstance().__n62c5e5f8411632eb7f39af42(ScriptLoader.cda(7246));
                 meter.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.ccv(223895), AssemblyLoader.ccv(223899), AssemblyLoader.ccv(223903), AssemblyLoader.ccv(223907)));
                 meter.__n0ce3940bebf2b22a5d2108ec(new Vector4(AssemblyLoader.ccv(223911), AssemblyLoader.ccv(223915), AssemblyLoader.ccv(223919), AssemblyLoader.ccv(223923)));
                 meter.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(223927) != 0);
@@ -977,7 +977,7 @@ public partial class DFWorldMap : JObject
                 buttonContinent2.__n92eba72bd612cf1d4846597b(new VoidCallback(() =>
                 {
                     if (onSelect == null) return;
-                    StageConfig target = GameDataCache.fou().__n62c5e5f8411632eb7f39af42(ScriptLoader.cda(7246));
+                    StageConfig target = GameDataCache.GetInstance().__n62c5e5f8411632eb7f39af42(ScriptLoader.cda(7246));
                     object[] entryArgs = new object[AssemblyLoader.ccv(226395)];
                     entryArgs[AssemblyLoader.ccv(226399)] = target;
                     entryArgs[AssemblyLoader.ccv(226403)] = target.__nef6cbd2161eaea7943ce8693() + AssemblyLoader.ccv(226407);
@@ -1006,15 +1006,15 @@ public partial class DFWorldMap : JObject
                 character.__n9883f0e5243f679c63323ba7(buttonContinent2.__n37421fb83261f3ac6e20752a() - new Vector4(AssemblyLoader.ccv(224035), AssemblyLoader.ccv(224039), AssemblyLoader.ccv(224043) + offsetX, offsetY - AssemblyLoader.ccv(224047)));
                 character.__nc6ec5f2115913eda9ab851d9(buttonContinent2.cjs.localPosition.z - depthOffset - AssemblyLoader.uiy(224051));
                 character.__ncde0a477c1bd5d1169068fae(new JAnimatorOscillator(AssemblyLoader.ccv(224055), AssemblyLoader.ccv(224059)));
-                previousUnlocked = GameSession.nct().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7246), ScriptLoader.cda(7514));
+                previousUnlocked = GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7246), ScriptLoader.cda(7514));
                 if (previousUnlocked) unlockedCount += AssemblyLoader.ccv(224063);
             }
-            else if (GameSession.nct().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7219), ScriptLoader.cda(7514)))
+            else if (GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7219), ScriptLoader.cda(7514)))
             {
                 meter = (DFPartyHPMeter)buttonContinent2.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(117952));
                 levelText = (JDynamicText)buttonContinent2.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(10237));
                 levelIcon = buttonContinent2.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(15265));
-                stage = GameDataCache.fou().__n62c5e5f8411632eb7f39af42(ScriptLoader.cda(7246));
+                stage = GameDataCache.GetInstance().__n62c5e5f8411632eb7f39af42(ScriptLoader.cda(7246));
                 meter.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.ccv(224067), AssemblyLoader.ccv(224071), AssemblyLoader.ccv(224075), AssemblyLoader.ccv(224079)));
                 meter.__n0ce3940bebf2b22a5d2108ec(new Vector4(AssemblyLoader.ccv(224083), AssemblyLoader.ccv(224087), AssemblyLoader.ccv(224091), AssemblyLoader.ccv(224095)));
                 meter.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(224099) != 0);
@@ -1032,7 +1032,7 @@ public partial class DFWorldMap : JObject
                 buttonContinent2.__n92eba72bd612cf1d4846597b(new VoidCallback(() =>
                 {
                     if (onSelect == null) return;
-                    StageConfig target = GameDataCache.fou().__n62c5e5f8411632eb7f39af42(ScriptLoader.cda(7246));
+                    StageConfig target = GameDataCache.GetInstance().__n62c5e5f8411632eb7f39af42(ScriptLoader.cda(7246));
                     object[] entryArgs = new object[AssemblyLoader.ccv(226411)];
                     entryArgs[AssemblyLoader.ccv(226415)] = target;
                     entryArgs[AssemblyLoader.ccv(226419)] = target.__nef6cbd2161eaea7943ce8693() + AssemblyLoader.ccv(226423);
@@ -1059,13 +1059,13 @@ public partial class DFWorldMap : JObject
                 character.__n9883f0e5243f679c63323ba7(buttonContinent2.__n37421fb83261f3ac6e20752a() - new Vector4(AssemblyLoader.ccv(224207), AssemblyLoader.ccv(224211), AssemblyLoader.ccv(224215) + offsetX, offsetY + AssemblyLoader.ccv(224219)));
                 character.__nc6ec5f2115913eda9ab851d9(buttonContinent2.cjs.localPosition.z - depthOffset - AssemblyLoader.uiy(224223));
                 character.__ncde0a477c1bd5d1169068fae(new JAnimatorOscillator(AssemblyLoader.ccv(224227), AssemblyLoader.ccv(224231)));
-                previousUnlocked = GameSession.nct().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7246), ScriptLoader.cda(7514));
+                previousUnlocked = GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7246), ScriptLoader.cda(7514));
                 if (previousUnlocked) unlockedCount += AssemblyLoader.ccv(224235);
             }
         }
 
         // Initial scroll position
-        if (DFUITutorial.tkh().__n45c04f355207740cd6f585ae() == ScriptLoader.cda(138747))
+        if (DFUITutorial.GetInstance().__n45c04f355207740cd6f585ae() == ScriptLoader.cda(138747))
         {
             mapScrollArea.SetScrollValue(AssemblyLoader.ccv(224239));
             mapScrollArea.StopSwipeScrolling();
@@ -1129,8 +1129,8 @@ public partial class DFWorldMap : JObject
         __nf4078feff3099697b696ac32(AssemblyLoader.ccv(224303));
         buttonContinent1.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(224307) != 0);
 
-        AnimationLibrary.rdv().__ndc0e9c3658a1a3ed1ec94274(ScriptLoader.cda(113701));
-        tk2dSpriteCollectionData collection = AnimationLibrary.rdv().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(113701));
+        AnimationLibrary.GetInstance().__ndc0e9c3658a1a3ed1ec94274(ScriptLoader.cda(113701));
+        tk2dSpriteCollectionData collection = AnimationLibrary.GetInstance().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(113701));
         mapContents.TrySetSprite(collection, ScriptLoader.cda(113701));
         mapContents.SetScale(new Vector3(AssemblyLoader.ccv(224311), AssemblyLoader.ccv(224315), AssemblyLoader.ccv(224319)));
         mapContents.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(224323) != 0);
@@ -1214,8 +1214,8 @@ public partial class DFWorldMap : JObject
         buttonContinent1.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(224475) != 0);
         __nf4078feff3099697b696ac32(AssemblyLoader.ccv(224479));
 
-        AnimationLibrary.rdv().__ndc0e9c3658a1a3ed1ec94274(ScriptLoader.cda(113701));
-        tk2dSpriteCollectionData collection = AnimationLibrary.rdv().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(113701));
+        AnimationLibrary.GetInstance().__ndc0e9c3658a1a3ed1ec94274(ScriptLoader.cda(113701));
+        tk2dSpriteCollectionData collection = AnimationLibrary.GetInstance().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(113701));
         mapContents.TrySetSprite(collection, ScriptLoader.cda(113701));
         mapContents.SetScale(new Vector3(AssemblyLoader.ccv(224483), AssemblyLoader.ccv(224487), AssemblyLoader.ccv(224491)));
         mapContents.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(224495) != 0);
@@ -1302,8 +1302,8 @@ public partial class DFWorldMap : JObject
 
         navigationPanel.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(224671) != 0);
         isOpen = AssemblyLoader.ccv(224675) != 0;
-        AnimationLibrary.rdv().__ndc0e9c3658a1a3ed1ec94274(ScriptLoader.cda(116127));
-        tk2dSpriteCollectionData collection = AnimationLibrary.rdv().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(116127));
+        AnimationLibrary.GetInstance().__ndc0e9c3658a1a3ed1ec94274(ScriptLoader.cda(116127));
+        tk2dSpriteCollectionData collection = AnimationLibrary.GetInstance().__n36a9e7f1c95b82ffb99743e0(ScriptLoader.cda(116127));
         string[] keys = regionStageKeys;
         Vector4[] layouts = regionLayouts;
 
@@ -1415,8 +1415,8 @@ public partial class DFWorldMap : JObject
         // existing.
         if (regionKey == ScriptLoader.cda(140402))
         {
-            AnimationLibrary.rdv().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(264831));
-            locationHighlight = AnimationLibrary.rdv().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(264831), mapContents.cjs);
+            AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(264831));
+            locationHighlight = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(264831), mapContents.cjs);
             locationHighlight.SetActive(AssemblyLoader.ccv(224947) != 0);
         }
         else if (regionKey != ScriptLoader.cda(140430))
@@ -1480,22 +1480,22 @@ public partial class DFWorldMap : JObject
     public virtual void CollectAssets(List<tk2dSpriteCollectionData> collections, List<tk2dSpriteAnimation> animations)
     {
         if (!string.IsNullOrEmpty(locationIndicatorRecord))
-            animations.Add(AnimationLibrary.rdv().__n8f11b05da785e43e713d0377(locationIndicatorRecord));
+            animations.Add(AnimationLibrary.GetInstance().__n8f11b05da785e43e713d0377(locationIndicatorRecord));
         locationIndicatorRecord = null;
         // The Unity object bool conversion also skips objects that have already been destroyed.
         if (locationIndicator)
         {
-            AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(locationIndicator, mapContents.cjs);
+            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(locationIndicator, mapContents.cjs);
             locationIndicator = null;
         }
         if (locationHighlight)
         {
-            AnimationLibrary.rdv().__n907fc8ee5625eb4ce539e155(locationHighlight, mapContents.cjs);
+            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(locationHighlight, mapContents.cjs);
             locationHighlight = null;
         }
         if (clips != null)
         {
-            AnimationLibrary.rdv().__nbd3dd7a61e34584edd374ac1(clips);
+            AnimationLibrary.GetInstance().__nbd3dd7a61e34584edd374ac1(clips);
             clips = null;
         }
         collections.Add(mapContents.GetCollection());
@@ -1514,7 +1514,7 @@ public partial class DFWorldMap : JObject
 
     internal void PlayMapSound()
     {
-        DFAudioPlayer.czt().__nf299791cddd3d6664f667084(ScriptLoader.cda(5962));
+        DFAudioPlayer.GetInstance().__nf299791cddd3d6664f667084(ScriptLoader.cda(5962));
     }
 
     internal void HideMarker()
@@ -1526,6 +1526,6 @@ public partial class DFWorldMap : JObject
 
     internal void PlayMapSoundAlt()
     {
-        DFAudioPlayer.czt().__nf299791cddd3d6664f667084(ScriptLoader.cda(5962));
+        DFAudioPlayer.GetInstance().__nf299791cddd3d6664f667084(ScriptLoader.cda(5962));
     }
 }

@@ -15,16 +15,11 @@ public class MessageSender
 	/// </summary>
 	public readonly List<string> Sent = new List<string>();
 
-	public static MessageSender itf()
+	public static MessageSender GetInstance()
 	{
 		if (instance_ == null)
 			instance_ = new MessageSender();
 		return instance_;
-	}
-
-	public static MessageSender GetInstance()
-	{
-		return itf();
 	}
 
 	private void Record(string message)

@@ -193,7 +193,7 @@ public class BattleTests
 		Dictionary<string, SlotInfo[]> slots = new Dictionary<string, SlotInfo[]> { { "", new[] { new SlotInfo(5, 1, Vector2.zero, 0, "", 0, 0f, null) } } };
 		StageData stage = new StageData(new StageConfig("", 1, new Dictionary<string, object>(), slots), "", 0, null, null);
 		PlayerStats before = new PlayerStats(new List<LevelRecord>());
-		GameSession.nct().SetPlayerStats(before);
+		GameSession.GetInstance().SetPlayerStats(before);
 
 		List<string> logs = new List<string>();
 		Debug.logged += (level, text) => logs.Add(level + ": " + text);
@@ -203,8 +203,8 @@ public class BattleTests
 		EngineLoop.RunFrames(3);
 
 		Assert.Equal("Dungeon", Application.loadedLevelName);
-		Assert.NotSame(before, GameSession.nct().__ne52d9c508c502347344d8c07());
-		Assert.Same(GameSession.nct().GetParty(), GameSession.nct().__ne52d9c508c502347344d8c07());
+		Assert.NotSame(before, GameSession.GetInstance().__ne52d9c508c502347344d8c07());
+		Assert.Same(GameSession.GetInstance().GetParty(), GameSession.GetInstance().__ne52d9c508c502347344d8c07());
 		// The entry runs to its end: the event controller reads the stage's actions and the bottom panel is shown.
 		Assert.Contains(logs, l => l.Contains("retrieve from resources"));
 		Assert.DoesNotContain(logs, l => l.StartsWith("Exception"));

@@ -86,7 +86,7 @@ public class HeroTests
 		foreach (DFHeroPortrait portrait in header.GetComponentsInChildren<DFHeroPortrait>())
 			Named<JSprite>(portrait, Core.ScriptLoader.cda(1820));
 		EngineLoop.RunFrames(2);
-		Core.GameSession.nct().SaveParty(new Core.PlayerStats(new List<Core.LevelRecord>()));
+		Core.GameSession.GetInstance().SaveParty(new Core.PlayerStats(new List<Core.LevelRecord>()));
 		Dictionary<int, object> others = new Dictionary<int, object> { { 7, new Dictionary<string, object>() }, { 8, new Dictionary<string, object>() } };
 
 		selection.LoadParty(new List<int> { 2 }, others, 2);
@@ -130,7 +130,7 @@ public class HeroTests
 		heroes.SetRoster(new Core.PlayerStats(new List<Core.LevelRecord>()));
 		heroes.Refresh();
 
-		Assert.Equal(Core.ElementNames.rzi[1], Core.GameSession.nct().__na7f9045547466ec8dd4ae6db());
+		Assert.Equal(Core.ElementNames.rzi[1], Core.GameSession.GetInstance().__na7f9045547466ec8dd4ae6db());
 		Assert.Equal(h(98785), count.GetText());
 		Assert.False(pool.FindDescendant("slot_0").gameObject.activeSelf);
 		Assert.True(heroes.gameObject.activeSelf);

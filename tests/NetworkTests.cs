@@ -28,7 +28,7 @@ public class NetworkTests
 		EngineLoop.Reset();
 		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server == null ? null : server.Url);
 		DFNetwork network = new GameObject("DFNetwork", typeof(DFNetwork)).GetComponent<DFNetwork>();
-		Assert.Same(network, DFNetwork.ngo());
+		Assert.Same(network, DFNetwork.GetInstance());
 		return network;
 	}
 

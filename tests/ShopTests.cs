@@ -232,12 +232,12 @@ public partial class ShopTests
 			List<object[]> answers = new List<object[]>();
 			CompilerGenerated.ResultCallback answer = new CompilerGenerated.ResultCallback((e, s, r) => answers.Add(new object[] { e, s, r }));
 
-			ScriptState.kgw().__n2f0fd1e89b8de1d57292742e("package_1", "store_key", answer);
+			ScriptState.GetInstance().__n2f0fd1e89b8de1d57292742e("package_1", "store_key", answer);
 			Assert.Equal(Billing.UNPAID, answers[0][0]);
 			try
 			{
 				Billing.SetReceiptForTest("receipt");
-				ScriptState.kgw().__nbeead77994cf573341ec17b5(7, "store_key", answer);
+				ScriptState.GetInstance().__nbeead77994cf573341ec17b5(7, "store_key", answer);
 			}
 			finally
 			{

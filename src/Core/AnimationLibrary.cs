@@ -36,21 +36,16 @@ namespace Core
 		const string ICON_COLLECTION = "icon_collection";
 		const string CHARACTER_COLLECTION = "character_collection";
 
-		public static AnimationLibrary rdv()
+		public static AnimationLibrary GetInstance()
 		{
 			if (instance == null)
 				instance = new AnimationLibrary();
 			return instance;
 		}
 
-		public static AnimationLibrary GetInstance()
-		{
-			return rdv();
-		}
-
 		public static AnimationLibrary Instance()
 		{
-			return rdv();
+			return GetInstance();
 		}
 
 		/// <summary>

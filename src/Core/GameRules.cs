@@ -37,21 +37,16 @@ namespace Core
 		/// </summary>
 		private Dictionary<string, int> stackLimits = new Dictionary<string, int>();
 
-		public static GameRules sxr()
+		public static GameRules GetInstance()
 		{
 			if (instance == null)
 				instance = new GameRules();
 			return instance;
 		}
 
-		public static GameRules GetInstance()
-		{
-			return sxr();
-		}
-
 		public static GameRules Instance()
 		{
-			return sxr();
+			return GetInstance();
 		}
 
 		private object Rule(string name)

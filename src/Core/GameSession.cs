@@ -44,21 +44,16 @@ namespace Core
 		string sortKey;
 		object lobby;
 
-		public static GameSession nct()
+		public static GameSession GetInstance()
 		{
 			if (instance == null)
 				instance = new GameSession();
 			return instance;
 		}
 
-		public static GameSession GetInstance()
-		{
-			return nct();
-		}
-
 		public static GameSession Instance()
 		{
-			return nct();
+			return GetInstance();
 		}
 
 		int Int(string key)

@@ -167,7 +167,7 @@ public sealed partial class LevelRecord : BaseRecord
 					int priority = NullSettings.cqo(entry[ScriptLoader.cda(164462)]);
 					// Waves built from this data get no modifiers and a fixed delay; only the
 					// item, amount and priority come from the entry.
-					AddWave(new WaveRecord(GameDataCache.fou().__ne77b9a9ae9e30b0dbdb6f510(itemId), amount, (System.Collections.Generic.Dictionary<string, int>)null, (float)AssemblyLoader.ccv(129895), priority));
+					AddWave(new WaveRecord(GameDataCache.GetInstance().__ne77b9a9ae9e30b0dbdb6f510(itemId), amount, (System.Collections.Generic.Dictionary<string, int>)null, (float)AssemblyLoader.ccv(129895), priority));
 				}
 			}
 		}
@@ -197,7 +197,7 @@ public sealed partial class LevelRecord : BaseRecord
 	{
 		levelId = id;
 		worldId = world;
-		template = GameDataCache.fou().__ndbc1b4c900ffe48d575b5da5(world);
+		template = GameDataCache.GetInstance().__ndbc1b4c900ffe48d575b5da5(world);
 		stars = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)stage;
 		waveCount = count;
 		level = count;

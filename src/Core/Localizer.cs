@@ -48,11 +48,6 @@ namespace Core
 			return code;
 		}
 
-		public static Localizer exg()
-		{
-			return instance();
-		}
-
 		public static Localizer Instance()
 		{
 			return instance();

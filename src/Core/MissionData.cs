@@ -1245,11 +1245,6 @@ private void LoadArchive()
 	}
 }
 
-public static GameDataCache fou()
-{
-	return GetInstance();
-}
-
 /// <summary>
 /// The hero or costume definition with this id, or null while none such is loaded.
 /// </summary>

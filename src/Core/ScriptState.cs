@@ -35,7 +35,7 @@ public sealed class ScriptState
 
 	private bool isRunning;
 
-	public static ScriptState kgw()
+	public static ScriptState GetInstance()
 	{
 		if (instance == null)
 			instance = new ScriptState();
@@ -71,7 +71,7 @@ public sealed class ScriptState
 		if (productKey != null && receipt == null)
 			onResult.Call(new object[] { Billing.UNPAID, 0, null });
 		else
-			DFNetwork.ngo().__neda563dc67296b3286dea99a(System.Convert.ToString(productId), receipt, DFNetwork.EXCEPTION_CB, onResult);
+			DFNetwork.GetInstance().__neda563dc67296b3286dea99a(System.Convert.ToString(productId), receipt, DFNetwork.EXCEPTION_CB, onResult);
 	}
 
 	public void __nbeead77994cf573341ec17b5(object itemId, string productKey, Boo.Lang.ICallable onResult)

@@ -126,7 +126,7 @@ public sealed partial class TimedOffer
 	/// </summary>
 	public float GetPrice()
 	{
-		return ScriptState.kgw().__ne52d9c508c502347344d8c07(offerId);
+		return ScriptState.GetInstance().__ne52d9c508c502347344d8c07(offerId);
 	}
 
 	public System.DateTime GetEndTime()

@@ -23,11 +23,6 @@ namespace Core
 			return instance;
 		}
 
-		public static TimerQueue cdj()
-		{
-			return GetInstance();
-		}
-
 		/// <summary>
 		/// Queues a tag to come due after this many seconds; a unique one first drops any queued
 		/// entry with the same tag.

@@ -94,7 +94,7 @@ public sealed partial class WaveRecord
 		}
 		else
 		{
-			item = GameDataCache.fou().__ne77b9a9ae9e30b0dbdb6f510(itemId);
+			item = GameDataCache.GetInstance().__ne77b9a9ae9e30b0dbdb6f510(itemId);
 			previousItem = null;
 			// An id that passes validation but matches no known item is a hard error. The
 			// exception message includes the id.
@@ -102,7 +102,7 @@ public sealed partial class WaveRecord
 				throw new System.Exception(Boo.Lang.Runtime.RuntimeServices.op_Addition(ScriptLoader.cda(164796), (object)itemId));
 			// The amount is capped by a rule value for the item's type, so data cannot ask for
 			// more than the rule allows.
-			amount = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)UnityEngine.Mathf.Min(count, GameRules.sxr().__nc555eab45d08845ae9f10d45(item.__nef6cbd2161eaea7943ce8693()));
+			amount = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)UnityEngine.Mathf.Min(count, GameRules.GetInstance().__nc555eab45d08845ae9f10d45(item.__nef6cbd2161eaea7943ce8693()));
 			order = waveOrder;
 			modifiers = new System.Collections.Generic.Dictionary<string, int>();
 			if (data.ContainsKey(ScriptLoader.cda(164825)))
