@@ -303,11 +303,11 @@ public partial class DFChampionRoadPanel : JObject
                     // previous ticket, or zero for the first one.
                     if (config.ContainsKey(ScriptLoader.cda(3207)))
                     {
-                        itemId = NullSettings.cqo(config[ScriptLoader.cda(3207)]);
+                        itemId = NullSettings.ToInt(config[ScriptLoader.cda(3207)]);
                     }
                     else if (config.ContainsKey(ScriptLoader.cda(9681)))
                     {
-                        int[] ids = NullSettings.uji(config[ScriptLoader.cda(9681)]);
+                        int[] ids = NullSettings.ToIntArray(config[ScriptLoader.cda(9681)]);
                         if (ids != null && ids.Length > AssemblyLoader.ccv(29633))
                         {
                             itemId = ids[AssemblyLoader.ccv(29637)];
@@ -376,17 +376,17 @@ public partial class DFChampionRoadPanel : JObject
         roadId = AssemblyLoader.ccv(29697);
         if (payload.ContainsKey(ScriptLoader.cda(18623)))
         {
-            roadId = NullSettings.cqo(payload[ScriptLoader.cda(18623)]);
+            roadId = NullSettings.ToInt(payload[ScriptLoader.cda(18623)]);
         }
         championLevel = AssemblyLoader.ccv(29701);
         if (payload.ContainsKey(ScriptLoader.cda(18679)))
         {
-            championLevel = NullSettings.cqo(payload[ScriptLoader.cda(18679)]);
+            championLevel = NullSettings.ToInt(payload[ScriptLoader.cda(18679)]);
         }
         entryItemId = AssemblyLoader.ccv(29705);
         if (payload.ContainsKey(ScriptLoader.cda(18710)))
         {
-            entryItemId = NullSettings.cqo(payload[ScriptLoader.cda(18710)]);
+            entryItemId = NullSettings.ToInt(payload[ScriptLoader.cda(18710)]);
         }
         // Dates may arrive as non-string values; they are coerced to text and parsed with the
         // device culture and local time, so the text format must be one DateTime.Parse accepts on
@@ -419,7 +419,7 @@ public partial class DFChampionRoadPanel : JObject
         }
         if (progress != null && progress.ContainsKey(ScriptLoader.cda(18834)))
         {
-            currentStage = NullSettings.cqo(progress[ScriptLoader.cda(18834)]);
+            currentStage = NullSettings.ToInt(progress[ScriptLoader.cda(18834)]);
         }
         Dictionary<string, object> champions = null;
         if (payload.ContainsKey(ScriptLoader.cda(9681)))
@@ -435,7 +435,7 @@ public partial class DFChampionRoadPanel : JObject
         {
             foreach (string key in new List<string>(champions.Keys))
             {
-                championStates[NullSettings.cqo(key)] = champions[key];
+                championStates[NullSettings.ToInt(key)] = champions[key];
             }
         }
         // The server sends the remaining cooldown as seconds relative to now; it is turned into an
@@ -444,7 +444,7 @@ public partial class DFChampionRoadPanel : JObject
         // cooldownEnd keeps the end time instead.
         if (payload != null && payload.ContainsKey(ScriptLoader.cda(18845)))
         {
-            float seconds = NullSettings.uje(payload[ScriptLoader.cda(18845)]);
+            float seconds = NullSettings.ToFloat(payload[ScriptLoader.cda(18845)]);
             // Example: 90 seconds received at 12:00:00 gives an end of 12:01:30, and a redraw at
             // 12:01:00 still shows 30 seconds left.
             cooldownEnd = DateTime.Now.AddSeconds(seconds);
@@ -584,7 +584,7 @@ public partial class DFChampionRoadPanel : JObject
         }
         if (progress != null && progress.ContainsKey(ScriptLoader.cda(19207)))
         {
-            selectedLevels = NullSettings.uji(progress[ScriptLoader.cda(19207)]);
+            selectedLevels = NullSettings.ToIntArray(progress[ScriptLoader.cda(19207)]);
         }
         // remaining = total - used. The cache total is used only when it reaches the minimum
         // checked here; otherwise a built-in default stands. Example: total 5 and used 2 shows "3"
@@ -592,7 +592,7 @@ public partial class DFChampionRoadPanel : JObject
         int used = AssemblyLoader.ccv(29793);
         if (payload != null && payload.ContainsKey(ScriptLoader.cda(19242)))
         {
-            used = NullSettings.cqo(payload[ScriptLoader.cda(19242)]);
+            used = NullSettings.ToInt(payload[ScriptLoader.cda(19242)]);
         }
         int total = AssemblyLoader.ccv(29797);
         if (GameDataCache.GetInstance().__n97593e9d571686f39790eeee() >= AssemblyLoader.ccv(29801))
@@ -640,7 +640,7 @@ public partial class DFChampionRoadPanel : JObject
             }
             // enemyGroups[group] must exist; a selected level beyond the stage's group list fails
             // here.
-            int[] enemyIds = NullSettings.uji(enemyGroups[group]);
+            int[] enemyIds = NullSettings.ToIntArray(enemyGroups[group]);
             List<string> enemyNames = new List<string>();
             for (int j = AssemblyLoader.ccv(29885); j < enemyIds.Length; j += AssemblyLoader.ccv(29889))
             {
@@ -922,7 +922,7 @@ public partial class DFChampionRoadPanel : JObject
                 // has the same field StartBattle reads for champions and it equals zero; a missing
                 // entry or field counts as still alive.
                 bool alive = AssemblyLoader.ccv(30849) != 0;
-                if (array != null && num < array.Length && array[num] != null && array[num].ContainsKey(ScriptLoader.cda(19827)) && NullSettings.cqo(array[num][ScriptLoader.cda(19827)]) == 0)
+                if (array != null && num < array.Length && array[num] != null && array[num].ContainsKey(ScriptLoader.cda(19827)) && NullSettings.ToInt(array[num][ScriptLoader.cda(19827)]) == 0)
                 {
                     alive = AssemblyLoader.ccv(30853) != 0;
                 }
@@ -1097,11 +1097,11 @@ public partial class DFChampionRoadPanel : JObject
             float num4 = champion.__n62c5e5f8411632eb7f39af42() * num;
             if (dictionary != null && dictionary.ContainsKey(ScriptLoader.cda(19827)))
             {
-                num3 = NullSettings.uje(dictionary[ScriptLoader.cda(19827)]);
+                num3 = NullSettings.ToFloat(dictionary[ScriptLoader.cda(19827)]);
             }
             if (dictionary != null && dictionary.ContainsKey(ScriptLoader.cda(19880)))
             {
-                num4 = NullSettings.uje(dictionary[ScriptLoader.cda(19880)]);
+                num4 = NullSettings.ToFloat(dictionary[ScriptLoader.cda(19880)]);
             }
             list2.Add(num3);
             list3.Add(num4);
@@ -1150,7 +1150,7 @@ public partial class DFChampionRoadPanel : JObject
         }
         if (dictionary4 != null && dictionary4.ContainsKey(ScriptLoader.cda(19207)))
         {
-            array = NullSettings.uji(dictionary4[ScriptLoader.cda(19207)]);
+            array = NullSettings.ToIntArray(dictionary4[ScriptLoader.cda(19207)]);
         }
         Dictionary<string, object>[] array2 = null;
         if (dictionary4 != null && dictionary4.ContainsKey(ScriptLoader.cda(19810)))
@@ -1173,7 +1173,7 @@ public partial class DFChampionRoadPanel : JObject
         int num7 = AssemblyLoader.ccv(31157);
         if (payload != null && payload.ContainsKey(ScriptLoader.cda(19242)))
         {
-            num7 = NullSettings.cqo(payload[ScriptLoader.cda(19242)]);
+            num7 = NullSettings.ToInt(payload[ScriptLoader.cda(19242)]);
         }
         int num8 = AssemblyLoader.ccv(31161);
         if (GameDataCache.GetInstance().__n97593e9d571686f39790eeee() >= AssemblyLoader.ccv(31165))
@@ -1213,7 +1213,7 @@ public partial class DFChampionRoadPanel : JObject
                 DFOverlay.GetInstance().TickCountdown();
                 DFOverlay.GetInstance().ShowInfoMessage(DFNetwork.GetInstance().__n5d9ae980408df9325fbc46da(message, data), new string[AssemblyLoader.ccv(31637)], null);
             }
-            else if (NullSettings.ujh(data[ScriptLoader.cda(20972)]))
+            else if (NullSettings.ToBool(data[ScriptLoader.cda(20972)]))
             {
                 DFOverlay.GetInstance().TickCountdown();
                 DFOverlay.GetInstance().ShowInfoMessage(ScriptLoader.cda(21011), new string[AssemblyLoader.ccv(31641)], (ICallable)new CoroutineCallback(StartRefreshCoroutine));
@@ -1514,7 +1514,7 @@ public partial class DFChampionRoadPanel : JObject
                 return;
             }
             Dictionary<string, object> dictionary = boostEntries[index];
-            int num = NullSettings.cqo(dictionary[ScriptLoader.cda(9663)]);
+            int num = NullSettings.ToInt(dictionary[ScriptLoader.cda(9663)]);
             if (selectedBoosts.Contains(index))
             {
                 selectedBoosts.Remove(index);
@@ -1553,7 +1553,7 @@ public partial class DFChampionRoadPanel : JObject
         JDynamicText jDynamicText2 = (JDynamicText)btn_item.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(20198));
         // The stored rate is scaled before it is formatted into the label, so the entry holds a
         // fraction and the label shows the scaled number.
-        float num = NullSettings.uje(dictionary[ScriptLoader.cda(20213)]) * AssemblyLoader.ccv(31397);
+        float num = NullSettings.ToFloat(dictionary[ScriptLoader.cda(20213)]) * AssemblyLoader.ccv(31397);
         string text = dictionary[ScriptLoader.cda(17360)] as string;
         string code = RuntimeServices.op_Addition(ScriptLoader.cda(20224), text);
         string[] args = new string[AssemblyLoader.ccv(31401)];
@@ -1576,7 +1576,7 @@ public partial class DFChampionRoadPanel : JObject
         {
             jSprite2.TrySetSprite(ScriptLoader.cda(15976));
         }
-        int num2 = NullSettings.cqo(dictionary[ScriptLoader.cda(9663)]);
+        int num2 = NullSettings.ToInt(dictionary[ScriptLoader.cda(9663)]);
         jDynamicText.SetText(num2.ToString());
         if (!need_eff)
         {

@@ -193,7 +193,7 @@ public partial class DFChattingPanel : JObject
     {
         DFChattingPanel panel = this;
         string message = null;
-        int kind = NullSettings.cqo(kindText);
+        int kind = NullSettings.ToInt(kindText);
         string key = null;
         Dictionary<string, object> data = null;
         string label = null;
@@ -227,7 +227,7 @@ public partial class DFChattingPanel : JObject
             label = ScriptLoader.cda(22454) + (data["X"] as string);
             if (label.Length > 0 && label.Substring(0, 1) == ScriptLoader.cda(22474))
             {
-                dataId = NullSettings.cqo(data[ScriptLoader.cda(22495)]);
+                dataId = NullSettings.ToInt(data[ScriptLoader.cda(22495)]);
                 itemData = GameDataCache.GetInstance().__ne77b9a9ae9e30b0dbdb6f510(dataId);
                 if (itemData != null)
                 {
@@ -257,7 +257,7 @@ public partial class DFChattingPanel : JObject
             }
             else
             {
-                recordId = NullSettings.cqo(data[ScriptLoader.cda(22611)]);
+                recordId = NullSettings.ToInt(data[ScriptLoader.cda(22611)]);
                 record = GameDataCache.GetInstance().__ndbc1b4c900ffe48d575b5da5(recordId);
                 if (record != null)
                 {
@@ -315,7 +315,7 @@ public partial class DFChattingPanel : JObject
                 label = ScriptLoader.cda(22454) + label;
                 if (label.Length > 0 && label.Substring(0, 1) == ScriptLoader.cda(22474))
                 {
-                    dataId = NullSettings.cqo(data[ScriptLoader.cda(22495)]);
+                    dataId = NullSettings.ToInt(data[ScriptLoader.cda(22495)]);
                     itemData = GameDataCache.GetInstance().__ne77b9a9ae9e30b0dbdb6f510(dataId);
                     if (itemData != null)
                     {
@@ -343,7 +343,7 @@ public partial class DFChattingPanel : JObject
                 }
                 else
                 {
-                    recordId = NullSettings.cqo(data[ScriptLoader.cda(22611)]);
+                    recordId = NullSettings.ToInt(data[ScriptLoader.cda(22611)]);
                     record = GameDataCache.GetInstance().__ndbc1b4c900ffe48d575b5da5(recordId);
                     if (record != null)
                     {

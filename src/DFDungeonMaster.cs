@@ -943,25 +943,25 @@ public partial class DFDungeonMaster : JObject
 					if (boosts[i] == ScriptLoader.cda(20260) && boostTable.ContainsKey(ScriptLoader.cda(20260)))
 					{
 						entry = boostTable[ScriptLoader.cda(20260)] as Dictionary<string, object>;
-						first += NullSettings.uje(entry[ScriptLoader.cda(20213)]);
+						first += NullSettings.ToFloat(entry[ScriptLoader.cda(20213)]);
 						continue;
 					}
 					if (boosts[i] == ScriptLoader.cda(20306) && boostTable.ContainsKey(ScriptLoader.cda(20306)))
 					{
 						entry = boostTable[ScriptLoader.cda(20306)] as Dictionary<string, object>;
-						second += NullSettings.uje(entry[ScriptLoader.cda(20213)]);
+						second += NullSettings.ToFloat(entry[ScriptLoader.cda(20213)]);
 						continue;
 					}
 					if (boosts[i] == ScriptLoader.cda(20366) && boostTable.ContainsKey(ScriptLoader.cda(20366)))
 					{
 						entry = boostTable[ScriptLoader.cda(20366)] as Dictionary<string, object>;
-						third += NullSettings.uje(entry[ScriptLoader.cda(20213)]);
+						third += NullSettings.ToFloat(entry[ScriptLoader.cda(20213)]);
 						continue;
 					}
 					if (boosts[i] == ScriptLoader.cda(20430) && boostTable.ContainsKey(ScriptLoader.cda(20430)))
 					{
 						entry = boostTable[ScriptLoader.cda(20430)] as Dictionary<string, object>;
-						fourth += NullSettings.uje(entry[ScriptLoader.cda(20213)]);
+						fourth += NullSettings.ToFloat(entry[ScriptLoader.cda(20213)]);
 						continue;
 					}
 					Debug.LogError(ScriptLoader.cda(112058) + boosts[i]);
@@ -1881,7 +1881,7 @@ public partial class DFDungeonMaster : JObject
 				// checked, so they take effect even when the request failed.
 				if (response != null && response.ContainsKey(ScriptLoader.cda(114175)) && response.ContainsKey(ScriptLoader.cda(114204)))
 				{
-					GameSession.GetInstance().__ne52a17ac92fe77c8d553d5a4(NullSettings.cqo(response[ScriptLoader.cda(114175)]), NullSettings.uje(response[ScriptLoader.cda(114204)]));
+					GameSession.GetInstance().__ne52a17ac92fe77c8d553d5a4(NullSettings.ToInt(response[ScriptLoader.cda(114175)]), NullSettings.ToFloat(response[ScriptLoader.cda(114204)]));
 				}
 				if (target != null)
 				{
@@ -1990,7 +1990,7 @@ public partial class DFDungeonMaster : JObject
 							// arrives. It reads the amount from the response then, and adds the
 							// bonus to the summary only for returning runs where it is above the
 							// threshold.
-							int amount = NullSettings.cqo(response[ScriptLoader.cda(114319)]);
+							int amount = NullSettings.ToInt(response[ScriptLoader.cda(114319)]);
 							string key = ScriptLoader.cda(114352);
 							int bonus = AssemblyLoader.ccv(69722);
 							if (!isReturning)
@@ -1999,7 +1999,7 @@ public partial class DFDungeonMaster : JObject
 							}
 							else if (response.ContainsKey(ScriptLoader.cda(114389)))
 							{
-								bonus = NullSettings.cqo(response[ScriptLoader.cda(114389)]);
+								bonus = NullSettings.ToInt(response[ScriptLoader.cda(114389)]);
 							}
 							Dictionary<string, object> summary = new Dictionary<string, object>();
 							summary[ScriptLoader.cda(114428)] = amount;
@@ -2045,7 +2045,7 @@ public partial class DFDungeonMaster : JObject
 						// fireworks now and the extra message shown after the count request.
 						if (response != null && response.ContainsKey(ScriptLoader.cda(114573)))
 						{
-							count = NullSettings.cqo(response[ScriptLoader.cda(114573)]);
+							count = NullSettings.ToInt(response[ScriptLoader.cda(114573)]);
 						}
 						guildHuntResultPanel.__n9eef1d31f476d5414aeb8817(new VoidCallback(() =>
 						{

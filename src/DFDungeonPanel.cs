@@ -1230,7 +1230,7 @@ public class DFDungeonPanel : JObject
         }
         if (body.ContainsKey(ScriptLoader.cda(117316)))
         {
-            displayKarmaComments = NullSettings.ujh(body[ScriptLoader.cda(117316)]);
+            displayKarmaComments = NullSettings.ToBool(body[ScriptLoader.cda(117316)]);
         }
         System.Collections.Generic.List<ScheduledEvent> temp_quests;
         temp_quests = GameSession.GetInstance().__n4d7b3ef7300acf70c892d832();

@@ -164,17 +164,17 @@ public partial class DFDungeonResultPanel : JObject
 			num = 0;
 			if (_temp.ContainsKey("Exp"))
 			{
-				num = NullSettings.cqo(_temp["Exp"]);
+				num = NullSettings.ToInt(_temp["Exp"]);
 			}
 			int num2 = 0;
 			if (_temp.ContainsKey("FairyKiss"))
 			{
-				num2 = NullSettings.cqo(_temp["FairyKiss"]);
+				num2 = NullSettings.ToInt(_temp["FairyKiss"]);
 			}
 			int num3 = 0;
 			if (_temp.ContainsKey("Reproduction"))
 			{
-				num3 = NullSettings.cqo(_temp["Reproduction"]);
+				num3 = NullSettings.ToInt(_temp["Reproduction"]);
 			}
 			UImisc1Value.SetArgs(new string[] { num.ToString() });
 			UImisc2Value.SetText(num2.ToString());
@@ -225,7 +225,7 @@ public partial class DFDungeonResultPanel : JObject
 					if (!(num4 < 0))
 					{
 						equipmentFound = true;
-						rewardItems[num4].__n69c0a7b036db48a1cedce877(text, NullSettings.cqo(_temp[text]), true);
+						rewardItems[num4].__n69c0a7b036db48a1cedce877(text, NullSettings.ToInt(_temp[text]), true);
 						UnityScript.Lang.UnityRuntimeServices.Update(enumerator, text);
 						num4 -= 1;
 					}
@@ -234,7 +234,7 @@ public partial class DFDungeonResultPanel : JObject
 				{
 					if (!(num4 < 0))
 					{
-						rewardItems[num4].ShowCounted(text, NullSettings.cqo(_temp[text]));
+						rewardItems[num4].ShowCounted(text, NullSettings.ToInt(_temp[text]));
 						UnityScript.Lang.UnityRuntimeServices.Update(enumerator, text);
 						num4 -= 1;
 					}
@@ -582,7 +582,7 @@ public partial class DFDungeonResultPanel : JObject
 		{
 			if (_getRewardList.ContainsKey("Exp"))
 			{
-				value = NullSettings.cqo(_getRewardList["Exp"]);
+				value = NullSettings.ToInt(_getRewardList["Exp"]);
 			}
 			// All ranking inputs are optional and default to 0 when missing, which later shows
 			// "---" or no ranking.
@@ -593,19 +593,19 @@ public partial class DFDungeonResultPanel : JObject
 				{
 					if (dictionary.ContainsKey("ExpDiff"))
 					{
-						value2 = NullSettings.cqo(dictionary["ExpDiff"]);
+						value2 = NullSettings.ToInt(dictionary["ExpDiff"]);
 					}
 					if (dictionary.ContainsKey("Quest"))
 					{
-						num2 = NullSettings.cqo(dictionary["Quest"]);
+						num2 = NullSettings.ToInt(dictionary["Quest"]);
 					}
 					if (dictionary.ContainsKey("AchievementsPoint"))
 					{
-						num3 = NullSettings.cqo(dictionary["AchievementsPoint"]);
+						num3 = NullSettings.ToInt(dictionary["AchievementsPoint"]);
 					}
 					if (dictionary.ContainsKey("Time"))
 					{
-						num5 = NullSettings.uje(dictionary["Time"]);
+						num5 = NullSettings.ToFloat(dictionary["Time"]);
 						num5 = num2 / num5;
 					}
 				}
@@ -667,7 +667,7 @@ public partial class DFDungeonResultPanel : JObject
 			{
 				if (array[i].ContainsKey("Order"))
 				{
-					num7 = NullSettings.cqo(array[i]["Order"]);
+					num7 = NullSettings.ToInt(array[i]["Order"]);
 					if (num2 > 0 && num2 <= num7)
 					{
 						num6 = 0f;
@@ -678,7 +678,7 @@ public partial class DFDungeonResultPanel : JObject
 				}
 				else
 				{
-					num6 = NullSettings.uje(array[i]["Time"]) / 60f;
+					num6 = NullSettings.ToFloat(array[i]["Time"]) / 60f;
 					if (!((float)num5 > num6) && !((float)num5 <= 0f))
 					{
 						// A time tier has no order, so it takes the "Result2" code with its
@@ -872,7 +872,7 @@ public partial class DFDungeonResultPanel : JObject
 			{
 				component.TrySetSprite("IDSpriteArray/_Object" + text);
 				UnityScript.Lang.UnityRuntimeServices.Update(enumerator, text);
-				bool flag = component2.TrySetSprite("_Object" + NullSettings.cqo(dataList[text]));
+				bool flag = component2.TrySetSprite("_Object" + NullSettings.ToInt(dataList[text]));
 				UnityScript.Lang.UnityRuntimeServices.Update(enumerator, text);
 				break;
 			}

@@ -1142,7 +1142,7 @@ public partial class DFFusionPanel : JObject
 		else {
 			float time_on = Core.AssemblyLoader.ccv(110793);
 			float previousTime = dragHero.__nbd4fc42a21f1f860a1030e6e();
-			bool instant = Core.NullSettings.ujh( data[Core.ScriptLoader.cda(137984)] );
+			bool instant = Core.NullSettings.ToBool( data[Core.ScriptLoader.cda(137984)] );
 			
 			if ( instant ) {
 				dragHero.__n2b4c342f5433ebe591a1da77();
@@ -1150,7 +1150,7 @@ public partial class DFFusionPanel : JObject
 				DFGA.GetInstance().__n1f18d650d205d71d934c3646( Core.ScriptLoader.cda(137999), Core.ScriptLoader.cda(138018), dragHero.__ndbc1b4c900ffe48d575b5da5().ToString(), dragHero.__n8f11b05da785e43e713d0377() );
 			}
 			else {
-				float evoTime = Core.NullSettings.uje( data[Core.ScriptLoader.cda(138049)] );
+				float evoTime = Core.NullSettings.ToFloat( data[Core.ScriptLoader.cda(138049)] );
 				// The extra time is the new evolution time minus the old one. For example, old 100
 				// and new 160 gives 60, which is passed to the animation.
 				time_on = evoTime - previousTime;
@@ -1188,7 +1188,7 @@ public partial class DFFusionPanel : JObject
 		else {
 			DFGA.GetInstance().__n1f18d650d205d71d934c3646( Core.ScriptLoader.cda(137999), Core.ScriptLoader.cda(138128), dragHero.__ndbc1b4c900ffe48d575b5da5().ToString(), dragHero.__n8f11b05da785e43e713d0377() );
 			
-			int gained = Core.NullSettings.cqo( data[Core.ScriptLoader.cda(138151)] );
+			int gained = Core.NullSettings.ToInt( data[Core.ScriptLoader.cda(138151)] );
 			dragHero.__nae592fea7a46588094901044( gained );
 			
 			Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n36a9e7f1c95b82ffb99743e0( prevTribute );
@@ -1227,7 +1227,7 @@ public partial class DFFusionPanel : JObject
 			_lobby.RefreshDisplay();
 			
 			Dictionary<string, object>[] results = data[Core.ScriptLoader.cda(138197)] as Dictionary<string, object>[];
-			Core.LevelRecord newHero = new Core.LevelRecord( Core.AssemblyLoader.ccv(110817), Core.NullSettings.cqo( results[Core.AssemblyLoader.ccv(110821)][Core.ScriptLoader.cda(22611)] ), Core.AssemblyLoader.ccv(110825) );
+			Core.LevelRecord newHero = new Core.LevelRecord( Core.AssemblyLoader.ccv(110817), Core.NullSettings.ToInt( results[Core.AssemblyLoader.ccv(110821)][Core.ScriptLoader.cda(22611)] ), Core.AssemblyLoader.ccv(110825) );
 			// Heroes at or above the tier threshold trigger an extra network call carrying the new
 			// hero's value.
 			if ( newHero.__n8f11b05da785e43e713d0377() >= Core.AssemblyLoader.ccv(110829) ) DFNetwork.GetInstance().__n0da8535d16484edc2b956f76( Core.ScriptLoader.cda(138226) + newHero.__ndbc1b4c900ffe48d575b5da5() + Core.ScriptLoader.cda(138277) );
@@ -1253,9 +1253,9 @@ public partial class DFFusionPanel : JObject
 		_lobby.RefreshDisplay();
 		
 		Dictionary<string, object>[] results = data[Core.ScriptLoader.cda(138197)] as Dictionary<string, object>[];
-		Core.GameSession.GetInstance().__n39683ac8c67cfb38c4500bd2( Core.NullSettings.cqo( results[Core.AssemblyLoader.ccv(110841)][Core.ScriptLoader.cda(22611)] ) );
+		Core.GameSession.GetInstance().__n39683ac8c67cfb38c4500bd2( Core.NullSettings.ToInt( results[Core.AssemblyLoader.ccv(110841)][Core.ScriptLoader.cda(22611)] ) );
 		
-		showNewHero( new Core.LevelRecord( Core.AssemblyLoader.ccv(110845), Core.NullSettings.cqo( results[Core.AssemblyLoader.ccv(110849)][Core.ScriptLoader.cda(22611)] ), Core.AssemblyLoader.ccv(110853) ) );
+		showNewHero( new Core.LevelRecord( Core.AssemblyLoader.ccv(110845), Core.NullSettings.ToInt( results[Core.AssemblyLoader.ccv(110849)][Core.ScriptLoader.cda(22611)] ), Core.AssemblyLoader.ccv(110853) ) );
 	}
 	
 	internal void CloseAfterError()
@@ -1304,7 +1304,7 @@ public partial class DFFusionPanel : JObject
 			_lobby.RefreshDisplay();
 			
 			Dictionary<string, object>[] results = data[Core.ScriptLoader.cda(138197)] as Dictionary<string, object>[];
-			Core.LevelRecord newHero = new Core.LevelRecord( Core.AssemblyLoader.ccv(110865), Core.NullSettings.cqo( results[Core.AssemblyLoader.ccv(110869)][Core.ScriptLoader.cda(22611)] ), Core.AssemblyLoader.ccv(110873) );
+			Core.LevelRecord newHero = new Core.LevelRecord( Core.AssemblyLoader.ccv(110865), Core.NullSettings.ToInt( results[Core.AssemblyLoader.ccv(110869)][Core.ScriptLoader.cda(22611)] ), Core.AssemblyLoader.ccv(110873) );
 			if ( newHero.__n8f11b05da785e43e713d0377() >= Core.AssemblyLoader.ccv(110877) ) DFNetwork.GetInstance().__n0da8535d16484edc2b956f76( Core.ScriptLoader.cda(138295) + newHero.__ndbc1b4c900ffe48d575b5da5() + Core.ScriptLoader.cda(138277) );
 			
 			showReleasedHero( newHero );
@@ -1333,7 +1333,7 @@ public partial class DFFusionPanel : JObject
 			
 			Dictionary<string, object> reward = new Dictionary<string, object>();
 			// The reward amount shown comes from the response, not from GameRules.
-			reward[Core.ScriptLoader.cda(137040)] = Core.NullSettings.cqo( data[Core.ScriptLoader.cda(138361)] );
+			reward[Core.ScriptLoader.cda(137040)] = Core.NullSettings.ToInt( data[Core.ScriptLoader.cda(138361)] );
 			DFOverlay.GetInstance().HandleBatchResponse( reward, Core.ScriptLoader.cda(21232), new CompilerGenerated.VoidCallback(CompleteRelease) );
 		}
 	}

@@ -662,7 +662,7 @@ public partial class DFLobbyMaster : JObject
         }
         if (data.ContainsKey(ScriptLoader.cda(171912)))
         {
-            GameSession.GetInstance().__n7cb7c4547cf2653590d7a9ac(NullSettings.ujh(data[ScriptLoader.cda(171912)]));
+            GameSession.GetInstance().__n7cb7c4547cf2653590d7a9ac(NullSettings.ToBool(data[ScriptLoader.cda(171912)]));
         }
         // The display is refreshed even when neither key is present.
         RefreshDisplay();
@@ -987,7 +987,7 @@ public partial class DFLobbyMaster : JObject
         {
             // When the key is absent a fixed value is used; otherwise the converted value plus a
             // fixed offset is passed.
-            DFOverlay.GetInstance().ShowAttendanceReward((!data.ContainsKey(ScriptLoader.cda(172005))) ? AssemblyLoader.ccv(136264) : (NullSettings.cqo(data[ScriptLoader.cda(172005)]) + AssemblyLoader.ccv(136260)));
+            DFOverlay.GetInstance().ShowAttendanceReward((!data.ContainsKey(ScriptLoader.cda(172005))) ? AssemblyLoader.ccv(136264) : (NullSettings.ToInt(data[ScriptLoader.cda(172005)]) + AssemblyLoader.ccv(136260)));
         }
     }
 

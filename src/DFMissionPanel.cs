@@ -173,7 +173,7 @@ public partial class DFMissionPanel : JObject
 
 			if (missionsBlock.ContainsKey(keys[i]))
 			{
-				display = GameDataCache.GetInstance().__n9652595f37edd08c51dfa265(NullSettings.cqo(keys[i])).GetDisplay();
+				display = GameDataCache.GetInstance().__n9652595f37edd08c51dfa265(NullSettings.ToInt(keys[i])).GetDisplay();
 			}
 
 			if (display == null)
@@ -262,7 +262,7 @@ public partial class DFMissionPanel : JObject
 
 			if (missionsBlock.ContainsKey(keys[i]))
 			{
-				display = GameDataCache.GetInstance().__n9652595f37edd08c51dfa265(NullSettings.cqo(keys[i])).GetDisplay();
+				display = GameDataCache.GetInstance().__n9652595f37edd08c51dfa265(NullSettings.ToInt(keys[i])).GetDisplay();
 			}
 
 			if (display == null)
@@ -285,7 +285,7 @@ public partial class DFMissionPanel : JObject
 		// can shift entries.
 		List<string> keys = new List<string>(availableMissions.Keys);
 
-		DFMissionData query = GameDataCache.GetInstance().__n9652595f37edd08c51dfa265(NullSettings.cqo(keys[index]));
+		DFMissionData query = GameDataCache.GetInstance().__n9652595f37edd08c51dfa265(NullSettings.ToInt(keys[index]));
 
 		Dictionary<string, object> displayTable = query.GetDisplay();
 
@@ -296,7 +296,7 @@ public partial class DFMissionPanel : JObject
 
 		missionItem.SetIcon(sprite);
 
-		missionItem.__nbabbe814463230d8abf59ea5(this, NullSettings.cqo(keys[index]));
+		missionItem.__nbabbe814463230d8abf59ea5(this, NullSettings.ToInt(keys[index]));
 	}
 
 	public virtual DateTime GetAvailableFrom()
@@ -334,7 +334,7 @@ public partial class DFMissionPanel : JObject
 	{
 		Dictionary<string, object> mission = (Dictionary<string, object>)missionsBlock[index.ToString()];
 
-		int[] history = mission.ContainsKey("complete_history") ? NullSettings.uji(mission["complete_history"]) : null;
+		int[] history = mission.ContainsKey("complete_history") ? NullSettings.ToIntArray(mission["complete_history"]) : null;
 		List<int> entries = null;
 		if (history != null) { entries = new List<int>(history); } else { entries = new List<int>(); }
 
@@ -349,29 +349,29 @@ public partial class DFMissionPanel : JObject
 
 		if (missionTable.ContainsKey("margin_left_top"))
 		{
-			margin.x = NullSettings.uje(missionTable["margin_left_top"]);
+			margin.x = NullSettings.ToFloat(missionTable["margin_left_top"]);
 		}
 
 		if (missionTable.ContainsKey("margin_right_top"))
 		{
-			margin.y = NullSettings.uje(missionTable["margin_right_top"]);
+			margin.y = NullSettings.ToFloat(missionTable["margin_right_top"]);
 		}
 
 		if (missionTable.ContainsKey("margin_left_bottom"))
 		{
-			margin.z = NullSettings.uje(missionTable["margin_left_bottom"]);
+			margin.z = NullSettings.ToFloat(missionTable["margin_left_bottom"]);
 		}
 
 		if (missionTable.ContainsKey("margin_right_bottom"))
 		{
-			margin.w = NullSettings.uje(missionTable["margin_right_bottom"]);
+			margin.w = NullSettings.ToFloat(missionTable["margin_right_bottom"]);
 		}
 
 		// This overwrites the left-bottom value read above with the right-bottom one whenever both
 		// keys are present.
 		if (missionTable.ContainsKey("margin_right_bottom"))
 		{
-			margin.z = NullSettings.uje(missionTable["margin_right_bottom"]);
+			margin.z = NullSettings.ToFloat(missionTable["margin_right_bottom"]);
 		}
 
 		// Example: a panel width of 400 and a sprite width of 300 add 50 to x, centring the
@@ -389,22 +389,22 @@ public partial class DFMissionPanel : JObject
 		if (missionTable.ContainsKey("background_r"))
 		{
 			// The stored channels are on a 0 to 255 scale while alpha is taken as already 0 to 1.
-			color.r = (NullSettings.uje(missionTable["background_r"])/255);
+			color.r = (NullSettings.ToFloat(missionTable["background_r"])/255);
 		}
 
 		if (missionTable.ContainsKey("background_g"))
 		{
-			color.g = (NullSettings.uje(missionTable["background_g"])/255);
+			color.g = (NullSettings.ToFloat(missionTable["background_g"])/255);
 		}
 
 		if (missionTable.ContainsKey("background_b"))
 		{
-			color.b = (NullSettings.uje(missionTable["background_b"])/255);
+			color.b = (NullSettings.ToFloat(missionTable["background_b"])/255);
 		}
 
 		if (missionTable.ContainsKey("background_alpha"))
 		{
-			color.a = (NullSettings.uje(missionTable["background_alpha"]));
+			color.a = (NullSettings.ToFloat(missionTable["background_alpha"]));
 		}
 
 		return color;
@@ -457,7 +457,7 @@ public partial class DFMissionPanel : JObject
 				{
 					// Get missioninfo from Mission library via query_id
 
-					Dictionary<string, object> display = GameDataCache.GetInstance().__n9652595f37edd08c51dfa265(NullSettings.cqo(list[i])).GetDisplay();
+					Dictionary<string, object> display = GameDataCache.GetInstance().__n9652595f37edd08c51dfa265(NullSettings.ToInt(list[i])).GetDisplay();
 
 					string spriteKey = GetSpriteKey(display);
 

@@ -363,8 +363,8 @@ public class DFOverlay : JObject
 		{
 			messageCode = ScriptLoader.cda(199998);
 			param_keys = new string[AssemblyLoader.ccv(159268)];
-			param_keys[AssemblyLoader.ccv(159272)] = NullSettings.cqo(dataSend[ScriptLoader.cda(117725)]).ToString();
-			MAT.sendLevelUpEvent(NullSettings.cqo(dataSend[ScriptLoader.cda(117725)]));
+			param_keys[AssemblyLoader.ccv(159272)] = NullSettings.ToInt(dataSend[ScriptLoader.cda(117725)]).ToString();
+			MAT.sendLevelUpEvent(NullSettings.ToInt(dataSend[ScriptLoader.cda(117725)]));
 		}
 		else if (currentKey == ScriptLoader.cda(200061))
 		{
@@ -378,8 +378,8 @@ public class DFOverlay : JObject
 			{
 				messageCode = ScriptLoader.cda(200147);
 				param_keys = new string[AssemblyLoader.ccv(159276)];
-				param_keys[AssemblyLoader.ccv(159280)] = NullSettings.cqo(data[ScriptLoader.cda(114428)]).ToString();
-				param_keys[AssemblyLoader.ccv(159284)] = NullSettings.cqo(data[ScriptLoader.cda(114389)]).ToString();
+				param_keys[AssemblyLoader.ccv(159280)] = NullSettings.ToInt(data[ScriptLoader.cda(114428)]).ToString();
+				param_keys[AssemblyLoader.ccv(159284)] = NullSettings.ToInt(data[ScriptLoader.cda(114389)]).ToString();
 			}
 		}
 		this.ShowStatusMessage(messageCode, param_keys, dataSend, (ICallable)new VoidCallback(delegate()

@@ -235,12 +235,12 @@ public class DFPackagesPanel : JObject {
 		int secondOrder = AssemblyLoader.ccv(162132);
 		if (firstDefinition != null) {
 			if (firstDefinition.ContainsKey(ScriptLoader.cda(103356))) {
-				firstOrder = NullSettings.cqo((firstDefinition[ScriptLoader.cda(103356)]));
+				firstOrder = NullSettings.ToInt((firstDefinition[ScriptLoader.cda(103356)]));
 			}
 		}
 		if (secondDefinition != null) {
 			if (secondDefinition.ContainsKey(ScriptLoader.cda(103356))) {
-				secondOrder = NullSettings.cqo((secondDefinition[ScriptLoader.cda(103356)]));
+				secondOrder = NullSettings.ToInt((secondDefinition[ScriptLoader.cda(103356)]));
 			}
 		}
 		if (firstOrder <= secondOrder) {
@@ -287,15 +287,15 @@ public class DFPackagesPanel : JObject {
 			for (index = AssemblyLoader.ccv(162164); index < tierEntries.Length; index += AssemblyLoader.ccv(162212)) {
 				visited += AssemblyLoader.ccv(162168);
 				if (!tierEntries[index].ContainsKey(ScriptLoader.cda(202270))) {
-					if (NullSettings.uje(tierEntries[index][ScriptLoader.cda(184186)]) <= AssemblyLoader.ccv(162172)) {
+					if (NullSettings.ToFloat(tierEntries[index][ScriptLoader.cda(184186)]) <= AssemblyLoader.ccv(162172)) {
 						heights.Add(AssemblyLoader.ccv(162176));
 						offsets.Add(AssemblyLoader.ccv(162180));
 						entry = new Dictionary<string, object>();
 						entry[ScriptLoader.cda(1837)] = (tierEntries[index][ScriptLoader.cda(192738)] as string);
 						entry[ScriptLoader.cda(192953)] = (tierEntries[index][ScriptLoader.cda(192953)] as string);
 						entry[ScriptLoader.cda(202303)] = (AssemblyLoader.ccv(162184) != 0);
-						entry[ScriptLoader.cda(202328)] = (NullSettings.cqo(tierEntries[index][ScriptLoader.cda(202339)]));
-						entry[ScriptLoader.cda(202346)] = (NullSettings.uje(tierEntries[index][ScriptLoader.cda(184186)]));
+						entry[ScriptLoader.cda(202328)] = (NullSettings.ToInt(tierEntries[index][ScriptLoader.cda(202339)]));
+						entry[ScriptLoader.cda(202346)] = (NullSettings.ToFloat(tierEntries[index][ScriptLoader.cda(184186)]));
 						entry[ScriptLoader.cda(202371)] = (tierEntries[index]);
 						rows.Add(entry);
 					}
@@ -304,7 +304,7 @@ public class DFPackagesPanel : JObject {
 					// missing from packageDefinitions, and definition is then used without a null
 					// check. Every staged tier entry must have a matching definition.
 					definition = (packageDefinitions[tierEntries[index][ScriptLoader.cda(192738)] as string] as Dictionary<string, object>);
-					stage = NullSettings.cqo((tierEntries[index][ScriptLoader.cda(202270)]));
+					stage = NullSettings.ToInt((tierEntries[index][ScriptLoader.cda(202270)]));
 					tierDetail = null;
 					level = AssemblyLoader.ccv(162188);
 					if (definition.ContainsKey(ScriptLoader.cda(102164))) {
@@ -323,7 +323,7 @@ public class DFPackagesPanel : JObject {
 								// hide a reachable level behind an unreachable one.
 								foreach (string key in levels.Keys) {
 									if (RuntimeServices.ToBool(levels[key])) {
-										level = NullSettings.cqo(key);
+										level = NullSettings.ToInt(key);
 										if (level <= stage) {
 											continue;
 										}
@@ -346,7 +346,7 @@ public class DFPackagesPanel : JObject {
 						entry[ScriptLoader.cda(1837)] = (tierEntries[index][ScriptLoader.cda(192738)] as string);
 						entry[ScriptLoader.cda(192953)] = (tierEntries[index][ScriptLoader.cda(192953)] as string);
 						entry[ScriptLoader.cda(202303)] = (AssemblyLoader.ccv(162208) != 0);
-						entry[ScriptLoader.cda(202270)] = (NullSettings.cqo(tierEntries[index][ScriptLoader.cda(202270)]));
+						entry[ScriptLoader.cda(202270)] = (NullSettings.ToInt(tierEntries[index][ScriptLoader.cda(202270)]));
 						entry[ScriptLoader.cda(202371)] = (tierEntries[index]);
 						rows.Add(entry);
 					}
@@ -425,21 +425,21 @@ public class DFPackagesPanel : JObject {
 		if (tierEntries != null && filter == null) {
 			for (index = AssemblyLoader.ccv(162272); index < tierEntries.Length; index += AssemblyLoader.ccv(162316)) {
 				if (!tierEntries[index].ContainsKey(ScriptLoader.cda(202270))) {
-					if (NullSettings.uje(tierEntries[index][ScriptLoader.cda(184186)]) > AssemblyLoader.ccv(162276)) {
+					if (NullSettings.ToFloat(tierEntries[index][ScriptLoader.cda(184186)]) > AssemblyLoader.ccv(162276)) {
 						heights.Add(AssemblyLoader.ccv(162280));
 						offsets.Add(AssemblyLoader.ccv(162284));
 						entry = new Dictionary<string, object>();
 						entry[ScriptLoader.cda(1837)] = (tierEntries[index][ScriptLoader.cda(192738)] as string);
 						entry[ScriptLoader.cda(192953)] = (tierEntries[index][ScriptLoader.cda(192953)] as string);
 						entry[ScriptLoader.cda(202303)] = (AssemblyLoader.ccv(162288) != 0);
-						entry[ScriptLoader.cda(202328)] = (NullSettings.cqo(tierEntries[index][ScriptLoader.cda(202339)]));
-						entry[ScriptLoader.cda(202346)] = (NullSettings.uje(tierEntries[index][ScriptLoader.cda(184186)]));
+						entry[ScriptLoader.cda(202328)] = (NullSettings.ToInt(tierEntries[index][ScriptLoader.cda(202339)]));
+						entry[ScriptLoader.cda(202346)] = (NullSettings.ToFloat(tierEntries[index][ScriptLoader.cda(184186)]));
 						entry[ScriptLoader.cda(202371)] = (tierEntries[index]);
 						rows.Add(entry);
 					}
 				} else {
 					definition = (packageDefinitions[tierEntries[index][ScriptLoader.cda(192738)] as string] as Dictionary<string, object>);
-					stage = NullSettings.cqo((tierEntries[index][ScriptLoader.cda(202270)]));
+					stage = NullSettings.ToInt((tierEntries[index][ScriptLoader.cda(202270)]));
 					tierDetail = null;
 					level = AssemblyLoader.ccv(162292);
 					if (definition.ContainsKey(ScriptLoader.cda(102164))) {
@@ -452,7 +452,7 @@ public class DFPackagesPanel : JObject {
 							if (levels != null) {
 								foreach (string key in levels.Keys) {
 									if (RuntimeServices.ToBool(levels[key])) {
-										level = NullSettings.cqo(key);
+										level = NullSettings.ToInt(key);
 										if (level <= stage) {
 											continue;
 										}
@@ -475,7 +475,7 @@ public class DFPackagesPanel : JObject {
 						entry[ScriptLoader.cda(1837)] = (tierEntries[index][ScriptLoader.cda(192738)] as string);
 						entry[ScriptLoader.cda(192953)] = (tierEntries[index][ScriptLoader.cda(192953)] as string);
 						entry[ScriptLoader.cda(202303)] = (AssemblyLoader.ccv(162312) != 0);
-						entry[ScriptLoader.cda(202270)] = (NullSettings.cqo(tierEntries[index][ScriptLoader.cda(202270)]));
+						entry[ScriptLoader.cda(202270)] = (NullSettings.ToInt(tierEntries[index][ScriptLoader.cda(202270)]));
 						entry[ScriptLoader.cda(202371)] = (tierEntries[index]);
 						rows.Add(entry);
 					}
@@ -548,7 +548,7 @@ public class DFPackagesPanel : JObject {
 		JObject tierView = item.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(202508));
 		// The row flag stored by BuildRows decides between the package view and the tier view.
 		// Exactly one of the two views is active after binding.
-		bool isPackage = (NullSettings.ujh(rows[row.rowIndex][ScriptLoader.cda(202303)]) ? 1 : 0) == AssemblyLoader.ccv(162440);
+		bool isPackage = (NullSettings.ToBool(rows[row.rowIndex][ScriptLoader.cda(202303)]) ? 1 : 0) == AssemblyLoader.ccv(162440);
 		string id = (rows[row.rowIndex][ScriptLoader.cda(1837)] as string);
 		string suffix = id.Substring(id.Length - AssemblyLoader.ccv(162444));
 		bool isVariant = suffix == ScriptLoader.cda(184149) || suffix == ScriptLoader.cda(184154);
@@ -684,7 +684,7 @@ public class DFPackagesPanel : JObject {
 					if (layout.ContainsKey(ScriptLoader.cda(103665)) && !RuntimeServices.EqualityOperator(state, null) && state.ContainsKey(ScriptLoader.cda(98758)) && state.ContainsKey(ScriptLoader.cda(103665)) && !isVariant) {
 						try {
 							DateTime startTime = Convert.ToDateTime((state[ScriptLoader.cda(98758)] as string));
-							float duration = NullSettings.uje((state[ScriptLoader.cda(103665)]));
+							float duration = NullSettings.ToFloat((state[ScriptLoader.cda(103665)]));
 							// End time = start time + duration in seconds. For example, a start at
 							// 10:00:00 with 3600 gives an end of 11:00:00. Parse errors for the
 							// date are caught and logged, and the timer stays hidden for that row.
@@ -829,10 +829,10 @@ public class DFPackagesPanel : JObject {
 			row.stage = AssemblyLoader.ccv(163028);
 			row.packageTitle = GetTitle(row.rowData);
 			if (rows[row.rowIndex].ContainsKey(ScriptLoader.cda(202270))) {
-				row.stage = NullSettings.cqo((rows[row.rowIndex][ScriptLoader.cda(202270)]));
+				row.stage = NullSettings.ToInt((rows[row.rowIndex][ScriptLoader.cda(202270)]));
 			} else {
-				row.tierIndex = NullSettings.cqo((rows[row.rowIndex][ScriptLoader.cda(202328)]));
-				row.remainingSeconds = NullSettings.uje((rows[row.rowIndex][ScriptLoader.cda(202346)]));
+				row.tierIndex = NullSettings.ToInt((rows[row.rowIndex][ScriptLoader.cda(202328)]));
+				row.remainingSeconds = NullSettings.ToFloat((rows[row.rowIndex][ScriptLoader.cda(202346)]));
 			}
 			DFButton2 detailButton = ((DFButton2)tierView.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(202543)));
 			detailButton.__n92eba72bd612cf1d4846597b(new CompilerGenerated.VoidCallback(new DFPackagesPanel.RetryOpenAction(this, row).RetryOpen));
@@ -847,7 +847,7 @@ public class DFPackagesPanel : JObject {
 			}
 			if (row.tierDetail != null) {
 				if (row.tierDetail.ContainsKey(ScriptLoader.cda(202607))) {
-					row.maxTier = NullSettings.cqo((row.tierDetail[ScriptLoader.cda(202607)]));
+					row.maxTier = NullSettings.ToInt((row.tierDetail[ScriptLoader.cda(202607)]));
 				}
 				if (row.tierDetail.ContainsKey(ScriptLoader.cda(102164))) {
 					if (row.stage < AssemblyLoader.ccv(163048)) {
@@ -868,7 +868,7 @@ public class DFPackagesPanel : JObject {
 							// result depends on the dictionary's key order.
 							foreach (string key in levels.Keys) {
 								if (RuntimeServices.ToBool(levels[key])) {
-									row.currentLevel = NullSettings.cqo(key);
+									row.currentLevel = NullSettings.ToInt(key);
 									if (row.currentLevel <= row.stage) {
 										row.completedCount = row.completedCount + AssemblyLoader.ccv(163060);
 									} else {
@@ -953,7 +953,7 @@ public class DFPackagesPanel : JObject {
 						row.lastLevel = AssemblyLoader.ccv(163184);
 						foreach (string key in levels.Keys) {
 							if (RuntimeServices.ToBool(levels[key])) {
-								row.currentLevel = NullSettings.cqo(key);
+								row.currentLevel = NullSettings.ToInt(key);
 								if (row.currentLevel <= row.stage) {
 									continue;
 								}
@@ -1063,10 +1063,10 @@ public class DFPackagesPanel : JObject {
 			// forceRefresh marks level-type packages, which are detected by the same type value
 			// DetailAction checks. For them, the granted rewards are summed from every level
 			// already reached.
-			price = NullSettings.cqp((request.requestData[ScriptLoader.cda(100390)]), AssemblyLoader.ccv(163304));
+			price = NullSettings.ToInt((request.requestData[ScriptLoader.cda(100390)]), AssemblyLoader.ccv(163304));
 		}
 		if (request.requestData.ContainsKey(ScriptLoader.cda(22465))) {
-			request.forceRefresh = NullSettings.cqo((request.requestData[ScriptLoader.cda(22465)])) == AssemblyLoader.ccv(163308);
+			request.forceRefresh = NullSettings.ToInt((request.requestData[ScriptLoader.cda(22465)])) == AssemblyLoader.ccv(163308);
 		}
 		if (productId == null || (priceKey == null && price < AssemblyLoader.ccv(163312))) {
 			DFOverlay.GetInstance().ShowInfoMessage(ScriptLoader.cda(117371), new string[AssemblyLoader.ccv(163316)], null);
@@ -1093,19 +1093,19 @@ public class DFPackagesPanel : JObject {
 	private Vector4 ReadRect(Dictionary<string, object> layout, Sprite sprite) {
 		Vector4 rect = new Vector4(AssemblyLoader.ccv(163320), AssemblyLoader.ccv(163324), AssemblyLoader.ccv(163328), AssemblyLoader.ccv(163332));
 		if (layout.ContainsKey(ScriptLoader.cda(98767))) {
-			rect.x = NullSettings.uje((layout[ScriptLoader.cda(98767)]));
+			rect.x = NullSettings.ToFloat((layout[ScriptLoader.cda(98767)]));
 		}
 		if (layout.ContainsKey(ScriptLoader.cda(98770))) {
-			rect.y = NullSettings.uje((layout[ScriptLoader.cda(98770)]));
+			rect.y = NullSettings.ToFloat((layout[ScriptLoader.cda(98770)]));
 		}
 		if (layout.ContainsKey(ScriptLoader.cda(3395))) {
-			rect.z = NullSettings.uje((layout[ScriptLoader.cda(3395)]));
+			rect.z = NullSettings.ToFloat((layout[ScriptLoader.cda(3395)]));
 		}
 		if (layout.ContainsKey(ScriptLoader.cda(98773))) {
-			rect.w = NullSettings.uje((layout[ScriptLoader.cda(98773)]));
+			rect.w = NullSettings.ToFloat((layout[ScriptLoader.cda(98773)]));
 		}
 		if (layout.ContainsKey(ScriptLoader.cda(98776))) {
-			rect.z = NullSettings.uje((layout[ScriptLoader.cda(98776)]));
+			rect.z = NullSettings.ToFloat((layout[ScriptLoader.cda(98776)]));
 		}
 		rect.y = rect.y - sprite.rect.height;
 		rect.x = rect.x + (__nabaf3907d9d8ae0f0abff3e5().x - sprite.rect.width) / AssemblyLoader.uiy(163336);
@@ -1119,16 +1119,16 @@ public class DFPackagesPanel : JObject {
 	private Color ReadColor(Dictionary<string, object> layout) {
 		Color color = new Color(AssemblyLoader.ccv(163340), AssemblyLoader.ccv(163344), AssemblyLoader.ccv(163348));
 		if (layout.ContainsKey(ScriptLoader.cda(3413))) {
-			color.r = NullSettings.uje((layout[ScriptLoader.cda(3413)])) / AssemblyLoader.uiy(163352);
+			color.r = NullSettings.ToFloat((layout[ScriptLoader.cda(3413)])) / AssemblyLoader.uiy(163352);
 		}
 		if (layout.ContainsKey(ScriptLoader.cda(3410))) {
-			color.g = NullSettings.uje((layout[ScriptLoader.cda(3410)])) / AssemblyLoader.uiy(163356);
+			color.g = NullSettings.ToFloat((layout[ScriptLoader.cda(3410)])) / AssemblyLoader.uiy(163356);
 		}
 		if (layout.ContainsKey(ScriptLoader.cda(179638))) {
-			color.b = NullSettings.uje((layout[ScriptLoader.cda(179638)])) / AssemblyLoader.uiy(163360);
+			color.b = NullSettings.ToFloat((layout[ScriptLoader.cda(179638)])) / AssemblyLoader.uiy(163360);
 		}
 		if (layout.ContainsKey(ScriptLoader.cda(3401))) {
-			color.a = NullSettings.uje((layout[ScriptLoader.cda(3401)]));
+			color.a = NullSettings.ToFloat((layout[ScriptLoader.cda(3401)]));
 		}
 		return color;
 	}
@@ -1203,7 +1203,7 @@ public class DFPackagesPanel : JObject {
 		if (!string.IsNullOrEmpty(priceKey)) {
 			text = ScriptState.GetInstance().__n084fed08b978af4d7d196a74(priceKey);
 		} else if (package.ContainsKey(ScriptLoader.cda(100390))) {
-			int price = NullSettings.cqp((package[ScriptLoader.cda(100390)]), AssemblyLoader.ccv(163364));
+			int price = NullSettings.ToInt((package[ScriptLoader.cda(100390)]), AssemblyLoader.ccv(163364));
 			if (price > AssemblyLoader.ccv(163368)) {
 				text = string.Format(Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(202957)), price);
 			} else {
@@ -1223,17 +1223,17 @@ public class DFPackagesPanel : JObject {
 	private string GetOriginalPriceText(Dictionary<string, object> package) {
 		float ratioBase = AssemblyLoader.ccv(163372);
 		if (package.ContainsKey(ScriptLoader.cda(103382))) {
-			ratioBase = NullSettings.cqo((package[ScriptLoader.cda(103382)]), (float) AssemblyLoader.ccv(163376));
+			ratioBase = NullSettings.ToFloat((package[ScriptLoader.cda(103382)]), (float) AssemblyLoader.ccv(163376));
 		}
 		if (!(ratioBase >= AssemblyLoader.ccv(163380)) && package.ContainsKey(ScriptLoader.cda(202992))) {
-			int originalPrice = NullSettings.cqp((package[ScriptLoader.cda(202992)]), AssemblyLoader.ccv(163384));
+			int originalPrice = NullSettings.ToInt((package[ScriptLoader.cda(202992)]), AssemblyLoader.ccv(163384));
 			if (originalPrice > AssemblyLoader.ccv(163388)) {
 				return string.Format(Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(202957)), originalPrice);
 			}
 		}
 		int productKey = AssemblyLoader.ccv(163392);
 		if (package.ContainsKey(ScriptLoader.cda(203027))) {
-			productKey = NullSettings.cqo((package[ScriptLoader.cda(203027)]));
+			productKey = NullSettings.ToInt((package[ScriptLoader.cda(203027)]));
 		}
 		float price = ScriptState.GetInstance().__ne52d9c508c502347344d8c07(productKey);
 		float ratio = price / ratioBase;
@@ -1270,11 +1270,11 @@ public class DFPackagesPanel : JObject {
 	private int GetDiscountPercent(Dictionary<string, object> package) {
 		float ratioBase = AssemblyLoader.ccv(163448);
 		if (package.ContainsKey(ScriptLoader.cda(103382))) {
-			ratioBase = NullSettings.uje((package[ScriptLoader.cda(103382)]));
+			ratioBase = NullSettings.ToFloat((package[ScriptLoader.cda(103382)]));
 		}
 		int productKey = AssemblyLoader.ccv(163452);
 		if (package.ContainsKey(ScriptLoader.cda(203027))) {
-			productKey = NullSettings.cqo((package[ScriptLoader.cda(203027)]));
+			productKey = NullSettings.ToInt((package[ScriptLoader.cda(203027)]));
 		}
 		float price = ScriptState.GetInstance().__ne52d9c508c502347344d8c07(productKey);
 		float ratio = price / ratioBase;
@@ -1574,7 +1574,7 @@ public class DFPackagesPanel : JObject {
 
 		public void ShowDetail() {
 			if (row.rowData.ContainsKey(ScriptLoader.cda(22465))) {
-				if (NullSettings.cqo((row.rowData[ScriptLoader.cda(22465)])) == AssemblyLoader.ccv(163532)) {
+				if (NullSettings.ToInt((row.rowData[ScriptLoader.cda(22465)])) == AssemblyLoader.ccv(163532)) {
 					owner.ShowLevelRewards(row.rowData, AssemblyLoader.ccv(163536), owner.GetTitle(row.rowData), null);
 					return;
 				}
@@ -1675,12 +1675,12 @@ public class DFPackagesPanel : JObject {
 			// BindRow, except that completed counts here compare against the player's level rather
 			// than the stored stage.
 			if (response.ContainsKey(ScriptLoader.cda(203152))) {
-				row.tierIndex = NullSettings.cqo((response[ScriptLoader.cda(203152)]));
+				row.tierIndex = NullSettings.ToInt((response[ScriptLoader.cda(203152)]));
 			}
 			row.selectedTier = null;
 			Dictionary<string, object> levels = null;
 			if (row.tierDetail != null) {
-				if (row.tierDetail.ContainsKey(ScriptLoader.cda(202607))) row.maxTier = NullSettings.cqo((row.tierDetail[ScriptLoader.cda(202607)]));
+				if (row.tierDetail.ContainsKey(ScriptLoader.cda(202607))) row.maxTier = NullSettings.ToInt((row.tierDetail[ScriptLoader.cda(202607)]));
 				if (row.tierDetail.ContainsKey(ScriptLoader.cda(102164))) {
 					if (row.stage < AssemblyLoader.ccv(163584)) {
 						Dictionary<string, object>[] tiers = (row.tierDetail[ScriptLoader.cda(102164)] as Dictionary<string, object>[]);
@@ -1694,7 +1694,7 @@ public class DFPackagesPanel : JObject {
 							row.completedCount = AssemblyLoader.ccv(163596);
 							foreach (string key in levels.Keys) {
 								if (RuntimeServices.ToBool(levels[key])) {
-									row.currentLevel = NullSettings.cqo(key);
+									row.currentLevel = NullSettings.ToInt(key);
 									if (row.currentLevel <= GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) row.completedCount = row.completedCount + AssemblyLoader.ccv(163600);
 									else {
 										if (row.lastLevel < AssemblyLoader.ccv(163604) && row.currentLevel > GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
@@ -1757,7 +1757,7 @@ public class DFPackagesPanel : JObject {
 			// A reminder push is scheduled for when the new wait ends, and the remaining seconds
 			// are saved into the tier entry the same way the stage is.
 			if (response.ContainsKey(ScriptLoader.cda(184186))) {
-				row.remainingSeconds = NullSettings.uje((response[ScriptLoader.cda(184186)]));
+				row.remainingSeconds = NullSettings.ToFloat((response[ScriptLoader.cda(184186)]));
 				string pushTitle = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(134435));
 				string pushBody = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(203175));
 				HiveBinder.send_local_push(pushTitle, pushBody, AssemblyLoader.ccv(163684), (long) row.remainingSeconds);
@@ -1982,10 +1982,10 @@ public class DFPackagesPanel : JObject {
 			int tier = AssemblyLoader.ccv(163816);
 			float seconds = AssemblyLoader.ccv(163820);
 			if (progress.resultData.ContainsKey(ScriptLoader.cda(203152))) {
-				tier = NullSettings.cqo((progress.resultData[ScriptLoader.cda(203152)]));
+				tier = NullSettings.ToInt((progress.resultData[ScriptLoader.cda(203152)]));
 			}
 			if (progress.resultData.ContainsKey(ScriptLoader.cda(184186))) {
-				seconds = NullSettings.uje((progress.resultData[ScriptLoader.cda(184186)]));
+				seconds = NullSettings.ToFloat((progress.resultData[ScriptLoader.cda(184186)]));
 				string pushTitle = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(134435));
 				string pushBody = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(203175));
 				HiveBinder.send_local_push(pushTitle, pushBody, AssemblyLoader.ccv(163824), (long) seconds);
@@ -2118,7 +2118,7 @@ public class DFPackagesPanel : JObject {
 			} else {
 				if (request.requestData != null) {
 					if (request.requestData.ContainsKey(ScriptLoader.cda(203027))) {
-						DFGA.GetInstance().__n1f18d650d205d71d934c3646(ScriptLoader.cda(21206), ScriptLoader.cda(203255), string.Empty, (long) (ScriptState.GetInstance().__ne52d9c508c502347344d8c07(NullSettings.cqo((request.requestData[ScriptLoader.cda(203027)]))) * AssemblyLoader.ccv(163876)));
+						DFGA.GetInstance().__n1f18d650d205d71d934c3646(ScriptLoader.cda(21206), ScriptLoader.cda(203255), string.Empty, (long) (ScriptState.GetInstance().__ne52d9c508c502347344d8c07(NullSettings.ToInt((request.requestData[ScriptLoader.cda(203027)]))) * AssemblyLoader.ccv(163876)));
 					}
 				}
 				progress.startIndex = GameSession.GetInstance().__naa885d1d2fc9879a4af1d726();
@@ -2136,7 +2136,7 @@ public class DFPackagesPanel : JObject {
 				if (rewards != null) {
 					// A package counts as tiered only when its max-tier value is above the limit.
 					// The first tier's rewards are then shown as the granted batch.
-					hasTiers = rewards.ContainsKey(ScriptLoader.cda(202607)) && NullSettings.cqo((rewards[ScriptLoader.cda(202607)])) > AssemblyLoader.ccv(163884);
+					hasTiers = rewards.ContainsKey(ScriptLoader.cda(202607)) && NullSettings.ToInt((rewards[ScriptLoader.cda(202607)])) > AssemblyLoader.ccv(163884);
 				}
 				if (hasTiers) {
 					Dictionary<string, object>[] tiers = null;
@@ -2158,14 +2158,14 @@ public class DFPackagesPanel : JObject {
 					if (rewards.ContainsKey(ScriptLoader.cda(102164))) {
 						levels = (rewards[ScriptLoader.cda(102164)] as Dictionary<string, object>);
 						foreach (string key in levels.Keys) {
-							int level = NullSettings.cqo(key);
+							int level = NullSettings.ToInt(key);
 							if (level <= GameSession.GetInstance().__ne52d9c508c502347344d8c07().__nab897fbdedfa502b2d839b6a()) {
 								Dictionary<string, object> levelRewards = (levels[key] as Dictionary<string, object>);
 								foreach (string rewardKey in levelRewards.Keys) {
 									if (tierRewards.ContainsKey(rewardKey)) {
-										tierRewards[rewardKey] = (NullSettings.cqo((tierRewards[rewardKey])) + NullSettings.cqo((levelRewards[rewardKey])));
+										tierRewards[rewardKey] = (NullSettings.ToInt((tierRewards[rewardKey])) + NullSettings.ToInt((levelRewards[rewardKey])));
 									} else {
-										tierRewards[rewardKey] = NullSettings.cqo((levelRewards[rewardKey]));
+										tierRewards[rewardKey] = NullSettings.ToInt((levelRewards[rewardKey]));
 									}
 								}
 							} else {

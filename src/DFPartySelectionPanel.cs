@@ -118,7 +118,7 @@ public class DFPartySelectionPanel : JObject
 
 		if (multiplayer_mode && !vDead && multiplayer_chars != null && multiplayer_chars.ContainsKey(this_party_character.__nbeead77994cf573341ec17b5())){
 			var vChar = multiplayer_chars[this_party_character.__nbeead77994cf573341ec17b5()] as System.Collections.Generic.Dictionary<string, object>;
-			if (vChar != null && vChar.ContainsKey("dead") && NullSettings.uje(vChar["dead"]) == 1)vDead = true;
+			if (vChar != null && vChar.ContainsKey("dead") && NullSettings.ToFloat(vChar["dead"]) == 1)vDead = true;
 		}
 
 		// Party membership takes precedence over death: a hero already in the party keeps the
@@ -159,10 +159,10 @@ public class DFPartySelectionPanel : JObject
 			{
 				var vChar = multiplayer_chars[this_party_character.__nbeead77994cf573341ec17b5()] as System.Collections.Generic.Dictionary<string, object>;
 				if (vChar == null) vChar = (Dictionary<string, object>)RuntimeServices.Coerce(multiplayer_chars[this_party_character.__nbeead77994cf573341ec17b5()], typeof(Dictionary<string, object>));
-				if (vChar.ContainsKey("dead")) hp_cur = NullSettings.uje(vChar["dead"]);
+				if (vChar.ContainsKey("dead")) hp_cur = NullSettings.ToFloat(vChar["dead"]);
 				// The scale is maxExp divided by the character's own value. A zero divisor in
 				// float math gives infinity rather than throwing.
-				if (vChar.ContainsKey("maxExp")) hp_per = NullSettings.uje(vChar["maxExp"])/ this_party_character.__n62c5e5f8411632eb7f39af42();
+				if (vChar.ContainsKey("maxExp")) hp_per = NullSettings.ToFloat(vChar["maxExp"])/ this_party_character.__n62c5e5f8411632eb7f39af42();
 
 			}
 			this_portrait.LayoutEdges(hp_cur, hp_per);
@@ -342,7 +342,7 @@ public class DFPartySelectionPanel : JObject
 						if (!(vChar is Dictionary<string, object>))vChar = (Dictionary<string, object>)RuntimeServices.Coerce(vChar, typeof(Dictionary<string, object>));
 						
 						Dictionary<string, object> this_ai_party_member = (Dictionary<string, object>)vChar;
-						if (this_ai_party_member.ContainsKey("dead") && NullSettings.uje(this_ai_party_member["dead"]) == 1) is_dead = true;
+						if (this_ai_party_member.ContainsKey("dead") && NullSettings.ToFloat(this_ai_party_member["dead"]) == 1) is_dead = true;
 					}
 
 					if (!is_dead) this.known_party_characters.Add(exclude_list[exclude_counter]);
@@ -471,8 +471,8 @@ public class DFPartySelectionPanel : JObject
 						{
 							var vChar = multiplayer_chars[wClass.__nbeead77994cf573341ec17b5()] as System.Collections.Generic.Dictionary<string, object>;
 							if (vChar == null) vChar = (Dictionary<string, object>)RuntimeServices.Coerce(multiplayer_chars[wClass.__nbeead77994cf573341ec17b5()], typeof(Dictionary<string, object>));
-							if (vChar.ContainsKey("dead")) hp_cur = NullSettings.uje(vChar["dead"]);
-							if (vChar.ContainsKey("maxExp")) hp_per = NullSettings.uje(vChar["maxExp"]) / wClass.__n62c5e5f8411632eb7f39af42();
+							if (vChar.ContainsKey("dead")) hp_cur = NullSettings.ToFloat(vChar["dead"]);
+							if (vChar.ContainsKey("maxExp")) hp_per = NullSettings.ToFloat(vChar["maxExp"]) / wClass.__n62c5e5f8411632eb7f39af42();
 						}
 
 						praFemale.LayoutEdges(hp_cur, hp_per);

@@ -601,7 +601,7 @@ public partial class DFPartySkill : JObject
         // The weights are read only if the saved data holds the key. Otherwise probs stays null
         // and rnd keeps its initial value.
         if (save.ContainsKey(ScriptLoader.cda(10928)))
-            probs = NullSettings.uji(save[ScriptLoader.cda(10928)]);
+            probs = NullSettings.ToIntArray(save[ScriptLoader.cda(10928)]);
 
         CurveData curve = ResolveTarget(record);
         int level = ResolveTargetDuration(record);

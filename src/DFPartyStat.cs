@@ -545,10 +545,10 @@ public class DFPartyStat : JObject{
                rowLabels[i].__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(180560) != 0);
             }
             else{
-               // Values are converted with NullSettings.uje, so a dictionary entry may be of any
+               // Values are converted with NullSettings.ToFloat, so a dictionary entry may be of any
                // boxed type that it accepts.
                if (values.ContainsKey(statKeys[i])){
-                  value = NullSettings.uje(values[statKeys[i]]);
+                  value = NullSettings.ToFloat(values[statKeys[i]]);
                   hasValue = AssemblyLoader.ccv(180564) != 0;
                }
                if (deltas != null){
@@ -701,7 +701,7 @@ public class DFPartyStat : JObject{
          // level key have to be present together.
          if (values != null && values.ContainsKey(ScriptLoader.cda(7527))){
             CurveData curve = values[ScriptLoader.cda(7527)] as CurveData;
-            int curveLevel = NullSettings.cqo(values[ScriptLoader.cda(206263)]);
+            int curveLevel = NullSettings.ToInt(values[ScriptLoader.cda(206263)]);
             int curveRank = curve.__nab897fbdedfa502b2d839b6a();
             string curveId = curve.__nef6cbd2161eaea7943ce8693();
             string description = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(207647) + curveId);
@@ -729,7 +729,7 @@ public class DFPartyStat : JObject{
                // When values has no entry for this stat, the factor falls back to the base
                // constant.
                if (values.ContainsKey(ScriptLoader.cda(99614))){
-                  factor = NullSettings.uje(values[ScriptLoader.cda(99614)]);
+                  factor = NullSettings.ToFloat(values[ScriptLoader.cda(99614)]);
                }
                string[] args = new string[AssemblyLoader.ccv(180816)];
                args[AssemblyLoader.ccv(180820)] = Mathf.Round(

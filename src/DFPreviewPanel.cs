@@ -577,7 +577,7 @@ public partial class DFPreviewPanel : JObject
                     // Revenue is reported only for a price above the threshold. The dollar value
                     // is scaled and truncated to a long, so the result depends on the configured
                     // factor.
-                    if (!(usdPrice <= AssemblyLoader.ccv(190212))) DFGA.GetInstance().__n1f18d650d205d71d934c3646(ScriptLoader.cda(21206), ScriptLoader.cda(203255), string.Empty, (long) (NullSettings.cqo(usdPrice) * AssemblyLoader.ccv(190216)));
+                    if (!(usdPrice <= AssemblyLoader.ccv(190212))) DFGA.GetInstance().__n1f18d650d205d71d934c3646(ScriptLoader.cda(21206), ScriptLoader.cda(203255), string.Empty, (long) (NullSettings.ToInt(usdPrice) * AssemblyLoader.ccv(190216)));
                 }
                 DFOverlay.GetInstance().TickCountdown();
                 // The level is read before the session is updated from the response, so a later
@@ -609,7 +609,7 @@ public partial class DFPreviewPanel : JObject
                             else if (changes.ContainsKey(ScriptLoader.cda(210649))) changes.Remove(ScriptLoader.cda(210649));
                             else if (changes.ContainsKey(ScriptLoader.cda(9672)))
                             {
-                                if (NullSettings.cqo(changes[ScriptLoader.cda(9672)]) < AssemblyLoader.ccv(190196)) changes.Remove(ScriptLoader.cda(9672));
+                                if (NullSettings.ToInt(changes[ScriptLoader.cda(9672)]) < AssemblyLoader.ccv(190196)) changes.Remove(ScriptLoader.cda(9672));
                             }
                             // Session units, the lobby and the gold display are refreshed only
                             // after the batch reward display finishes. This keeps the shown totals

@@ -83,10 +83,10 @@ public class DFRewardTierPanel : JObject
 			info1_num_per_page_ = new List<int>();
 			for ( int i=0 ; i < all_tiers.Length ; ++i ) {
 				info1_all_.Add( MathUtil.sxz( all_tiers[i] ) );
-				info1_all_expire_in_.Add( NullSettings.uje( all_tiers[i]["expire_in_seconds"] ) );
+				info1_all_expire_in_.Add( NullSettings.ToFloat( all_tiers[i]["expire_in_seconds"] ) );
 				// A tier without "level_rank" stores 0, which makes fill_world_prizes show the
 				// countdown text instead of the rank text.
-				info1_num_per_page_.Add( all_tiers[i].ContainsKey("level_rank") ? NullSettings.cqo( all_tiers[i]["level_rank"] ) : 0 );
+				info1_num_per_page_.Add( all_tiers[i].ContainsKey("level_rank") ? NullSettings.ToInt( all_tiers[i]["level_rank"] ) : 0 );
 			}
 		}
 		
@@ -127,8 +127,8 @@ public class DFRewardTierPanel : JObject
 			info2_num_per_page_ = new List<int>();
 			for ( int i=0 ; i < coll.Length ; ++i ) {
 				info2_all_.Add( MathUtil.sxz( coll[i] ) );
-				info2_all_expire_in_.Add( NullSettings.uje( coll[i]["expire_in_seconds"] ) );
-				info2_num_per_page_.Add( coll[i].ContainsKey("level_rank") ? NullSettings.cqo( coll[i]["level_rank"] ) : 0 );
+				info2_all_expire_in_.Add( NullSettings.ToFloat( coll[i]["expire_in_seconds"] ) );
+				info2_num_per_page_.Add( coll[i].ContainsKey("level_rank") ? NullSettings.ToInt( coll[i]["level_rank"] ) : 0 );
 			}
 		}
 		
@@ -234,7 +234,7 @@ public class DFRewardTierPanel : JObject
 			u_cur_tier_ = rank;
 			u_secs_to_next_stage_ = expire_in;
 			if ( lk.ContainsKey("prize_strikes") )
-				tier_qualifying_points_ = NullSettings.cqo( lk["prize_strikes"] );
+				tier_qualifying_points_ = NullSettings.ToInt( lk["prize_strikes"] );
 			if ( lk.ContainsKey("locked_by") ) {
 				Dictionary<string,object>[] tiers = lk["locked_by"] as Dictionary<string,object>[];
 				if ( tiers != null )
@@ -294,7 +294,7 @@ public class DFRewardTierPanel : JObject
 					u_tiers_.Add( MathUtil.sxz( (Dictionary<string,object>) tbracket[nq] ) );
 					// The dictionary key is turned into the tier number through cqo.
 					// fill_tier_prizes compares that number with which_tier and shows it plus one.
-					all_tier_.Add( NullSettings.cqo( nq ) );
+					all_tier_.Add( NullSettings.ToInt( nq ) );
 				}
 			}
 		}

@@ -343,7 +343,7 @@ public class DFSpecialDungeonPanel : JObject
                         // overwrites an earlier one.
                         if (entry.ContainsKey(((string)Core.ScriptLoader.cda(9681))))
                         {
-                            int[] item_ids = Core.NullSettings.uji(entry[((string)Core.ScriptLoader.cda(9681))]);
+                            int[] item_ids = Core.NullSettings.ToIntArray(entry[((string)Core.ScriptLoader.cda(9681))]);
                             if (item_ids != null)
                             {
                                 if (((System.Array)item_ids).Length > (int)Core.AssemblyLoader.ccv(206629))

@@ -189,9 +189,9 @@ public partial class DFVipPanel : JObject
 					{
 						object[] args = new object[2];
 						args[0] = (i + 1).ToString();
-						// Buff values go through NullSettings.uje before formatting, unlike the
+						// Buff values go through NullSettings.ToFloat before formatting, unlike the
 						// plain stat values above.
-						args[(1)] = NullSettings.uje(benefits[(key)]).ToString("");
+						args[(1)] = NullSettings.ToFloat(benefits[(key)]).ToString("");
 						benefitText += string.Format(Localizer.GetInstance().__n8f11b05da785e43e713d0377(textKey), args) + " \n";
 						break;
 					}

@@ -64,7 +64,7 @@ namespace Core
 		}
 		private float Read(string key)
 		{
-			return properties.ContainsKey(key) ? NullSettings.uje(properties[key]) : 0f;
+			return properties.ContainsKey(key) ? NullSettings.ToFloat(properties[key]) : 0f;
 		}
 
 		private string ReadText(string key)

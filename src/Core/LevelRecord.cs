@@ -130,25 +130,25 @@ public sealed partial class LevelRecord : BaseRecord
 		this.data = data;
 		int id = AssemblyLoader.ccv(129867);
 		if (data.ContainsKey(ScriptLoader.cda(164376)))
-			id = NullSettings.cqo(data[ScriptLoader.cda(164376)]);
+			id = NullSettings.ToInt(data[ScriptLoader.cda(164376)]);
 		// This key is read without a ContainsKey check, so data that lacks it throws
 		// KeyNotFoundException; a second, optional key can then override the world read here.
-		int world = NullSettings.cqo(data[ScriptLoader.cda(22611)]);
+		int world = NullSettings.ToInt(data[ScriptLoader.cda(22611)]);
 		if (data.ContainsKey(ScriptLoader.cda(99880)))
-			world = NullSettings.cqo(data[ScriptLoader.cda(99880)]);
+			world = NullSettings.ToInt(data[ScriptLoader.cda(99880)]);
 		int stage = AssemblyLoader.ccv(129871);
 		if (data.ContainsKey(ScriptLoader.cda(106429)))
-			stage = NullSettings.cqo(data[ScriptLoader.cda(106429)]);
+			stage = NullSettings.ToInt(data[ScriptLoader.cda(106429)]);
 		int bonus = AssemblyLoader.ccv(129875);
 		if (data.ContainsKey(ScriptLoader.cda(164383)))
-			bonus = NullSettings.cqo(data[ScriptLoader.cda(164383)]);
+			bonus = NullSettings.ToInt(data[ScriptLoader.cda(164383)]);
 		int count = AssemblyLoader.ccv(129879);
 		if (data.ContainsKey(ScriptLoader.cda(162756)))
-			count = NullSettings.cqo(data[ScriptLoader.cda(162756)]);
+			count = NullSettings.ToInt(data[ScriptLoader.cda(162756)]);
 		Configure(id, world, stage, count, bonus, AssemblyLoader.ccv(129883));
 		float scale = AssemblyLoader.ccv(129887);
 		if (data.ContainsKey(ScriptLoader.cda(164408)))
-			scale = NullSettings.uje(data[ScriptLoader.cda(164408)]);
+			scale = NullSettings.ToFloat(data[ScriptLoader.cda(164408)]);
 		SetScale(scale);
 		System.Collections.Generic.Dictionary<string, object>[] waveData;
 		int index;
@@ -162,9 +162,9 @@ public sealed partial class LevelRecord : BaseRecord
 				for (index = AssemblyLoader.ccv(129891); index < waveData.Length; index += AssemblyLoader.ccv(129899))
 				{
 					System.Collections.Generic.Dictionary<string, object> entry = waveData[index];
-					int itemId = NullSettings.cqo(entry[ScriptLoader.cda(22495)]);
-					int amount = NullSettings.cqo(entry[ScriptLoader.cda(162756)]);
-					int priority = NullSettings.cqo(entry[ScriptLoader.cda(164462)]);
+					int itemId = NullSettings.ToInt(entry[ScriptLoader.cda(22495)]);
+					int amount = NullSettings.ToInt(entry[ScriptLoader.cda(162756)]);
+					int priority = NullSettings.ToInt(entry[ScriptLoader.cda(164462)]);
 					// Waves built from this data get no modifiers and a fixed delay; only the
 					// item, amount and priority come from the entry.
 					AddWave(new WaveRecord(GameDataCache.GetInstance().__ne77b9a9ae9e30b0dbdb6f510(itemId), amount, (System.Collections.Generic.Dictionary<string, int>)null, (float)AssemblyLoader.ccv(129895), priority));
@@ -182,7 +182,7 @@ public sealed partial class LevelRecord : BaseRecord
 				System.Collections.Generic.List<string> keys = new System.Collections.Generic.List<string>(requirementData.Keys);
 				requirements = new System.Collections.Generic.Dictionary<int, int>();
 				for (index = AssemblyLoader.ccv(129903); index < keys.Count; index += AssemblyLoader.ccv(129907))
-					requirements[NullSettings.cqo((object)keys[index])] = NullSettings.cqo(requirementData[keys[index]]);
+					requirements[NullSettings.ToInt((object)keys[index])] = NullSettings.ToInt(requirementData[keys[index]]);
 			}
 			// Runs whenever the key is present, even when the value is not a dictionary and
 			// requirements were never built.
@@ -257,14 +257,14 @@ public sealed partial class LevelRecord : BaseRecord
 	public int GetStat(string key)
 	{
 		if (data.ContainsKey(key))
-			return NullSettings.cqo(data[key]);
+			return NullSettings.ToInt(data[key]);
 		return 0;
 	}
 
 	private float GetStatRate(string key)
 	{
 		if (data.ContainsKey(key))
-			return NullSettings.uje(data[key]);
+			return NullSettings.ToFloat(data[key]);
 		return 0f;
 	}
 

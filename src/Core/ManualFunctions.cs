@@ -242,15 +242,10 @@ namespace Core
 			return Convert.ToInt32(value, System.Globalization.CultureInfo.InvariantCulture);
 		}
 
-		public static int cqo(object value)
-		{
-			return ToInt(value);
-		}
-
 		/// <summary>
 		/// A server value as an int, or the fallback when there is none.
 		/// </summary>
-		public static int cqp(object value, int fallback)
+		public static int ToInt(object value, int fallback)
 		{
 			return value == null ? fallback : ToInt(value);
 		}
@@ -275,22 +270,12 @@ namespace Core
 			return ToBool(text.Trim());
 		}
 
-		public static bool ujh(object value)
-		{
-			return ToBool(value);
-		}
-
 		/// <summary>
 		/// Whether a server flag is there and set.
 		/// </summary>
 		public static bool IsSet(object value)
 		{
 			return value != null && ToBool(value);
-		}
-
-		public static int[] uji(object value)
-		{
-			return ToIntArray(value);
 		}
 
 		public static void LogScreen(string name)
@@ -330,14 +315,9 @@ namespace Core
 		/// <summary>
 		/// A server value as a float, or the fallback when there is none.
 		/// </summary>
-		public static float cqo(object value, float fallback)
+		public static float ToFloat(object value, float fallback)
 		{
 			return value == null ? fallback : ToFloat(value);
-		}
-
-		public static float uje(object value)
-		{
-			return ToFloat(value);
 		}
 
 		/// <summary>

@@ -78,11 +78,11 @@ public sealed partial class WaveRecord
 		int itemId = AssemblyLoader.ccv(130119);
 		int count = AssemblyLoader.ccv(130123);
 		if (data.ContainsKey(ScriptLoader.cda(164657)))
-			waveOrder = NullSettings.cqo(data[ScriptLoader.cda(164657)]);
+			waveOrder = NullSettings.ToInt(data[ScriptLoader.cda(164657)]);
 		if (data.ContainsKey(ScriptLoader.cda(22495)))
-			itemId = NullSettings.cqo(data[ScriptLoader.cda(22495)]);
+			itemId = NullSettings.ToInt(data[ScriptLoader.cda(22495)]);
 		if (data.ContainsKey(ScriptLoader.cda(162756)))
-			count = NullSettings.cqo(data[ScriptLoader.cda(162756)]);
+			count = NullSettings.ToInt(data[ScriptLoader.cda(162756)]);
 		// Values below their lower bounds are logged and the wave is left with a null item and a
 		// fixed amount and order; nothing is thrown, so callers must handle a null item.
 		if (waveOrder < AssemblyLoader.ccv(130131) || itemId < AssemblyLoader.ccv(130135) || count < AssemblyLoader.ccv(130139))
@@ -106,11 +106,11 @@ public sealed partial class WaveRecord
 			order = waveOrder;
 			modifiers = new System.Collections.Generic.Dictionary<string, int>();
 			if (data.ContainsKey(ScriptLoader.cda(164825)))
-				delay = UnityEngine.Mathf.Max(AssemblyLoader.ccv(130151), NullSettings.uje(data[ScriptLoader.cda(164825)]));
+				delay = UnityEngine.Mathf.Max(AssemblyLoader.ccv(130151), NullSettings.ToFloat(data[ScriptLoader.cda(164825)]));
 			else
 				delay = AssemblyLoader.ccv(130155);
 			if (data.ContainsKey(ScriptLoader.cda(164462)))
-				priority = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)UnityEngine.Mathf.Max(AssemblyLoader.ccv(130159), NullSettings.cqo(data[ScriptLoader.cda(164462)]));
+				priority = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)UnityEngine.Mathf.Max(AssemblyLoader.ccv(130159), NullSettings.ToInt(data[ScriptLoader.cda(164462)]));
 			else
 				priority = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)AssemblyLoader.ccv(130163);
 		}
