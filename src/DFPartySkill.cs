@@ -648,9 +648,9 @@ public partial class DFPartySkill : JObject
 
     /// <summary>
     /// The release steps InitializeComponents runs in turn, one per effect group, in the order the
-    /// groups are declared in DFPartySkill.2.cs to .4.cs. Groups 28 to 33 are the six pools that
-    /// ReleaseAllPools hands back together, so after the first of them the others find nothing
-    /// left; groups 35 and 36 are the burst and overlay effects of DFPartySkill.4.cs.
+    /// groups are declared in DFPartySkill.Skills.cs, .Effects.cs and .Casting.cs. Groups 28 to 33
+    /// are the six pools that ReleaseAllPools hands back together, so after the first of them the
+    /// others find nothing left; groups 35 and 36 are the burst and overlay effects of DFPartySkill.Casting.cs.
     /// </summary>
     void ReleaseEffectGroup1() { ReleaseShotEffect(); }
     void ReleaseEffectGroup2() { ReleaseFirstEffects(); }
