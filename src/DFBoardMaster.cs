@@ -7,7 +7,7 @@ using System.Collections.Generic;
 [System.Serializable]
 public partial class DFBoardMaster: JObject{
 	[System.NonSerialized]
-	public static int MAX_NUM_TILES=GameRules.srk;
+	public static int MAX_NUM_TILES=GameRules.BoardSize;
 	[System.NonSerialized]
 	static int GRID_SIZE_PIXELS=AssemblyLoader.ccv(20093);
 	[System.NonSerialized]
@@ -140,7 +140,7 @@ public partial class DFBoardMaster: JObject{
 		attackPaths.Add(null);
 		attackPaths.Add(null);
 		gestureState=new GestureState();
-		tileColors=new Color[GameRules.srl];
+		tileColors=new Color[GameRules.PartySize];
 		// All five tile tables are square, MAX_NUM_TILES on each side, and are indexed [x, y].
 		// GetTileIndex relies on this when it rejects positions outside 0..MAX_NUM_TILES-1.
 		tileIndices=new int[MAX_NUM_TILES,MAX_NUM_TILES];
@@ -216,9 +216,9 @@ public partial class DFBoardMaster: JObject{
 		// The per-party flag arrays are longer than the party size by the extra count added here.
 		// All three arrays use the same length, and the loop below relies on that when it indexes
 		// partyActed and partyStunned by partyReady.Length.
-		partyReady=new bool[GameRules.srl+AssemblyLoader.ccv(15681)];
-		partyActed=new bool[GameRules.srl+AssemblyLoader.ccv(15685)];
-		partyStunned=new bool[GameRules.srl+AssemblyLoader.ccv(15689)];
+		partyReady=new bool[GameRules.PartySize+AssemblyLoader.ccv(15681)];
+		partyActed=new bool[GameRules.PartySize+AssemblyLoader.ccv(15685)];
+		partyStunned=new bool[GameRules.PartySize+AssemblyLoader.ccv(15689)];
 		for(int index=AssemblyLoader.ccv(15693);index<partyReady.Length;index+=AssemblyLoader.ccv(15709)){
 			partyReady[index]=AssemblyLoader.ccv(15697)!=0;
 			partyActed[index]=AssemblyLoader.ccv(15701)!=0;

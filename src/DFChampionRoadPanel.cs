@@ -650,7 +650,7 @@ public partial class DFChampionRoadPanel : JObject
             stageEnemies.Add(enemyNames);
             // Rewards are built for every stage up front, so ShowStageInfo can index stageRewards
             // by stage without another cache lookup.
-            stageRewards.Add(MathUtil.sxz(GameDataCache.GetInstance().__n37421fb83261f3ac6e20752a(roadId, stage)));
+            stageRewards.Add(MathUtil.GetRewards(GameDataCache.GetInstance().__n37421fb83261f3ac6e20752a(roadId, stage)));
             // Stages are laid out from the far end: the lane comes from the reversed index, so the
             // last stage always gets the same lane whatever the stage count, and the zigzag cycles
             // with that period.
@@ -730,33 +730,33 @@ public partial class DFChampionRoadPanel : JObject
             float depth = AssemblyLoader.uiy(30193);
             // localPosition is a struct copy; the changed depth only takes effect when the whole
             // vector is written back to the transform.
-            Vector3 localPosition = decorationSprites[row * AssemblyLoader.ccv(30197) + AssemblyLoader.ccv(30201)].cjs.localPosition;
+            Vector3 localPosition = decorationSprites[row * AssemblyLoader.ccv(30197) + AssemblyLoader.ccv(30201)].Cache.localPosition;
             localPosition.z = depth;
-            decorationSprites[row * AssemblyLoader.ccv(30205) + AssemblyLoader.ccv(30209)].cjs.localPosition = localPosition;
+            decorationSprites[row * AssemblyLoader.ccv(30205) + AssemblyLoader.ccv(30209)].Cache.localPosition = localPosition;
             decorationSprites[row * AssemblyLoader.ccv(30213) + AssemblyLoader.ccv(30217)].SetScale(new Vector3(AssemblyLoader.ccv(30221) * side, (float)AssemblyLoader.ccv(30225), (float)AssemblyLoader.ccv(30229)));
             decorationSprites[row * AssemblyLoader.ccv(30233) + AssemblyLoader.ccv(30237)].__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(30241) != 0);
             decorationSprites[row * AssemblyLoader.ccv(30245) + AssemblyLoader.ccv(30249)].TrySetSprite(collection, ScriptLoader.cda(19433));
             decorationSprites[row * AssemblyLoader.ccv(30253) + AssemblyLoader.ccv(30257)].__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.uiy(30261), (float)AssemblyLoader.ccv(30265), AssemblyLoader.ccv(30269) * side, rowY + AssemblyLoader.ccv(30273)));
             depth = AssemblyLoader.uiy(30277);
-            localPosition = decorationSprites[row * AssemblyLoader.ccv(30281) + AssemblyLoader.ccv(30285)].cjs.localPosition;
+            localPosition = decorationSprites[row * AssemblyLoader.ccv(30281) + AssemblyLoader.ccv(30285)].Cache.localPosition;
             localPosition.z = depth;
-            decorationSprites[row * AssemblyLoader.ccv(30289) + AssemblyLoader.ccv(30293)].cjs.localPosition = localPosition;
+            decorationSprites[row * AssemblyLoader.ccv(30289) + AssemblyLoader.ccv(30293)].Cache.localPosition = localPosition;
             decorationSprites[row * AssemblyLoader.ccv(30297) + AssemblyLoader.ccv(30301)].SetScale(new Vector3(AssemblyLoader.ccv(30305) * side, (float)AssemblyLoader.ccv(30309), (float)AssemblyLoader.ccv(30313)));
             decorationSprites[row * AssemblyLoader.ccv(30317) + AssemblyLoader.ccv(30321)].__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(30325) != 0);
             decorationSprites[row * AssemblyLoader.ccv(30329) + AssemblyLoader.ccv(30333)].TrySetSprite(collection, ScriptLoader.cda(19448));
             decorationSprites[row * AssemblyLoader.ccv(30337) + AssemblyLoader.ccv(30341)].__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.uiy(30345), (float)AssemblyLoader.ccv(30349), AssemblyLoader.ccv(30353) * side, rowY + AssemblyLoader.ccv(30357)));
             depth = AssemblyLoader.uiy(30361);
-            localPosition = decorationSprites[row * AssemblyLoader.ccv(30365) + AssemblyLoader.ccv(30369)].cjs.localPosition;
+            localPosition = decorationSprites[row * AssemblyLoader.ccv(30365) + AssemblyLoader.ccv(30369)].Cache.localPosition;
             localPosition.z = depth;
-            decorationSprites[row * AssemblyLoader.ccv(30373) + AssemblyLoader.ccv(30377)].cjs.localPosition = localPosition;
+            decorationSprites[row * AssemblyLoader.ccv(30373) + AssemblyLoader.ccv(30377)].Cache.localPosition = localPosition;
             decorationSprites[row * AssemblyLoader.ccv(30381) + AssemblyLoader.ccv(30385)].SetScale(new Vector3(AssemblyLoader.ccv(30389) * side, (float)AssemblyLoader.ccv(30393), (float)AssemblyLoader.ccv(30397)));
             decorationSprites[row * AssemblyLoader.ccv(30401) + AssemblyLoader.ccv(30405)].__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(30409) != 0);
             decorationSprites[row * AssemblyLoader.ccv(30413) + AssemblyLoader.ccv(30417)].TrySetSprite(collection, ScriptLoader.cda(19463));
             decorationSprites[row * AssemblyLoader.ccv(30421) + AssemblyLoader.ccv(30425)].__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.uiy(30429), (float)AssemblyLoader.ccv(30433), AssemblyLoader.ccv(30437) * side, rowY + AssemblyLoader.ccv(30441)));
             depth = AssemblyLoader.uiy(30445);
-            localPosition = decorationSprites[row * AssemblyLoader.ccv(30449) + AssemblyLoader.ccv(30453)].cjs.localPosition;
+            localPosition = decorationSprites[row * AssemblyLoader.ccv(30449) + AssemblyLoader.ccv(30453)].Cache.localPosition;
             localPosition.z = depth;
-            decorationSprites[row * AssemblyLoader.ccv(30457) + AssemblyLoader.ccv(30461)].cjs.localPosition = localPosition;
+            decorationSprites[row * AssemblyLoader.ccv(30457) + AssemblyLoader.ccv(30461)].Cache.localPosition = localPosition;
         }
     }
 
@@ -803,9 +803,9 @@ public partial class DFChampionRoadPanel : JObject
         int new_y = AssemblyLoader.ccv(30649);
         // The named child is moved to a fixed height because there are no stage items to size the
         // pool from.
-        Vector3 localPosition = canvasPool.__n25537ca1b3e6d7e7066c7690(ScriptLoader.cda(19478)).cjs.localPosition;
+        Vector3 localPosition = canvasPool.__n25537ca1b3e6d7e7066c7690(ScriptLoader.cda(19478)).Cache.localPosition;
         localPosition.y = new_y;
-        canvasPool.__n25537ca1b3e6d7e7066c7690(ScriptLoader.cda(19478)).cjs.localPosition = localPosition;
+        canvasPool.__n25537ca1b3e6d7e7066c7690(ScriptLoader.cda(19478)).Cache.localPosition = localPosition;
     }
 
     /// <summary>
@@ -1028,9 +1028,9 @@ public partial class DFChampionRoadPanel : JObject
         // The party panel's depth is set through a copied vector that is written back, so it draws
         // over the stage panel while that panel slides out.
         int depth = AssemblyLoader.ccv(31049);
-        Vector3 localPosition = partyPanel.cjs.localPosition;
+        Vector3 localPosition = partyPanel.Cache.localPosition;
         localPosition.z = depth;
-        partyPanel.cjs.localPosition = localPosition;
+        partyPanel.Cache.localPosition = localPosition;
         stageInfoPanel.__n7f5465b4bea12e7c94f8ff2e();
         stageInfoPanel.__ncde0a477c1bd5d1169068fae((AnimationBase)new TintTween(stageInfoPosition + new Vector4((float)AssemblyLoader.ccv(31053), (float)AssemblyLoader.ccv(31057), (float)AssemblyLoader.ccv(31061), (float)AssemblyLoader.ccv(31065)), AssemblyLoader.uiy(31069)));
         stageInfoPanel.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(31073) != 0);
@@ -1164,7 +1164,7 @@ public partial class DFChampionRoadPanel : JObject
         {
             num6 = array[currentStage];
         }
-        StageData request = DataMarker.fox(roadId, currentStage, num6, array2);
+        StageData request = DataMarker.ChampionRoadStage(roadId, currentStage, num6, array2);
         if (RuntimeServices.EqualityOperator(request, null))
         {
             DFOverlay.GetInstance().ShowInfoMessage(ScriptLoader.cda(19926), new string[AssemblyLoader.ccv(31153)], null);
@@ -1474,7 +1474,7 @@ public partial class DFChampionRoadPanel : JObject
                 lobbyMaster.RefreshDisplay();
             }
             DFOverlay.GetInstance().TickCountdown();
-            DFOverlay.GetInstance().HandleBatchResponse(MathUtil.sxy(item.__nf299791cddd3d6664f667084(), data), ScriptLoader.cda(21232), null);
+            DFOverlay.GetInstance().HandleBatchResponse(MathUtil.MergeRewards(item.__nf299791cddd3d6664f667084(), data), ScriptLoader.cda(21232), null);
             RefreshShopButtons();
         }));
     }

@@ -1054,7 +1054,7 @@ public partial class DFDungeonMaster : JObject
 		}
 		// Cleared on every entry path (stage, offer, challenge), so no value carries over from the
 		// previous run.
-		NullSettings.ujc((string)null);
+		NullSettings.LogScreen((string)null);
 		NullSettings.cqo();
 		// Exactly one analytics event is sent per entry, picked by stage type. A stage type not
 		// listed sends none.
@@ -1158,7 +1158,7 @@ public partial class DFDungeonMaster : JObject
 		bottom.__nac80478fc27a2d8588cea3d7();
 		SetFlag(AssemblyLoader.ccv(68674) != 0);
 		bottom.__n1b696403d8982756c236afbc();
-		NullSettings.ujc((string)null);
+		NullSettings.LogScreen((string)null);
 		NullSettings.cqo();
 		DFGA.GetInstance().__nffe679bb831c95b67dc17819(ScriptLoader.cda(112266));
 		// The value sent is the offer's number plus a constant, appended to a prefix string.
@@ -1265,7 +1265,7 @@ public partial class DFDungeonMaster : JObject
 		bottom.__n67294d0eff78c6dbf4ae9157();
 		SetFlag(AssemblyLoader.ccv(68742) != 0);
 		bottom.__n1b696403d8982756c236afbc();
-		NullSettings.ujc((string)null);
+		NullSettings.LogScreen((string)null);
 		NullSettings.cqo();
 		DFGA.GetInstance().__nffe679bb831c95b67dc17819(ScriptLoader.cda(112331));
 		DFGA.GetInstance().__n1f18d650d205d71d934c3646(ScriptLoader.cda(112331), ScriptLoader.cda(112222), string.Empty, (long)AssemblyLoader.ccv(68746));
@@ -2239,7 +2239,7 @@ public partial class DFDungeonMaster : JObject
 		timer.__n2da7af2ef881e536629ef341(seconds, callback);
 		timer.__n952d1301c1d3a2d2d12395ac();
 		timer.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(69098) != 0);
-		timer.__ncde0a477c1bd5d1169068fae(new TintTween(new Vector4(AssemblyLoader.uiy(69102), AssemblyLoader.ccv(69106), AssemblyLoader.ccv(69110), -MathUtil.sxy(__nabaf3907d9d8ae0f0abff3e5(), (float)AssemblyLoader.ccv(69114), (float)AssemblyLoader.ccv(69118))), AssemblyLoader.uiy(69122), AssemblyLoader.ccv(69126) != 0));
+		timer.__ncde0a477c1bd5d1169068fae(new TintTween(new Vector4(AssemblyLoader.uiy(69102), AssemblyLoader.ccv(69106), AssemblyLoader.ccv(69110), -MathUtil.ScaleLength(__nabaf3907d9d8ae0f0abff3e5(), (float)AssemblyLoader.ccv(69114), (float)AssemblyLoader.ccv(69118))), AssemblyLoader.uiy(69122), AssemblyLoader.ccv(69126) != 0));
 	}
 
 	public virtual void HideTimer()
@@ -2919,7 +2919,7 @@ public partial class DFDungeonMaster : JObject
 			string key = ScriptLoader.cda(113919);
 			string[] args = new string[AssemblyLoader.ccv(69614)];
 			args[AssemblyLoader.ccv(69618)] = stage.__n434437dd2e551013d4d24b6c().ToString();
-			args[AssemblyLoader.ccv(69622)] = MathUtil.sxy(stage.__nf038decc242e73ab95e6a7bc());
+			args[AssemblyLoader.ccv(69622)] = MathUtil.ToJson(stage.__nf038decc242e73ab95e6a7bc());
 			overlay.__n68bb2b3aada0988d8fa83885(key, args, new VoidCallback(OnInfoConfirmed), new VoidCallback(CloseInfo));
 		}
 	}

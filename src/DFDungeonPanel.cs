@@ -169,7 +169,7 @@ public class DFDungeonPanel : JObject
         // cleared, so no helper is used.
         if (data_.__n084fed08b978af4d7d196a74() == ScriptLoader.cda(106705) && purchase.entryIndex == 0 && !GameSession.GetInstance().__n9b72cde5046c103643401df8(ScriptLoader.cda(11454)))
         {
-            purchase.pendingRequest = DataMarker.fpa();
+            purchase.pendingRequest = DataMarker.FirstTutorialStage();
             GameSession.GetInstance().__ne7cf46a078fed4fafd0b5e3a((ScheduledEvent)null);
         }
         else
@@ -178,7 +178,7 @@ public class DFDungeonPanel : JObject
             {
                 if (!GameSession.GetInstance().__n9b72cde5046c103643401df8(ScriptLoader.cda(16837)))
                 {
-                    purchase.pendingRequest = DataMarker.foz();
+                    purchase.pendingRequest = DataMarker.SecondTutorialStage();
                     GameSession.GetInstance().__ne7cf46a078fed4fafd0b5e3a((ScheduledEvent)null);
                 }
             }
@@ -392,7 +392,7 @@ public class DFDungeonPanel : JObject
     public virtual void OnDeactivated()
     {
         mainContainer_.__n7f5465b4bea12e7c94f8ff2e();
-        mainContainer_.__n9883f0e5243f679c63323ba7(Message.cxp);
+        mainContainer_.__n9883f0e5243f679c63323ba7(Message.AsidePosition);
         mainContainer_.__ncde0a477c1bd5d1169068fae(new Message(ScriptLoader.cda(5349)));
         ((JObject)this).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(70538) != 0);
     }
@@ -497,7 +497,7 @@ public class DFDungeonPanel : JObject
             star.SetScale(new UnityEngine.Vector3(AssemblyLoader.ccv(70642), AssemblyLoader.ccv(70646), AssemblyLoader.ccv(70650)));
         }
         mainContainer_.__n7f5465b4bea12e7c94f8ff2e();
-        mainContainer_.__n9883f0e5243f679c63323ba7(Message.cxo);
+        mainContainer_.__n9883f0e5243f679c63323ba7(Message.ShownPosition);
         mainContainer_.__ncde0a477c1bd5d1169068fae(new Message(ScriptLoader.cda(116311)));
         mainContainer_.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(70662) != 0);
         dungeon_quest_.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(70666) != 0);
@@ -1585,7 +1585,7 @@ public class DFDungeonPanel : JObject
             partyState.miniParty.__n5ef358b2b0d9ec7733f53e68(ScriptLoader.cda(20955));
             host.RefreshList();
             host.mainContainer_.__n7f5465b4bea12e7c94f8ff2e();
-            host.mainContainer_.__n9883f0e5243f679c63323ba7(Message.cxp);
+            host.mainContainer_.__n9883f0e5243f679c63323ba7(Message.AsidePosition);
             host.mainContainer_.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(71682) != 0);
             host.mainContainer_.__ncde0a477c1bd5d1169068fae(new Message(ScriptLoader.cda(5349)));
         }
@@ -1760,7 +1760,7 @@ public class DFDungeonPanel : JObject
                     {
                         reward_data[ScriptLoader.cda(117725)] = merit.goldAfter - merit.goldBefore;
                     }
-                    DFOverlay.GetInstance().HandleBatchResponse(MathUtil.sxy(reward_data, body), ScriptLoader.cda(21232), (ICallable)new CompilerGenerated.VoidCallback(
+                    DFOverlay.GetInstance().HandleBatchResponse(MathUtil.MergeRewards(reward_data, body), ScriptLoader.cda(21232), (ICallable)new CompilerGenerated.VoidCallback(
     new DFDungeonPanel.RewardClaimHandler
 (host, merit).OnRewardClaimed));
                     return;

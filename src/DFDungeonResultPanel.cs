@@ -302,7 +302,7 @@ public partial class DFDungeonResultPanel : JObject
 					current2 = RuntimeServices.Coerce(current2, typeof(string));
 				}
 				string text2 = (string)current2;
-				// Skips keys already handled above. Only keys listed in MathUtil.sxx get a slot,
+				// Skips keys already handled above. Only keys listed in MathUtil.CurrencyKeys get a slot,
 				// and the loop stops once the slots run out.
 				if (!(text2 != "Material") || !(text2 != "DisplayID") || !(text2 != "Exp") || !(text2 != "FairyKiss") || !(text2 != "Reproduction"))
 				{
@@ -312,7 +312,7 @@ public partial class DFDungeonResultPanel : JObject
 				{
 					break;
 				}
-				if (System.Array.IndexOf(MathUtil.sxx, text2) >= 0)
+				if (System.Array.IndexOf(MathUtil.CurrencyKeys, text2) >= 0)
 				{
 					System.Collections.Generic.Dictionary<string, object> dictionary = new System.Collections.Generic.Dictionary<string, object>();
 					dictionary[text2] = _temp[text2];
@@ -703,7 +703,7 @@ public partial class DFDungeonResultPanel : JObject
 			{
 				UIrankingText.SetCode("Result2", new string[] { (value3 + 1).ToString(), (num6 * 60f).ToString("0.0") });
 			}
-			var array2 = MathUtil.sxz(dictionary2);
+			var array2 = MathUtil.GetRewards(dictionary2);
 			int j = 0;
 			// Fills slots from index 0 with the tier rewards, up to the slot count, and hides the
 			// rest.
@@ -857,7 +857,7 @@ public partial class DFDungeonResultPanel : JObject
 		JSprite component2 = (JSprite)panel.__nf2b7ac36c085b4414e994c3a("UIstatus");
 		// Only the first Rune key sets the two sprites. The loop stops after it, and other keys
 		// are ignored.
-		dataList = MathUtil.upq(dataList);
+		dataList = MathUtil.SortByKey(dataList);
 		System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>(dataList.Keys);
 		System.Collections.IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(list);
 		while (enumerator.MoveNext())

@@ -479,7 +479,7 @@ public partial class DFEventController : JObject
 	/// </summary>
 	private UnityEngine.Transform ownerObject
 	{
-		get { return cjs; }
+		get { return Cache; }
 	}
 
 	/// <summary>

@@ -113,7 +113,7 @@ public partial class DFEventController : JObject {
 		// dereferences null arrays.
 		for ( int i = Core.AssemblyLoader.ccv( 74070 ); i < AnimatedSprites.Length; i += Core.AssemblyLoader.ccv( 74082 ) ) {
 			AnimatedSprites[i].__n7f5465b4bea12e7c94f8ff2e();
-			AnimatedSprites[i].cjs.localRotation = UnityEngine.Quaternion.identity;
+			AnimatedSprites[i].Cache.localRotation = UnityEngine.Quaternion.identity;
 			AnimatedSprites[i].__na5d1bfc41f7c667e3904d7c6( (float)Core.AssemblyLoader.ccv( 74074 ) );
 			AnimatedSprites[i].__naa885d1d2fc9879a4af1d726( Core.AssemblyLoader.ccv( 74078 ) != 0 );
 		}
@@ -179,14 +179,14 @@ public partial class DFEventController : JObject {
 
 		// delete any game objects at the key if the value exists
 		if ( SpawnedObjects[ key ] ) {
-			Core.AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155( SpawnedObjects[ key ], cjs );
+			Core.AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155( SpawnedObjects[ key ], Cache );
 			// Cleared before the new spawn so a failed spawn leaves the slot empty instead of
 			// holding the removed object.
 			SpawnedObjects[ key ] = null;	
 		}
 						
 		// instantiate the prefab
-		SpawnedObjects[ key ] = Core.AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e( prefabName, cjs );
+		SpawnedObjects[ key ] = Core.AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e( prefabName, Cache );
 		// The spawn result may be null, so the active state is only set when an object actually
 		// came back.
 		if ( SpawnedObjects[ key ] ) SpawnedObjects[ key ].SetActive( Core.AssemblyLoader.ccv( 74134 ) != 0 );

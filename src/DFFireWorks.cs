@@ -45,7 +45,7 @@ public class DFFireWorks
 		if (target == null)
 			return;
 		last_target_ = target;
-		GameObject effect = AnimationLibrary.GetInstance().Spawn(EFFECT, target.cjs);
+		GameObject effect = AnimationLibrary.GetInstance().Spawn(EFFECT, target.Cache);
 		shown_[effect] = target;
 		if (!loop)
 			target.StartCoroutine(EndAfter(effect, duration));
@@ -91,7 +91,7 @@ public class DFFireWorks
 		if (shown_.TryGetValue(effect, out target))
 		{
 			shown_.Remove(effect);
-			AnimationLibrary.GetInstance().Despawn(effect, target.cjs);
+			AnimationLibrary.GetInstance().Despawn(effect, target.Cache);
 		}
 	}
 

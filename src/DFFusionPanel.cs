@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public partial class DFFusionPanel : JObject
 {   
 	/// <summary>
-	/// Index into Core.ElementNames.rzi for the element filter of the hero list. Readers reduce it
+	/// Index into Core.ElementNames.All for the element filter of the hero list. Readers reduce it
 	/// modulo the array length, so it may wrap freely.
 	/// </summary>
 	int descIndex = 0;
@@ -231,7 +231,7 @@ public partial class DFFusionPanel : JObject
 		string element = g.__na7f9045547466ec8dd4ae6db();
 		// IndexOf returns -1 when the session element is not in the table. The check below then
 		// falls back to a default index.
-		descIndex = System.Array.IndexOf<string>( Core.ElementNames.rzi, element );
+		descIndex = System.Array.IndexOf<string>( Core.ElementNames.All, element );
 		if ( descIndex < Core.AssemblyLoader.ccv(109609) ) descIndex = Core.AssemblyLoader.ccv(109613);
 		
 		setupListDescTxt.SetCode( Core.ScriptLoader.cda(136632) + element );
@@ -262,11 +262,11 @@ public partial class DFFusionPanel : JObject
 		wholeSection.__n7f5465b4bea12e7c94f8ff2e();
 		
 		if ( customParent == Core.ScriptLoader.cda(115941) ) {
-			wholeSection.__n9883f0e5243f679c63323ba7( Core.Message.cxo );
+			wholeSection.__n9883f0e5243f679c63323ba7( Core.Message.ShownPosition );
 			wholeSection.__ncde0a477c1bd5d1169068fae( new Core.Message(Core.ScriptLoader.cda(116311)) );
 		}
 		else if ( customParent == Core.ScriptLoader.cda(20955) ) {
-			wholeSection.__n9883f0e5243f679c63323ba7( Core.Message.cxp );
+			wholeSection.__n9883f0e5243f679c63323ba7( Core.Message.AsidePosition );
 			wholeSection.__ncde0a477c1bd5d1169068fae( new Core.Message(Core.ScriptLoader.cda(5349)) );
 		}
 		else {
@@ -633,7 +633,7 @@ public partial class DFFusionPanel : JObject
 	/// </summary>
 	void populateHeroList()
 	{
-		string element = Core.ElementNames.rzi[ descIndex % Core.ElementNames.rzi.Length ];
+		string element = Core.ElementNames.All[ descIndex % Core.ElementNames.All.Length ];
 		Core.GameSession.GetInstance().__nab34c342b3b99152861b162b( element, heroClickableCallback );
 		
 		List< Core.LevelRecord > allHeroes = Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__ne7cf46a078fed4fafd0b5e3a();
@@ -796,8 +796,8 @@ public partial class DFFusionPanel : JObject
 	void cycleElement()
 	{
 		// Advances to the next element and wraps past the end of the table.
-		descIndex = (descIndex + Core.AssemblyLoader.ccv(110541)) % Core.ElementNames.rzi.Length;
-		string element = Core.ElementNames.rzi[ descIndex % Core.ElementNames.rzi.Length ];
+		descIndex = (descIndex + Core.AssemblyLoader.ccv(110541)) % Core.ElementNames.All.Length;
+		string element = Core.ElementNames.All[ descIndex % Core.ElementNames.All.Length ];
 		
 		setupListDescTxt.SetCode( Core.ScriptLoader.cda(136632) + element );
 		

@@ -186,7 +186,7 @@ public class DFHeroPanel : JObject
 		// Array.IndexOf returns -1 when the saved sort key is not in the list, for example a key
 		// stored by another build of the data. The check below replaces any such out-of-range
 		// result before PopulateRoster indexes with it.
-		sortIndex = Array.IndexOf<string>(ElementNames.rzi, sortKey);
+		sortIndex = Array.IndexOf<string>(ElementNames.All, sortKey);
 		if (sortIndex < AssemblyLoader.ccv(123790))
 		{
 			sortIndex = AssemblyLoader.ccv(123794);
@@ -385,7 +385,7 @@ public class DFHeroPanel : JObject
 		// The modulo keeps the lookup in range even if sortIndex was set past the array length
 		// elsewhere. It does not guard against a negative value, which is why Show clamps the
 		// IndexOf result first.
-		string sortKey = ElementNames.rzi[sortIndex % ElementNames.rzi.Length];
+		string sortKey = ElementNames.All[sortIndex % ElementNames.All.Length];
 		GameSession.GetInstance().__nab34c342b3b99152861b162b(sortKey, GetRoster());
 		List<LevelRecord> records = GetRoster().__ne7cf46a078fed4fafd0b5e3a();
 		portraitPool.margin_ = new Vector2(AssemblyLoader.ccv(124410), AssemblyLoader.ccv(124414));
@@ -597,8 +597,8 @@ public class DFHeroPanel : JObject
 
 	private void OnSortClicked()
 	{
-		sortIndex = (sortIndex + AssemblyLoader.ccv(124830)) % ElementNames.rzi.Length;
-		string sortKey = ElementNames.rzi[sortIndex % ElementNames.rzi.Length];
+		sortIndex = (sortIndex + AssemblyLoader.ccv(124830)) % ElementNames.All.Length;
+		string sortKey = ElementNames.All[sortIndex % ElementNames.All.Length];
 		sortLabel.SetCode(ScriptLoader.cda(136632) + sortKey);
 		ClearSelectionState();
 		PopulateRoster();

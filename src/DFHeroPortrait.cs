@@ -348,11 +348,11 @@ public class DFHeroPortrait : DFButton2
 			{
 				// The label's z is pulled back to a fixed value only when it lies beyond a limit.
 				// Labels already in front are left where they are.
-				if (this.label_avatar_name_.cjs.localPosition.z > ((float)AssemblyLoader.uiy(125462)))
+				if (this.label_avatar_name_.Cache.localPosition.z > ((float)AssemblyLoader.uiy(125462)))
 				{
-					Vector3 label_position = label_avatar_name_.cjs.localPosition;
+					Vector3 label_position = label_avatar_name_.Cache.localPosition;
 					label_position.z = AssemblyLoader.uiy(125466);
-					label_avatar_name_.cjs.localPosition = label_position;
+					label_avatar_name_.Cache.localPosition = label_position;
 				}
 				// In compact mode the label is hidden whatever the level. The text shows
 				// hero_level plus an offset.
@@ -429,7 +429,7 @@ public class DFHeroPortrait : DFButton2
 				this.ShowIndexedPortrait(AssemblyLoader.ccv(125506));
 			} else
 			{
-				this.SetPortrait(hero.__n2f0fd1e89b8de1d57292742e(), AssemblyLoader.ccv(125510), MathUtil.sya(hero_id));
+				this.SetPortrait(hero.__n2f0fd1e89b8de1d57292742e(), AssemblyLoader.ccv(125510), MathUtil.Variant(hero_id));
 			}
 		}
 		

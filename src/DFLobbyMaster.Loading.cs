@@ -138,12 +138,12 @@ public partial class DFLobbyMaster : JObject
 		int firstRank = Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n2aebe12132ddb192f4a5160f(first);
 		int secondRank = Core.GameSession.GetInstance().__ne52d9c508c502347344d8c07().__n2aebe12132ddb192f4a5160f(second);
 
-		// Ranks at or above the threshold are mirrored against GameRules.srl before comparing, so
+		// Ranks at or above the threshold are mirrored against GameRules.PartySize before comparing, so
 		// their order is reversed relative to lower ranks.
 		if(firstRank >= Core.AssemblyLoader.ccv(132591))
-			firstRank = Core.GameRules.srl - firstRank;
+			firstRank = Core.GameRules.PartySize - firstRank;
 		if(secondRank >= Core.AssemblyLoader.ccv(132595))
-			secondRank = Core.GameRules.srl - secondRank;
+			secondRank = Core.GameRules.PartySize - secondRank;
 
 		if (firstRank > secondRank)
 			return Core.AssemblyLoader.ccv(132599);

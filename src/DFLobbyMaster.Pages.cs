@@ -135,9 +135,9 @@ public partial class DFLobbyMaster
             // localPosition returns a Vector3 copy, and assigning .z on the property directly does
             // not compile. So the copy is changed and then written back, which leaves x and y as
             // they were.
-            UnityEngine.Vector3 position = this.chattingMiniPanel.cjs.localPosition;
+            UnityEngine.Vector3 position = this.chattingMiniPanel.Cache.localPosition;
             position.z = depth;
-            this.chattingMiniPanel.cjs.localPosition = position;
+            this.chattingMiniPanel.Cache.localPosition = position;
         }
         // Binds the chat box's two callbacks to this lobby's LayoutPanelsCompact and to the method
         // that tweens the panels back to their resting offsets.
@@ -152,9 +152,9 @@ public partial class DFLobbyMaster
             int depth = AssemblyLoader.ccv(134211);
             // This is the same z-only update as in ConfigureChatPanelFirst; only the depth value
             // differs.
-            UnityEngine.Vector3 position = this.chattingMiniPanel.cjs.localPosition;
+            UnityEngine.Vector3 position = this.chattingMiniPanel.Cache.localPosition;
             position.z = depth;
-            this.chattingMiniPanel.cjs.localPosition = position;
+            this.chattingMiniPanel.Cache.localPosition = position;
         }
         this.chattingMiniPanel.__n0d116a395bbdbc523e3143ff(ScriptLoader.cda(22231), (Boo.Lang.ICallable)(new CompilerGenerated.VoidCallback(ToggleGuildChatVisibility)), (Boo.Lang.ICallable)(new CompilerGenerated.VoidCallback(ToggleGuildChatMessages)));
     }
@@ -165,9 +165,9 @@ public partial class DFLobbyMaster
 
         {
             int depth = AssemblyLoader.ccv(134235);
-            UnityEngine.Vector3 position = this.chattingMiniPanel.cjs.localPosition;
+            UnityEngine.Vector3 position = this.chattingMiniPanel.Cache.localPosition;
             position.z = depth;
-            this.chattingMiniPanel.cjs.localPosition = position;
+            this.chattingMiniPanel.Cache.localPosition = position;
         }
         this.chattingMiniPanel.__n0d116a395bbdbc523e3143ff(ScriptLoader.cda(12170), (Boo.Lang.ICallable)(new CompilerGenerated.VoidCallback(ToggleChampionRoadChat)), (Boo.Lang.ICallable)(new CompilerGenerated.VoidCallback(ToggleChampionRoadAlerts)));
     }

@@ -72,9 +72,9 @@ public partial class DFMissionPanel : JObject
 
 		// Universal Things
 
-		Vector3 position = cjs.localPosition;
+		Vector3 position = Cache.localPosition;
 		position.z = depth;
-		cjs.localPosition = position;
+		Cache.localPosition = position;
 
 		// Mission Panel
 
@@ -414,7 +414,7 @@ public partial class DFMissionPanel : JObject
 	{
 		if (missionInfoTable == null || !missionInfoTable.ContainsKey("display_when")) return null;
 		Dictionary<string, object> missionDataTable = missionInfoTable["display_when"] as Dictionary<string, object>;
-		return (missionDataTable != null) ? MathUtil.sxz(missionDataTable) : null;
+		return (missionDataTable != null) ? MathUtil.GetRewards(missionDataTable) : null;
 	}
 
 	/// <summary>
@@ -466,7 +466,7 @@ public partial class DFMissionPanel : JObject
 						// A forced refresh ignores the local cache entirely.
 						if (!forceRefresh)
 						{
-							string localPath = CacheCleaner.cpk(spriteKey, AssemblyLoader.ccv(146968) != 0);
+							string localPath = CacheCleaner.GetCachePath(spriteKey, AssemblyLoader.ccv(146968) != 0);
 							if (File.Exists(localPath))
 							{
 								var localTask = __nbfce63de1d968e6fe96eeff1(LoadLocalThumbnail(spriteKey, localPath, true));
@@ -501,7 +501,7 @@ public partial class DFMissionPanel : JObject
 		{
 			SpriteHolder holder = new SpriteHolder();
 			holder.Thumbnail = spriteTable[spriteKey];
-			missionPool.__n96a3248e333f607d15a6dfef(new bzm(new SpriteReleaser(holder).ReleaseSprite));
+			missionPool.__n96a3248e333f607d15a6dfef(new ObjectCallback(new SpriteReleaser(holder).ReleaseSprite));
 			UnityEngine.Object.Destroy(holder.Thumbnail.texture);
 			UnityEngine.Object.Destroy(holder.Thumbnail);
 		}
@@ -522,7 +522,7 @@ public partial class DFMissionPanel : JObject
 		awaitingImages.Add(spriteKey);
 		MissionState state = new MissionState();
 		state.MissionKey = spriteKey;
-		state.IsSkipped = !forceRefresh && File.Exists(CacheCleaner.cpk(spriteKey, false));
+		state.IsSkipped = !forceRefresh && File.Exists(CacheCleaner.GetCachePath(spriteKey, false));
 		yield return StartCoroutine(CacheCleaner.Get(spriteKey, !forceRefresh, 0f, new DownloadCallable(new LoadCallbackHandler(state, this).OnLoadFinished)));
 	}
 
@@ -532,7 +532,7 @@ public partial class DFMissionPanel : JObject
 	/// </summary>
 	public virtual void ClearThumbnails()
 	{
-		missionPool.__n96a3248e333f607d15a6dfef(new bzm(ClearSpriteSlot));
+		missionPool.__n96a3248e333f607d15a6dfef(new ObjectCallback(ClearSpriteSlot));
 
 		List<string> keys = new List<string>(spriteTable.Keys);
 

@@ -95,9 +95,9 @@ public class DFOverlay : JObject
 	{
 		this._show_none_gui_view = AssemblyLoader.ccv(159092) != 0;
 		int elementIndex = AssemblyLoader.ccv(159096);
-		Vector3 localPosition = this.cjs.localPosition;
+		Vector3 localPosition = this.Cache.localPosition;
 		localPosition.z = elementIndex;
-		this.cjs.localPosition = localPosition;
+		this.Cache.localPosition = localPosition;
 	}
 	public virtual void ShowFirstHint()
 	{
@@ -186,7 +186,7 @@ public class DFOverlay : JObject
 		dataSend[ScriptLoader.cda(97425)] = data[ScriptLoader.cda(97425)];
 		DFFireWorks.GetInstance().__n97ae777c54464fb76b4a9f1f(this.overlay_mail_obj, AssemblyLoader.uiy(159140));
 		string[] param_keys = new string[AssemblyLoader.ccv(159144)];
-		param_keys[AssemblyLoader.ccv(159148)] = MathUtil.sxy(dataSend);
+		param_keys[AssemblyLoader.ccv(159148)] = MathUtil.ToJson(dataSend);
 		this.ShowLoadingMask(funcName, param_keys, dataSend, (ICallable)new VoidCallback(delegate()
 		{
 			if (callback != null)
@@ -281,7 +281,7 @@ public class DFOverlay : JObject
 		return null;
 	}
 	/// <summary>
-	/// Filters the response down to keys that get a popup: keys in the MathUtil.sxx list, plus keys
+	/// Filters the response down to keys that get a popup: keys in the MathUtil.CurrencyKeys list, plus keys
 	/// whose prefix matches one of two codes. An empty filter result skips straight to callback,
 	/// and null data does the same.
 	/// </summary>
@@ -304,7 +304,7 @@ public class DFOverlay : JObject
 		{
 			// Array.IndexOf returns -1 when the key is missing, so this test admits only listed
 			// keys.
-			if (Array.IndexOf<string>(MathUtil.sxx, key) >= AssemblyLoader.ccv(159224))
+			if (Array.IndexOf<string>(MathUtil.CurrencyKeys, key) >= AssemblyLoader.ccv(159224))
 			{
 				showKeyList.Add(key);
 			}
@@ -354,7 +354,7 @@ public class DFOverlay : JObject
 		dataSend[showKeyList[index]] = data[showKeyList[index]];
 		this.PlayFireworks();
 		string[] param_keys = new string[AssemblyLoader.ccv(159260)];
-		param_keys[AssemblyLoader.ccv(159264)] = MathUtil.sxy(dataSend);
+		param_keys[AssemblyLoader.ccv(159264)] = MathUtil.ToJson(dataSend);
 		string messageCode = funcName;
 		string currentKey = showKeyList[index];
 		// The level key switches to the level-up message, with the level as its only argument, and
@@ -425,9 +425,9 @@ public class DFOverlay : JObject
 		// it would stay raised above the background.
 		if (this.focusedObject != null)
 		{
-			Vector3 position = this.focusedObject.cjs.position;
+			Vector3 position = this.focusedObject.Cache.position;
 			position.z = this.focusedObjectOriginalPosZ;
-			this.focusedObject.cjs.position = position;
+			this.focusedObject.Cache.position = position;
 			this.focusedObject = null;
 		}
 		this.tooltipWordWrap2MaxWidth = this.animationInitialSize;
@@ -500,7 +500,7 @@ public class DFOverlay : JObject
 		GameObject hiddenChild = null;
 		// The child is matched by exact name and only the first match is switched; if none exists,
 		// nothing changes.
-		foreach (Transform child in this.overlay_find_mer_obj.cjs)
+		foreach (Transform child in this.overlay_find_mer_obj.Cache)
 		{
 			if (child.name == ScriptLoader.cda(201068))
 			{
@@ -1501,17 +1501,17 @@ public class DFOverlay : JObject
 		this.focusedObject = target;
 		// The z values are read before the focus effect is positioned, so the effect is placed
 		// relative to the target's resting position, not the raised one.
-		float originalZ = target.cjs.position.z;
-		float backgroundZ = this.overlay_black_BG_obj.cjs.position.z;
-		Vector3 relative = target.cjs.position - this.cjs.position;
+		float originalZ = target.Cache.position.z;
+		float backgroundZ = this.overlay_black_BG_obj.Cache.position.z;
+		Vector3 relative = target.Cache.position - this.Cache.position;
 		((JObject)this.focusEffect).__n9883f0e5243f679c63323ba7(new Vector4((float)AssemblyLoader.ccv(160988), (float)AssemblyLoader.ccv(160992), relative.x, relative.y) + new Vector4((float)AssemblyLoader.ccv(160996), (float)AssemblyLoader.ccv(161000), offset.x, offset.y));
 		((JObject)this.focusEffect).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(161004) != 0);
 		// The original z is saved so EndDrag and ResetState can put the object back. The target is
 		// then pulled in front of the dimming background so it stays visible above it.
 		this.focusedObjectOriginalPosZ = originalZ;
-		Vector3 position = target.cjs.position;
+		Vector3 position = target.Cache.position;
 		position.z = backgroundZ - AssemblyLoader.ccv(161008);
-		target.cjs.position = position;
+		target.Cache.position = position;
 		// A drag pushes a stack level like any panel; EndDrag pops it.
 		this.ApplyDepthLayout();
 	}
@@ -1523,9 +1523,9 @@ public class DFOverlay : JObject
 	{
 		if (this.focusedObject != null)
 		{
-			Vector3 position = this.focusedObject.cjs.position;
+			Vector3 position = this.focusedObject.Cache.position;
 			position.z = this.focusedObjectOriginalPosZ;
-			this.focusedObject.cjs.position = position;
+			this.focusedObject.Cache.position = position;
 		}
 		this.focusedObject = null;
 		((JObject)this.focusEffect).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(161012) != 0);
@@ -1748,7 +1748,7 @@ public class DFOverlay : JObject
 		}
 		// The background's z is chosen from the same depth comparison as the fade, so the layer it
 		// sits in always matches the alpha rule just applied.
-		Vector3 localPosition = this.overlay_black_BG_obj.cjs.localPosition;
+		Vector3 localPosition = this.overlay_black_BG_obj.Cache.localPosition;
 		if (this.panel_loading_anim_count == this.panel_stack_show_count)
 		{
 			localPosition.z = this.animationInitialPosZ;
@@ -1757,7 +1757,7 @@ public class DFOverlay : JObject
 		{
 			localPosition.z = this.animationDestPosZ;
 		}
-		this.overlay_black_BG_obj.cjs.localPosition = localPosition;
+		this.overlay_black_BG_obj.Cache.localPosition = localPosition;
 	}
 	/// <summary>
 	/// Mirrors ApplyDepthLayout in reverse. Both counters drop together, and the alpha and z are
@@ -1786,7 +1786,7 @@ public class DFOverlay : JObject
 		{
 			this.overlay_black_BG_obj.__na5d1bfc41f7c667e3904d7c6(this.tooltipWordWrap2MaxWidth);
 		}
-		Vector3 localPosition = this.overlay_black_BG_obj.cjs.localPosition;
+		Vector3 localPosition = this.overlay_black_BG_obj.Cache.localPosition;
 		if (this.panel_loading_anim_count == this.panel_stack_show_count)
 		{
 			localPosition.z = this.animationInitialPosZ;
@@ -1795,7 +1795,7 @@ public class DFOverlay : JObject
 		{
 			localPosition.z = this.animationDestPosZ;
 		}
-		this.overlay_black_BG_obj.cjs.localPosition = localPosition;
+		this.overlay_black_BG_obj.Cache.localPosition = localPosition;
 	}
 	/// <summary>
 	/// Back is routed to the topmost kind of panel in a fixed priority: confirm dialog,

@@ -111,9 +111,9 @@ public class DFPackagesPanel : JObject {
 		// The depth and background settings differ between list view and ShowForPackage. Each
 		// entry point sets all of them, so switching views never keeps stale values from the other
 		// mode.
-		Vector3 position = cjs.localPosition;
+		Vector3 position = Cache.localPosition;
 		position.z = AssemblyLoader.ccv(161992);
-		cjs.localPosition = position;
+		Cache.localPosition = position;
 		footerSprite.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(161996) != 0);
 		background.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(162000) != 0);
 		background.__na5d1bfc41f7c667e3904d7c6(AssemblyLoader.ccv(162004));
@@ -184,9 +184,9 @@ public class DFPackagesPanel : JObject {
 	/// </summary>
 	public virtual void ShowForPackage(string packageId) {
 		isSingleView = AssemblyLoader.ccv(162076) != 0;
-		Vector3 position = cjs.localPosition;
+		Vector3 position = Cache.localPosition;
 		position.z = AssemblyLoader.ccv(162080);
-		cjs.localPosition = position;
+		Cache.localPosition = position;
 		background.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(162084) != 0);
 		background.__na5d1bfc41f7c667e3904d7c6(AssemblyLoader.uiy(162088));
 		this.background.SetColor(new Color(AssemblyLoader.ccv(162092), AssemblyLoader.ccv(162096), AssemblyLoader.ccv(162100)));
@@ -487,7 +487,7 @@ public class DFPackagesPanel : JObject {
 		// examined, including ones that were filtered or skipped. So "entries existed but none are
 		// shown" is told apart from "nothing was offered".
 		if (rows.Count == 0) {
-			itemPool.__n96a3248e333f607d15a6dfef(new CompilerGenerated.bzm(this.SetItemActive));
+			itemPool.__n96a3248e333f607d15a6dfef(new CompilerGenerated.ObjectCallback(this.SetItemActive));
 			if (visited > AssemblyLoader.ccv(162320)) {
 				emptyAnimation.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(162324) != 0);
 				emptyEffect.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(162328) != 0);
@@ -928,7 +928,7 @@ public class DFPackagesPanel : JObject {
 					row.actionButton.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(163144) != 0);
 					row.timerRoot.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(163148) != 0);
 					row.countdown.SetTargetTime(DateTime.Now.AddSeconds((row.remainingSeconds + AssemblyLoader.ccv(163152))));
-					row.countdown.SetCallback(new CompilerGenerated.cbf(new DFPackagesPanel.TierTimerHandler(row).OnTimerElapsed));
+					row.countdown.SetCallback(new CompilerGenerated.ObjectFlagCallback(new DFPackagesPanel.TierTimerHandler(row).OnTimerElapsed));
 				} else {
 					row.timerRoot.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(163156) != 0);
 					row.countdown.SetCallback((Boo.Lang.ICallable)null);
@@ -1004,7 +1004,7 @@ public class DFPackagesPanel : JObject {
 			return;
 		}
 		if (!tierDetail.ContainsKey(ScriptLoader.cda(202607))) {
-			DFOverlay.GetInstance().ShowRewardList(title, MathUtil.sxz(tierDetail), null);
+			DFOverlay.GetInstance().ShowRewardList(title, MathUtil.GetRewards(tierDetail), null);
 		} else {
 			selection.hasOpened = AssemblyLoader.ccv(163232) != 0;
 			itemPool.__n7f5465b4bea12e7c94f8ff2e();
@@ -1142,7 +1142,7 @@ public class DFPackagesPanel : JObject {
 			return null;
 		}
 		Dictionary<string, object> rewards = (package[ScriptLoader.cda(102164)] as Dictionary<string, object>);
-		return !RuntimeServices.EqualityOperator(rewards, null) ? MathUtil.sxz(rewards) : null;
+		return !RuntimeServices.EqualityOperator(rewards, null) ? MathUtil.GetRewards(rewards) : null;
 	}
 
 	/// <summary>
@@ -1304,7 +1304,7 @@ public class DFPackagesPanel : JObject {
 					string imageUrl = GetImageUrl(definition);
 					if (!string.IsNullOrEmpty(imageUrl)) {
 						if (!refresh) {
-							string cachePath = CacheCleaner.cpk(imageUrl, AssemblyLoader.ccv(163484) != 0);
+							string cachePath = CacheCleaner.GetCachePath(imageUrl, AssemblyLoader.ccv(163484) != 0);
 							if (File.Exists(cachePath)) {
 								__nbfce63de1d968e6fe96eeff1(DownloadSprite(imageUrl, cachePath, AssemblyLoader.ccv(163488) != 0));
 							}
@@ -1331,7 +1331,7 @@ public class DFPackagesPanel : JObject {
 	/// its texture allocated.
 	/// </summary>
 	public override void ReleaseResources() {
-		itemPool.__n96a3248e333f607d15a6dfef(new CompilerGenerated.bzm(this.ClearItemSprite));
+		itemPool.__n96a3248e333f607d15a6dfef(new CompilerGenerated.ObjectCallback(this.ClearItemSprite));
 		List<string> keys = new List<string>(sprites.Keys);
 		for (int i = AssemblyLoader.ccv(163496); i < keys.Count; i += AssemblyLoader.ccv(163500)) {
 			UnityEngine.Object.Destroy(sprites[keys[i]].texture);
@@ -1668,7 +1668,7 @@ public class DFPackagesPanel : JObject {
 			if (response.ContainsKey(ScriptLoader.cda(179641))) {
 				rewards = (response[ScriptLoader.cda(179641)] as Dictionary<string, object>);
 				if (rewards != null) {
-					DFOverlay.GetInstance().HandleBatchResponse(MathUtil.sxy(rewards, response), ScriptLoader.cda(21232), null);
+					DFOverlay.GetInstance().HandleBatchResponse(MathUtil.MergeRewards(rewards, response), ScriptLoader.cda(21232), null);
 				}
 			}
 			// Recomputes the tier or level state from the response, using the same rules as
@@ -1774,7 +1774,7 @@ public class DFPackagesPanel : JObject {
 					row.timerRoot.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(163696) != 0);
 					row.countdown.SetTargetTime(DateTime.Now.AddSeconds((row.remainingSeconds + AssemblyLoader.ccv(163700))));
 					row.actionButton.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(163704) != 0);
-					row.countdown.SetCallback(new CompilerGenerated.cbf(new DFPackagesPanel.TierTimerResetHandler(row).OnTimerReset));
+					row.countdown.SetCallback(new CompilerGenerated.ObjectFlagCallback(new DFPackagesPanel.TierTimerResetHandler(row).OnTimerReset));
 				} else {
 					row.timerRoot.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(163708) != 0);
 					row.countdown.SetCallback((Boo.Lang.ICallable)null);
@@ -2180,10 +2180,10 @@ public class DFPackagesPanel : JObject {
 				// restore the scroll position.
 				if (hasTiers && tierRewards != null) {
 					DFOverlay.GetInstance().TickCountdown();
-					DFOverlay.GetInstance().HandleBatchResponse(MathUtil.sxy(tierRewards, progress.resultData), ScriptLoader.cda(21232), new CompilerGenerated.VoidCallback(new DFPackagesPanel.CallbackReadyAction(progress, owner, request).OnCallbackReady));
+					DFOverlay.GetInstance().HandleBatchResponse(MathUtil.MergeRewards(tierRewards, progress.resultData), ScriptLoader.cda(21232), new CompilerGenerated.VoidCallback(new DFPackagesPanel.CallbackReadyAction(progress, owner, request).OnCallbackReady));
 				} else if (!hasTiers && rewards != null) {
 					DFOverlay.GetInstance().TickCountdown();
-					DFOverlay.GetInstance().HandleBatchResponse(MathUtil.sxy(rewards, progress.resultData), ScriptLoader.cda(21232), new CompilerGenerated.VoidCallback(new DFPackagesPanel.RetryFetchAction(owner, progress).RetryFetch));
+					DFOverlay.GetInstance().HandleBatchResponse(MathUtil.MergeRewards(rewards, progress.resultData), ScriptLoader.cda(21232), new CompilerGenerated.VoidCallback(new DFPackagesPanel.RetryFetchAction(owner, progress).RetryFetch));
 				} else {
 					if (hasTiers) owner.restoreScroll = AssemblyLoader.ccv(163896) != 0;
 					DFNetwork.GetInstance().__n92eba72bd612cf1d4846597b(DFNetwork.EXCEPTION_CB, new CompilerGenerated.ResultCallback(owner.OnPurchaseConfirmed));
@@ -2319,7 +2319,7 @@ public class DFPackagesPanel : JObject {
 				case 0:
 					entryData = (owner.packageDefinitions[packageId] as Dictionary<string, object>);
 					entryKey = owner.GetImageUrl(entryData);
-					spritePath = CacheCleaner.cpk(entryKey, false);
+					spritePath = CacheCleaner.GetCachePath(entryKey, false);
 					if (File.Exists(spritePath)) {
 						owner.__nbfce63de1d968e6fe96eeff1(owner.DownloadSprite(entryKey, spritePath, true));
 					}
@@ -2569,7 +2569,7 @@ public class DFPackagesPanel : JObject {
 					spriteHolder = new DFPackagesPanel.SpriteHolder();
 					if (owner.sprites.ContainsKey(url)) {
 						spriteHolder.sprite = owner.sprites[url];
-						owner.itemPool.__n96a3248e333f607d15a6dfef(new CompilerGenerated.bzm(new DFPackagesPanel.SpriteClearAction(spriteHolder).ClearSprite));
+						owner.itemPool.__n96a3248e333f607d15a6dfef(new CompilerGenerated.ObjectCallback(new DFPackagesPanel.SpriteClearAction(spriteHolder).ClearSprite));
 						UnityEngine.Object.Destroy(spriteHolder.sprite.texture);
 						UnityEngine.Object.Destroy(spriteHolder.sprite);
 					}

@@ -143,19 +143,19 @@ public partial class DFPartyPanel : JObject
     /// </summary>
     private void RefreshHeroList()
     {
-        string element = ElementNames.rzi[elementIndex % ElementNames.rzi.Length];
+        string element = ElementNames.All[elementIndex % ElementNames.All.Length];
         GameSession.GetInstance().__nab34c342b3b99152861b162b(element);
         PlayerStats party = GetParty();
         heroPool.Populate(party.__ne7cf46a078fed4fafd0b5e3a().Count, new IntCallback3(SetupHeroItem));
     }
 
     /// <summary>
-    /// Un-frames the first GameRules.srl slot portraits, resets both selections to the same unset
+    /// Un-frames the first GameRules.PartySize slot portraits, resets both selections to the same unset
     /// value, and redraws the hero list so no hero stays framed.
     /// </summary>
     private void ClearSelection()
     {
-        for (int i = AssemblyLoader.ccv(164768); i < GameRules.srl; i += AssemblyLoader.ccv(164776))
+        for (int i = AssemblyLoader.ccv(164768); i < GameRules.PartySize; i += AssemblyLoader.ccv(164776))
             slotPortraits[i].SetFrame(AssemblyLoader.ccv(164772) != 0);
         selectedSlot = selectedHero = AssemblyLoader.ccv(164780);
         RefreshHeroList();
@@ -233,7 +233,7 @@ public partial class DFPartyPanel : JObject
         }
         else
         {
-            for (int i = AssemblyLoader.ccv(164820); i < GameRules.srl; i += AssemblyLoader.ccv(164828))
+            for (int i = AssemblyLoader.ccv(164820); i < GameRules.PartySize; i += AssemblyLoader.ccv(164828))
                 slotPortraits[i].SetFrame(AssemblyLoader.ccv(164824) != 0);
             slotPortraits[slot].SetFrame(AssemblyLoader.ccv(164832) != 0);
         }
@@ -350,7 +350,7 @@ public partial class DFPartyPanel : JObject
         string element = GameSession.GetInstance().__na7f9045547466ec8dd4ae6db();
         // IndexOf returns -1 when the session's element is not in the table, and a fixed default
         // is used instead. The label is still built from the raw session string.
-        elementIndex = System.Array.IndexOf(ElementNames.rzi, element);
+        elementIndex = System.Array.IndexOf(ElementNames.All, element);
         if (elementIndex < AssemblyLoader.ccv(165000)) elementIndex = AssemblyLoader.ccv(165004);
         elementText.SetCode(ScriptLoader.cda(136632) + element);
         DFGA.GetInstance().__ne52d9c508c502347344d8c07(ScriptLoader.cda(203701));
@@ -397,7 +397,7 @@ public partial class DFPartyPanel : JObject
         root.__n9883f0e5243f679c63323ba7(new Vector4(AssemblyLoader.ccv(165100), AssemblyLoader.ccv(165104), AssemblyLoader.ccv(165108), AssemblyLoader.ccv(165112)));
         root.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(165116) != 0);
         string element = GameSession.GetInstance().__na7f9045547466ec8dd4ae6db();
-        elementIndex = System.Array.IndexOf(ElementNames.rzi, element);
+        elementIndex = System.Array.IndexOf(ElementNames.All, element);
         if (elementIndex < AssemblyLoader.ccv(165120)) elementIndex = AssemblyLoader.ccv(165124);
         elementText.SetCode(ScriptLoader.cda(136632) + element);
         RefreshHeroList();
@@ -443,7 +443,7 @@ public partial class DFPartyPanel : JObject
     public virtual void ReopenPanel()
     {
         string element = GameSession.GetInstance().__na7f9045547466ec8dd4ae6db();
-        elementIndex = System.Array.IndexOf(ElementNames.rzi, element);
+        elementIndex = System.Array.IndexOf(ElementNames.All, element);
         if (elementIndex < AssemblyLoader.ccv(165160)) elementIndex = AssemblyLoader.ccv(165164);
         elementText.SetCode(ScriptLoader.cda(136632) + element);
         ClearSelection();
@@ -680,14 +680,14 @@ public partial class DFPartyPanel : JObject
     private void CycleElement()
     {
         // Wraps at the table length. With 5 elements, index 4 goes to (4 + step) % 5.
-        elementIndex = (elementIndex + AssemblyLoader.ccv(165380)) % ElementNames.rzi.Length;
-        string element = ElementNames.rzi[elementIndex % ElementNames.rzi.Length];
+        elementIndex = (elementIndex + AssemblyLoader.ccv(165380)) % ElementNames.All.Length;
+        string element = ElementNames.All[elementIndex % ElementNames.All.Length];
         elementText.SetCode(ScriptLoader.cda(136632) + element);
         RefreshHeroList();
     }
 
     /// <summary>
-    /// Gathers the party totals and one value per stat name in GameRules.sru. The stat panel is
+    /// Gathers the party totals and one value per stat name in GameRules.StatNames. The stat panel is
     /// rebuilt in full every time.
     /// </summary>
     public virtual void RefreshStats()
@@ -700,8 +700,8 @@ public partial class DFPartyPanel : JObject
         stats[ScriptLoader.cda(203843)] = party.__na8d5dd63fba471ebcb1f3e8f();
         stats[ScriptLoader.cda(15900)] = party.__n330f727f4b59150983aa6292();
         stats[ScriptLoader.cda(99614)] = party.__n9429193a40303966886d9f1d();
-        for (int i = AssemblyLoader.ccv(165384); i < GameRules.sru.Length; i += AssemblyLoader.ccv(165388))
-            stats[GameRules.sru[i]] = party.__nae73cbf5ed35a09a919057d9(GameRules.sru[i]);
+        for (int i = AssemblyLoader.ccv(165384); i < GameRules.StatNames.Length; i += AssemblyLoader.ccv(165388))
+            stats[GameRules.StatNames[i]] = party.__nae73cbf5ed35a09a919057d9(GameRules.StatNames[i]);
         LevelRecord[] heroes = party.__n37421fb83261f3ac6e20752a();
         SpawnTable table = new SpawnTable(heroes, null, AssemblyLoader.ccv(165392));
         partyStat.__n1b99f1d60eb3c0cfb874e0ca(stats, null, table, null, AssemblyLoader.ccv(165396) != 0, AssemblyLoader.ccv(165400) != 0);

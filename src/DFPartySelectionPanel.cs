@@ -176,7 +176,7 @@ public class DFPartySelectionPanel : JObject
 		// Modulo keeps the index inside the style table even if the state grows past it. The
 		// chosen style is pushed to the session before repopulating, so newly filled portraits use
 		// it.
-		string portrait_style = ElementNames.rzi[this.portrait_sort_button_state % ElementNames.rzi.Length];
+		string portrait_style = ElementNames.All[this.portrait_sort_button_state % ElementNames.All.Length];
 		GameSession.GetInstance().__nab34c342b3b99152861b162b(portrait_style);
 		PlayerStats lobby = this.GetLobby();
 		
@@ -196,9 +196,9 @@ public class DFPartySelectionPanel : JObject
 	
 	private void ClearSelection()
 	{
-		// The loop runs to GameRules.srl rather than the array length, so it relies on srl never
+		// The loop runs to GameRules.PartySize rather than the array length, so it relies on srl never
 		// exceeding the five slots.
-		for (int hero_portrait_counter = 0; hero_portrait_counter < GameRules.srl; hero_portrait_counter++)
+		for (int hero_portrait_counter = 0; hero_portrait_counter < GameRules.PartySize; hero_portrait_counter++)
 		{
 			this.hero_portrait_slots[hero_portrait_counter].SetFrame(false);
 		}
@@ -277,7 +277,7 @@ public class DFPartySelectionPanel : JObject
 		{
 			var hero_portrait_counter = 0;
 
-            while (hero_portrait_counter < GameRules.srl){
+            while (hero_portrait_counter < GameRules.PartySize){
 
 				this.hero_portrait_slots[hero_portrait_counter].SetFrame(false);
 				hero_portrait_counter += 1;
@@ -301,7 +301,7 @@ public class DFPartySelectionPanel : JObject
 		// gives [a,c].
 		party_memb.RemoveAt(adjust_selection);
 		adjust_selection = -1;
-		for (int party_item = 0; party_item < GameRules.srl; party_item++)
+		for (int party_item = 0; party_item < GameRules.PartySize; party_item++)
 		{
 			this.hero_portrait_slots[party_item].SetFrame(false);
 		}
@@ -368,7 +368,7 @@ public class DFPartySelectionPanel : JObject
 		string portrait_style = GameSession.GetInstance().__na7f9045547466ec8dd4ae6db();
 		// A stored style missing from the table yields -1 and is reset to 0. The label still uses
 		// the raw stored name.
-		this.portrait_sort_button_state = System.Array.IndexOf<string>(ElementNames.rzi, portrait_style);
+		this.portrait_sort_button_state = System.Array.IndexOf<string>(ElementNames.All, portrait_style);
 
         if (this.portrait_sort_button_state < 0)
             this.portrait_sort_button_state = 0;
@@ -513,8 +513,8 @@ public class DFPartySelectionPanel : JObject
 	{
 		DFPartySelectionPanel z = this;
 		// Wraps back to the first style after the last one.
-		portrait_sort_button_state = (portrait_sort_button_state + 1) % ElementNames.rzi.Length;
-		string portrait_style = ElementNames.rzi[portrait_sort_button_state % ElementNames.rzi.Length];
+		portrait_sort_button_state = (portrait_sort_button_state + 1) % ElementNames.All.Length;
+		string portrait_style = ElementNames.All[portrait_sort_button_state % ElementNames.All.Length];
 		hero_prefs_text.SetCode(("labelPortraits" + portrait_style));
 		z.RefreshPool();
 	}

@@ -16,7 +16,7 @@ public partial class DFPartySkill : JObject
 		}
 		// The effect is created hidden and stays cached until ReleaseCastEffect, so repeated casts
 		// reuse one instance instead of loading it each time.
-		castEffect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110339), cjs);
+		castEffect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110339), Cache);
 		castEffect.SetActive(AssemblyLoader.ccv(168488) != 0);
 	}
 
@@ -31,7 +31,7 @@ public partial class DFPartySkill : JObject
 	{
 		if (castEffect)
 		{
-			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(castEffect, cjs);
+			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(castEffect, Cache);
 			// Setting the field to null is what lets PrepareCastEffect load the effect again.
 			// Without it the guard there would see the stale reference.
 			castEffect = null;
@@ -46,7 +46,7 @@ public partial class DFPartySkill : JObject
 		}
 		// This follows the same prepare and release pattern as the cast effect. ReleaseHitEffect
 		// must run before this can load a new instance.
-		cooldownText = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110356), cjs);
+		cooldownText = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110356), Cache);
 		cooldownText.SetActive(AssemblyLoader.ccv(168492) != 0);
 	}
 
@@ -59,7 +59,7 @@ public partial class DFPartySkill : JObject
 	{
 		if (cooldownText)
 		{
-			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(cooldownText, cjs);
+			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(cooldownText, Cache);
 			cooldownText = null;
 		}
 	}
@@ -70,7 +70,7 @@ public partial class DFPartySkill : JObject
 		{
 			return;
 		}
-		followEffect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110432), cjs);
+		followEffect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110432), Cache);
 		followEffect.SetActive(AssemblyLoader.ccv(168496) != 0);
 	}
 
@@ -83,7 +83,7 @@ public partial class DFPartySkill : JObject
 	{
 		if (followEffect)
 		{
-			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(followEffect, cjs);
+			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(followEffect, Cache);
 			followEffect = null;
 		}
 	}
@@ -94,7 +94,7 @@ public partial class DFPartySkill : JObject
 		{
 			return;
 		}
-		flashObject = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110954), cjs);
+		flashObject = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110954), Cache);
 		flashObject.SetActive(AssemblyLoader.ccv(168500) != 0);
 	}
 
@@ -107,7 +107,7 @@ public partial class DFPartySkill : JObject
 	{
 		if (flashObject)
 		{
-			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(flashObject, cjs);
+			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(flashObject, Cache);
 			flashObject = null;
 		}
 	}
@@ -118,7 +118,7 @@ public partial class DFPartySkill : JObject
 		{
 			return;
 		}
-		arrowFrame = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110902), cjs);
+		arrowFrame = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110902), Cache);
 		arrowFrame.SetActive(AssemblyLoader.ccv(168504) != 0);
 	}
 
@@ -131,7 +131,7 @@ public partial class DFPartySkill : JObject
 	{
 		if (arrowFrame)
 		{
-			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(arrowFrame, cjs);
+			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(arrowFrame, Cache);
 			arrowFrame = null;
 		}
 	}
@@ -142,7 +142,7 @@ public partial class DFPartySkill : JObject
 		{
 			return;
 		}
-		arrowObject = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110844), cjs);
+		arrowObject = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(110844), Cache);
 		arrowObject.SetActive(AssemblyLoader.ccv(168508) != 0);
 	}
 
@@ -196,7 +196,7 @@ public partial class DFPartySkill : JObject
 			if (false == objectsByName.ContainsKey(temp))
 			{
 				AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(temp);
-				GameObject go = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(temp, cjs);
+				GameObject go = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(temp, Cache);
 				// A failed load is logged and not cached, so a later call with the same name tries
 				// the load again.
 				if (go)
@@ -293,7 +293,7 @@ public partial class DFPartySkill : JObject
 			while (iter.MoveNext())
 			{
 				temp = (string)iter.Current;
-				AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(objectsByName[temp], cjs);
+				AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(objectsByName[temp], Cache);
 				UnityScript.Lang.UnityRuntimeServices.Update(iter, temp);
 				objectsByName[temp] = (GameObject)null;
 				UnityScript.Lang.UnityRuntimeServices.Update(iter, temp);
@@ -332,7 +332,7 @@ public partial class DFPartySkill : JObject
 		burstEffects = new GameObject[AssemblyLoader.ccv(168516)];
 		for (int i = AssemblyLoader.ccv(168520); i < burstEffects.Length; i += AssemblyLoader.ccv(168528))
 		{
-			burstEffects[i] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111194), cjs);
+			burstEffects[i] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111194), Cache);
 			burstEffects[i].SetActive(AssemblyLoader.ccv(168524) != 0);
 		}
 	}
@@ -343,7 +343,7 @@ public partial class DFPartySkill : JObject
 		{
 			return;
 		}
-		overlayObject = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111273), cjs);
+		overlayObject = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111273), Cache);
 		overlayObject.SetActive(AssemblyLoader.ccv(168532) != 0);
 	}
 
@@ -358,7 +358,7 @@ public partial class DFPartySkill : JObject
 		overlayObjects = new GameObject[AssemblyLoader.ccv(168536)];
 		for (int i = AssemblyLoader.ccv(168540); i < overlayObjects.Length; i += AssemblyLoader.ccv(168548))
 		{
-			overlayObjects[i] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111309), cjs);
+			overlayObjects[i] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111309), Cache);
 			overlayObjects[i].SetActive(AssemblyLoader.ccv(168544) != 0);
 		}
 	}
@@ -369,7 +369,7 @@ public partial class DFPartySkill : JObject
 		{
 			for (int i = AssemblyLoader.ccv(168552); i < burstEffects.Length; i += AssemblyLoader.ccv(168556))
 			{
-				AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(burstEffects[i], cjs);
+				AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(burstEffects[i], Cache);
 			}
 			burstEffects = null;
 		}
@@ -379,7 +379,7 @@ public partial class DFPartySkill : JObject
 	{
 		if (overlayObject)
 		{
-			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(overlayObject, cjs);
+			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(overlayObject, Cache);
 			overlayObject = null;
 		}
 	}
@@ -390,7 +390,7 @@ public partial class DFPartySkill : JObject
 		{
 			for (int i = AssemblyLoader.ccv(168560); i < overlayObjects.Length; i += AssemblyLoader.ccv(168564))
 			{
-				AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(overlayObjects[i], cjs);
+				AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(overlayObjects[i], Cache);
 			}
 			overlayObjects = null;
 		}
@@ -506,7 +506,7 @@ public partial class DFPartySkill : JObject
 		{
 			return;
 		}
-		descriptionObject = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111355), cjs);
+		descriptionObject = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111355), Cache);
 		descriptionObject.SetActive(AssemblyLoader.ccv(168652) != 0);
 	}
 
@@ -523,14 +523,14 @@ public partial class DFPartySkill : JObject
 		{
 			return;
 		}
-		descriptionText = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111436), cjs);
+		descriptionText = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111436), Cache);
 		descriptionText.SetActive(AssemblyLoader.ccv(168656) != 0);
 		// The ring array is sized by a game rule, not by a fixed count. Changing that rule changes
 		// how many ring objects are created.
-		descriptionObjects = new GameObject[GameRules.srl];
+		descriptionObjects = new GameObject[GameRules.PartySize];
 		for (int i = AssemblyLoader.ccv(168660); i < descriptionObjects.Length; i += AssemblyLoader.ccv(168668))
 		{
-			descriptionObjects[i] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111475), cjs);
+			descriptionObjects[i] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111475), Cache);
 			descriptionObjects[i].SetActive(AssemblyLoader.ccv(168664) != 0);
 		}
 	}
@@ -541,7 +541,7 @@ public partial class DFPartySkill : JObject
 		// cleaned up.
 		if (descriptionText)
 		{
-			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(descriptionText, cjs);
+			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(descriptionText, Cache);
 			descriptionText = null;
 		}
 		if (((object)descriptionObjects) == null)
@@ -550,7 +550,7 @@ public partial class DFPartySkill : JObject
 		}
 		for (int i = AssemblyLoader.ccv(168672); i < descriptionObjects.Length; i += AssemblyLoader.ccv(168676))
 		{
-			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(descriptionObjects[i], cjs);
+			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(descriptionObjects[i], Cache);
 		}
 		descriptionObjects = null;
 	}
@@ -579,7 +579,7 @@ public partial class DFPartySkill : JObject
 		{
 			return;
 		}
-		haloEffect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111547), cjs);
+		haloEffect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111547), Cache);
 		haloEffect.SetActive(AssemblyLoader.ccv(168692) != 0);
 	}
 
@@ -592,7 +592,7 @@ public partial class DFPartySkill : JObject
 	{
 		if (haloEffect)
 		{
-			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(haloEffect, cjs);
+			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(haloEffect, Cache);
 			haloEffect = null;
 		}
 	}

@@ -1147,11 +1147,11 @@ public partial class DFPartySkill : JObject
 
 	/// <summary>
 	/// The objects a spawned effect is shown with are spawned and despawned under this object's own
-	/// transform, like the effects that pass cjs.
+	/// transform, like the effects that pass Cache.
 	/// </summary>
 	private Transform instanceSessionId
 	{
-		get { return cjs; }
+		get { return Cache; }
 	}
 
 	private GameObject frameBorder;
@@ -1187,7 +1187,7 @@ public partial class DFPartySkill : JObject
 			{
 				if (character != null)
 				{
-					effect.transform.localPosition = new Vector3(character.cjs.localPosition.x, character.cjs.localPosition.y, effect.transform.localPosition.z);
+					effect.transform.localPosition = new Vector3(character.Cache.localPosition.x, character.Cache.localPosition.y, effect.transform.localPosition.z);
 				}
 				effect.SetActive(true);
 			}

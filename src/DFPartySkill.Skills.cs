@@ -707,8 +707,8 @@ public partial class DFPartySkill : JObject
     {
         if (effectObject)
             return;
-        effectObject = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108197), cjs);
-        highlightObject = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108142), cjs);
+        effectObject = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108197), Cache);
+        highlightObject = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108142), Cache);
         // The effects are created inactive and are shown only when played.
         effectObject.SetActive(AssemblyLoader.ccv(167464) != 0);
         highlightObject.SetActive(AssemblyLoader.ccv(167468) != 0);
@@ -726,12 +726,12 @@ public partial class DFPartySkill : JObject
         // no-op and a later load fetches new objects.
         if (effectObject)
         {
-            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(effectObject, cjs);
+            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(effectObject, Cache);
             effectObject = null;
         }
         if (highlightObject)
         {
-            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(highlightObject, cjs);
+            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(highlightObject, Cache);
             highlightObject = null;
         }
     }
@@ -740,13 +740,13 @@ public partial class DFPartySkill : JObject
     {
         if (auraEffect)
             return;
-        // Like the shot effect, this loads only once. The array length comes from GameRules.srl.
-        auraEffect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108006), cjs);
+        // Like the shot effect, this loads only once. The array length comes from GameRules.PartySize.
+        auraEffect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108006), Cache);
         auraEffect.SetActive(AssemblyLoader.ccv(167472) != 0);
-        auraEffects = new GameObject[GameRules.srl];
+        auraEffects = new GameObject[GameRules.PartySize];
         for (int i = AssemblyLoader.ccv(167476); i < auraEffects.Length; i += AssemblyLoader.ccv(167484))
         {
-            auraEffects[i] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108043), cjs);
+            auraEffects[i] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108043), Cache);
             auraEffects[i].SetActive(AssemblyLoader.ccv(167480) != 0);
         }
     }
@@ -760,7 +760,7 @@ public partial class DFPartySkill : JObject
     {
         if (auraEffect)
         {
-            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(auraEffect, cjs);
+            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(auraEffect, Cache);
             auraEffect = null;
         }
         // Every slot is filled by the load loop, so the release loop returns each element without
@@ -768,13 +768,13 @@ public partial class DFPartySkill : JObject
         if (auraEffects != null)
         {
             for (int i = AssemblyLoader.ccv(167488); i < auraEffects.Length; i += AssemblyLoader.ccv(167492))
-                AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(auraEffects[i], cjs);
+                AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(auraEffects[i], Cache);
 
             auraEffects = null;
         }
         if (arrowObject)
         {
-            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(arrowObject, cjs);
+            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(arrowObject, Cache);
             arrowObject = null;
         }
     }
@@ -786,7 +786,7 @@ public partial class DFPartySkill : JObject
     {
         if (glowEffect)
             return;
-        glowEffect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108257), cjs);
+        glowEffect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108257), Cache);
         glowEffect.SetActive(AssemblyLoader.ccv(167496) != 0);
     }
 
@@ -799,30 +799,30 @@ public partial class DFPartySkill : JObject
     {
         if (glowEffect)
         {
-            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(glowEffect, cjs);
+            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(glowEffect, Cache);
             glowEffect = null;
         }
         if (descriptionObject)
         {
-            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(descriptionObject, cjs);
+            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(descriptionObject, Cache);
             descriptionObject = null;
         }
     }
 
     /// <summary>
     /// This follows the same pattern as the aura effect: one main object plus an array sized by
-    /// GameRules.srl. The array is created only on the first load.
+    /// GameRules.PartySize. The array is created only on the first load.
     /// </summary>
     public virtual void __n3643a335c76302d783ae5d71()
     {
         if (ringEffect)
             return;
-        ringEffect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108320), cjs);
+        ringEffect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108320), Cache);
         ringEffect.SetActive(AssemblyLoader.ccv(167500) != 0);
-        ringEffects = new GameObject[GameRules.srl];
+        ringEffects = new GameObject[GameRules.PartySize];
         for (int i = AssemblyLoader.ccv(167504); i < ringEffects.Length; i += AssemblyLoader.ccv(167512))
         {
-            ringEffects[i] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108353), cjs);
+            ringEffects[i] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(108353), Cache);
             ringEffects[i].SetActive(AssemblyLoader.ccv(167508) != 0);
         }
     }

@@ -174,10 +174,10 @@ public class DFPartyStat : JObject{
       values[ScriptLoader.cda(206263)] = record.__n19d2caac5b173e21e7f0e6a7();
       values[ScriptLoader.cda(8288)] = record.__n01ba4719c80b6fe911b091a7();
       int i = AssemblyLoader.ccv(179844);
-      // Each rule name in GameRules.sru becomes its own key in values and is read with the rule
+      // Each rule name in GameRules.StatNames becomes its own key in values and is read with the rule
       // name as its argument.
-      for (; i < GameRules.sru.Length; i += AssemblyLoader.ccv(179848)){
-         values[GameRules.sru[i]] = record.__n5ef358b2b0d9ec7733f53e68(GameRules.sru[i]);
+      for (; i < GameRules.StatNames.Length; i += AssemblyLoader.ccv(179848)){
+         values[GameRules.StatNames[i]] = record.__n5ef358b2b0d9ec7733f53e68(GameRules.StatNames[i]);
       }
       this.topY = this.__nabaf3907d9d8ae0f0abff3e5().y - this.rowHeight;
       LevelRecord[] records = new LevelRecord[AssemblyLoader.ccv(179852)];
@@ -205,8 +205,8 @@ public class DFPartyStat : JObject{
       values[ScriptLoader.cda(8362)] = record.__nc79b932e1e1da3c0e098e5ad();
       values[ScriptLoader.cda(15900)] = record.__n0cbe2530826620a35c083d1e();
       int i = AssemblyLoader.ccv(179872);
-      for (; i < GameRules.sru.Length; i += AssemblyLoader.ccv(179876)){
-         values[GameRules.sru[i]] = record.__n5ef358b2b0d9ec7733f53e68(GameRules.sru[i]);
+      for (; i < GameRules.StatNames.Length; i += AssemblyLoader.ccv(179876)){
+         values[GameRules.StatNames[i]] = record.__n5ef358b2b0d9ec7733f53e68(GameRules.StatNames[i]);
       }
       deltas[ScriptLoader.cda(162756)] = (float)levels;
       deltas[ScriptLoader.cda(19827)] = (float)(record.__nf038decc242e73ab95e6a7bc(level + levels) - record.__nf038decc242e73ab95e6a7bc());
@@ -215,8 +215,8 @@ public class DFPartyStat : JObject{
       deltas[ScriptLoader.cda(164160)] = (float)(record.__nf25a3ecbac0116fdbb747757(level + levels) - record.__nf25a3ecbac0116fdbb747757());
       deltas[ScriptLoader.cda(15900)] = record.__n0cbe2530826620a35c083d1e(level + levels) - record.__n0cbe2530826620a35c083d1e();
       i = AssemblyLoader.ccv(179880);
-      for (; i < GameRules.sru.Length; i += AssemblyLoader.ccv(179884)){
-         deltas[GameRules.sru[i]] = (float)(record.__n5ef358b2b0d9ec7733f53e68(GameRules.sru[i], level + levels) - record.__n5ef358b2b0d9ec7733f53e68(GameRules.sru[i]));
+      for (; i < GameRules.StatNames.Length; i += AssemblyLoader.ccv(179884)){
+         deltas[GameRules.StatNames[i]] = (float)(record.__n5ef358b2b0d9ec7733f53e68(GameRules.StatNames[i], level + levels) - record.__n5ef358b2b0d9ec7733f53e68(GameRules.StatNames[i]));
       }
       this.__n1b99f1d60eb3c0cfb874e0ca(values, deltas, (SpawnTable)null, (SpawnTable)null, AssemblyLoader.ccv(179888) != 0, AssemblyLoader.ccv(179892) != 0);
    }
@@ -303,14 +303,14 @@ public class DFPartyStat : JObject{
                deltas[ScriptLoader.cda(206593)] = (record.__n70c756aca20fa6fa9a13a080().__nb0dc5c381a7c21a3fa9fdc2b() - AssemblyLoader.ccv(179964)) * AssemblyLoader.ccv(179968);
             }
             int ruleIndex = AssemblyLoader.ccv(179972);
-            while (ruleIndex < GameRules.sru.Length){
+            while (ruleIndex < GameRules.StatNames.Length){
                // Rule-based changes use the same two suffixes that the row loop reads as a flat or
                // a percent bonus.
-               if (changes[i] == GameRules.sru[ruleIndex] + ScriptLoader.cda(99846)){
-                  deltas[GameRules.sru[ruleIndex] + ScriptLoader.cda(206624)] = (float)record.__n70c756aca20fa6fa9a13a080().__nee9040f65c341855e070ff43(GameRules.sru[ruleIndex]);
+               if (changes[i] == GameRules.StatNames[ruleIndex] + ScriptLoader.cda(99846)){
+                  deltas[GameRules.StatNames[ruleIndex] + ScriptLoader.cda(206624)] = (float)record.__n70c756aca20fa6fa9a13a080().__nee9040f65c341855e070ff43(GameRules.StatNames[ruleIndex]);
                }
-               if (changes[i] == GameRules.sru[ruleIndex] + ScriptLoader.cda(99863)){
-                  deltas[GameRules.sru[ruleIndex] + ScriptLoader.cda(206633)] = (record.__n70c756aca20fa6fa9a13a080().__n6aed3d9583fd4a13463ca873(GameRules.sru[ruleIndex]) - AssemblyLoader.ccv(179976)) * AssemblyLoader.ccv(179980);
+               if (changes[i] == GameRules.StatNames[ruleIndex] + ScriptLoader.cda(99863)){
+                  deltas[GameRules.StatNames[ruleIndex] + ScriptLoader.cda(206633)] = (record.__n70c756aca20fa6fa9a13a080().__n6aed3d9583fd4a13463ca873(GameRules.StatNames[ruleIndex]) - AssemblyLoader.ccv(179976)) * AssemblyLoader.ccv(179980);
                }
                ruleIndex += AssemblyLoader.ccv(179984);
             }
@@ -339,7 +339,7 @@ public class DFPartyStat : JObject{
          perk = values[ScriptLoader.cda(8288)] as string;
       }
       if (perk != null){
-         perkSprite = MathUtil.sxz(perk);
+         perkSprite = MathUtil.PerkSprite(perk);
       }
       // The perk string is matched by substring, and the first branch that matches wins. A key
       // that contains another key must stay in an earlier branch, or the shorter one takes it.
@@ -673,9 +673,9 @@ public class DFPartyStat : JObject{
                         }
                      }
                      this.PlaceRow(rowIndex, rowLabels[i], rowValues[i], rowOffset);
-                     // Rows whose key is also one of GameRules.sru get an extra adjustment on
+                     // Rows whose key is also one of GameRules.StatNames get an extra adjustment on
                      // their label.
-                     if (Array.IndexOf<string>(GameRules.sru, statKeys[i]) >= AssemblyLoader.ccv(180736)){
+                     if (Array.IndexOf<string>(GameRules.StatNames, statKeys[i]) >= AssemblyLoader.ccv(180736)){
                         rowLabels[i].__n05565904fe65aa6c49626e54(
                            new Vector2(
                               AssemblyLoader.ccv(180740), 
@@ -1019,7 +1019,7 @@ public class DFPartyStat : JObject{
       }
       // Indexed bonuses are read at index plus a constant. The shown index is offset the same way,
       // so the text matches the table slot.
-      for (int index = AssemblyLoader.ccv(181360); index < GameRules.srl; index = index + AssemblyLoader.ccv(181396)){
+      for (int index = AssemblyLoader.ccv(181360); index < GameRules.PartySize; index = index + AssemblyLoader.ccv(181396)){
          if (!(table.__n01ba4719c80b6fe911b091a7(index + AssemblyLoader.ccv(181364)) <= AssemblyLoader.ccv(181368))){
             int bonus = (int)Mathf.Round(table.__n01ba4719c80b6fe911b091a7(index + AssemblyLoader.ccv(181372)) * AssemblyLoader.ccv(181376));
             string format = Localizer.GetInstance().__n8f11b05da785e43e713d0377(ScriptLoader.cda(208322));

@@ -47,9 +47,9 @@ public partial class DFPerfectController : JObject
 		if (indieTroopFollowers == null) {
 			indieTroopFollowers = new GameObject[AssemblyLoader.ccv(186968)];
 			for (int m = AssemblyLoader.ccv(186972); m < indieTroopFollowers.Length; m += AssemblyLoader.ccv(186980)) {
-				// Every slot is requested from the shared AnimationLibrary under this object's cjs
+				// Every slot is requested from the shared AnimationLibrary under this object's Cache
 				// transform. Cleanup hands each one back to the same library.
-				indieTroopFollowers[m] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111784), cjs);
+				indieTroopFollowers[m] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111784), Cache);
 				indieTroopFollowers[m].SetActive(AssemblyLoader.ccv(186976) != 0);
 			}
 		}
@@ -57,17 +57,17 @@ public partial class DFPerfectController : JObject
 		if (indieSpellFollowers == null) {
 			indieSpellFollowers = new GameObject[AssemblyLoader.ccv(186984)];
 			for (int n = AssemblyLoader.ccv(186988); n < indieSpellFollowers.Length; n += AssemblyLoader.ccv(186996)) {
-				indieSpellFollowers[n] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111817), cjs);
+				indieSpellFollowers[n] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111817), Cache);
 				indieSpellFollowers[n].SetActive(AssemblyLoader.ccv(186992) != 0);
 			}
 		}
 
 		// The flying sprites are requested again on every Setup call, unlike the follower pools
 		// above.
-		flyingTroop = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111846), cjs);
+		flyingTroop = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111846), Cache);
 		flyingTroop.SetActive(AssemblyLoader.ccv(187000) != 0);
 
-		flyingSpell = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111875), cjs);
+		flyingSpell = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(111875), Cache);
 		flyingSpell.SetActive(AssemblyLoader.ccv(187004) != 0);
 
 		((JObject)this).__nee9040f65c341855e070ff43(AssemblyLoader.ccv(187008) != 0);
@@ -187,7 +187,7 @@ public partial class DFPerfectController : JObject
 			// after this frame's rotation is applied, so each frame uses the time accumulated
 			// before it.
 			float angle = AssemblyLoader.uiy(187024) * (switchTime / (followerTime / AssemblyLoader.uiy(187028))) * AssemblyLoader.ccv(187032);
-			spellUnitSprite.cjs.localRotation = Quaternion.AngleAxis(angle, new Vector3((float)AssemblyLoader.ccv(187036), (float)AssemblyLoader.ccv(187040), (float)AssemblyLoader.ccv(187044)));
+			spellUnitSprite.Cache.localRotation = Quaternion.AngleAxis(angle, new Vector3((float)AssemblyLoader.ccv(187036), (float)AssemblyLoader.ccv(187040), (float)AssemblyLoader.ccv(187044)));
 			spellTarget.__n68aa2e2ee5dff96e3355e6c7(deltaTime);
 			((JObject)spellUnitSprite).__n05565904fe65aa6c49626e54(new Vector2(AssemblyLoader.ccv(187048), spellTarget.__n4d7b3ef7300acf70c892d832()));
 			// Once the spell motion reports done, the sprite's offset and rotation are reset so
@@ -197,7 +197,7 @@ public partial class DFPerfectController : JObject
 				// though switchTime is still advanced once more below.
 				spellTarget = null;
 				((JObject)spellUnitSprite).__n05565904fe65aa6c49626e54(new Vector2((float)AssemblyLoader.ccv(187052), (float)AssemblyLoader.ccv(187056)));
-				spellUnitSprite.cjs.localRotation = Quaternion.identity;
+				spellUnitSprite.Cache.localRotation = Quaternion.identity;
 			}
 			switchTime += deltaTime;
 		}
@@ -234,25 +234,25 @@ public partial class DFPerfectController : JObject
 			for (i = AssemblyLoader.ccv(187080); i < indieTroopFollowers.Length; i += AssemblyLoader.ccv(187084)) {
 				// Each follower goes back to the library with the same parent it was requested
 				// under in Setup.
-				AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(indieTroopFollowers[i], cjs);
+				AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(indieTroopFollowers[i], Cache);
 			}
 			// Nulling the arrays makes the next Setup rebuild the pools.
 			indieTroopFollowers = null;
 		}
 		if (indieSpellFollowers != null) {
 			for (i = AssemblyLoader.ccv(187088); i < indieSpellFollowers.Length; i += AssemblyLoader.ccv(187092)) {
-				AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(indieSpellFollowers[i], cjs);
+				AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(indieSpellFollowers[i], Cache);
 			}
 			indieSpellFollowers = null;
 		}
 		// UnityEngine.Object's bool conversion is false for destroyed objects as well as null, so
 		// an already destroyed sprite is not handed back.
 		if (flyingTroop) {
-			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(flyingTroop, cjs);
+			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(flyingTroop, Cache);
 			flyingTroop = null;
 		}
 		if (flyingSpell) {
-			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(flyingSpell, cjs);
+			AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(flyingSpell, Cache);
 			flyingSpell = null;
 		}
 	}
@@ -376,7 +376,7 @@ public partial class DFPerfectController : JObject
 			}
 			// The sprite takes the target's x and y. Its depth is the target's z plus an offset,
 			// which places it relative to the target in draw order.
-			Controller.flyingTroop.transform.localPosition = new Vector3(Data.TargetPosition.x, Data.TargetPosition.y, Data.Target.cjs.localPosition.z + AssemblyLoader.uiy(187164));
+			Controller.flyingTroop.transform.localPosition = new Vector3(Data.TargetPosition.x, Data.TargetPosition.y, Data.Target.Cache.localPosition.z + AssemblyLoader.uiy(187164));
 			// Two SetActive calls in a row. Only the second sets the final state, but when the
 			// first switches the object off, the second fires the object's enable handlers again.
 			Controller.flyingTroop.SetActive(AssemblyLoader.ccv(187168) != 0);
@@ -421,10 +421,10 @@ public partial class DFPerfectController : JObject
 			Controller.flyingSpell.SetActive(AssemblyLoader.ccv(187216) != 0);
 			Data.Target.__nc6ec5f2115913eda9ab851d9((float)AssemblyLoader.ccv(187220));
 			// Only the target's z is changed. x and y keep their current values.
-			Height = Data.Target.cjs.localPosition.z - AssemblyLoader.ccv(187224);
-			Position = Data.Target.cjs.localPosition;
+			Height = Data.Target.Cache.localPosition.z - AssemblyLoader.ccv(187224);
+			Position = Data.Target.Cache.localPosition;
 			Position.z = Height;
-			Data.Target.cjs.localPosition = Position;
+			Data.Target.Cache.localPosition = Position;
 			for (b = AssemblyLoader.ccv(187228); b < Data.Characters.Length; b += AssemblyLoader.ccv(187260)) {
 				((JObject)Data.Characters[b]).__n7f5465b4bea12e7c94f8ff2e();
 				((JObject)Data.Characters[b]).__na5d1bfc41f7c667e3904d7c6((float)AssemblyLoader.ccv(187232));
@@ -548,7 +548,7 @@ public partial class DFPerfectController : JObject
 				Data.Marker = Controller.indieSpellFollowers[Data.Index % Controller.indieSpellFollowers.Length];
 				// Data.Index must be a valid index into Characters. It is used unwrapped here and
 				// below.
-				Data.Marker.transform.localPosition = Data.Characters[Data.Index].cjs.localPosition;
+				Data.Marker.transform.localPosition = Data.Characters[Data.Index].Cache.localPosition;
 				Height = AssemblyLoader.uiy(187336);
 				Position = Data.Marker.transform.localPosition;
 				Position.z = Height;
@@ -1346,7 +1346,7 @@ public partial class DFPerfectController : JObject
 				case 0:
 					StartX = Controller.flyingTroop.transform.localPosition.x;
 					StartY = Controller.flyingTroop.transform.localPosition.y;
-					StartZ = Target.cjs.localPosition.z - 1f;
+					StartZ = Target.Cache.localPosition.z - 1f;
 					Position = Target.GetLocalPosition();
 					Duration = 0.5f;
 					Tween = new MotionModel(4f, Duration, 0f, true);
@@ -1418,7 +1418,7 @@ public partial class DFPerfectController : JObject
 				switch (_state) {
 				case 0:
 					Marker = Controller.indieTroopFollowers[Index % Controller.indieTroopFollowers.Length];
-					Position = Target.cjs.localPosition;
+					Position = Target.Cache.localPosition;
 					Position.z -= 1f;
 					Marker.transform.localPosition = Position;
 					Marker.SetActive(true);

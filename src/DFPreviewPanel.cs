@@ -188,7 +188,7 @@ public partial class DFPreviewPanel : JObject
             // and the session reports it as held. Otherwise the first slot is derived from the
             // unit's base id through MathUtil.syb, so the list always starts with one entry.
             if (unit.__n6f8e3f8a2ed1bae0b2916b0d() > AssemblyLoader.ccv(189660) && GameSession.GetInstance().__n05565904fe65aa6c49626e54(unit.__n6f8e3f8a2ed1bae0b2916b0d())) ids.Add(unit.__n6f8e3f8a2ed1bae0b2916b0d());
-            else ids.Add(MathUtil.syb(unit.__ndbc1b4c900ffe48d575b5da5())); 
+            else ids.Add(MathUtil.BaseId(unit.__ndbc1b4c900ffe48d575b5da5())); 
             // Skip the unit's current costume so it is not listed twice after it was already
             // placed in the first slot.
             for (int index = AssemblyLoader.ccv(189664); index < unit.__n25537ca1b3e6d7e7066c7690().Count; index += AssemblyLoader.ccv(189668)) if (unit.__n25537ca1b3e6d7e7066c7690()[index] != unit.__n6f8e3f8a2ed1bae0b2916b0d()) ids.Add(unit.__n25537ca1b3e6d7e7066c7690()[index]);
@@ -196,11 +196,11 @@ public partial class DFPreviewPanel : JObject
             // the pool are used directly as indexes into this array.
             costumeIds = ids.ToArray();
             DFObjectPool pool = detailPanel.__n25537ca1b3e6d7e7066c7690(ScriptLoader.cda(209643)) as DFObjectPool;
-            pool.Populate(costumeIds.Length, new CompilerGenerated.cbi(SetupCostumeItem));
+            pool.Populate(costumeIds.Length, new CompilerGenerated.IndexedCostumeItemCallback(SetupCostumeItem));
             bool found = (byte)AssemblyLoader.ccv(189672) != 0;
             // Look for the slot that matches the costume the unit is wearing, and select, mark and
             // preview it.
-            for (int index = AssemblyLoader.ccv(189676); index < costumeIds.Length; index += AssemblyLoader.ccv(189684)) if (MathUtil.syc(currentUnit.__ndbc1b4c900ffe48d575b5da5()) == costumeIds[index])
+            for (int index = AssemblyLoader.ccv(189676); index < costumeIds.Length; index += AssemblyLoader.ccv(189684)) if (MathUtil.CostumeId(currentUnit.__ndbc1b4c900ffe48d575b5da5()) == costumeIds[index])
             {
                 found = (byte)AssemblyLoader.ccv(189680) != 0;
                 FocusSlot(index);
@@ -299,7 +299,7 @@ public partial class DFPreviewPanel : JObject
             bool spriteSet = background.TrySetSprite(ScriptLoader.cda(210037));
             // A unitId equal to the configured value means no single hero is targeted. In that
             // case the button acts on every owned unit that matches the costume.
-            if (unitId != AssemblyLoader.ccv(189800) && MathUtil.syc(currentUnit.__ndbc1b4c900ffe48d575b5da5()) == costumeId)
+            if (unitId != AssemblyLoader.ccv(189800) && MathUtil.CostumeId(currentUnit.__ndbc1b4c900ffe48d575b5da5()) == costumeId)
             {
                 // The costume is already on this hero, so the button only shows a status label and
                 // gets no click handler.
@@ -368,7 +368,7 @@ public partial class DFPreviewPanel : JObject
                     // Units match when MathUtil.syb of their costume field equals MathUtil.syb of
                     // the chosen costume. Ids and units are collected in the same order, so the
                     // two lists stay parallel.
-                    for (int index = AssemblyLoader.ccv(189816); index < units.Count; index += AssemblyLoader.ccv(189820)) if (MathUtil.syb(units[index].__ndbc1b4c900ffe48d575b5da5()) == MathUtil.syb(costumeId))
+                    for (int index = AssemblyLoader.ccv(189816); index < units.Count; index += AssemblyLoader.ccv(189820)) if (MathUtil.BaseId(units[index].__ndbc1b4c900ffe48d575b5da5()) == MathUtil.BaseId(costumeId))
                     {
                         matchingIds.Add(units[index].__nbeead77994cf573341ec17b5());
                         matchingUnits.Add(units[index]);
@@ -658,26 +658,26 @@ public partial class DFPreviewPanel : JObject
         DFObjectPool pool = detailPanel.__n25537ca1b3e6d7e7066c7690(ScriptLoader.cda(209643)) as DFObjectPool;
         // Clear the state on every slot first, then set it on one, so at most one slot stays
         // focused.
-        pool.__n96a3248e333f607d15a6dfef(new CompilerGenerated.bzr(SetCostumeSelected));
-        pool.CallOnItem(index, new CompilerGenerated.bzr(SetCostumeFocused));
+        pool.__n96a3248e333f607d15a6dfef(new CompilerGenerated.CostumeItemCallback(SetCostumeSelected));
+        pool.CallOnItem(index, new CompilerGenerated.CostumeItemCallback(SetCostumeFocused));
     }
 
     private void MarkSlot(int index)
     {
         DFObjectPool pool = detailPanel.__n25537ca1b3e6d7e7066c7690(ScriptLoader.cda(209643)) as DFObjectPool;
-        pool.__n96a3248e333f607d15a6dfef(new CompilerGenerated.bzr(SetCostumeLocked));
+        pool.__n96a3248e333f607d15a6dfef(new CompilerGenerated.CostumeItemCallback(SetCostumeLocked));
         // When no single hero is targeted, the locked marker is cleared on all slots and never set
         // on any.
-        if (unitId != AssemblyLoader.ccv(190028)) pool.CallOnItem(index, new CompilerGenerated.bzr(SetCostumeHidden));
+        if (unitId != AssemblyLoader.ccv(190028)) pool.CallOnItem(index, new CompilerGenerated.CostumeItemCallback(SetCostumeHidden));
     }
 
     private void RefreshSlotState(int costumeId)
     {
         DFObjectPool pool = detailPanel.__n25537ca1b3e6d7e7066c7690(ScriptLoader.cda(209643)) as DFObjectPool;
-        pool.__n96a3248e333f607d15a6dfef(new CompilerGenerated.bzr(SetCostumeDisabled));
+        pool.__n96a3248e333f607d15a6dfef(new CompilerGenerated.CostumeItemCallback(SetCostumeDisabled));
         // Only slots whose id equals costumeId are marked. When no single hero is targeted, all
         // slots stay in the cleared state.
-        if (unitId != AssemblyLoader.ccv(190032)) for (int index = AssemblyLoader.ccv(190036); index < costumeIds.Length; index += AssemblyLoader.ccv(190040)) if (costumeIds[index] == costumeId) pool.CallOnItem(index, new CompilerGenerated.bzr(SetCostumeBlocked));
+        if (unitId != AssemblyLoader.ccv(190032)) for (int index = AssemblyLoader.ccv(190036); index < costumeIds.Length; index += AssemblyLoader.ccv(190040)) if (costumeIds[index] == costumeId) pool.CallOnItem(index, new CompilerGenerated.CostumeItemCallback(SetCostumeBlocked));
     }
 
     public virtual void RefreshGold()

@@ -41,9 +41,9 @@ public class DFRewardItem : JObject {
   // Vector3 is a struct, so the position is copied, its z changed, and then written back.
   // Assigning to localPosition.z directly would not compile. The same pattern sets draw depth
   // throughout this class.
-  Vector3 localPosition = this.cardSprite.cjs.localPosition;
+  Vector3 localPosition = this.cardSprite.Cache.localPosition;
   localPosition.z = AssemblyLoader.GetFloat(195409);
-  this.cardSprite.cjs.localPosition = localPosition;
+  this.cardSprite.Cache.localPosition = localPosition;
   this.amountText = (JDynamicText)this.FindChild(ScriptLoader.GetString(223134));
   this.amountLabel = (JText)this.FindChild(ScriptLoader.GetString(223141));
   this.bubbleSprite = (JAnimatedSprite)this.FindChild(ScriptLoader.GetString(223152));
@@ -63,18 +63,18 @@ public class DFRewardItem : JObject {
   if (this.amountLabel) {
    this.amountLabel.SetScale(new Vector3(AssemblyLoader.GetFloat(195469), AssemblyLoader.GetFloat(195473), AssemblyLoader.GetInt(195477)) * size_scale_);
    ((JObject)this.amountLabel).SetRect(new Vector4(AssemblyLoader.GetInt(195481), AssemblyLoader.GetInt(195485), AssemblyLoader.GetFloat(195489) * size_scale_, AssemblyLoader.GetInt(195493)) * size_scale_);
-   Vector3 localPosition = this.amountLabel.cjs.localPosition;
+   Vector3 localPosition = this.amountLabel.Cache.localPosition;
    localPosition.z = AssemblyLoader.GetFloat(195497);
-   this.amountLabel.cjs.localPosition = localPosition;
+   this.amountLabel.Cache.localPosition = localPosition;
   }
 
   if (this.amountText) {
    // Font size is truncated to int, so very small factors can round the font down to zero.
    this.amountText.SetFontSize((int)(AssemblyLoader.GetInt(195501) * size_scale_));
    ((JObject)this.amountText).SetRect(new Vector4(AssemblyLoader.GetInt(195505), AssemblyLoader.GetInt(195509), AssemblyLoader.GetInt(195513), AssemblyLoader.GetInt(195517)) * size_scale_);
-   Vector3 localPosition2 = this.amountText.cjs.localPosition;
+   Vector3 localPosition2 = this.amountText.Cache.localPosition;
    localPosition2.z = AssemblyLoader.GetFloat(195521);
-   this.amountText.cjs.localPosition = localPosition2;
+   this.amountText.Cache.localPosition = localPosition2;
   }
 
   if (this.bubbleSprite) {
@@ -128,16 +128,16 @@ public class DFRewardItem : JObject {
   else Debug.LogError(ScriptLoader.GetString(225828) + category);
 
   ((JObject)this.cardSprite).SetVisible(AssemblyLoader.GetInt(195997) != 0);
-  Vector3 localPosition = this.cardSprite.cjs.localPosition;
+  Vector3 localPosition = this.cardSprite.Cache.localPosition;
   localPosition.z = AssemblyLoader.GetFloat(196001);
-  this.cardSprite.cjs.localPosition = localPosition;
+  this.cardSprite.Cache.localPosition = localPosition;
   // Icon name is a fixed prefix plus the item's icon id offset by a loaded constant. For example,
   // id 4 with offset 1 gives prefix followed by 5.
   this.iconSprite.TrySetSprite(AnimationLibrary.GetInstance().GetDefaultCollection(), ScriptLoader.GetString(162992) + (item.GetIconId() + AssemblyLoader.GetInt(196005)));
   ((JObject)this.iconSprite).SetVisible(AssemblyLoader.GetInt(196009) != 0);
-  Vector3 localPosition2 = this.iconSprite.cjs.localPosition;
+  Vector3 localPosition2 = this.iconSprite.Cache.localPosition;
   localPosition2.z = AssemblyLoader.GetFloat(196013);
-  this.iconSprite.cjs.localPosition = localPosition2;
+  this.iconSprite.Cache.localPosition = localPosition2;
   this.iconSprite.SetScale(new Vector3(AssemblyLoader.GetInt(196017), AssemblyLoader.GetInt(196021), AssemblyLoader.GetInt(196025)) * this.size_scale_);
   ((JObject)this.iconSprite).SetRect(new Vector4(AssemblyLoader.GetInt(196029), AssemblyLoader.GetInt(196033), AssemblyLoader.GetInt(196037), AssemblyLoader.GetInt(196041) * this.size_scale_));
  }
@@ -187,18 +187,18 @@ public class DFRewardItem : JObject {
    }
 
    ((JObject)this.iconSprite).SetVisible(AssemblyLoader.GetInt(196081) != 0);
-   Vector3 localPosition = this.iconSprite.cjs.localPosition;
+   Vector3 localPosition = this.iconSprite.Cache.localPosition;
    localPosition.z = AssemblyLoader.GetFloat(196085);
-   this.iconSprite.cjs.localPosition = localPosition;
+   this.iconSprite.Cache.localPosition = localPosition;
    // Card art is chosen by the record's rarity plus an offset, with the same prefix as the icon
    // names in ShowCategoryItem.
    this.cardSprite.TrySetSprite(AnimationLibrary.GetInstance().GetDefaultCollection(), ScriptLoader.GetString(162992) + (record.GetRarity() + AssemblyLoader.GetInt(196089)));
    this.cardSprite.SetScale(new Vector3(AssemblyLoader.GetInt(196093), AssemblyLoader.GetInt(196097), AssemblyLoader.GetInt(196101)) * this.size_scale_);
    ((JObject)this.cardSprite).SetVisible(AssemblyLoader.GetInt(196105) != 0);
    ((JObject)this.cardSprite).SetRect(new Vector4(AssemblyLoader.GetInt(196109), AssemblyLoader.GetInt(196113), AssemblyLoader.GetInt(196117), AssemblyLoader.GetInt(196121) * this.size_scale_));
-   Vector3 localPosition2 = this.cardSprite.cjs.localPosition;
+   Vector3 localPosition2 = this.cardSprite.Cache.localPosition;
    localPosition2.z = AssemblyLoader.GetFloat(196125);
-   this.cardSprite.cjs.localPosition = localPosition2;
+   this.cardSprite.Cache.localPosition = localPosition2;
   }
   catch (Exception ex)
   {
@@ -347,12 +347,12 @@ public class DFRewardItem : JObject {
   // Only the event card and the tag card get an overlaid icon, and only when eventData is given.
   // Without it the icon keeps whatever sprite it had, and its visibility stays as set above.
   if (eventData != null && (cardName == ScriptLoader.GetString(226376) || cardName == ScriptLoader.GetString(226497))) {
-   Vector3 localPosition = this.cardSprite.cjs.localPosition;
+   Vector3 localPosition = this.cardSprite.Cache.localPosition;
    localPosition.z = AssemblyLoader.GetFloat(196261);
-   this.cardSprite.cjs.localPosition = localPosition;
-   Vector3 localPosition2 = this.iconSprite.cjs.localPosition;
+   this.cardSprite.Cache.localPosition = localPosition;
+   Vector3 localPosition2 = this.iconSprite.Cache.localPosition;
    localPosition2.z = AssemblyLoader.GetFloat(196265);
-   this.iconSprite.cjs.localPosition = localPosition2;
+   this.iconSprite.Cache.localPosition = localPosition2;
    ((JObject)this.iconSprite).SetVisible(AssemblyLoader.GetInt(196269) != 0);
    if (cardName == ScriptLoader.GetString(226376)) {
     CurveData reward = eventData.GetReward();
@@ -390,16 +390,16 @@ public class DFRewardItem : JObject {
   // sprite.
   this.cardSprite.TrySetSprite(AnimationLibrary.GetInstance().GetCardCollection(), ScriptLoader.GetString(20161) + item_type);
   ((JObject)this.cardSprite).SetVisible(AssemblyLoader.GetInt(196329) != 0);
-  Vector3 localPosition = this.cardSprite.cjs.localPosition;
+  Vector3 localPosition = this.cardSprite.Cache.localPosition;
   localPosition.z = AssemblyLoader.GetFloat(196333);
-  this.cardSprite.cjs.localPosition = localPosition;
+  this.cardSprite.Cache.localPosition = localPosition;
   if (is_jacket)
   {
    this.iconSprite.TrySetSprite(AnimationLibrary.GetInstance().GetCardCollection(), ScriptLoader.GetString(226790));
    ((JObject)this.iconSprite).SetVisible(AssemblyLoader.GetInt(196337) != 0);
-   Vector3 localPosition2 = this.iconSprite.cjs.localPosition;
+   Vector3 localPosition2 = this.iconSprite.Cache.localPosition;
    localPosition2.z = AssemblyLoader.GetFloat(196341);
-   this.iconSprite.cjs.localPosition = localPosition2;
+   this.iconSprite.Cache.localPosition = localPosition2;
   }
 
   // item_id is shown as the label text. Ids at or below the threshold leave the label hidden.
@@ -424,9 +424,9 @@ public class DFRewardItem : JObject {
   if (this.amountText) ((JObject)this.amountText).SetVisible(AssemblyLoader.GetInt(196377) != 0);
   this.cardSprite.TrySetSprite(AnimationLibrary.GetInstance().GetCardCollection(), ScriptLoader.GetString(223171) + item_type);
   ((JObject)this.cardSprite).SetVisible(AssemblyLoader.GetInt(196381) != 0);
-  Vector3 localPosition = this.cardSprite.cjs.localPosition;
+  Vector3 localPosition = this.cardSprite.Cache.localPosition;
   localPosition.z = AssemblyLoader.GetFloat(196385);
-  this.cardSprite.cjs.localPosition = localPosition;
+  this.cardSprite.Cache.localPosition = localPosition;
   if (this.amountLabel && item_id > AssemblyLoader.GetInt(196389))
   {
    this.amountLabel.SetText(item_id.ToString());
@@ -444,14 +444,14 @@ public class DFRewardItem : JObject {
  private void ShowCardVariantA(int index) {
   this.cardSprite.TrySetSprite(ScriptLoader.GetString(226835));
   ((JObject)this.cardSprite).SetVisible(AssemblyLoader.GetInt(196397) != 0);
-  Vector3 localPosition = this.cardSprite.cjs.localPosition;
+  Vector3 localPosition = this.cardSprite.Cache.localPosition;
   localPosition.z = AssemblyLoader.GetFloat(196401);
-  this.cardSprite.cjs.localPosition = localPosition;
+  this.cardSprite.Cache.localPosition = localPosition;
   this.iconSprite.TrySetSprite(AnimationLibrary.GetInstance().GetDefaultCollection(), ScriptLoader.GetString(162992) + index);
   ((JObject)this.iconSprite).SetVisible(AssemblyLoader.GetInt(196405) != 0);
-  localPosition = this.iconSprite.cjs.localPosition;
+  localPosition = this.iconSprite.Cache.localPosition;
   localPosition.z = AssemblyLoader.GetFloat(196409);
-  this.iconSprite.cjs.localPosition = localPosition;
+  this.iconSprite.Cache.localPosition = localPosition;
   this.iconSprite.SetScale(new Vector3(AssemblyLoader.GetInt(196413), AssemblyLoader.GetInt(196417), AssemblyLoader.GetInt(196421)) * this.size_scale_);
   ((JObject)this.iconSprite).SetRect(new Vector4(AssemblyLoader.GetInt(196425), AssemblyLoader.GetInt(196429), AssemblyLoader.GetInt(196433), AssemblyLoader.GetInt(196437) * this.size_scale_));
  }
@@ -459,14 +459,14 @@ public class DFRewardItem : JObject {
  private void ShowCardVariantB(int index) {
   this.cardSprite.TrySetSprite(ScriptLoader.GetString(226886));
   ((JObject)this.cardSprite).SetVisible(AssemblyLoader.GetInt(196441) != 0);
-  Vector3 localPosition = this.cardSprite.cjs.localPosition;
+  Vector3 localPosition = this.cardSprite.Cache.localPosition;
   localPosition.z = AssemblyLoader.GetFloat(196445);
-  this.cardSprite.cjs.localPosition = localPosition;
+  this.cardSprite.Cache.localPosition = localPosition;
   this.iconSprite.TrySetSprite(AnimationLibrary.GetInstance().GetDefaultCollection(), ScriptLoader.GetString(162992) + index);
   ((JObject)this.iconSprite).SetVisible(AssemblyLoader.GetInt(196449) != 0);
-  localPosition = this.iconSprite.cjs.localPosition;
+  localPosition = this.iconSprite.Cache.localPosition;
   localPosition.z = AssemblyLoader.GetFloat(196453);
-  this.iconSprite.cjs.localPosition = localPosition;
+  this.iconSprite.Cache.localPosition = localPosition;
   this.iconSprite.SetScale(new Vector3(AssemblyLoader.GetInt(196457), AssemblyLoader.GetInt(196461), AssemblyLoader.GetInt(196465)) * this.size_scale_);
   ((JObject)this.iconSprite).SetRect(new Vector4(AssemblyLoader.GetInt(196469), AssemblyLoader.GetInt(196473), AssemblyLoader.GetInt(196477), AssemblyLoader.GetInt(196481) * this.size_scale_));
  }
@@ -474,14 +474,14 @@ public class DFRewardItem : JObject {
  private void ShowCardVariantC(int index) {
   this.cardSprite.TrySetSprite(ScriptLoader.GetString(226929));
   ((JObject)this.cardSprite).SetVisible(AssemblyLoader.GetInt(196485) != 0);
-  Vector3 localPosition = this.cardSprite.cjs.localPosition;
+  Vector3 localPosition = this.cardSprite.Cache.localPosition;
   localPosition.z = AssemblyLoader.GetFloat(196489);
-  this.cardSprite.cjs.localPosition = localPosition;
+  this.cardSprite.Cache.localPosition = localPosition;
   this.iconSprite.TrySetSprite(AnimationLibrary.GetInstance().GetDefaultCollection(), ScriptLoader.GetString(162992) + index);
   ((JObject)this.iconSprite).SetVisible(AssemblyLoader.GetInt(196493) != 0);
-  localPosition = this.iconSprite.cjs.localPosition;
+  localPosition = this.iconSprite.Cache.localPosition;
   localPosition.z = AssemblyLoader.GetFloat(196497);
-  this.iconSprite.cjs.localPosition = localPosition;
+  this.iconSprite.Cache.localPosition = localPosition;
   this.iconSprite.SetScale(new Vector3(AssemblyLoader.GetInt(196501), AssemblyLoader.GetInt(196505), AssemblyLoader.GetInt(196509)) * this.size_scale_);
   ((JObject)this.iconSprite).SetRect(new Vector4(AssemblyLoader.GetInt(196513), AssemblyLoader.GetInt(196517), AssemblyLoader.GetInt(196521), AssemblyLoader.GetInt(196525) * this.size_scale_));
  }
@@ -489,15 +489,15 @@ public class DFRewardItem : JObject {
  private void ShowCardVariantD(int index) {
   this.cardSprite.TrySetSprite(ScriptLoader.GetString(226984));
   ((JObject)this.cardSprite).SetVisible(AssemblyLoader.GetInt(196529) != 0);
-  Vector3 localPosition = this.cardSprite.cjs.localPosition;
+  Vector3 localPosition = this.cardSprite.Cache.localPosition;
   localPosition.z = AssemblyLoader.GetFloat(196533);
-  this.cardSprite.cjs.localPosition = localPosition;
+  this.cardSprite.Cache.localPosition = localPosition;
   // Unlike variants A to C, this variant offsets the index before building the icon name.
   this.iconSprite.TrySetSprite(AnimationLibrary.GetInstance().GetDefaultCollection(), ScriptLoader.GetString(162992) + (index + AssemblyLoader.GetInt(196537)));
   ((JObject)this.iconSprite).SetVisible(AssemblyLoader.GetInt(196541) != 0);
-  localPosition = this.iconSprite.cjs.localPosition;
+  localPosition = this.iconSprite.Cache.localPosition;
   localPosition.z = AssemblyLoader.GetFloat(196545);
-  this.iconSprite.cjs.localPosition = localPosition;
+  this.iconSprite.Cache.localPosition = localPosition;
   this.iconSprite.SetScale(new Vector3(AssemblyLoader.GetInt(196549), AssemblyLoader.GetInt(196553), AssemblyLoader.GetInt(196557)) * this.size_scale_);
   ((JObject)this.iconSprite).SetRect(new Vector4(AssemblyLoader.GetInt(196561), AssemblyLoader.GetInt(196565), AssemblyLoader.GetInt(196569), AssemblyLoader.GetInt(196573) * this.size_scale_));
  }
@@ -509,9 +509,9 @@ public class DFRewardItem : JObject {
  private void ShowCurrency(string currency, int amount) {
   this.cardSprite.TrySetSprite(ScriptLoader.GetString(227041));
   ((JObject)this.cardSprite).SetVisible(AssemblyLoader.GetInt(196577) != 0);
-  Vector3 localPosition = this.cardSprite.cjs.localPosition;
+  Vector3 localPosition = this.cardSprite.Cache.localPosition;
   localPosition.z = AssemblyLoader.GetFloat(196581);
-  this.cardSprite.cjs.localPosition = localPosition;
+  this.cardSprite.Cache.localPosition = localPosition;
   if (this.amountLabel)
   {
    this.amountLabel.SetText(amount.ToString());
@@ -534,15 +534,15 @@ public class DFRewardItem : JObject {
  private void ShowIndexedIcon(int index) {
   this.cardSprite.TrySetSprite(ScriptLoader.GetString(224716));
   ((JObject)this.cardSprite).SetVisible(AssemblyLoader.GetInt(196637) != 0);
-  Vector3 localPosition = this.cardSprite.cjs.localPosition;
+  Vector3 localPosition = this.cardSprite.Cache.localPosition;
   localPosition.z = AssemblyLoader.GetFloat(196641);
-  this.cardSprite.cjs.localPosition = localPosition;
+  this.cardSprite.Cache.localPosition = localPosition;
   // Uses a different name prefix from the other icon builders, offset by a loaded constant.
   this.iconSprite.TrySetSprite(AnimationLibrary.GetInstance().GetDefaultCollection(), ScriptLoader.GetString(1943) + (index + AssemblyLoader.GetInt(196645)));
   ((JObject)this.iconSprite).SetVisible(AssemblyLoader.GetInt(196649) != 0);
-  localPosition = this.iconSprite.cjs.localPosition;
+  localPosition = this.iconSprite.Cache.localPosition;
   localPosition.z = AssemblyLoader.GetFloat(196653);
-  this.iconSprite.cjs.localPosition = localPosition;
+  this.iconSprite.Cache.localPosition = localPosition;
   this.iconSprite.SetScale(new Vector3(AssemblyLoader.GetInt(196657), AssemblyLoader.GetInt(196661), AssemblyLoader.GetInt(196665)) * this.size_scale_);
   ((JObject)this.iconSprite).SetRect(new Vector4(AssemblyLoader.GetInt(196669), AssemblyLoader.GetInt(196673), AssemblyLoader.GetInt(196677), AssemblyLoader.GetInt(196681) * this.size_scale_));
  }

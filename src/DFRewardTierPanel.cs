@@ -82,7 +82,7 @@ public class DFRewardTierPanel : JObject
 			info1_all_expire_in_ = new List<float>();
 			info1_num_per_page_ = new List<int>();
 			for ( int i=0 ; i < all_tiers.Length ; ++i ) {
-				info1_all_.Add( MathUtil.sxz( all_tiers[i] ) );
+				info1_all_.Add( MathUtil.GetRewards( all_tiers[i] ) );
 				info1_all_expire_in_.Add( NullSettings.ToFloat( all_tiers[i]["expire_in_seconds"] ) );
 				// A tier without "level_rank" stores 0, which makes fill_world_prizes show the
 				// countdown text instead of the rank text.
@@ -126,7 +126,7 @@ public class DFRewardTierPanel : JObject
 			info2_all_expire_in_ = new List<float>();
 			info2_num_per_page_ = new List<int>();
 			for ( int i=0 ; i < coll.Length ; ++i ) {
-				info2_all_.Add( MathUtil.sxz( coll[i] ) );
+				info2_all_.Add( MathUtil.GetRewards( coll[i] ) );
 				info2_all_expire_in_.Add( NullSettings.ToFloat( coll[i]["expire_in_seconds"] ) );
 				info2_num_per_page_.Add( coll[i].ContainsKey("level_rank") ? NullSettings.ToInt( coll[i]["level_rank"] ) : 0 );
 			}
@@ -197,7 +197,7 @@ public class DFRewardTierPanel : JObject
 			// order, so the binder can index both with one row number.
 			total += prizes.Length;
 			for ( int j=0 ; j < prizes.Length ; ++j ) {
-				tier_bracket_.Add( MathUtil.sxz( prizes[j].__nef6cbd2161eaea7943ce8693() ) );
+				tier_bracket_.Add( MathUtil.GetRewards( prizes[j].__nef6cbd2161eaea7943ce8693() ) );
 				tier_bracket_num_per_page_.Add( prizes[j].__n084fed08b978af4d7d196a74() );
 			}
 		}
@@ -240,7 +240,7 @@ public class DFRewardTierPanel : JObject
 				if ( tiers != null )
 				for ( int i=0 ; i < tiers.Length ; ++i )
 				if ( tiers[i] != null )					
-					u_tiers_.Add( MathUtil.sxz( tiers[i] ) );
+					u_tiers_.Add( MathUtil.GetRewards( tiers[i] ) );
 			}
 			
 			// Nothing is shown when either the strike count or the tier list is empty. fill_wall
@@ -291,7 +291,7 @@ public class DFRewardTierPanel : JObject
 				// n's prizes and tier number always match. Row order follows the dictionary's key
 				// enumeration.
 				if ( Boo.Lang.Runtime.RuntimeServices.ToBool( tbracket[nq] ) ) {
-					u_tiers_.Add( MathUtil.sxz( (Dictionary<string,object>) tbracket[nq] ) );
+					u_tiers_.Add( MathUtil.GetRewards( (Dictionary<string,object>) tbracket[nq] ) );
 					// The dictionary key is turned into the tier number through cqo.
 					// fill_tier_prizes compares that number with which_tier and shows it plus one.
 					all_tier_.Add( NullSettings.ToInt( nq ) );

@@ -174,8 +174,8 @@ public partial class DFRunningSkill : JObject {
         isUp = AssemblyLoader.ccv(198485) != 0;
         // The effect prefab is chosen by the record's element string. The last fallback prefab
         // also sets isUp differently from the three named elements.
-        if (df_battle.__n4d7b3ef7300acf70c892d832() == ScriptLoader.cda(11504)) normalmagic = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222281), cjs); else if (df_battle.__n4d7b3ef7300acf70c892d832() == ScriptLoader.cda(15633)) normalmagic = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222316), cjs); else if (df_battle.__n4d7b3ef7300acf70c892d832() == ScriptLoader.cda(11526)) normalmagic = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222353), cjs); else {
-            normalmagic = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222388), cjs);
+        if (df_battle.__n4d7b3ef7300acf70c892d832() == ScriptLoader.cda(11504)) normalmagic = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222281), Cache); else if (df_battle.__n4d7b3ef7300acf70c892d832() == ScriptLoader.cda(15633)) normalmagic = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222316), Cache); else if (df_battle.__n4d7b3ef7300acf70c892d832() == ScriptLoader.cda(11526)) normalmagic = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222353), Cache); else {
+            normalmagic = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222388), Cache);
             isUp = AssemblyLoader.ccv(198489) != 0;
         }
         // The child with the matching name becomes the first emitter. Every other child overwrites
@@ -201,7 +201,7 @@ public partial class DFRunningSkill : JObject {
         // The spawned object is handed back to the animation library before the reference is
         // dropped. The Unity bool check skips objects that were never spawned or were already
         // destroyed.
-        if (normalmagic) AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(normalmagic, cjs);
+        if (normalmagic) AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(normalmagic, Cache);
         normalmagic = null;
     }
     private void tickAura() {
@@ -287,9 +287,9 @@ public partial class DFRunningSkill : JObject {
         // example, 7 with time 0.5 and scale 1 becomes (int)3.5 = 3. The same truncation applies
         // in every damage helper below.
         if (bonus_f != null) for (int n = AssemblyLoader.ccv(198597); n < bonus_f.Length; n += AssemblyLoader.ccv(198601)) bonus_f[n] = (int)(bonus_f[n] * (time * scale));
-        // Only keys listed in GameRules.sru are rescaled. Any other key in the dictionary reaches
+        // Only keys listed in GameRules.StatNames are rescaled. Any other key in the dictionary reaches
         // the damage call unchanged, and a listed key that is absent is skipped rather than added.
-        if (bonus_d != null) for (int n = AssemblyLoader.ccv(198605); n < GameRules.sru.Length; n += AssemblyLoader.ccv(198609)) if (bonus_d.ContainsKey(GameRules.sru[n])) bonus_d[GameRules.sru[n]] = (int)(bonus_d[GameRules.sru[n]] * (time * scale));
+        if (bonus_d != null) for (int n = AssemblyLoader.ccv(198605); n < GameRules.StatNames.Length; n += AssemblyLoader.ccv(198609)) if (bonus_d.ContainsKey(GameRules.StatNames[n])) bonus_d[GameRules.StatNames[n]] = (int)(bonus_d[GameRules.StatNames[n]] * (time * scale));
         // All arguments go to the board master in one call. Delay_time is passed straight through,
         // so the hit lands at the caller's delay and is not offset here.
         DFMaster.__n216aad30ea7f64d1050f8268(ScriptLoader.cda(228050), bonus_f, bonus_d, df_effect, power, target_n, delay_time);
@@ -297,7 +297,7 @@ public partial class DFRunningSkill : JObject {
     private void setupBurst() {
         // The burst and alternate burst styles load the same prefab and differ only in the routine
         // that plays them.
-        successmagic = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222413), cjs);
+        successmagic = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222413), Cache);
         LevelRecord df_battle = source_battle.__n37421fb83261f3ac6e20752a()[source_battle_n];
         string name = df_battle.__n01ba4719c80b6fe911b091a7();
         int Num = UnityScript.Lang.UnityBuiltins.parseInt(name.Substring(AssemblyLoader.ccv(198613)));
@@ -318,7 +318,7 @@ public partial class DFRunningSkill : JObject {
     private void cleanupBurst() {
         su_fires1 = null;
         su_fires2 = null;
-        if (successmagic) AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(successmagic, cjs);
+        if (successmagic) AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(successmagic, Cache);
         successmagic = null;
     }
     private void tickBurst() {
@@ -362,7 +362,7 @@ public partial class DFRunningSkill : JObject {
         return new BurstRoutineGenerator(target_a, bonus_type, delay_time, this).GetEnumerator();
     }
     private void setupBurstAlt() {
-        successmagic = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222413), cjs);
+        successmagic = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222413), Cache);
         LevelRecord df_battle = source_battle.__n37421fb83261f3ac6e20752a()[source_battle_n];
         string name = df_battle.__n01ba4719c80b6fe911b091a7();
         int Num = UnityScript.Lang.UnityBuiltins.parseInt(name.Substring(AssemblyLoader.ccv(198653)));
@@ -383,7 +383,7 @@ public partial class DFRunningSkill : JObject {
     private void cleanupBurstAlt() {
         su_fires1 = null;
         su_fires2 = null;
-        if (successmagic) AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(successmagic, cjs);
+        if (successmagic) AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(successmagic, Cache);
         successmagic = null;
     }
     private void tickBurstAlt() {
@@ -424,7 +424,7 @@ public partial class DFRunningSkill : JObject {
         // differ from their defaults only for this style.
         speed = AssemblyLoader.uiy(198697);
         type = ScriptLoader.cda(8731);
-        fireHead_Forward_firesEmitter = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222738), cjs);
+        fireHead_Forward_firesEmitter = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222738), Cache);
         foreach (Transform child_in in fireHead_Forward_firesEmitter.transform) {
             if (child_in.name == ScriptLoader.cda(180796)) {
                 ff_i_fires1 = child_in.gameObject.GetComponent<ParticleEmitter>();
@@ -442,7 +442,7 @@ public partial class DFRunningSkill : JObject {
         ff_i_fires1 = null;
         ff_i_fires2 = null;
         // The emitter is returned to the library, but the field is not cleared here.
-        if (fireHead_Forward_firesEmitter) AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(fireHead_Forward_firesEmitter, cjs);
+        if (fireHead_Forward_firesEmitter) AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(fireHead_Forward_firesEmitter, Cache);
     }
     private void tickSegments() {
         DFBoardCharacter target = DFMaster.__n1e663005acad0bb6b5e951ce(target_battle_n);
@@ -495,7 +495,7 @@ public partial class DFRunningSkill : JObject {
                     Dictionary<string, int> bonus_d = source_battle.__nbd3dd7a61e34584edd374ac1(source_battle_n, bonus_type, bonus_level);
                     float power = source_battle.__n078518fe2a4de331183b7ea3(source_battle_n);
                     if (bonus_f != null) for (int n = AssemblyLoader.ccv(198769); n < bonus_f.Length; n += AssemblyLoader.ccv(198773)) bonus_f[n] = (int)(bonus_f[n] * (time * scale));
-                    if (bonus_d != null) for (int n = AssemblyLoader.ccv(198777); n < GameRules.sru.Length; n += AssemblyLoader.ccv(198781)) if (bonus_d.ContainsKey(GameRules.sru[n])) bonus_d[GameRules.sru[n]] = (int)(bonus_d[GameRules.sru[n]] * (time * scale));
+                    if (bonus_d != null) for (int n = AssemblyLoader.ccv(198777); n < GameRules.StatNames.Length; n += AssemblyLoader.ccv(198781)) if (bonus_d.ContainsKey(GameRules.StatNames[n])) bonus_d[GameRules.StatNames[n]] = (int)(bonus_d[GameRules.StatNames[n]] * (time * scale));
                     string name = df_battle.__n7cb7c4547cf2653590d7a9ac();
                     // A generic projectile name is replaced by the element name. Any other name,
                     // or an element outside the three listed, keeps the original name.
@@ -553,7 +553,7 @@ public partial class DFRunningSkill : JObject {
             // Effect variants are tried from above the level downward, and the first one that
             // loads wins. If none loads, effect is left null for this slot.
             for (j = level + AssemblyLoader.ccv(198861); j > AssemblyLoader.ccv(198869); j -= AssemblyLoader.ccv(198865)) {
-                if (df_battle.__n4d7b3ef7300acf70c892d832() == ScriptLoader.cda(11504)) effect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222436) + j, cjs); else if (df_battle.__n4d7b3ef7300acf70c892d832() == ScriptLoader.cda(11526)) effect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222479) + j, cjs); else if (df_battle.__n4d7b3ef7300acf70c892d832() == ScriptLoader.cda(15633)) effect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222522) + j, cjs); else effect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222567) + j, cjs);
+                if (df_battle.__n4d7b3ef7300acf70c892d832() == ScriptLoader.cda(11504)) effect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222436) + j, Cache); else if (df_battle.__n4d7b3ef7300acf70c892d832() == ScriptLoader.cda(11526)) effect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222479) + j, Cache); else if (df_battle.__n4d7b3ef7300acf70c892d832() == ScriptLoader.cda(15633)) effect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222522) + j, Cache); else effect = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222567) + j, Cache);
                 if (effect) {
                     break;
                 }
@@ -581,7 +581,7 @@ public partial class DFRunningSkill : JObject {
         fireHead_Forward_fires = null;
         if (fireHead_ForwardMari != null) {
             // Every ring slot is returned to the library before the array is dropped.
-            for (int i = AssemblyLoader.ccv(198881); i < fireHead_ForwardMari.Length; i += AssemblyLoader.ccv(198885)) AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(fireHead_ForwardMari[i], cjs);
+            for (int i = AssemblyLoader.ccv(198881); i < fireHead_ForwardMari.Length; i += AssemblyLoader.ccv(198885)) AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(fireHead_ForwardMari[i], Cache);
             fireHead_ForwardMari = null;
         }
     }
@@ -665,7 +665,7 @@ public partial class DFRunningSkill : JObject {
         Dictionary<string, int> bonus_d = source_battle.__nbd3dd7a61e34584edd374ac1(source_battle_n, bonus_type, bonus_level);
         float power = source_battle.__n078518fe2a4de331183b7ea3(source_battle_n);
         if (bonus_f != null) for (int n = AssemblyLoader.ccv(199169); n < bonus_f.Length; n += AssemblyLoader.ccv(199173)) bonus_f[n] = (int)(bonus_f[n] * (time * scale));
-        if (bonus_d != null) for (int n = AssemblyLoader.ccv(199177); n < GameRules.sru.Length; n += AssemblyLoader.ccv(199181)) if (bonus_d.ContainsKey(GameRules.sru[n])) bonus_d[GameRules.sru[n]] = (int)(bonus_d[GameRules.sru[n]] * (time * scale));
+        if (bonus_d != null) for (int n = AssemblyLoader.ccv(199177); n < GameRules.StatNames.Length; n += AssemblyLoader.ccv(199181)) if (bonus_d.ContainsKey(GameRules.StatNames[n])) bonus_d[GameRules.StatNames[n]] = (int)(bonus_d[GameRules.StatNames[n]] * (time * scale));
         DFMaster.__n216aad30ea7f64d1050f8268(ScriptLoader.cda(97315), bonus_f, bonus_d, df_effect, power, target_n, delay_time);
     }
     private void setupPassive() {
@@ -722,7 +722,7 @@ public partial class DFRunningSkill : JObject {
         Dictionary<string, int> bonus_d = source_battle.__nbd3dd7a61e34584edd374ac1(source_battle_n, bonus_type, bonus_level);
         float power = source_battle.__n078518fe2a4de331183b7ea3(source_battle_n);
         if (bonus_f != null) for (int n = AssemblyLoader.ccv(199209); n < bonus_f.Length; n += AssemblyLoader.ccv(199213)) bonus_f[n] = (int)(bonus_f[n] * (time * scale));
-        if (bonus_d != null) for (int n = AssemblyLoader.ccv(199217); n < GameRules.sru.Length; n += AssemblyLoader.ccv(199221)) if (bonus_d.ContainsKey(GameRules.sru[n])) bonus_d[GameRules.sru[n]] = (int)(bonus_d[GameRules.sru[n]] * (time * scale));
+        if (bonus_d != null) for (int n = AssemblyLoader.ccv(199217); n < GameRules.StatNames.Length; n += AssemblyLoader.ccv(199221)) if (bonus_d.ContainsKey(GameRules.StatNames[n])) bonus_d[GameRules.StatNames[n]] = (int)(bonus_d[GameRules.StatNames[n]] * (time * scale));
         // A positive delay defers the hit-manager notice through a coroutine. A zero or negative
         // delay sends it immediately.
         if (!(delay_time <= AssemblyLoader.ccv(199225))) {
@@ -741,7 +741,7 @@ public partial class DFRunningSkill : JObject {
         // The multi-aura style loads the aura, ring, emitter and burst prefabs together. Its own
         // cleanup releases none of them, so only the other styles' cleanups, which Reset also
         // runs, return them.
-        normalmagic = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222388), cjs);
+        normalmagic = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222388), Cache);
         foreach (Transform child_in in normalmagic.transform) {
             if (child_in.name == ScriptLoader.cda(180796)) {
                 n_fires1 = child_in.gameObject.GetComponent<ParticleEmitter>();
@@ -757,7 +757,7 @@ public partial class DFRunningSkill : JObject {
         for (int i = AssemblyLoader.ccv(199269); i < fireHead_ForwardMari.Length; i += AssemblyLoader.ccv(199281)) {
             // Each ring slot loads the variant one step from the level, with no fallback search as
             // in setupRing.
-            fireHead_ForwardMari[i] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222567) + (level + AssemblyLoader.ccv(199273)), cjs);
+            fireHead_ForwardMari[i] = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222567) + (level + AssemblyLoader.ccv(199273)), Cache);
             fireHead_ForwardMari[i].SetActive(AssemblyLoader.ccv(199277) != 0);
             fireHead_ForwardMari_anim[i] = fireHead_ForwardMari[i].GetComponent<Animator>();
             foreach (Transform child_in in fireHead_ForwardMari[i].transform) {
@@ -767,7 +767,7 @@ public partial class DFRunningSkill : JObject {
                 }
             }
         }
-        fireHead_Forward_firesEmitter = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222738), cjs);
+        fireHead_Forward_firesEmitter = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222738), Cache);
         foreach (Transform child_in in fireHead_Forward_firesEmitter.transform) {
             if (child_in.name == ScriptLoader.cda(180796)) {
                 ff_i_fires1 = child_in.gameObject.GetComponent<ParticleEmitter>();
@@ -776,7 +776,7 @@ public partial class DFRunningSkill : JObject {
             }
         }
         fireHead_Forward_firesEmitter.SetActive(AssemblyLoader.ccv(199285) != 0);
-        successmagic = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222413), cjs);
+        successmagic = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(222413), Cache);
         foreach (Transform child_in in successmagic.transform) {
             if (child_in.name == ScriptLoader.cda(180796)) {
                 su_fires1 = child_in.gameObject.GetComponent<ParticleEmitter>();
@@ -870,7 +870,7 @@ public partial class DFRunningSkill : JObject {
                     Dictionary<string, int> bonus_d = source_battle.__nbd3dd7a61e34584edd374ac1(source_battle_n, bonus_type, bonus_level);
                     float power = source_battle.__n078518fe2a4de331183b7ea3(source_battle_n);
                     if (bonus_f != null) for (int n = AssemblyLoader.ccv(199377); n < bonus_f.Length; n += AssemblyLoader.ccv(199381)) bonus_f[n] = (int)(bonus_f[n] * (time * scale));
-                    if (bonus_d != null) for (int n = AssemblyLoader.ccv(199385); n < GameRules.sru.Length; n += AssemblyLoader.ccv(199389)) if (bonus_d.ContainsKey(GameRules.sru[n])) bonus_d[GameRules.sru[n]] = (int)(bonus_d[GameRules.sru[n]] * (time * scale));
+                    if (bonus_d != null) for (int n = AssemblyLoader.ccv(199385); n < GameRules.StatNames.Length; n += AssemblyLoader.ccv(199389)) if (bonus_d.ContainsKey(GameRules.StatNames[n])) bonus_d[GameRules.StatNames[n]] = (int)(bonus_d[GameRules.StatNames[n]] * (time * scale));
                     string name = df_battle.__n7cb7c4547cf2653590d7a9ac();
                     // A generic bomb name is swapped for an element-specific name before it goes
                     // to the bomb controller. The damage calls still use the generic name.
@@ -938,7 +938,7 @@ public partial class DFRunningSkill : JObject {
                 Dictionary<string, int> bonus_d = source_battle.__nbd3dd7a61e34584edd374ac1(source_battle_n, bonus_type, bonus_level);
                 float power = source_battle.__n078518fe2a4de331183b7ea3(source_battle_n);
                 if (bonus_f != null) for (int n = AssemblyLoader.ccv(199449); n < bonus_f.Length; n += AssemblyLoader.ccv(199453)) bonus_f[n] = (int)(bonus_f[n] * (time * scale));
-                if (bonus_d != null) for (int n = AssemblyLoader.ccv(199457); n < GameRules.sru.Length; n += AssemblyLoader.ccv(199461)) if (bonus_d.ContainsKey(GameRules.sru[n])) bonus_d[GameRules.sru[n]] = (int)(bonus_d[GameRules.sru[n]] * (time * scale));
+                if (bonus_d != null) for (int n = AssemblyLoader.ccv(199457); n < GameRules.StatNames.Length; n += AssemblyLoader.ccv(199461)) if (bonus_d.ContainsKey(GameRules.StatNames[n])) bonus_d[GameRules.StatNames[n]] = (int)(bonus_d[GameRules.StatNames[n]] * (time * scale));
                 string name = df_battle.__n7cb7c4547cf2653590d7a9ac();
                 if (name == ScriptLoader.cda(211011)) if (df_battle.__n4d7b3ef7300acf70c892d832() == ScriptLoader.cda(15633)) name = ScriptLoader.cda(211063); else if (df_battle.__n4d7b3ef7300acf70c892d832() == ScriptLoader.cda(11504)) name = ScriptLoader.cda(211032); else if (df_battle.__n4d7b3ef7300acf70c892d832() == ScriptLoader.cda(11526)) name = ScriptLoader.cda(211096);
                 float speed = AssemblyLoader.uiy(199465);

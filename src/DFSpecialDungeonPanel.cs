@@ -202,7 +202,7 @@ public class DFSpecialDungeonPanel : JObject
         this.container_.__n7f5465b4bea12e7c94f8ff2e();
         if (mode == ((string)Core.ScriptLoader.cda(115941)))
         {
-            this.container_.__n9883f0e5243f679c63323ba7(Core.Message.cxo);
+            this.container_.__n9883f0e5243f679c63323ba7(Core.Message.ShownPosition);
             this.container_.__ncde0a477c1bd5d1169068fae(new Core.Message(((string)Core.ScriptLoader.cda(115941))));
         }
         else
@@ -385,15 +385,15 @@ public class DFSpecialDungeonPanel : JObject
         // code always receives a full argument list.
         if (current_rewards.Count > (int)Core.AssemblyLoader.ccv(206661))
         {
-            first_reward = Core.MathUtil.sxy(current_rewards[(int)Core.AssemblyLoader.ccv(206665)]);
+            first_reward = Core.MathUtil.ToJson(current_rewards[(int)Core.AssemblyLoader.ccv(206665)]);
         }
         if (current_rewards.Count > (int)Core.AssemblyLoader.ccv(206669))
         {
-            second_reward = Core.MathUtil.sxy(current_rewards[(int)Core.AssemblyLoader.ccv(206673)]);
+            second_reward = Core.MathUtil.ToJson(current_rewards[(int)Core.AssemblyLoader.ccv(206673)]);
         }
         if (current_rewards.Count > (int)Core.AssemblyLoader.ccv(206677))
         {
-            third_reward = Core.MathUtil.sxy(current_rewards[(int)Core.AssemblyLoader.ccv(206681)]);
+            third_reward = Core.MathUtil.ToJson(current_rewards[(int)Core.AssemblyLoader.ccv(206681)]);
         }
         // With a boss item, the item's name takes the first slot and only two plain rewards
         // follow. Without one, three plain rewards are shown under the same label code.
@@ -458,7 +458,7 @@ public class DFSpecialDungeonPanel : JObject
         {
             party.__n5ef358b2b0d9ec7733f53e68(((string)Core.ScriptLoader.cda(20955)));
             this.container_.__n7f5465b4bea12e7c94f8ff2e();
-            this.container_.__n9883f0e5243f679c63323ba7(Core.Message.cxp);
+            this.container_.__n9883f0e5243f679c63323ba7(Core.Message.AsidePosition);
             this.container_.__ncde0a477c1bd5d1169068fae(new Core.Message(((string)Core.ScriptLoader.cda(5349))));
         }), new CompilerGenerated.ListCallback(delegate(System.Collections.Generic.List<tk2dSpriteCollectionData> collections, System.Collections.Generic.List<tk2dSpriteAnimation> animations)
         {

@@ -234,7 +234,7 @@ public partial class DFTitleScreen : JObject
 
             Vector2 screenSize = this.__nabaf3907d9d8ae0f0abff3e5();
             Vector2 backgroundSize = background0.__nbeead77994cf573341ec17b5();
-            logoSprite.__n9883f0e5243f679c63323ba7(new Vector4(480f, 100f, -30, MathUtil.sxy(this.__nabaf3907d9d8ae0f0abff3e5(), 960f, 30f)));
+            logoSprite.__n9883f0e5243f679c63323ba7(new Vector4(480f, 100f, -30, MathUtil.ScaleLength(this.__nabaf3907d9d8ae0f0abff3e5(), 960f, 30f)));
             logoSprite.__n7f5465b4bea12e7c94f8ff2e();
             logoSprite.__na5d1bfc41f7c667e3904d7c6(0.5f);
             logoSprite.__naa885d1d2fc9879a4af1d726(true);

@@ -519,11 +519,11 @@ public partial class DFWorldMap : JObject
             Vector2 iconSize = icon.__nbeead77994cf573341ec17b5();
             mapSections[i].__n9883f0e5243f679c63323ba7(layouts[i]);
             mapSections[i].__n7f5465b4bea12e7c94f8ff2e();
-            Vector3 position = mapSections[i].cjs.localPosition;
+            Vector3 position = mapSections[i].Cache.localPosition;
             // Depth is derived from the layout's w, so buttons lower on the map draw in front of
             // those above them.
             position.z = AssemblyLoader.uiy(222947) + layouts[i].w * AssemblyLoader.uiy(222951);
-            mapSections[i].cjs.localPosition = position;
+            mapSections[i].Cache.localPosition = position;
             mapSections[i].__n0ce3940bebf2b22a5d2108ec(new Vector4(AssemblyLoader.ccv(222955), AssemblyLoader.ccv(222959), iconSize.x, iconSize.y));
             // The old click handler is cleared before the gating checks. A button that becomes
             // unavailable therefore keeps no handler from the previous open.
@@ -595,9 +595,9 @@ public partial class DFWorldMap : JObject
                 (buttonContinent0.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(14074)) as JSprite).TrySetSprite(collection, ScriptLoader.cda(264443));
                 (buttonContinent0.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(14074)) as JSprite).SetScale(new Vector3(scale, scale, scale));
                 buttonContinent0.__n9883f0e5243f679c63323ba7(dungeonButtonLayout);
-                Vector3 position = buttonContinent0.cjs.localPosition;
+                Vector3 position = buttonContinent0.Cache.localPosition;
                 position.z = AssemblyLoader.uiy(223079) + dungeonButtonLayout.w * AssemblyLoader.uiy(223083);
-                buttonContinent0.cjs.localPosition = position;
+                buttonContinent0.Cache.localPosition = position;
             }
             else
                 buttonContinent0.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(223087) != 0);
@@ -628,11 +628,11 @@ public partial class DFWorldMap : JObject
                 buttonContinent1.__n9883f0e5243f679c63323ba7(templeButtonLayoutWide);
             else
                 buttonContinent1.__n9883f0e5243f679c63323ba7(templeButtonLayout);
-            Vector3 position = buttonContinent1.cjs.localPosition;
+            Vector3 position = buttonContinent1.Cache.localPosition;
             // Depth is computed from the layout just applied, so it follows whichever of the two
             // layouts was chosen.
             position.z = AssemblyLoader.uiy(223119) + buttonContinent1.__n37421fb83261f3ac6e20752a().w * AssemblyLoader.uiy(223123);
-            buttonContinent1.cjs.localPosition = position;
+            buttonContinent1.Cache.localPosition = position;
             buttonContinent1.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(223127) != 0);
             buttonContinent1.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(10237)).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(223131) != 0);
             buttonContinent1.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(15265)).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(223135) != 0);
@@ -649,11 +649,11 @@ public partial class DFWorldMap : JObject
                 (buttonContinent2.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(14074)) as JSprite).TrySetSprite(collection, ScriptLoader.cda(264643));
                 (buttonContinent2.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(14074)) as JSprite).SetScale(new Vector3(scale, scale, scale));
                 buttonContinent2.__n9883f0e5243f679c63323ba7(keepButtonLayoutFinal);
-                Vector3 keepPosition = buttonContinent2.cjs.localPosition;
+                Vector3 keepPosition = buttonContinent2.Cache.localPosition;
                 // The depth here always comes from keepButtonLayout even when the final layout is
                 // applied, so both keep states draw at the same depth.
                 keepPosition.z = AssemblyLoader.uiy(223167) + keepButtonLayout.w * AssemblyLoader.uiy(223171);
-                buttonContinent2.cjs.localPosition = keepPosition;
+                buttonContinent2.Cache.localPosition = keepPosition;
                 buttonContinent2.__ncde0a477c1bd5d1169068fae(new JAnimatorOscillator(AssemblyLoader.ccv(223175), AssemblyLoader.ccv(223179)));
             }
             else if (GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7219), ScriptLoader.cda(7514)))
@@ -662,9 +662,9 @@ public partial class DFWorldMap : JObject
                 (buttonContinent2.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(14074)) as JSprite).TrySetSprite(collection, ScriptLoader.cda(264676));
                 (buttonContinent2.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(14074)) as JSprite).SetScale(new Vector3(scale, scale, scale));
                 buttonContinent2.__n9883f0e5243f679c63323ba7(keepButtonLayout);
-                Vector3 keepPosition = buttonContinent2.cjs.localPosition;
+                Vector3 keepPosition = buttonContinent2.Cache.localPosition;
                 keepPosition.z = AssemblyLoader.uiy(223187) + keepButtonLayout.w * AssemblyLoader.uiy(223191);
-                buttonContinent2.cjs.localPosition = keepPosition;
+                buttonContinent2.Cache.localPosition = keepPosition;
                 buttonContinent2.__ncde0a477c1bd5d1169068fae(new JAnimatorOscillator(AssemblyLoader.ccv(223195), AssemblyLoader.ccv(223199)));
             }
             else
@@ -832,7 +832,7 @@ public partial class DFWorldMap : JObject
         character.__n9883f0e5243f679c63323ba7(mapSections[currentIndex].__n37421fb83261f3ac6e20752a() - new Vector4(AssemblyLoader.ccv(223539), AssemblyLoader.ccv(223543), offsetX, offsetY));
         // The marker's depth is set relative to its button by depthOffset, which keeps it in front
         // of the button.
-        character.__nc6ec5f2115913eda9ab851d9(mapSections[currentIndex].cjs.localPosition.z - depthOffset);
+        character.__nc6ec5f2115913eda9ab851d9(mapSections[currentIndex].Cache.localPosition.z - depthOffset);
 
         // The dungeon entry only appears after the whole world chain is cleared. It moves the
         // marker onto the entry button and adds to unlockedCount.
@@ -887,7 +887,7 @@ public partial class DFWorldMap : JObject
             }
             character.__n8f11b05da785e43e713d0377((float)AssemblyLoader.ccv(223683));
             character.__n9883f0e5243f679c63323ba7(buttonContinent0.__n37421fb83261f3ac6e20752a() - new Vector4(AssemblyLoader.ccv(223687), AssemblyLoader.ccv(223691), AssemblyLoader.ccv(223695) + offsetX, offsetY + AssemblyLoader.ccv(223699)));
-            character.__nc6ec5f2115913eda9ab851d9(buttonContinent0.cjs.localPosition.z - depthOffset - AssemblyLoader.uiy(223703));
+            character.__nc6ec5f2115913eda9ab851d9(buttonContinent0.Cache.localPosition.z - depthOffset - AssemblyLoader.uiy(223703));
             previousUnlocked = GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7126), ScriptLoader.cda(7514));
             if (previousUnlocked) unlockedCount += AssemblyLoader.ccv(223707);
         }
@@ -944,7 +944,7 @@ public partial class DFWorldMap : JObject
                 character.__n7f5465b4bea12e7c94f8ff2e();
                 character.__n8f11b05da785e43e713d0377((float)AssemblyLoader.ccv(223855));
                 character.__n9883f0e5243f679c63323ba7(buttonContinent1.__n37421fb83261f3ac6e20752a() - new Vector4(AssemblyLoader.ccv(223859), AssemblyLoader.ccv(223863), AssemblyLoader.ccv(223867) + offsetX, offsetY + AssemblyLoader.ccv(223871)));
-                character.__nc6ec5f2115913eda9ab851d9(buttonContinent1.cjs.localPosition.z - depthOffset - AssemblyLoader.uiy(223875));
+                character.__nc6ec5f2115913eda9ab851d9(buttonContinent1.Cache.localPosition.z - depthOffset - AssemblyLoader.uiy(223875));
                 character.__ncde0a477c1bd5d1169068fae(new JAnimatorOscillator(AssemblyLoader.ccv(223879), AssemblyLoader.ccv(223883)));
                 previousUnlocked = GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7219), ScriptLoader.cda(7514));
                 if (previousUnlocked) unlockedCount += AssemblyLoader.ccv(223887);
@@ -1004,7 +1004,7 @@ public partial class DFWorldMap : JObject
                 // This branch subtracts the vertical adjustment while the next branch adds it,
                 // because the final keep layout sits in a different place.
                 character.__n9883f0e5243f679c63323ba7(buttonContinent2.__n37421fb83261f3ac6e20752a() - new Vector4(AssemblyLoader.ccv(224035), AssemblyLoader.ccv(224039), AssemblyLoader.ccv(224043) + offsetX, offsetY - AssemblyLoader.ccv(224047)));
-                character.__nc6ec5f2115913eda9ab851d9(buttonContinent2.cjs.localPosition.z - depthOffset - AssemblyLoader.uiy(224051));
+                character.__nc6ec5f2115913eda9ab851d9(buttonContinent2.Cache.localPosition.z - depthOffset - AssemblyLoader.uiy(224051));
                 character.__ncde0a477c1bd5d1169068fae(new JAnimatorOscillator(AssemblyLoader.ccv(224055), AssemblyLoader.ccv(224059)));
                 previousUnlocked = GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7246), ScriptLoader.cda(7514));
                 if (previousUnlocked) unlockedCount += AssemblyLoader.ccv(224063);
@@ -1057,7 +1057,7 @@ public partial class DFWorldMap : JObject
                 character.__n7f5465b4bea12e7c94f8ff2e();
                 character.__n8f11b05da785e43e713d0377((float)AssemblyLoader.ccv(224203));
                 character.__n9883f0e5243f679c63323ba7(buttonContinent2.__n37421fb83261f3ac6e20752a() - new Vector4(AssemblyLoader.ccv(224207), AssemblyLoader.ccv(224211), AssemblyLoader.ccv(224215) + offsetX, offsetY + AssemblyLoader.ccv(224219)));
-                character.__nc6ec5f2115913eda9ab851d9(buttonContinent2.cjs.localPosition.z - depthOffset - AssemblyLoader.uiy(224223));
+                character.__nc6ec5f2115913eda9ab851d9(buttonContinent2.Cache.localPosition.z - depthOffset - AssemblyLoader.uiy(224223));
                 character.__ncde0a477c1bd5d1169068fae(new JAnimatorOscillator(AssemblyLoader.ccv(224227), AssemblyLoader.ccv(224231)));
                 previousUnlocked = GameSession.GetInstance().__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(7246), ScriptLoader.cda(7514));
                 if (previousUnlocked) unlockedCount += AssemblyLoader.ccv(224235);
@@ -1165,9 +1165,9 @@ public partial class DFWorldMap : JObject
             icon.SetScale(new Vector3(scale, scale, scale) * (i < AssemblyLoader.ccv(224371) ? AssemblyLoader.uiy(224379) : AssemblyLoader.uiy(224375)));
             Vector2 iconSize = icon.__nbeead77994cf573341ec17b5();
             mapSections[i].__n9883f0e5243f679c63323ba7(layouts[i]);
-            Vector3 position = mapSections[i].cjs.localPosition;
+            Vector3 position = mapSections[i].Cache.localPosition;
             position.z = AssemblyLoader.uiy(224383) + layouts[i].w * AssemblyLoader.uiy(224387);
-            mapSections[i].cjs.localPosition = position;
+            mapSections[i].Cache.localPosition = position;
             mapSections[i].__n0ce3940bebf2b22a5d2108ec(new Vector4(AssemblyLoader.ccv(224391), AssemblyLoader.ccv(224395), iconSize.x, iconSize.y));
             mapSections[i].__n92eba72bd612cf1d4846597b((Boo.Lang.ICallable)null);
             JObject levelText = mapSections[i].__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(10237));
@@ -1244,9 +1244,9 @@ public partial class DFWorldMap : JObject
             icon.SetScale(new Vector3(scale, scale, scale) * (i < AssemblyLoader.ccv(224543) ? AssemblyLoader.uiy(224551) : AssemblyLoader.uiy(224547)));
             Vector2 iconSize = icon.__nbeead77994cf573341ec17b5();
             mapSections[i].__n9883f0e5243f679c63323ba7(layouts[i]);
-            Vector3 position = mapSections[i].cjs.localPosition;
+            Vector3 position = mapSections[i].Cache.localPosition;
             position.z = AssemblyLoader.uiy(224555) + layouts[i].w * AssemblyLoader.uiy(224559);
-            mapSections[i].cjs.localPosition = position;
+            mapSections[i].Cache.localPosition = position;
             mapSections[i].__n0ce3940bebf2b22a5d2108ec(new Vector4(AssemblyLoader.ccv(224563), AssemblyLoader.ccv(224567), iconSize.x, iconSize.y));
             mapSections[i].__n92eba72bd612cf1d4846597b((Boo.Lang.ICallable)null);
             mapSections[i].__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(224571) != 0);
@@ -1267,9 +1267,9 @@ public partial class DFWorldMap : JObject
         buttonContinent0.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(264632)).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(224607) != 0);
         buttonContinent0.__nf2b7ac36c085b4414e994c3a(ScriptLoader.cda(117952)).__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(224611) != 0);
         buttonContinent0.__n9883f0e5243f679c63323ba7(dungeonButtonLayout);
-        Vector3 dungeonPosition = buttonContinent0.cjs.localPosition;
+        Vector3 dungeonPosition = buttonContinent0.Cache.localPosition;
         dungeonPosition.z = AssemblyLoader.uiy(224615) + dungeonButtonLayout.w * AssemblyLoader.uiy(224619);
-        buttonContinent0.cjs.localPosition = dungeonPosition;
+        buttonContinent0.Cache.localPosition = dungeonPosition;
         character.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(224623) != 0);
 
         i = AssemblyLoader.ccv(224627);
@@ -1341,9 +1341,9 @@ public partial class DFWorldMap : JObject
             Vector2 iconSize = icon.__nbeead77994cf573341ec17b5();
             mapSections[i].__n9883f0e5243f679c63323ba7(layouts[i]);
             mapSections[i].__n7f5465b4bea12e7c94f8ff2e();
-            Vector3 position = mapSections[i].cjs.localPosition;
+            Vector3 position = mapSections[i].Cache.localPosition;
             position.z = AssemblyLoader.uiy(224795) + layouts[i].w * AssemblyLoader.uiy(224799);
-            mapSections[i].cjs.localPosition = position;
+            mapSections[i].Cache.localPosition = position;
             mapSections[i].__n0ce3940bebf2b22a5d2108ec(new Vector4(AssemblyLoader.ccv(224803), AssemblyLoader.ccv(224807), iconSize.x, iconSize.y));
             mapSections[i].__n92eba72bd612cf1d4846597b((Boo.Lang.ICallable)null);
             mapSections[i].__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(224811) != 0);
@@ -1383,9 +1383,9 @@ public partial class DFWorldMap : JObject
             buttonContinent1.__n9883f0e5243f679c63323ba7(templeButtonLayoutWide);
         else
             buttonContinent1.__n9883f0e5243f679c63323ba7(templeButtonLayout);
-        Vector3 templePosition = buttonContinent1.cjs.localPosition;
+        Vector3 templePosition = buttonContinent1.Cache.localPosition;
         templePosition.z = AssemblyLoader.uiy(224879) + buttonContinent1.__n37421fb83261f3ac6e20752a().w * AssemblyLoader.uiy(224883);
-        buttonContinent1.cjs.localPosition = templePosition;
+        buttonContinent1.Cache.localPosition = templePosition;
         buttonContinent1.__naa885d1d2fc9879a4af1d726(AssemblyLoader.ccv(224887) != 0);
         buttonContinent1.__n8aabab9ba98811ca008e8883(AssemblyLoader.ccv(224891) != 0);
         buttonContinent1.__n05565904fe65aa6c49626e54(new Vector2(AssemblyLoader.ccv(224895), AssemblyLoader.ccv(224899)));
@@ -1416,7 +1416,7 @@ public partial class DFWorldMap : JObject
         if (regionKey == ScriptLoader.cda(140402))
         {
             AnimationLibrary.GetInstance().__n742ef2bb209e9ea73760a276(ScriptLoader.cda(264831));
-            locationHighlight = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(264831), mapContents.cjs);
+            locationHighlight = AnimationLibrary.GetInstance().__nba3f41a0f9a89d07b7bfb26e(ScriptLoader.cda(264831), mapContents.Cache);
             locationHighlight.SetActive(AssemblyLoader.ccv(224947) != 0);
         }
         else if (regionKey != ScriptLoader.cda(140430))
@@ -1446,7 +1446,7 @@ public partial class DFWorldMap : JObject
         __n7f5465b4bea12e7c94f8ff2e();
         mapContents.__n7f5465b4bea12e7c94f8ff2e();
         Vector2 viewSize = __nabaf3907d9d8ae0f0abff3e5();
-        __ncde0a477c1bd5d1169068fae(new VectorTween(cjs.localScale.x, zoom, duration, AssemblyLoader.ccv(224979) != 0, AssemblyLoader.ccv(224983) != 0));
+        __ncde0a477c1bd5d1169068fae(new VectorTween(Cache.localScale.x, zoom, duration, AssemblyLoader.ccv(224979) != 0, AssemblyLoader.ccv(224983) != 0));
 
         // Keep the focus point inside the scrollable bounds
         Vector4 offset = target;
@@ -1467,7 +1467,7 @@ public partial class DFWorldMap : JObject
     {
         __n7f5465b4bea12e7c94f8ff2e();
         mapContents.__n7f5465b4bea12e7c94f8ff2e();
-        __ncde0a477c1bd5d1169068fae(new VectorTween(cjs.localScale.x, AssemblyLoader.ccv(225003), duration, AssemblyLoader.ccv(225007) != 0, AssemblyLoader.ccv(225011) != 0));
+        __ncde0a477c1bd5d1169068fae(new VectorTween(Cache.localScale.x, AssemblyLoader.ccv(225003), duration, AssemblyLoader.ccv(225007) != 0, AssemblyLoader.ccv(225011) != 0));
         // This tweens back to ColourDepth, so it relies on a refresh view having set it.
         mapContents.__ncde0a477c1bd5d1169068fae(new TintTween(ColourDepth, duration));
     }
@@ -1485,12 +1485,12 @@ public partial class DFWorldMap : JObject
         // The Unity object bool conversion also skips objects that have already been destroyed.
         if (locationIndicator)
         {
-            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(locationIndicator, mapContents.cjs);
+            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(locationIndicator, mapContents.Cache);
             locationIndicator = null;
         }
         if (locationHighlight)
         {
-            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(locationHighlight, mapContents.cjs);
+            AnimationLibrary.GetInstance().__n907fc8ee5625eb4ce539e155(locationHighlight, mapContents.Cache);
             locationHighlight = null;
         }
         if (clips != null)

@@ -25,7 +25,7 @@ public class JAnimatorObject : JObject
 		Transform transform;
 		GameObject gameObject;
 		MeshRenderer component;
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(cjs);
+		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Cache);
 		while (enumerator.MoveNext())
 		{
 			current = enumerator.Current;

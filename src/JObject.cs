@@ -248,11 +248,6 @@ public class JObject : MonoBehaviour
 	/// <summary>
 	/// The object's transform, kept at hand.
 	/// </summary>
-	public Transform cjs
-	{
-		get { return transform; }
-	}
-
 	private static JObject FindDescendantIn(Transform t, string name)
 	{
 		JObject j = t.GetComponent<JObject>();

@@ -130,7 +130,7 @@ public class HeroTests
 		heroes.SetRoster(new Core.PlayerStats(new List<Core.LevelRecord>()));
 		heroes.Refresh();
 
-		Assert.Equal(Core.ElementNames.rzi[1], Core.GameSession.GetInstance().__na7f9045547466ec8dd4ae6db());
+		Assert.Equal(Core.ElementNames.All[1], Core.GameSession.GetInstance().__na7f9045547466ec8dd4ae6db());
 		Assert.Equal(h(98785), count.GetText());
 		Assert.False(pool.FindDescendant("slot_0").gameObject.activeSelf);
 		Assert.True(heroes.gameObject.activeSelf);

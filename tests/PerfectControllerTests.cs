@@ -20,7 +20,7 @@ public class PerfectControllerTests
 		DFTarget target = SkillTests.Child<DFTarget>(master.gameObject, "Target");
 		JAnimatedSprite sprite = SkillTests.Child<JAnimatedSprite>(target.gameObject, "Sprite");
 		target.SetHitPoints(100, 100);
-		target.cjs.localPosition = new Vector3(30f, 40f, 5f);
+		target.Cache.localPosition = new Vector3(30f, 40f, 5f);
 		DFPerfectController perfect = master.GetPerfectController();
 
 		perfect.StartCoroutine(perfect.RunTargetRoutine(target));
@@ -30,7 +30,7 @@ public class PerfectControllerTests
 			EngineLoop.RunFrame();
 			perfect.ExecuteFrame();
 		}
-		Assert.NotEqual(Quaternion.identity, sprite.cjs.localRotation);
+		Assert.NotEqual(Quaternion.identity, sprite.Cache.localRotation);
 		// FinishArc stops at the hit: its one-value array has a hidden length and is written at a hidden index (1 and 1).
 		Assert.Throws<System.IndexOutOfRangeException>(() =>
 		{
@@ -41,7 +41,7 @@ public class PerfectControllerTests
 			}
 		});
 
-		Assert.Equal(Quaternion.identity, sprite.cjs.localRotation);
+		Assert.Equal(Quaternion.identity, sprite.Cache.localRotation);
 		GameObject troop = perfect.transform.Find(ScriptLoader.cda(111846)).gameObject;
 		Assert.True(troop.activeSelf);
 		Assert.Equal(new Vector2(30f, 40f), (Vector2)troop.transform.localPosition);

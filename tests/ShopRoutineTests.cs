@@ -45,7 +45,7 @@ public partial class ShopTests
 		};
 
 		panel.ShowPackages(data, false);
-		NetworkTests.RunUntil(() => File.Exists(CacheCleaner.cpk(url, false)));
+		NetworkTests.RunUntil(() => File.Exists(CacheCleaner.GetCachePath(url, false)));
 		panel.ShowForPackage("p0");
 		NetworkTests.RunUntil(() => image.GetSpriteRenderer().sprite != null);
 

@@ -27,11 +27,6 @@ namespace Core
 			return Path.Combine(dir, Convert.ToHexString(hash).ToLowerInvariant());
 		}
 
-		public static string cpk(string url, bool create_dir)
-		{
-			return GetCachePath(url, create_dir);
-		}
-
 		public static CacheCleaner GetInstance()
 		{
 			if (_instance == null)

@@ -6,6 +6,6 @@ namespace Core
 	/// </summary>
 	public static class ElementNames
 	{
-		public static readonly string[] rzi = { "all", "fire", "water", "wood", "light", "dark" };
+		public static readonly string[] All = { "all", "fire", "water", "wood", "light", "dark" };
 	}
 }

@@ -16,17 +16,17 @@ namespace Core
 		/// <summary>
 		/// Members of a party.
 		/// </summary>
-		public static int srl = 5;
+		public static int PartySize = 5;
 
 		/// <summary>
 		/// Tiles on each side of the battle board.
 		/// </summary>
-		public static int srk = 7;
+		public static int BoardSize = 7;
 
 		/// <summary>
 		/// The stat names a party and its bonuses are counted in.
 		/// </summary>
-		public static string[] sru = { "hp", "attack", "defense", "recovery" };
+		public static string[] StatNames = { "hp", "attack", "defense", "recovery" };
 
 		/// <summary>
 		/// The rule values by name.

@@ -289,11 +289,6 @@ namespace Core
 			LogScreen(name);
 		}
 
-		public static void ujc(string name)
-		{
-			LogScreen(name);
-		}
-
 		/// <summary>
 		/// Leaves the named screen.
 		/// </summary>

@@ -13,14 +13,14 @@ namespace Core
 		/// <summary>
 		/// The reward keys that get a popup of their own.
 		/// </summary>
-		public static readonly string[] sxx = { "gold", "gem", "stamina", "exp", "point" };
+		public static readonly string[] CurrencyKeys = { "gold", "gem", "stamina", "exp", "point" };
 
 		private const int ID_STEP = 100;
 
 		/// <summary>
 		/// A reward dictionary as a list, one entry per reward: {"type": key, "amount": value}.
 		/// </summary>
-		public static Dictionary<string, object>[] sxz(Dictionary<string, object> rewards)
+		public static Dictionary<string, object>[] GetRewards(Dictionary<string, object> rewards)
 		{
 			List<Dictionary<string, object>> list = new List<Dictionary<string, object>>();
 			if (rewards != null)
@@ -29,15 +29,10 @@ namespace Core
 			return list.ToArray();
 		}
 
-		public static Dictionary<string, object>[] GetRewards(Dictionary<string, object> tier)
-		{
-			return sxz(tier);
-		}
-
 		/// <summary>
 		/// The sprite of a perk: its code without the level digits that end it.
 		/// </summary>
-		public static string sxz(string perk)
+		public static string PerkSprite(string perk)
 		{
 			return perk.TrimEnd('0', '1', '2', '3', '4', '5', '6', '7', '8', '9');
 		}
@@ -45,7 +40,7 @@ namespace Core
 		/// <summary>
 		/// A reply with the rewards added to it (a reply's own entry of the same key wins).
 		/// </summary>
-		public static Dictionary<string, object> sxy(Dictionary<string, object> rewards, Dictionary<string, object> reply)
+		public static Dictionary<string, object> MergeRewards(Dictionary<string, object> rewards, Dictionary<string, object> reply)
 		{
 			Dictionary<string, object> merged = rewards == null ? new Dictionary<string, object>() : new Dictionary<string, object>(rewards);
 			if (reply != null)
@@ -57,7 +52,7 @@ namespace Core
 		/// <summary>
 		/// A dictionary as JSON text.
 		/// </summary>
-		public static string sxy(Dictionary<string, object> data)
+		public static string ToJson(Dictionary<string, object> data)
 		{
 			return JsonFx.Json.JsonWriter.Serialize(data);
 		}
@@ -65,7 +60,7 @@ namespace Core
 		/// <summary>
 		/// A length laid out for the reference width, scaled to the width of the given size.
 		/// </summary>
-		public static float sxy(Vector2 size, float referenceWidth, float length)
+		public static float ScaleLength(Vector2 size, float referenceWidth, float length)
 		{
 			return length * size.x / referenceWidth;
 		}
@@ -73,7 +68,7 @@ namespace Core
 		/// <summary>
 		/// The entries sorted by key.
 		/// </summary>
-		public static Dictionary<string, object> upq(Dictionary<string, object> data)
+		public static Dictionary<string, object> SortByKey(Dictionary<string, object> data)
 		{
 			Dictionary<string, object> sorted = new Dictionary<string, object>();
 			foreach (KeyValuePair<string, object> entry in new SortedDictionary<string, object>(data, StringComparer.Ordinal))
@@ -84,7 +79,7 @@ namespace Core
 		/// <summary>
 		/// The variant (face) of a unit id.
 		/// </summary>
-		public static int sya(int id)
+		public static int Variant(int id)
 		{
 			return id % ID_STEP;
 		}
@@ -92,17 +87,17 @@ namespace Core
 		/// <summary>
 		/// The base id of a unit id, which is also the id of its first costume.
 		/// </summary>
-		public static int syb(int id)
+		public static int BaseId(int id)
 		{
-			return id - sya(id);
+			return id - Variant(id);
 		}
 
 		/// <summary>
 		/// The costume a unit id wears: unit ids are costume ids, so the id itself.
 		/// </summary>
-		public static int syc(int id)
+		public static int CostumeId(int id)
 		{
-			return syb(id) + sya(id);
+			return BaseId(id) + Variant(id);
 		}
 	}
 }

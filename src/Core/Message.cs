@@ -13,13 +13,13 @@ namespace Core
 		/// Where a section sits when shown (at its anchor) and when put aside (one parent width to
 		/// the right); positions are shares of the parent plus fixed amounts (JObject.SetPosition).
 		/// </summary>
-		public static readonly UnityEngine.Vector4 cxo = UnityEngine.Vector4.zero;
+		public static readonly UnityEngine.Vector4 ShownPosition = UnityEngine.Vector4.zero;
 
-		public static readonly UnityEngine.Vector4 cxp = new UnityEngine.Vector4(1f, 0f, 0f, 0f);
+		public static readonly UnityEngine.Vector4 AsidePosition = new UnityEngine.Vector4(1f, 0f, 0f, 0f);
 
-		public static readonly UnityEngine.Vector4 Zero = cxo;
+		public static readonly UnityEngine.Vector4 Zero = ShownPosition;
 
-		public static readonly UnityEngine.Vector4 StartPosition = cxo;
+		public static readonly UnityEngine.Vector4 StartPosition = ShownPosition;
 
 		/// <summary>
 		/// The screen the layout is made for.

@@ -1656,7 +1656,7 @@ public DataMarker()
 /// Reads a stage's raw server record into what its StageData keeps: every entry goes into the
 /// properties by its key; the group lists are left as they are.
 /// </summary>
-public static void fox(StageConfig config, int index, string key, List<ItemRecord[]> itemGroups, List<bool> groupFlags, List<int> groupValues, Dictionary<string, object> properties, Dictionary<string, object> data)
+public static void ReadStage(StageConfig config, int index, string key, List<ItemRecord[]> itemGroups, List<bool> groupFlags, List<int> groupValues, Dictionary<string, object> properties, Dictionary<string, object> data)
 {
 	if (data == null)
 		return;
@@ -1668,7 +1668,7 @@ public static void fox(StageConfig config, int index, string key, List<ItemRecor
 /// A champion road's stage to play: the road's stage at this index, read from the record of the
 /// group picked for it; null when the road has no such stage or the group has no record.
 /// </summary>
-public static StageData fox(int road, int stage, int group, Dictionary<string, object>[] groups)
+public static StageData ChampionRoadStage(int road, int stage, int group, Dictionary<string, object>[] groups)
 {
 	StageConfig[] configs = GameDataCache.GetInstance().GetStageConfigs(road.ToString());
 	if (stage < 0 || stage >= configs.Length || groups == null || group < 0 || group >= groups.Length || groups[group] == null)
@@ -1684,12 +1684,12 @@ private static StageData Prepared(string key)
 	return new StageData(GameDataCache.GetInstance().GetStage(key), key, 0, null, new Dictionary<string, object>());
 }
 
-public static StageData fpa()
+public static StageData FirstTutorialStage()
 {
 	return Tutorial(Prepared("tutorial_first"));
 }
 
-public static StageData foz()
+public static StageData SecondTutorialStage()
 {
 	return Tutorial(Prepared("tutorial_second"));
 }

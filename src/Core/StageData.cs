@@ -67,7 +67,7 @@ public sealed class StageData
 		this.stageKey = stageKey;
 		state = AssemblyLoader.ccv(127991);
 		this.stageIndex = stageIndex;
-		// The lists and the dictionary must exist before DataMarker.fox runs, because it receives
+		// The lists and the dictionary must exist before DataMarker.ReadStage runs, because it receives
 		// them as arguments to fill from the data.
 		itemGroups = new System.Collections.Generic.List<ItemRecord[]>();
 		properties = new System.Collections.Generic.Dictionary<string, object>();
@@ -75,7 +75,7 @@ public sealed class StageData
 		paths = null;
 		groupFlags = new System.Collections.Generic.List<bool>();
 		groupValues = new System.Collections.Generic.List<int>();
-		DataMarker.fox(this.config, this.stageIndex, this.stageKey, itemGroups, groupFlags, groupValues, properties, data);
+		DataMarker.ReadStage(this.config, this.stageIndex, this.stageKey, itemGroups, groupFlags, groupValues, properties, data);
 		isAvailable = AssemblyLoader.ccv(127995) != 0;
 		// The locked flag is stored as an ObscuredBool, so its value is not held as a plain bool
 		// in memory.

@@ -7,11 +7,11 @@ namespace CompilerGenerated
 	/// Wraps a method that acts on one costume item of a pool, so that it can be handed on as an ICallable and called back.
 	/// </summary>
 	[Serializable]
-	public sealed class bzr : ICallable
+	public sealed class CostumeItemCallback : ICallable
 	{
 		private readonly Action<DFCostumeItem> method_;
 
-		public bzr(Action<DFCostumeItem> method)
+		public CostumeItemCallback(Action<DFCostumeItem> method)
 		{
 			method_ = method;
 		}

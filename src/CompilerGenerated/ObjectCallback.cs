@@ -7,11 +7,11 @@ namespace CompilerGenerated
 	/// Wraps a method that acts on one item of a pool, so that it can be handed on as an ICallable and called back.
 	/// </summary>
 	[Serializable]
-	public sealed class bzm : ICallable
+	public sealed class ObjectCallback : ICallable
 	{
 		private readonly Action<JObject> method_;
 
-		public bzm(Action<JObject> method)
+		public ObjectCallback(Action<JObject> method)
 		{
 			method_ = method;
 		}

@@ -7,11 +7,11 @@ namespace CompilerGenerated
 	/// Wraps a method that fills a pool's costume item (data index, item), so that it can be handed on as an ICallable and called back.
 	/// </summary>
 	[Serializable]
-	public sealed class cbi : ICallable
+	public sealed class IndexedCostumeItemCallback : ICallable
 	{
 		private readonly Action<int, DFCostumeItem> method_;
 
-		public cbi(Action<int, DFCostumeItem> method)
+		public IndexedCostumeItemCallback(Action<int, DFCostumeItem> method)
 		{
 			method_ = method;
 		}

@@ -7,11 +7,11 @@ namespace CompilerGenerated
 	/// Wraps a method that a timer reports to (what it reports, whether it has finished), so that it can be handed on as an ICallable and called back.
 	/// </summary>
 	[Serializable]
-	public sealed class cbf : ICallable
+	public sealed class ObjectFlagCallback : ICallable
 	{
 		private readonly Action<object, bool> method_;
 
-		public cbf(Action<object, bool> method)
+		public ObjectFlagCallback(Action<object, bool> method)
 		{
 			method_ = method;
 		}
