@@ -186,7 +186,7 @@ public partial class DFPreviewPanel : JObject
         {
             // The first slot is the unit's own costume only when it is set (above the threshold)
             // and the session reports it as held. Otherwise the first slot is derived from the
-            // unit's base id through MathUtil.syb, so the list always starts with one entry.
+            // unit's base id through MathUtil.BaseId, so the list always starts with one entry.
             if (unit.__n6f8e3f8a2ed1bae0b2916b0d() > AssemblyLoader.ccv(189660) && GameSession.GetInstance().__n05565904fe65aa6c49626e54(unit.__n6f8e3f8a2ed1bae0b2916b0d())) ids.Add(unit.__n6f8e3f8a2ed1bae0b2916b0d());
             else ids.Add(MathUtil.BaseId(unit.__ndbc1b4c900ffe48d575b5da5())); 
             // Skip the unit's current costume so it is not listed twice after it was already
@@ -365,7 +365,7 @@ public partial class DFPreviewPanel : JObject
                     List<LevelRecord> units = GameSession.GetInstance().__ne52d9c508c502347344d8c07().__ne7cf46a078fed4fafd0b5e3a();
                     List<int> matchingIds = new List<int>();
                     List<LevelRecord> matchingUnits = new List<LevelRecord>();
-                    // Units match when MathUtil.syb of their costume field equals MathUtil.syb of
+                    // Units match when MathUtil.BaseId of their costume field equals MathUtil.BaseId of
                     // the chosen costume. Ids and units are collected in the same order, so the
                     // two lists stay parallel.
                     for (int index = AssemblyLoader.ccv(189816); index < units.Count; index += AssemblyLoader.ccv(189820)) if (MathUtil.BaseId(units[index].__ndbc1b4c900ffe48d575b5da5()) == MathUtil.BaseId(costumeId))
