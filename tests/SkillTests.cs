@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using Core;
 using Xunit;
@@ -163,6 +164,36 @@ public class SkillTests
 		Assert.Equal("", actions.GetText(0));
 		Assert.Equal("", events.GetLabel());
 		Assert.False(events.needScenario());
+	}
+
+	/// <summary>
+	/// Actions saved on the device come before the shipped file; a group's music line is kept for its board
+	/// (the header resolves to local index 0 as the shipped one does), and one vector of four parses whole.
+	/// </summary>
+	[Fact]
+	public void SavedActionsKeepTheirGroupsMusicAndAVectorParsesWhole()
+	{
+		DFBoardMaster master = Board();
+		EngineLoop.RunFrame();
+		DFEventController events = master.GetEventController();
+		DFEventControllerActions actions = events.GetComponentInChildren<DFEventControllerActions>();
+		// A data folder of its own, so no other run reading the shared one sees the saved actions.
+		string shared = System.Environment.GetEnvironmentVariable("GAME_DATA_DIR");
+		System.Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+		string saved = Path.Combine(Application.persistentDataPath, "State.DataArchive.Data.DFEventController");
+		File.WriteAllText(saved, "@EventBoard=1=START=DEFAULT\n#Music=bgm_event\n");
+		try
+		{
+			events.Initialize(new StageData(new StageConfig("", 1, new Dictionary<string, object>(), null), "", 0, null, null));
+		}
+		finally
+		{
+			Directory.Delete(Path.GetDirectoryName(saved), true);
+			System.Environment.SetEnvironmentVariable("GAME_DATA_DIR", shared);
+		}
+
+		Assert.Equal("bgm_event", actions.GetText(0));
+		Assert.Equal(new Vector4(1f, 2f, 3f, 4f), actions.ParseVector4("(1,2,3,4)"));
 	}
 
 	[Fact]
