@@ -63,8 +63,8 @@ public class HeroTests
 	/// <summary>
 	/// Party selection as the champion road opens it: LoadParty keeps only the party ids the roster
 	/// knows, counts the multiplayer heroes against the limit (marking the status code when over it)
-	/// and shows the panel. The roster is empty: filling a portrait needs the heroes' definitions,
-	/// which no data here loads (see the stops).
+	/// and shows the panel with its status bar. The roster is empty: filling a portrait needs the
+	/// heroes' definitions, which no data here loads (see the stops).
 	/// </summary>
 	[Fact]
 	public void PartySelectionLoadsThePartyAndCountsItAgainstTheLimit()
@@ -93,6 +93,7 @@ public class HeroTests
 		Assert.Empty(selection.GetPartyIds());
 		Assert.Equal("@", count.GetCode());
 		Assert.True(selection.gameObject.activeSelf);
+		Assert.True(status.gameObject.activeSelf);
 		selection.SetPartyLimit(1);
 		Assert.Equal("@*", count.GetCode());
 	}
