@@ -122,6 +122,27 @@ public class TitleTests
 	}
 
 	[Fact]
+	public void SignInThatCannotReachTheServerShowsTheErrorPopup()
+	{
+		EngineLoop.Reset();
+		using (GameServer server = new GameServer())
+		{
+			PlayerPrefs.SetInt("volume_se", 0);
+			DFTitleScreen title = StartTitle(server);
+			JObject background = title.FindChild("simple_background_0");
+			NetworkTests.RunUntil(() => background.gameObject.activeSelf);
+
+			// With the server gone the sign-in request fails in transport: an error and no reply.
+			server.Dispose();
+			title.FindChild("sns_login2_button").OnClick();
+			JObject popup = title.FindChild("PopUpWindowGT");
+			NetworkTests.RunUntil(() => popup.gameObject.activeSelf);
+			Assert.False(HiveBinder.instance().sync_flag);
+		}
+		PlayerPrefs.SetInt("volume_se", 1);
+	}
+
+	[Fact]
 	public void VersionErrorReplyShowsThePopupWhoseButtonOpensTheUpdatePage()
 	{
 		EngineLoop.Reset();
