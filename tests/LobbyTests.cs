@@ -178,6 +178,48 @@ public class LobbyTests
 		Assert.Throws<NullReferenceException>(() => close.OnClick());
 	}
 
+	/// <summary>
+	/// The data the lobby hands the mission page: one daily mission, 0, with the given table.
+	/// </summary>
+	private static Dictionary<string, object> MissionData(Dictionary<string, object> mission)
+	{
+		return new Dictionary<string, object>
+		{
+			{ "daily_missions", new Dictionary<string, object> { { "0", mission } } },
+			{ "today", "2024-05-01" },
+			{ "time_next_daily_missions_refresh", "2024-05-02" },
+		};
+	}
+
+	[Fact]
+	public void ClaimingAStepStartsTheHistoryOfAMissionWithoutOne()
+	{
+		DFMissionPanel missions = Child<DFMissionPanel>(Scene(), "Missions");
+		Dictionary<string, object> data = MissionData(new Dictionary<string, object>());
+		// The refresh takes the block, then stops at the unviewed mission's lookup: no mission
+		// data is loaded here.
+		Assert.Throws<NullReferenceException>(() => missions.UpdateMissionData(data));
+
+		missions.AddMissionTag(0, 2);
+		missions.AddMissionTag(0, 5);
+
+		Assert.Equal(new[] { 2, 5 }, missions.GetMissionData(0)["complete_history"]);
+	}
+
+	[Fact]
+	public void AViewedMissionIsLeftOutOfTheNextRefresh()
+	{
+		DFMissionPanel missions = Child<DFMissionPanel>(Scene(), "Missions");
+		Dictionary<string, object> data = MissionData(new Dictionary<string, object> { { "display_when", new Dictionary<string, object>() } });
+		Assert.Throws<NullReferenceException>(() => missions.UpdateMissionData(data));
+
+		missions.MarkMissionViewed(0);
+		// Left out, the mission is no longer looked up.
+		missions.UpdateMissionData(data);
+
+		Assert.Equal(0, missions.GetFilteredCount());
+	}
+
 	[Fact]
 	public void OverlayPublishesItselfAndStopsBeforeItsCountdownPanel()
 	{
