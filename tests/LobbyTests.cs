@@ -191,32 +191,26 @@ public class LobbyTests
 		};
 	}
 
+	/// <summary>
+	/// A claimed step starts the history of a mission that has none, and a viewed mission is left
+	/// out of the next refresh.
+	/// </summary>
 	[Fact]
-	public void ClaimingAStepStartsTheHistoryOfAMissionWithoutOne()
+	public void MissionPageStartsAClaimHistoryAndLeavesAViewedMissionOut()
 	{
 		DFMissionPanel missions = Child<DFMissionPanel>(Scene(), "Missions");
-		Dictionary<string, object> data = MissionData(new Dictionary<string, object>());
+		Dictionary<string, object> data = MissionData(new Dictionary<string, object> { { "display_when", new Dictionary<string, object>() } });
 		// The refresh takes the block, then stops at the unviewed mission's lookup: no mission
 		// data is loaded here.
 		Assert.Throws<NullReferenceException>(() => missions.UpdateMissionData(data));
 
 		missions.AddMissionTag(0, 2);
 		missions.AddMissionTag(0, 5);
-
 		Assert.Equal(new[] { 2, 5 }, missions.GetMissionData(0)["complete_history"]);
-	}
-
-	[Fact]
-	public void AViewedMissionIsLeftOutOfTheNextRefresh()
-	{
-		DFMissionPanel missions = Child<DFMissionPanel>(Scene(), "Missions");
-		Dictionary<string, object> data = MissionData(new Dictionary<string, object> { { "display_when", new Dictionary<string, object>() } });
-		Assert.Throws<NullReferenceException>(() => missions.UpdateMissionData(data));
 
 		missions.MarkMissionViewed(0);
 		// Left out, the mission is no longer looked up.
 		missions.UpdateMissionData(data);
-
 		Assert.Equal(0, missions.GetFilteredCount());
 	}
 
