@@ -78,6 +78,35 @@ public class StartTests
 		Assert.Empty(target.events);
 	}
 
+	/// <summary>
+	/// The root JObject wakes before the JApplication beside it, so no object is registered yet
+	/// when the frames start.
+	/// </summary>
+	[Fact]
+	public void FrameLoopRunsBeforeAnyObjectIsRegistered()
+	{
+		EngineLoop.Reset();
+		GameObject camera = new GameObject("Main Camera", typeof(Camera), typeof(tk2dCamera));
+		camera.tag = "MainCamera";
+		GameObject app = new GameObject("JApplication");
+		app.transform.SetParent(camera.transform);
+		app.AddComponent<JObject>();
+		app.AddComponent<JApplication>();
+		List<string> exceptions = new List<string>();
+		System.Action<string, string> listen = (level, text) => { if (level == "Exception") exceptions.Add(text); };
+		Debug.logged += listen;
+		try
+		{
+			EngineLoop.RunFrames(2);
+		}
+		finally
+		{
+			Debug.logged -= listen;
+		}
+
+		Assert.Empty(exceptions);
+	}
+
 	[Fact]
 	public void FadeOverlayFollowsFadeOutAndFadeIn()
 	{
