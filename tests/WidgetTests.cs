@@ -126,8 +126,36 @@ public class WidgetTests
 		Place(text, 0f, 0f, 100f, 40f);
 
 		text.SetText("aaaa bbbb cccc");
-
 		Assert.Equal("aaaa bbbb\ncccc", text.GetText());
+
+		text.CheckChanges();
+		text.SetWordWrap(false);
+		Assert.Equal("aaaa bbbb cccc", text.GetText());
+	}
+
+	/// <summary>
+	/// A text built with its eight outline copies, as a scene holds it, woken with a border width
+	/// of 2.
+	/// </summary>
+	[Fact]
+	public void DynamicTextOutlineCopiesFollowTheBorderWidth()
+	{
+		EngineLoop.Reset();
+		FontHolder();
+		GameObject go = new GameObject("Text", typeof(TextMesh));
+		go.SetActive(false);
+		for (int i = 0; i < 8; i++)
+			new GameObject("Text_border_text_" + i, typeof(TextMesh)).transform.SetParent(go.transform);
+		JDynamicText text = go.AddComponent<JDynamicText>();
+		text.really_use_decorations_ = true;
+		text.border_width_ = 2;
+		go.SetActive(true);
+
+		text.border_width_ = 3;
+		text.UpdateOffsets();
+
+		// The copies are taken from the last child down, so the last one has the first offset.
+		Assert.Equal(new Vector3(3f, 3f, 0f), go.transform.Find("Text_border_text_7").localPosition);
 	}
 
 	[Fact]
