@@ -159,6 +159,22 @@ public class WidgetTests
 	}
 
 	[Fact]
+	public void TextKeepsTheStringItWrapsSoUnwrappingRestoresIt()
+	{
+		EngineLoop.Reset();
+		JText text = Add<JText>("Label", null);
+		Place(text, 0f, 0f, 50f, 40f);
+		EngineLoop.RunFrame();
+		text.SetWordWrap(true);
+
+		text.SetText("aaaa bbbb");
+		text.RefreshIfChanged();
+		text.SetWordWrap(false);
+
+		Assert.Equal("aaaa bbbb", text.GetComponent<tk2dTextMesh>().text);
+	}
+
+	[Fact]
 	public void FontsFollowTheLanguageAndTheBoldSetting()
 	{
 		EngineLoop.Reset();
