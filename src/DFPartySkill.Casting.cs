@@ -24,7 +24,7 @@ public partial class DFPartySkill : JObject
 	{
 		// Each call builds a new enumerator, so every cast runs the routine from its first step,
 		// even if an earlier run was not finished.
-		return new bfz(actor, character, isAllied, this).GetEnumerator();
+		return new CastRoutine(actor, character, isAllied, this).GetEnumerator();
 	}
 
 	public virtual void ReleaseCastEffect()
@@ -52,7 +52,7 @@ public partial class DFPartySkill : JObject
 
 	public virtual IEnumerator __ndbe00abb6f356d7c8613bad5(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
-		return new bgb(actor, character, isAllied, this).GetEnumerator();
+		return new HitRoutine(actor, character, isAllied, this).GetEnumerator();
 	}
 
 	public virtual void ReleaseHitEffect()
@@ -76,7 +76,7 @@ public partial class DFPartySkill : JObject
 
 	public virtual IEnumerator RunFollowRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
-		return new bgd(actor, character, isAllied, this).GetEnumerator();
+		return new FollowRoutine(actor, character, isAllied, this).GetEnumerator();
 	}
 
 	public virtual void ReleaseFollowEffect()
@@ -100,7 +100,7 @@ public partial class DFPartySkill : JObject
 
 	private IEnumerator RunGuardRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
-		return new bgf(actor, character, isAllied, this).GetEnumerator();
+		return new GuardRoutine(actor, character, isAllied, this).GetEnumerator();
 	}
 
 	private void ReleaseGuardEffect()
@@ -124,7 +124,7 @@ public partial class DFPartySkill : JObject
 
 	private IEnumerator RunShieldRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
-		return new bgh(actor, character, isAllied, this).GetEnumerator();
+		return new ShieldRoutine(actor, character, isAllied, this).GetEnumerator();
 	}
 
 	private void ReleaseShieldEffect()
@@ -148,22 +148,22 @@ public partial class DFPartySkill : JObject
 
 	private IEnumerator RunAuraRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
-		return new bgj(actor, character, isAllied, this).GetEnumerator();
+		return new AuraRoutine(actor, character, isAllied, this).GetEnumerator();
 	}
 
 	public virtual IEnumerator RunTargetRoutine(DFTarget[] targets, int[] amounts, Dictionary<string, int> stats, List<bool> flags)
 	{
-		return new bgl(targets, amounts, stats, flags, this).GetEnumerator();
+		return new TargetRoutine(targets, amounts, stats, flags, this).GetEnumerator();
 	}
 
 	private IEnumerator RunDamageRoutine(DFTarget target, int amount, int index, List<JAnimatedSprite> sprites, int[] amounts, Dictionary<string, int> stats, bool flag)
 	{
-		return new bgn(target, amount, index, sprites, amounts, stats, flag, this).GetEnumerator();
+		return new DamageRoutine(target, amount, index, sprites, amounts, stats, flag, this).GetEnumerator();
 	}
 
 	private IEnumerator RunFinishRoutine()
 	{
-		return new bgp(this).GetEnumerator();
+		return new FinishRoutine(this).GetEnumerator();
 	}
 
 	/// <summary>
@@ -306,17 +306,17 @@ public partial class DFPartySkill : JObject
 
 	public virtual IEnumerator __ndbacc7702c58e0c0d0184122(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
-		return new bgr(actor, character, isAllied, this).GetEnumerator();
+		return new BurstRoutine(actor, character, isAllied, this).GetEnumerator();
 	}
 
 	public virtual IEnumerator RunChargeRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
-		return new bgt(actor, character, isAllied, this).GetEnumerator();
+		return new ChargeRoutine(actor, character, isAllied, this).GetEnumerator();
 	}
 
 	public virtual IEnumerator __n5db7547be05f7ed2fbbe826c(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
-		return new bgv(actor, character, isAllied, this).GetEnumerator();
+		return new TrailRoutine(actor, character, isAllied, this).GetEnumerator();
 	}
 
 	public virtual void __n26693dc292cafc9944b7ccd0()
@@ -398,7 +398,7 @@ public partial class DFPartySkill : JObject
 
 	public virtual IEnumerator RunImpactRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
-		return new bgx(actor, character, isAllied, this).GetEnumerator();
+		return new ImpactRoutine(actor, character, isAllied, this).GetEnumerator();
 	}
 
 	/// <summary>
@@ -421,12 +421,12 @@ public partial class DFPartySkill : JObject
 
 	public virtual IEnumerator RunEndRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
-		return new bgz(actor, character, isAllied, this).GetEnumerator();
+		return new EndRoutine(actor, character, isAllied, this).GetEnumerator();
 	}
 
 	public virtual IEnumerator RunAftermathRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
-		return new bhb(actor, character, isAllied, this).GetEnumerator();
+		return new AftermathRoutine(actor, character, isAllied, this).GetEnumerator();
 	}
 
 	/// <summary>
@@ -512,7 +512,7 @@ public partial class DFPartySkill : JObject
 
 	public virtual IEnumerator RunGlowRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
-		return new bhd(actor, character, isAllied, this).GetEnumerator();
+		return new GlowRoutine(actor, character, isAllied, this).GetEnumerator();
 	}
 
 	public virtual void PrepareRingEffects()
@@ -557,7 +557,7 @@ public partial class DFPartySkill : JObject
 
 	private IEnumerator RunRingRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
-		return new bhf(actor, character, isAllied, this).GetEnumerator();
+		return new RingRoutine(actor, character, isAllied, this).GetEnumerator();
 	}
 
 	/// <summary>
@@ -585,7 +585,7 @@ public partial class DFPartySkill : JObject
 
 	private IEnumerator RunHaloRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied)
 	{
-		return new bhh(actor, character, isAllied, this).GetEnumerator();
+		return new HaloRoutine(actor, character, isAllied, this).GetEnumerator();
 	}
 
 	private void ReleaseHaloEffect()
@@ -1161,9 +1161,9 @@ public partial class DFPartySkill : JObject
 	/// Shows the cast effect on the character.
 	/// </summary>
 	[Serializable]
-	internal sealed class bfz : SkillRoutine
+	internal sealed class CastRoutine : SkillRoutine
 	{
-		public bfz(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		public CastRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
 		{
 		}
 
@@ -1177,9 +1177,9 @@ public partial class DFPartySkill : JObject
 	/// Shows the hit effect on the character.
 	/// </summary>
 	[Serializable]
-	internal sealed class bgb : SkillRoutine
+	internal sealed class HitRoutine : SkillRoutine
 	{
-		public bgb(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		public HitRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
 		{
 		}
 
@@ -1193,9 +1193,9 @@ public partial class DFPartySkill : JObject
 	/// Shows the follow effect on the character.
 	/// </summary>
 	[Serializable]
-	internal sealed class bgd : SkillRoutine
+	internal sealed class FollowRoutine : SkillRoutine
 	{
-		public bgd(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		public FollowRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
 		{
 		}
 
@@ -1209,9 +1209,9 @@ public partial class DFPartySkill : JObject
 	/// Shows the guard effect on the character.
 	/// </summary>
 	[Serializable]
-	internal sealed class bgf : SkillRoutine
+	internal sealed class GuardRoutine : SkillRoutine
 	{
-		public bgf(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		public GuardRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
 		{
 		}
 
@@ -1225,9 +1225,9 @@ public partial class DFPartySkill : JObject
 	/// Shows the shield effect on the character.
 	/// </summary>
 	[Serializable]
-	internal sealed class bgh : SkillRoutine
+	internal sealed class ShieldRoutine : SkillRoutine
 	{
-		public bgh(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		public ShieldRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
 		{
 		}
 
@@ -1241,9 +1241,9 @@ public partial class DFPartySkill : JObject
 	/// Shows the aura effect on the character.
 	/// </summary>
 	[Serializable]
-	internal sealed class bgj : SkillRoutine
+	internal sealed class AuraRoutine : SkillRoutine
 	{
-		public bgj(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		public AuraRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
 		{
 		}
 
@@ -1257,9 +1257,9 @@ public partial class DFPartySkill : JObject
 	/// Shows the burst effects on the character.
 	/// </summary>
 	[Serializable]
-	internal sealed class bgr : SkillRoutine
+	internal sealed class BurstRoutine : SkillRoutine
 	{
-		public bgr(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		public BurstRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
 		{
 		}
 
@@ -1273,9 +1273,9 @@ public partial class DFPartySkill : JObject
 	/// Shows the spark effect on the character.
 	/// </summary>
 	[Serializable]
-	internal sealed class bgt : SkillRoutine
+	internal sealed class ChargeRoutine : SkillRoutine
 	{
-		public bgt(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		public ChargeRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
 		{
 		}
 
@@ -1289,9 +1289,9 @@ public partial class DFPartySkill : JObject
 	/// Shows the trail effects on the character.
 	/// </summary>
 	[Serializable]
-	internal sealed class bgv : SkillRoutine
+	internal sealed class TrailRoutine : SkillRoutine
 	{
-		public bgv(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		public TrailRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
 		{
 		}
 
@@ -1305,9 +1305,9 @@ public partial class DFPartySkill : JObject
 	/// Starts the five timed hit waves on the nearest target with the skill's damage.
 	/// </summary>
 	[Serializable]
-	internal sealed class bgx : SkillRoutine
+	internal sealed class ImpactRoutine : SkillRoutine
 	{
-		public bgx(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		public ImpactRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
 		{
 		}
 
@@ -1321,9 +1321,9 @@ public partial class DFPartySkill : JObject
 	/// Ends the skill: the pooled sprites are put back to idle after a frame.
 	/// </summary>
 	[Serializable]
-	internal sealed class bgz : SkillRoutine
+	internal sealed class EndRoutine : SkillRoutine
 	{
-		public bgz(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		public EndRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
 		{
 		}
 
@@ -1337,9 +1337,9 @@ public partial class DFPartySkill : JObject
 	/// Ends the aftermath: the pooled sprites are put back to idle after a frame.
 	/// </summary>
 	[Serializable]
-	internal sealed class bhb : SkillRoutine
+	internal sealed class AftermathRoutine : SkillRoutine
 	{
-		public bhb(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		public AftermathRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
 		{
 		}
 
@@ -1353,9 +1353,9 @@ public partial class DFPartySkill : JObject
 	/// Shows the glow effect on the character.
 	/// </summary>
 	[Serializable]
-	internal sealed class bhd : SkillRoutine
+	internal sealed class GlowRoutine : SkillRoutine
 	{
-		public bhd(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		public GlowRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
 		{
 		}
 
@@ -1369,9 +1369,9 @@ public partial class DFPartySkill : JObject
 	/// Shows the ring effects on the character.
 	/// </summary>
 	[Serializable]
-	internal sealed class bhf : SkillRoutine
+	internal sealed class RingRoutine : SkillRoutine
 	{
-		public bhf(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		public RingRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
 		{
 		}
 
@@ -1385,9 +1385,9 @@ public partial class DFPartySkill : JObject
 	/// Shows the halo effect on the character.
 	/// </summary>
 	[Serializable]
-	internal sealed class bhh : SkillRoutine
+	internal sealed class HaloRoutine : SkillRoutine
 	{
-		public bhh(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
+		public HaloRoutine(LevelRecord actor, DFBoardCharacter character, bool isAllied, DFPartySkill owner) : base(actor, character, isAllied, owner)
 		{
 		}
 
@@ -1402,7 +1402,7 @@ public partial class DFPartySkill : JObject
 	/// true makes that target's hit critical. Targets that fail the skip check are passed over.
 	/// </summary>
 	[Serializable]
-	internal sealed class bgl : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class TargetRoutine : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		internal DFTarget[] targets;
 		internal int[] amounts;
@@ -1410,7 +1410,7 @@ public partial class DFPartySkill : JObject
 		internal List<bool> flags;
 		internal DFPartySkill owner;
 
-		public bgl(DFTarget[] targets, int[] amounts, Dictionary<string, int> stats, List<bool> flags, DFPartySkill owner)
+		public TargetRoutine(DFTarget[] targets, int[] amounts, Dictionary<string, int> stats, List<bool> flags, DFPartySkill owner)
 		{
 			this.targets = targets;
 			this.amounts = amounts;
@@ -1444,7 +1444,7 @@ public partial class DFPartySkill : JObject
 	/// (or the single amount when there are none) and hides the sprite.
 	/// </summary>
 	[Serializable]
-	internal sealed class bgn : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class DamageRoutine : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		internal DFTarget target;
 		internal int amount;
@@ -1455,7 +1455,7 @@ public partial class DFPartySkill : JObject
 		internal bool flag;
 		internal DFPartySkill owner;
 
-		public bgn(DFTarget target, int amount, int index, List<JAnimatedSprite> sprites, int[] amounts, Dictionary<string, int> stats, bool flag, DFPartySkill owner)
+		public DamageRoutine(DFTarget target, int amount, int index, List<JAnimatedSprite> sprites, int[] amounts, Dictionary<string, int> stats, bool flag, DFPartySkill owner)
 		{
 			this.target = target;
 			this.amount = amount;
@@ -1492,11 +1492,11 @@ public partial class DFPartySkill : JObject
 	/// Ends the damage display: the pooled sprites are put back to idle after a frame.
 	/// </summary>
 	[Serializable]
-	internal sealed class bgp : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class FinishRoutine : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		internal DFPartySkill owner;
 
-		public bgp(DFPartySkill owner)
+		public FinishRoutine(DFPartySkill owner)
 		{
 			this.owner = owner;
 		}

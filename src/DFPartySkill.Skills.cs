@@ -753,7 +753,7 @@ public partial class DFPartySkill : JObject
 
     private IEnumerator PlayAuraEffect(LevelRecord record, DFBoardCharacter character, bool killshot)
     {
-        return new bdf(record, character, killshot, this).GetEnumerator();
+        return new AuraEffectRoutine(record, character, killshot, this).GetEnumerator();
     }
 
     private void ReleaseAuraEffect()
@@ -792,7 +792,7 @@ public partial class DFPartySkill : JObject
 
     private IEnumerator PlayGlowEffect(LevelRecord record, DFBoardCharacter character, bool killshot)
     {
-        return new bdh(record, character, killshot, this).GetEnumerator();
+        return new GlowEffectRoutine(record, character, killshot, this).GetEnumerator();
     }
 
     private void ReleaseGlowEffect()
@@ -831,16 +831,16 @@ public partial class DFPartySkill : JObject
     {
         // As with the other effects, this returns a lazy enumerator that does nothing until it is
         // iterated.
-        return new bdj(record, character, killshot, this).GetEnumerator();
+        return new RingEffectRoutine(record, character, killshot, this).GetEnumerator();
     }
 
     /// <summary>
     /// Shows the aura effect and its per-member copies on the character.
     /// </summary>
     [System.Serializable]
-    internal sealed class bdf : SkillRoutine
+    internal sealed class AuraEffectRoutine : SkillRoutine
     {
-        public bdf(LevelRecord record, DFBoardCharacter character, bool killshot, DFPartySkill owner) : base(record, character, killshot, owner)
+        public AuraEffectRoutine(LevelRecord record, DFBoardCharacter character, bool killshot, DFPartySkill owner) : base(record, character, killshot, owner)
         {
         }
 
@@ -854,9 +854,9 @@ public partial class DFPartySkill : JObject
     /// Shows the glow effect on the character.
     /// </summary>
     [System.Serializable]
-    internal sealed class bdh : SkillRoutine
+    internal sealed class GlowEffectRoutine : SkillRoutine
     {
-        public bdh(LevelRecord record, DFBoardCharacter character, bool killshot, DFPartySkill owner) : base(record, character, killshot, owner)
+        public GlowEffectRoutine(LevelRecord record, DFBoardCharacter character, bool killshot, DFPartySkill owner) : base(record, character, killshot, owner)
         {
         }
 
@@ -870,9 +870,9 @@ public partial class DFPartySkill : JObject
     /// Shows the ring effect and its per-member copies on the character.
     /// </summary>
     [System.Serializable]
-    internal sealed class bdj : SkillRoutine
+    internal sealed class RingEffectRoutine : SkillRoutine
     {
-        public bdj(LevelRecord record, DFBoardCharacter character, bool killshot, DFPartySkill owner) : base(record, character, killshot, owner)
+        public RingEffectRoutine(LevelRecord record, DFBoardCharacter character, bool killshot, DFPartySkill owner) : base(record, character, killshot, owner)
         {
         }
 
