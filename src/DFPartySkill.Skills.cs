@@ -621,13 +621,7 @@ public partial class DFPartySkill : JObject
             i = AssemblyLoader.ccv(167368);
             while (i < rates.Count)
             {
-                float passive = AssemblyLoader.ccv(167372);
-                if (i == AssemblyLoader.ccv(167376))
-                    passive = hprate;
-                else if (i == AssemblyLoader.ccv(167380))
-                    passive = Mathf.Sqrt(hprate);
-
-                rangeval += rates[i] * passive;
+                rangeval += rates[i] * WeightScale(i, hprate);
                 i += AssemblyLoader.ccv(167384);
             }
 
@@ -642,12 +636,7 @@ public partial class DFPartySkill : JObject
             i = AssemblyLoader.ccv(167396);
             while (i < rates.Count)
             {
-                float passive = AssemblyLoader.ccv(167372);
-                if (i == AssemblyLoader.ccv(167376))
-                    passive = hprate;
-                else if (i == AssemblyLoader.ccv(167380))
-                    passive = Mathf.Sqrt(hprate);
-                calc2 += rates[i] * passive;
+                calc2 += rates[i] * WeightScale(i, hprate);
                 if (calc < calc2)
                 {
                     rnd = i;
@@ -663,6 +652,20 @@ public partial class DFPartySkill : JObject
 
         boardMaster.__n75a11da44c802486bc6f6564(atemptname, rnd, offset);
         return AssemblyLoader.ccv(167412) != 0;
+    }
+
+    /// <summary>
+    /// The factor a drawn weight is scaled by: hprate for one entry, its square root for another,
+    /// and a fixed factor for the rest. The total and the buckets use the same factors.
+    /// </summary>
+    private float WeightScale(int i, float hprate)
+    {
+        float passive = AssemblyLoader.ccv(167372);
+        if (i == AssemblyLoader.ccv(167376))
+            passive = hprate;
+        else if (i == AssemblyLoader.ccv(167380))
+            passive = Mathf.Sqrt(hprate);
+        return passive;
     }
 
     public virtual bool __n490df6ab40792d35877d534b(LevelRecord record)
