@@ -182,7 +182,6 @@ public class DFHeroPortrait : DFButton2
 				float hb_positiveW_ = ((max_width_and_height_ - ((((JObject)(((JSlicedSprite)(this.heathbar_bright_)))).__n37421fb83261f3ac6e20752a().z) * AssemblyLoader.ccv(125342)))) * ((float)(positive_ratio));
 				float hb_negativeW_ = ((max_width_and_height_ - ((((JObject)(((JSlicedSprite)(this.healthbar_dark_)))).__n37421fb83261f3ac6e20752a().z) * AssemblyLoader.ccv(125346)))) * ((float)(negative_ratio));
 				float min_width_height = AssemblyLoader.ccv(125350);
-				float max_width_height_ = AssemblyLoader.ccv(125354);
 				if (!((positive_ratio <= AssemblyLoader.ccv(125358))))
 				{
 					// The bright width is floored at min_width_height, so a small positive ratio
