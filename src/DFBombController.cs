@@ -192,7 +192,8 @@ public class DFBombController : JObject
 		}
 
 		/// <summary>
-		/// Frees the attack slot before placing the blast in objItemBg at the same index. If the
+		/// Frees the attack slot and marks its blast busy before placing the blast in objItemBg at the
+		/// same index, so no later bomb takes the index until the cleanup frees it. If the
 		/// kind matched none of the four names, objItemBg stays null here and the transform access
 		/// below fails.
 		/// </summary>
@@ -202,7 +203,7 @@ public class DFBombController : JObject
 			AnimationLibrary.GetInstance().removePrefab(this.owner.objItem[this.slot.index], this.owner.Cache);
 			this.owner.b_DelItem[this.slot.index] = false;
 			this.owner.objItem[this.slot.index] = null;
-			this.owner.b_DelItemBg[this.slot.index] = false;
+			this.owner.b_DelItemBg[this.slot.index] = true;
 			if (this.request.kind == "D")
 			{
 				this.owner.objItemBg[this.slot.index] = AnimationLibrary.GetInstance().addPrefab("FX_Bomb_D", this.owner.Cache);
@@ -248,8 +249,8 @@ public class DFBombController : JObject
 		}
 
 		/// <summary>
-		/// Claims the first free slot whose b_DelItem is false and marks it busy. If all MAX_COUNT
-		/// slots are busy, the hit is dropped without an effect.
+		/// Claims the first free slot whose b_DelItem and b_DelItemBg are false and marks it busy. If
+		/// all MAX_COUNT slots are busy, the hit is dropped without an effect.
 		/// </summary>
 		public void Spawn()
 		{
@@ -270,7 +271,7 @@ public class DFBombController : JObject
 			index = 0;
 			while (index < this.owner.objItem.Length)
 			{
-				if (!this.owner.b_DelItem[index])
+				if (!this.owner.b_DelItem[index] && !this.owner.b_DelItemBg[index])
 				{
 					slot.index = index;
 					this.owner.b_DelItem[index] = true;

@@ -336,8 +336,8 @@ public class DFEventControllerActions : JObject
 				_eventController.GetBoardMaster ().GetSceneManager ().GetMusicPlayer ().PlayTrack (splitActions[1]);
 			}
 			else if (splitActions[0] == "@ADD_AUDIO_CLIP") {
-				AnimationLibrary.GetInstance ().LoadAnimationAsset (splitActions[1]);
-				localSpriteAnimations.Add (AnimationLibrary.GetInstance ().GetAnimationAsset (splitActions[2]));
+				AnimationLibrary.GetInstance ().LoadAudioClip (splitActions[1]);
+				localAudioClips.Add (AnimationLibrary.GetInstance ().GetAudioClip (splitActions[2]));
 			}
 			else if (splitActions[0] == "@PLAY_CLIP") {
 				AnimationLibrary.GetInstance ().LoadAudioClip ("audio_screen_effect");

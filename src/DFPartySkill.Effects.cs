@@ -107,18 +107,19 @@ public partial class DFPartySkill : JObject
 	}
 
 	/// <summary>
-	/// Despawns both markers but leaves the fields set; ShowTwoMarkers spawns again only when a
-	/// field compares equal to null.
+	/// Despawns both markers and clears the fields, so ShowTwoMarkers spawns them again.
 	/// </summary>
 	public virtual void HideTwoMarkers()
 	{
 		if (this.iconObject)
 		{
 			AnimationLibrary.Instance().Despawn(this.iconObject, this.instanceSessionId);
+			this.iconObject = null;
 		}
 		if (this.castVisual)
 		{
 			AnimationLibrary.Instance().Despawn(this.castVisual, this.instanceSessionId);
+			this.castVisual = null;
 		}
 	}
 
@@ -142,17 +143,19 @@ public partial class DFPartySkill : JObject
 	}
 
 	/// <summary>
-	/// Like HideTwoMarkers, the fields stay set after despawning.
+	/// Like HideTwoMarkers, the fields are cleared after despawning.
 	/// </summary>
 	public virtual void HideSecondMarkers()
 	{
 		if (this.frameObject)
 		{
 			AnimationLibrary.Instance().Despawn(this.frameObject, this.instanceSessionId);
+			this.frameObject = null;
 		}
 		if (this.frameBorder)
 		{
 			AnimationLibrary.Instance().Despawn(this.frameBorder, this.instanceSessionId);
+			this.frameBorder = null;
 		}
 	}
 

@@ -107,6 +107,15 @@ public class SkillTests
 		EngineLoop.RunFrames(60);
 		Assert.False(blast.activeSelf);
 		Assert.True(logs.Count == 0, string.Join("\n", logs));
+
+		// A second bomb that lands while the first blast is live takes a slot of its own, so each
+		// cleanup clears its own blast.
+		bombs.CheckAndAddBomb(target, new Vector2(1f, 2f), 0.1f, "D", 0.1f);
+		bombs.CheckAndAddBomb(target, new Vector2(1f, 2f), 0.5f, "D", 0.1f);
+		EngineLoop.RunFrames(150);
+		foreach (Transform effect in bombs.transform)
+			Assert.False(effect.gameObject.activeSelf, effect.name);
+		Assert.True(logs.Count == 0, string.Join("\n", logs));
 	}
 
 	/// <summary>
@@ -194,6 +203,12 @@ public class SkillTests
 
 		Assert.Equal("bgm_event", actions.GetText(0));
 		Assert.Equal(new Vector4(1f, 2f, 3f, 4f), actions.ParseVector4("(1,2,3,4)"));
+		// An audio clip command adds its clip to the audio clips, not to the sprite animations.
+		List<tk2dSpriteAnimation> animations = new List<tk2dSpriteAnimation>();
+		List<AudioClip> clips = new List<AudioClip>();
+		actions.ProcessCommands(new List<string> { "@ADD_AUDIO_CLIP=sfx=sfx" }, new List<tk2dSpriteCollectionData>(), animations, clips);
+		Assert.Empty(animations);
+		Assert.Single(clips);
 	}
 
 	[Fact]
@@ -213,6 +228,19 @@ public class SkillTests
 		GameObject aura = skill.transform.Find(ScriptLoader.cda(108006)).gameObject;
 		// The perfect controller took its followers when it woke (see the stops: it stopped there at the board master).
 		GameObject troop = perfect.transform.Find(ScriptLoader.cda(111846)).gameObject;
+		// Markers hidden and shown again are spawned anew, so the two parts that share a resource
+		// never end up as one pooled object.
+		skill.ShowTwoMarkers();
+		skill.HideTwoMarkers();
+		skill.ShowSecondMarkers();
+		skill.HideSecondMarkers();
+		skill.ShowTwoMarkers();
+		skill.ShowSecondMarkers();
+		int shown = 0;
+		foreach (Transform part in skill.transform)
+			if (part.name == ScriptLoader.cda(108578) && part.gameObject.activeSelf)
+				shown++;
+		Assert.Equal(2, shown);
 		master.ReleaseResources();
 		Assert.False(aura.activeSelf);
 		Assert.False(troop.activeSelf);

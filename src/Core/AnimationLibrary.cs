@@ -95,16 +95,6 @@ namespace Core
 			return GetAnimation(name);
 		}
 
-		public void LoadAnimationAsset(string name)
-		{
-			LoadAnimation(name);
-		}
-
-		public tk2dSpriteAnimation GetAnimationAsset(string name)
-		{
-			return GetAnimation(name);
-		}
-
 		public void LoadSpriteAnimation(string name)
 		{
 			LoadAnimation(name);
